@@ -1,0 +1,245 @@
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier117 {
+        /// <summary>
+        /// Login request by Steam session ticket. Same layout as the access-token request, with the
+        /// Steam app id as field 2 and the session ticket as field 3.
+        /// </summary>
+        public class identifier668 : identifier1045 {
+            private object cachedSizeId;
+            private int cachedSize;
+            private string gameId;
+            private string steamAppId;
+            private string steamSessionTicket;
+            private System.Collections.Generic.List<string> playerInsightSegments;
+            private string clientAPI;
+            private System.Collections.Generic.List<identifier129> clientInfo;
+            
+            public string identifier669 {
+                get {
+                    return gameId;
+                }
+                set {
+                    gameId = value;
+                }
+            }
+            
+            public string identifier670 {
+                get {
+                    return steamAppId;
+                }
+                set {
+                    steamAppId = value;
+                }
+            }
+            
+            public string identifier671 {
+                get {
+                    return steamSessionTicket;
+                }
+                set {
+                    steamSessionTicket = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<string> identifier672 {
+                get {
+                    return playerInsightSegments;
+                }
+                set {
+                    playerInsightSegments = value;
+                }
+            }
+            
+            public string identifier673 {
+                get {
+                    return clientAPI;
+                }
+                set {
+                    clientAPI = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<identifier129> identifier674 {
+                get {
+                    return clientInfo;
+                }
+                set {
+                    clientInfo = value;
+                }
+            }
+            
+            /// <summary>
+            /// Fields go out in field-number order. Each skip rule here (null string, null or empty
+            /// list, null entry) must also appear in CalculateSize; otherwise the computed size and
+            /// the bytes written disagree.
+            /// </summary>
+            public void Serialize(identifier1071 writer, object sizeCacheId) {
+                if ((identifier669 != null)) {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier669);
+                }
+                if ((identifier670 != null)) {
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier670);
+                }
+                if ((identifier671 != null)) {
+                    writer.WriteTag(3, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier671);
+                }
+                // A null or empty list writes nothing. Null entries are dropped, so a list with
+                // two strings and one null gives two field-4 records.
+                if (((identifier672 != null) 
+                            && (0 < identifier672.Count))) {
+                    foreach (string segment in identifier672) {
+                        if ((segment != null)) {
+                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteString(segment);
+                        }
+                    }
+                    
+                }
+                if ((identifier673 != null)) {
+                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier673);
+                }
+                if (((identifier674 != null) 
+                            && (0 < identifier674.Count))) {
+                    // Nested entries use this message's sizeCacheId, so their cached sizes belong
+                    // to the same pass.
+                    foreach (identifier129 info in identifier674) {
+                        if ((info != null)) {
+                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteMessage(info, sizeCacheId);
+                        }
+                    }
+                    
+                }
+            }
+            
+            /// <summary>
+            /// Unknown numbers are skipped, and a known number with the wrong wire type throws,
+            /// naming the field. If a single string field appears twice, the later value wins.
+            /// </summary>
+            public void Deserialize(identifier1069 reader) {
+                int fieldNumber;
+                identifier1049 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                        case 1:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier669 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(1, "GameId");
+                            }
+                            break;
+                        case 2:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier670 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(2, "SteamAppId");
+                            }
+                            break;
+                        case 3:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier671 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(3, "SteamSessionTicket");
+                            }
+                            break;
+                        case 4:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                // The list exists only once an entry has been read, so no field-4
+                                // records leaves it null, not empty. Reading into an object that
+                                // already has a list appends to it.
+                                if ((identifier672 == null)) {
+                                    identifier672 = new System.Collections.Generic.List<string>();
+                                }
+                                identifier672.Add(reader.ReadString());
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                            }
+                            break;
+                        case 5:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier673 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(5, "ClientAPI");
+                            }
+                            break;
+                        case 6:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                if ((identifier674 == null)) {
+                                    identifier674 = new System.Collections.Generic.List<identifier129>();
+                                }
+                                // Each entry is read into a new instance.
+                                identifier674.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(6, "ClientInfo");
+                            }
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+            
+            /// <summary>
+            /// When sizeCacheId is the same reference as last time, the cached value is returned
+            /// without rechecking fields.
+            /// </summary>
+            public int CalculateSize(object sizeCacheId) {
+                if ((cachedSizeId == sizeCacheId)) {
+                    return cachedSize;
+                }
+                int size;
+                size = 0;
+                if ((identifier669 != null)) {
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier669);
+                }
+                if ((identifier670 != null)) {
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier670);
+                }
+                if ((identifier671 != null)) {
+                    size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier671);
+                }
+                if (((identifier672 != null) 
+                            && (0 < identifier672.Count))) {
+                    // Example: segments ["x", null] add one GetTagSize(4) plus GetStringSize("x");
+                    // the null entry adds nothing.
+                    foreach (string segment in identifier672) {
+                        if ((segment != null)) {
+                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+                        }
+                    }
+                    
+                }
+                if ((identifier673 != null)) {
+                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier673);
+                }
+                if (((identifier674 != null) 
+                            && (0 < identifier674.Count))) {
+                    foreach (identifier129 info in identifier674) {
+                        if ((info != null)) {
+                            // Uses the same sizeCacheId, so the child's cache lines up with this
+                            // pass.
+                            size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+                        }
+                    }
+                    
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+    }
+}

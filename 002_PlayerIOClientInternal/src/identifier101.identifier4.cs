@@ -1,0 +1,70 @@
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier117 {
+        public partial class identifier644 : identifier1045 {
+            
+            /// <summary>
+            /// Reads fields until the reader reports no more headers. A known field number with the
+            /// wrong wire type throws, naming the field. Unknown field numbers are skipped, so
+            /// extra fields from the other side do not break reading.
+            /// </summary>
+            public void Deserialize(identifier1069 reader) {
+                int fieldNumber;
+                identifier1049 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                        case 1:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier645 = reader.ReadString();
+            } else {
+                throw new identifier1064.identifier1065(1, "GameId");
+            }
+                            break;
+                        case 2:
+                            if (wireType == identifier1049.Varint) {
+                                identifier646 = reader.ReadInt32();
+            } else {
+                throw new identifier1064.identifier1065(2, "Width");
+            }
+                            break;
+                        case 3:
+                            if (wireType == identifier1049.Varint) {
+                                identifier647 = reader.ReadInt32();
+            } else {
+                throw new identifier1064.identifier1065(3, "Height");
+            }
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+            
+            /// <summary>
+            /// The size is cached against the sizeCacheId reference. A repeat call with the same id
+            /// returns the stored value, even if fields changed since.
+            /// </summary>
+            public int CalculateSize(object sizeCacheId) {
+                if ((cachedSizeId == sizeCacheId)) {
+                    return cachedSize;
+                }
+                int size;
+                size = 0;
+                if ((identifier645 != null)) {
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier645);
+                }
+                // Zero is never written, so Width 0 adds nothing. Example: with only GameId set,
+                // the size is GetTagSize(1) + GetStringSize(GameId).
+                if ((identifier646 != 0)) {
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(identifier646);
+                }
+                if ((identifier647 != 0)) {
+                    size += identifier1070.GetTagSize(3) + identifier1070.GetInt32Size(identifier647);
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+    }
+}

@@ -1,0 +1,52 @@
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier117 {
+        /// <summary>
+        /// Caller for the captcha request. Subclasses turn the response into T through Convert.
+        /// </summary>
+        public abstract class identifier651<T> {
+            public identifier117 Channel;
+            private bool inUse;
+            private Callback<T> onSuccess;
+            public string GameId;
+            public int Width;
+            public int Height;
+            
+            public abstract T Convert(identifier648 output);
+            
+            public T Call() {
+                return Convert(Channel.Call<identifier644, identifier648, PlayerIOError>(415, new identifier644() {
+                            identifier645 = GameId, 
+                            identifier646 = Width, 
+                            identifier647 = Height}));
+            }
+            
+            /// <summary>
+            /// One async call per instance. inUse is set before sending and is not cleared here, so
+            /// a second CallAsync throws.
+            /// </summary>
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                if ((inUse == false)) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier644, identifier648, PlayerIOError>(415, new identifier644() {
+                                identifier645 = GameId, 
+                                identifier646 = Width, 
+                                identifier647 = Height}, success, onError);
+                }
+                else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+            
+            /// <summary>
+            /// Convert runs even when no success callback was given.
+            /// </summary>
+            private void success(identifier648 output) {
+                T converted = Convert(output);
+                if ((onSuccess != null)) {
+                    onSuccess(converted);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,246 @@
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier117 {
+        /// <summary>
+        /// Login request by access token. Fields 1–3 and 5 are single strings. Fields 4 and 6 are
+        /// repeated, with one tag written per entry.
+        /// </summary>
+        public class identifier652 : identifier1045 {
+            private object cachedSizeId;
+            private int cachedSize;
+            private string gameId;
+            private string accessToken;
+            private string partnerId;
+            private System.Collections.Generic.List<string> playerInsightSegments;
+            private string clientAPI;
+            private System.Collections.Generic.List<identifier129> clientInfo;
+            
+            public string identifier653 {
+                get {
+                    return gameId;
+                }
+                set {
+                    gameId = value;
+                }
+            }
+            
+            public string identifier654 {
+                get {
+                    return accessToken;
+                }
+                set {
+                    accessToken = value;
+                }
+            }
+            
+            public string identifier655 {
+                get {
+                    return partnerId;
+                }
+                set {
+                    partnerId = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<string> identifier656 {
+                get {
+                    return playerInsightSegments;
+                }
+                set {
+                    playerInsightSegments = value;
+                }
+            }
+            
+            public string identifier657 {
+                get {
+                    return clientAPI;
+                }
+                set {
+                    clientAPI = value;
+                }
+            }
+            
+            public System.Collections.Generic.List<identifier129> identifier658 {
+                get {
+                    return clientInfo;
+                }
+                set {
+                    clientInfo = value;
+                }
+            }
+            
+            /// <summary>
+            /// Fields go out in field-number order. Every skip rule here (null string, null or
+            /// empty list, null entry) is repeated in CalculateSize; if the two differ, the
+            /// computed size will not match the bytes written.
+            /// </summary>
+            public void Serialize(identifier1071 writer, object sizeCacheId) {
+                if ((identifier653 != null)) {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier653);
+                }
+                if ((identifier654 != null)) {
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier654);
+                }
+                if ((identifier655 != null)) {
+                    writer.WriteTag(3, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier655);
+                }
+                // A null or empty list writes nothing. Null entries are dropped, so a list of
+                // three entries with one null produces two field-4 records.
+                if (((identifier656 != null) 
+                            && (0 < identifier656.Count))) {
+                    foreach (string segment in identifier656) {
+                        if ((segment != null)) {
+                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteString(segment);
+                        }
+                    }
+                    
+                }
+                if ((identifier657 != null)) {
+                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier657);
+                }
+                if (((identifier658 != null) 
+                            && (0 < identifier658.Count))) {
+                    // Nested messages are written with the same sizeCacheId, so their cached sizes
+                    // belong to this pass.
+                    foreach (identifier129 info in identifier658) {
+                        if ((info != null)) {
+                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteMessage(info, sizeCacheId);
+                        }
+                    }
+                    
+                }
+            }
+            
+            /// <summary>
+            /// Unknown field numbers are skipped. A known number with the wrong wire type throws,
+            /// naming the field.
+            /// </summary>
+            public void Deserialize(identifier1069 reader) {
+                int fieldNumber;
+                identifier1049 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType)) {
+                    switch (fieldNumber) {
+                        case 1:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier653 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(1, "GameId");
+                            }
+                            break;
+                        case 2:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier654 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(2, "AccessToken");
+                            }
+                            break;
+                        case 3:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier655 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(3, "PartnerId");
+                            }
+                            break;
+                        case 4:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                // The list is created on the first entry, so a message with no
+                                // field-4 records reads back with a null list rather than an empty
+                                // one. Entries are appended, so reading into an object that
+                                // already holds a list extends it.
+                                if ((identifier656 == null)) {
+                                    identifier656 = new System.Collections.Generic.List<string>();
+                                }
+                                identifier656.Add(reader.ReadString());
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                            }
+                            break;
+                        case 5:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                identifier657 = reader.ReadString();
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(5, "ClientAPI");
+                            }
+                            break;
+                        case 6:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                if ((identifier658 == null)) {
+                                    identifier658 = new System.Collections.Generic.List<identifier129>();
+                                }
+                                // Each entry is read into a fresh instance.
+                                identifier658.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                            }
+                            else {
+                                throw new identifier1064.identifier1065(6, "ClientInfo");
+                            }
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+            
+            /// <summary>
+            /// Called again with the same sizeCacheId reference, this returns the cached size
+            /// without looking at fields changed in between.
+            /// </summary>
+            public int CalculateSize(object sizeCacheId) {
+                if ((cachedSizeId == sizeCacheId)) {
+                    return cachedSize;
+                }
+                int size;
+                size = 0;
+                if ((identifier653 != null)) {
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier653);
+                }
+                if ((identifier654 != null)) {
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier654);
+                }
+                if ((identifier655 != null)) {
+                    size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier655);
+                }
+                // Example: segments ["a", null, "b"] add two GetTagSize(4) plus the string sizes
+                // of "a" and "b".
+                if (((identifier656 != null) 
+                            && (0 < identifier656.Count))) {
+                    foreach (string segment in identifier656) {
+                        if ((segment != null)) {
+                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+                        }
+                    }
+                    
+                }
+                if ((identifier657 != null)) {
+                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier657);
+                }
+                if (((identifier658 != null) 
+                            && (0 < identifier658.Count))) {
+                    foreach (identifier129 info in identifier658) {
+                        if ((info != null)) {
+                            // The child size uses the same sizeCacheId, so each child caches
+                            // against the same pass.
+                            size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+                        }
+                    }
+                    
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier117 {
+        /// <summary>
+        /// Caller for the access-token login. Subclasses map the response to T through Convert.
+        /// </summary>
+        public abstract class identifier667<T> {
+            public identifier117 Channel;
+            private bool inUse;
+            private Callback<T> onSuccess;
+            public string GameId;
+            public string AccessToken;
+            public string PartnerId;
+            public System.Collections.Generic.List<string> PlayerInsightSegments;
+            public string ClientAPI;
+            public System.Collections.Generic.Dictionary<string, string> ClientInfo;
+            
+            public abstract T Convert(identifier659 output);
+            
+            /// <summary>
+            /// Builds the same request as CallAsync, so keep the two in step. ClientInfo is a
+            /// dictionary here; it goes through identifier29.Convert to become the list that field
+            /// 6 holds.
+            /// </summary>
+            public T Call() {
+                return Convert(Channel.Call<identifier652, identifier659, PlayerIOError>(418, new identifier652() {
+                            identifier653 = GameId, 
+                            identifier654 = AccessToken, 
+                            identifier655 = PartnerId, 
+                            identifier656 = PlayerInsightSegments, 
+                            identifier657 = ClientAPI, 
+                            identifier658 = identifier29.Convert(ClientInfo)}));
+            }
+            
+            /// <summary>
+            /// Single use: inUse stays set after the first call, so any further CallAsync throws.
+            /// onError is handed to the channel unchanged.
+            /// </summary>
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                if ((inUse == false)) {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call<identifier652, identifier659, PlayerIOError>(418, new identifier652() {
+                                identifier653 = GameId, 
+                                identifier654 = AccessToken, 
+                                identifier655 = PartnerId, 
+                                identifier656 = PlayerInsightSegments, 
+                                identifier657 = ClientAPI, 
+                                identifier658 = identifier29.Convert(ClientInfo)}, success, onError);
+                }
+                else {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+            
+            /// <summary>
+            /// Convert runs even when onSuccess is null.
+            /// </summary>
+            private void success(identifier659 output) {
+                T converted = Convert(output);
+                if ((onSuccess != null)) {
+                    onSuccess(converted);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,412 @@
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal
+{
+    public abstract partial class identifier117
+    {
+
+        // Authentication request
+        public class identifier146 : identifier1045
+        {
+            /// <summary>
+            /// Wire layout: 1 game id, 2 connection id, 3 repeated authentication arguments, 4
+            /// repeated player insight segments, 5 client API, 6 repeated client info, 7 repeated
+            /// play codes. identifier170 fills it from its own fields.
+            /// </summary>
+            private object cachedSizeId;
+
+            private int cachedSize;
+
+            private string gameId;
+
+            public string identifier147
+            {
+                get { return gameId; }
+                set { gameId = value; }
+            }
+
+            private string connectionId;
+
+            public string identifier148
+            {
+                get { return connectionId; }
+                set { connectionId = value; }
+            }
+
+            /// <summary>
+            /// Key/value pairs as identifier129 messages. The callers build this list from a
+            /// dictionary with identifier29.Convert.
+            /// </summary>
+            private List<identifier117.identifier129> authenticationArguments;
+
+            public List<identifier117.identifier129> identifier149
+            {
+                get { return authenticationArguments; }
+                set { authenticationArguments = value; }
+            }
+
+            /// <summary>
+            /// Sent one string per field 4 entry. Null items are dropped on the wire.
+            /// </summary>
+            private List<string> playerInsightSegments;
+
+            public List<string> identifier150
+            {
+                get { return playerInsightSegments; }
+                set { playerInsightSegments = value; }
+            }
+
+            private string clientAPI;
+
+            public string identifier151
+            {
+                get { return clientAPI; }
+                set { clientAPI = value; }
+            }
+
+            private List<identifier117.identifier129> clientInfo;
+
+            public List<identifier117.identifier129> identifier152
+            {
+                get { return clientInfo; }
+                set { clientInfo = value; }
+            }
+
+            private List<string> playCodes;
+
+            public List<string> identifier153
+            {
+                get { return playCodes; }
+                set { playCodes = value; }
+            }
+
+            /// <summary>
+            /// Writes in ascending field order. Null strings and null or empty lists are left out,
+            /// so the reader gets them as null. An empty string is still written.
+            /// </summary>
+            public void Serialize(identifier1071 writer, object sizeCacheId)
+            {
+                if (identifier147 != null)
+                {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier147);
+                }
+                if (identifier148 != null)
+                {
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier148);
+                }
+                // One field 3 entry for each non-null argument. A list of four with one null
+                // writes three entries.
+                if (identifier149 != null && identifier149.Count > 0)
+                {
+                    foreach (var argument in identifier149)
+                    {
+                        if (argument != null)
+                        {
+                            writer.WriteTag(3, identifier1049.LengthDelimited);
+                            writer.WriteMessage(argument, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier150 != null && identifier150.Count > 0)
+                {
+                    foreach (var segment in identifier150)
+                    {
+                        if (segment != null)
+                        {
+                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteString(segment);
+                        }
+                    }
+                }
+                // Written only when set, even as an empty string.
+                if (identifier151 != null)
+                {
+                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier151);
+                }
+                if (identifier152 != null && identifier152.Count > 0)
+                {
+                    foreach (var info in identifier152)
+                    {
+                        if (info != null)
+                        {
+                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteMessage(info, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier153 != null && identifier153.Count > 0)
+                {
+                    foreach (var playCode in identifier153)
+                    {
+                        if (playCode != null)
+                        {
+                            writer.WriteTag(7, identifier1049.LengthDelimited);
+                            writer.WriteString(playCode);
+                        }
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Repeated fields append to the lists already present and create them on the first
+            /// element. Wrong wire types throw identifier1065 with the field number and name.
+            /// Unknown numbers are skipped.
+            /// </summary>
+            public void Deserialize(identifier1069 reader)
+            {
+                int fieldNumber;
+                identifier1049 fieldType;
+                while (reader.ReadHeader(out fieldNumber, out fieldType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    identifier147 = reader.ReadString();
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(1, "GameId");
+                                }
+                                break;
+                            }
+                        case 2:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    identifier148 = reader.ReadString();
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(2, "ConnectionId");
+                                }
+                                break;
+                            }
+                        case 3:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    // The list is created only when field 3 first appears. Without
+                                    // any arguments on the wire, identifier149 stays as it was.
+                                    if (identifier149 == null)
+                                    {
+                                        identifier149 = new List<identifier117.identifier129>();
+                                    }
+                                    identifier149.Add(reader.ReadMessage(new identifier117.identifier129()));
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(3, "AuthenticationArguments");
+                                }
+                                break;
+                            }
+                        case 4:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    if (identifier150 == null)
+                                    {
+                                        identifier150 = new List<string>();
+                                    }
+                                    identifier150.Add(reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                }
+                                break;
+                            }
+                        case 5:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    identifier151 = reader.ReadString();
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(5, "ClientAPI");
+                                }
+                                break;
+                            }
+                        case 6:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    if (identifier152 == null)
+                                    {
+                                        identifier152 = new List<identifier117.identifier129>();
+                                    }
+                                    identifier152.Add(reader.ReadMessage(new identifier117.identifier129()));
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(6, "ClientInfo");
+                                }
+                                break;
+                            }
+                        case 7:
+                            {
+                                if (fieldType == identifier1049.LengthDelimited)
+                                {
+                                    if (identifier153 == null)
+                                    {
+                                        identifier153 = new List<string>();
+                                    }
+                                    identifier153.Add(reader.ReadString());
+                                }
+                                else
+                                {
+                                    throw new identifier1064.identifier1065(7, "PlayCodes");
+                                }
+                                break;
+                            }
+                        default:
+                            {
+                                // Skipping keeps the reader aligned on the next header.
+                                reader.Skip(fieldNumber, fieldType);
+                                break;
+                            }
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Must test the same conditions as Serialize, or the size will not match the written
+            /// bytes. Nested arguments and client info are sized with the same sizeCacheId that
+            /// Serialize hands down.
+            /// </summary>
+            public int CalculateSize(
+                object sizeCacheId)
+            {
+                // Compared by reference. The cached value is returned even if fields changed after
+                // the count.
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+                var number = 0;
+                if (identifier147 != null)
+                {
+                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier147));
+                }
+                if (identifier148 != null)
+                {
+                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier148));
+                }
+                if (identifier149 != null && identifier149.Count > 0)
+                {
+                    foreach (identifier117.identifier129 argument in identifier149)
+                    {
+                        if (argument != null)
+                        {
+                            number += (identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(argument, sizeCacheId));
+                        }
+                    }
+                }
+                if (identifier150 != null && identifier150.Count > 0)
+                {
+                    foreach (string segment in identifier150)
+                    {
+                        if (segment != null)
+                        {
+                            number += (identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment));
+                        }
+                    }
+                }
+                if (identifier151 != null)
+                {
+                    number += (identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier151));
+                }
+                if (identifier152 != null && identifier152.Count > 0)
+                {
+                    foreach (identifier117.identifier129 info in identifier152)
+                    {
+                        if (info != null)
+                        {
+                            number += (identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId));
+                        }
+                    }
+                }
+                // Each non-null play code adds GetTagSize(7) plus its string size. Two codes and a
+                // null add two such terms.
+                if (identifier153 != null && identifier153.Count > 0)
+                {
+                    foreach (string playCode in identifier153)
+                    {
+                        if (playCode != null)
+                        {
+                            number += (identifier1070.GetTagSize(7) + identifier1070.GetStringSize(playCode));
+                        }
+                    }
+                }
+                // The cache is set only after the full sum, so a returned cached value is always
+                // complete.
+                cachedSizeId = sizeCacheId;
+                cachedSize = number;
+                return number;
+            }
+        }
+
+        public partial class identifier171 : identifier1045
+        {
+            /// <summary>
+            /// Holder of two strings, two flags and an argument list. The accessors store and
+            /// return values unchanged, with no checks.
+            /// </summary>
+            private object cachedSizeId;
+
+            private int cachedSize;
+
+            private string firstText;
+
+            public string identifier172
+            {
+                get { return firstText; }
+                set { firstText = value; }
+            }
+
+            private string secondText;
+
+            public string identifier173
+            {
+                get { return secondText; }
+                set { secondText = value; }
+            }
+
+            /// <summary>
+            /// The flags start as false, and the texts and list as null, until set.
+            /// </summary>
+            private bool firstFlag;
+
+            public bool identifier174
+            {
+                get { return firstFlag; }
+                set { firstFlag = value; }
+            }
+
+            /// <summary>
+            /// Arguments use the same identifier129 key/value message as the request.
+            /// </summary>
+            private List<identifier117.identifier129> arguments;
+
+            public List<identifier117.identifier129> identifier175
+            {
+                get { return arguments; }
+                set { arguments = value; }
+            }
+
+            private bool secondFlag;
+
+            public bool identifier176
+            {
+                get { return secondFlag; }
+                set { secondFlag = value; }
+            }
+        }
+    }
+}

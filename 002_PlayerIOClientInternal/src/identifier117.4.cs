@@ -1,0 +1,1207 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using PlayerIOClient.Internal;
+
+namespace PlayerIOClient.Internal
+{
+#pragma warning disable 1591
+
+	abstract public partial class identifier117
+	{
+				
+		
+		public partial class identifier610 : identifier1045
+		{			
+
+			#region ISerializable members
+			
+			  
+			/// <summary>
+			/// A field holding null or false is left out of the output entirely, so a reader cannot
+			/// tell an unset field from a default one. Fields go out in ascending field-number
+			/// order.
+			/// </summary>
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+				{
+					if(identifier611 != null)
+					{
+						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteString(identifier611);
+					}
+					if(identifier612 != null)
+					{
+						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteString(identifier612);
+					}
+					if(identifier613 != false)
+					{
+						writer.WriteTag(3, identifier1049.Varint);
+						writer.WriteBool(identifier613);
+					}
+					if(identifier614 != null)
+					{
+						writer.WriteTag(4, identifier1049.LengthDelimited);
+						writer.WriteString(identifier614);
+					}
+					if(identifier615 != null)
+					{
+						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteString(identifier615);
+					}
+					if(identifier616 != null)
+					{
+						writer.WriteTag(6, identifier1049.LengthDelimited);
+						writer.WriteMessage(identifier616, sizeCacheId);
+					}
+				}
+			}
+			
+			public void Deserialize(identifier1069 reader) {
+				int fieldNumber;
+				identifier1049 wiretype;
+				// Unknown field numbers are skipped rather than rejected. A known field arriving
+				// with the wrong wire type throws instead. If a single-valued field appears more
+				// than once, the last occurrence wins.
+				while(reader.ReadHeader(out fieldNumber, out wiretype))
+					switch(fieldNumber) {
+						case 1:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier611 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(1, "Token");
+						} break;
+						
+						case 2:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier612 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(2, "UserId");
+						} break;
+						
+						case 3:
+						{
+							if(wiretype == identifier1049.Varint)
+								identifier613 = reader.ReadBool();
+							else
+								throw new identifier1064.identifier1065(3, "ShowBranding");
+						} break;
+						
+						case 4:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier614 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+						} break;
+						
+						case 5:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier615 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(5, "PartnerId");
+						} break;
+						
+						case 6:
+						{
+							// The nested identifier139 is read into a fresh instance each time, so
+							// it replaces any earlier value rather than merging with it.
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier616 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
+							else
+								throw new identifier1064.identifier1065(6, "PlayerInsightState");
+						} break;
+						
+						default:
+							reader.Skip(fieldNumber, wiretype);
+							break;
+					}
+			}
+			
+			/// <summary>
+			/// This method must test exactly the same conditions as Serialize, skipping null, false
+			/// and zero in the same places. Parents size a nested message through GetMessageSize
+			/// before writing it, so any mismatch would misframe the bytes.
+			/// </summary>
+			public int CalculateSize(object sizeCacheId) {
+				// The cache compares sizeCacheId by reference, not by field contents. If a field
+				// changes and the size is asked for again with the same id, the old size comes
+				// back, so each write pass needs its own id.
+				if(cachedSizeId == sizeCacheId)
+					return cachedSize;
+
+				// Each present field adds its tag size plus its value size. With every field null
+				// or false the total is 0, which matches Serialize writing no bytes.
+				int size = 0;
+				
+				if(identifier611 != null)
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier611);
+				if(identifier612 != null)
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier612);
+				if(identifier613 != false)
+					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier613);
+				if(identifier614 != null)
+					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier614);
+				if(identifier615 != null)
+					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier615);
+				if(identifier616 != null)
+					size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(identifier616, sizeCacheId);
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = size;
+				return size;
+			}
+			
+			#endregion
+		}		
+				
+		
+		/// <summary>
+		/// Reply message with an int at field 1 and strings at fields 2 to 6. Every field is
+		/// optional on the wire.
+		/// </summary>
+		public class identifier617 : identifier1045
+		{			
+			  
+			private int errorCode;
+			public int identifier618
+			{
+				get { return errorCode; }
+				set { errorCode = value; }
+			}
+			  
+			private string message;
+			public string identifier619
+			{
+				get { return message; }
+				set { message = value; }
+			}
+			  
+			private string usernameError;
+			public string identifier620
+			{
+				get { return usernameError; }
+				set { usernameError = value; }
+			}
+			  
+			private string passwordError;
+			public string identifier621
+			{
+				get { return passwordError; }
+				set { passwordError = value; }
+			}
+			  
+			private string emailError;
+			public string identifier622
+			{
+				get { return emailError; }
+				set { emailError = value; }
+			}
+			  
+			private string captchaError;
+			public string identifier623
+			{
+				get { return captchaError; }
+				set { captchaError = value; }
+			}			
+
+				
+			private object cachedSizeId;
+			private int cachedSize;
+
+			#region ISerializable members
+			
+			  
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+				{
+					// A zero code is never written, so an explicit zero and an absent field both
+					// read back as 0.
+					if(identifier618 != 0)
+					{
+						writer.WriteTag(1, identifier1049.Varint);
+						writer.WriteInt32(identifier618);
+					}
+					if(identifier619 != null)
+					{
+						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteString(identifier619);
+					}
+					if(identifier620 != null)
+					{
+						writer.WriteTag(3, identifier1049.LengthDelimited);
+						writer.WriteString(identifier620);
+					}
+					if(identifier621 != null)
+					{
+						writer.WriteTag(4, identifier1049.LengthDelimited);
+						writer.WriteString(identifier621);
+					}
+					if(identifier622 != null)
+					{
+						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteString(identifier622);
+					}
+					if(identifier623 != null)
+					{
+						writer.WriteTag(6, identifier1049.LengthDelimited);
+						writer.WriteString(identifier623);
+					}
+				}
+			}
+			
+			public void Deserialize(identifier1069 reader) {
+				int fieldNumber;
+				identifier1049 wiretype;
+				while(reader.ReadHeader(out fieldNumber, out wiretype))
+					switch(fieldNumber) {
+						case 1:
+						{
+							if(wiretype == identifier1049.Varint)
+								identifier618 = reader.ReadInt32();
+							else
+								throw new identifier1064.identifier1065(1, "ErrorCode");
+						} break;
+						
+						case 2:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier619 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(2, "Message");
+						} break;
+						
+						case 3:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier620 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(3, "UsernameError");
+						} break;
+						
+						case 4:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier621 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(4, "PasswordError");
+						} break;
+						
+						case 5:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier622 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(5, "EmailError");
+						} break;
+						
+						case 6:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier623 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(6, "CaptchaError");
+						} break;
+						
+						default:
+							reader.Skip(fieldNumber, wiretype);
+							break;
+					}
+			}
+			
+			public int CalculateSize(object sizeCacheId) {
+				if(cachedSizeId == sizeCacheId)
+					return cachedSize;
+
+				int size = 0;
+				
+				if(identifier618 != 0)
+					size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(identifier618);
+				if(identifier619 != null)
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier619);
+				if(identifier620 != null)
+					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier620);
+				if(identifier621 != null)
+					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier621);
+				if(identifier622 != null)
+					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier622);
+				if(identifier623 != null)
+					size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(identifier623);
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = size;
+				return size;
+			}
+			
+			#endregion
+		}
+		
+		/// <summary>
+		/// Sends an identifier598 request under number 403 and turns the identifier610 reply into T
+		/// through the subclass's Convert. Failures are reported as PlayerIORegistrationError.
+		/// </summary>
+		abstract public class identifier624<T>
+		{
+			/// <summary>
+			/// PlayerIO GameID
+			/// </summary>
+			public string GameId;
+			
+			public string Username;
+			
+			public string Password;
+			
+			public string Email;
+			
+			public string CaptchaKey;
+			
+			public string CaptchaValue;
+			
+			public Dictionary<string, string> ExtraData;
+			
+			public string PartnerId;
+			
+			public List<string> PlayerInsightSegments;
+			
+			/// <summary>
+			/// Client API name for custom platform integration
+			/// </summary>
+			public string ClientAPI;
+			
+			/// <summary>
+			/// Client API meta data for custom platform integration
+			/// </summary>
+			public Dictionary<string, string> ClientInfo;
+			
+			public identifier117 Channel;
+			
+			bool inUse;
+			Callback<T> onSuccess;
+			
+			abstract public T Convert(identifier117.identifier610 output);
+			
+			/// <summary>
+			/// Starts the service and waits for the result.
+			/// </summary>
+			public T Call()
+			{
+				
+				
+				// The blocking form neither checks nor sets inUse, so it can be repeated on the
+				// same instance.
+				var output = Channel.Call<identifier117.identifier598, identifier117.identifier610, PlayerIORegistrationError>(
+					403,
+					new identifier117.identifier598
+					{
+						identifier599 = GameId,
+						identifier600 = Username,
+						identifier601 = Password,
+						identifier602 = Email,
+						identifier603 = CaptchaKey,
+						identifier604 = CaptchaValue,
+						identifier605 = identifier29.Convert(ExtraData),
+						identifier606 = PartnerId,
+						identifier607 = PlayerInsightSegments,
+						identifier608 = ClientAPI,
+						identifier609 = identifier29.Convert(ClientInfo)
+					}
+				);
+
+				return Convert(output);
+			}
+			
+			/// <summary>
+			/// Starts the service and calls either onSuccess or onError when a server response is arrived.
+			/// </summary>
+			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIORegistrationError> onError)
+			{
+				// Each instance runs at most one CallAsync. inUse is set here and never cleared in
+				// this class, so a second call throws even after the first has completed.
+				if (inUse)
+					throw new System.Exception("Caller already in use");
+
+				inUse = true;
+				
+					
+				// This must be stored before the request starts. The channel is handed the success
+				// method rather than the caller's callback, and success reads this field when the
+				// reply arrives.
+				this.onSuccess = onSuccess;
+				// This must use the same number and the same field mapping as Call above, because
+				// the two build the request independently.
+				Channel.Call<identifier117.identifier598, identifier117.identifier610, PlayerIORegistrationError>(
+					403,
+					new identifier117.identifier598
+					{
+						identifier599 = GameId,
+						identifier600 = Username,
+						identifier601 = Password,
+						identifier602 = Email,
+						identifier603 = CaptchaKey,
+						identifier604 = CaptchaValue,
+						identifier605 = identifier29.Convert(ExtraData),
+						identifier606 = PartnerId,
+						identifier607 = PlayerInsightSegments,
+						identifier608 = ClientAPI,
+						identifier609 = identifier29.Convert(ClientInfo)
+					},
+					new Callback<identifier117.identifier610>(success),
+					onError
+				);
+			}
+			void success(identifier117.identifier610 output)
+			{
+				T result = Convert(output);
+				// Convert runs even when no success callback was given, so its work and any
+				// exception still happen. A null callback only drops the result.
+				if (onSuccess != null)
+					onSuccess(result);
+			}
+		}
+		
+		
+		/// <summary>
+		/// Request message for number 406 with two optional strings at fields 1 and 2.
+		/// </summary>
+		public class identifier625 : identifier1045
+		{			
+			  
+			private string gameId;
+			public string identifier626
+			{
+				get { return gameId; }
+				set { gameId = value; }
+			}
+			  
+			private string usernameOrEmail;
+			public string identifier627
+			{
+				get { return usernameOrEmail; }
+				set { usernameOrEmail = value; }
+			}
+
+				
+			private object cachedSizeId;
+			private int cachedSize;
+
+			#region ISerializable members
+			
+			  
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+				{
+					if(identifier626 != null)
+					{
+						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteString(identifier626);
+					}
+					if(identifier627 != null)
+					{
+						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteString(identifier627);
+					}
+				}
+			}
+			
+			public void Deserialize(identifier1069 reader) {
+				int fieldNumber;
+				identifier1049 wiretype;
+				while(reader.ReadHeader(out fieldNumber, out wiretype))
+					switch(fieldNumber) {
+						case 1:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier626 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(1, "GameId");
+						} break;
+						
+						case 2:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier627 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(2, "UsernameOrEmail");
+						} break;
+						
+						default:
+							reader.Skip(fieldNumber, wiretype);
+							break;
+					}
+			}
+			
+			public int CalculateSize(object sizeCacheId) {
+				if(cachedSizeId == sizeCacheId)
+					return cachedSize;
+
+				int size = 0;
+				
+				if(identifier626 != null)
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier626);
+				if(identifier627 != null)
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier627);
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = size;
+				return size;
+			}
+			
+			#endregion
+		}
+		
+		
+		/// <summary>
+		/// Message with no fields. Serialize writes nothing, the size is always 0, and Deserialize
+		/// skips whatever the reader yields, so a reply body of any content is accepted.
+		/// </summary>
+		public class identifier628 : identifier1045
+		{
+			
+				
+			private object cachedSizeId;
+			private int cachedSize;
+
+			#region ISerializable members
+			
+			
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			}
+			
+			public void Deserialize(identifier1069 reader) {
+				int fieldNumber;
+				identifier1049 wiretype;
+				while(reader.ReadHeader(out fieldNumber, out wiretype))
+					switch(fieldNumber) {
+						
+						default:
+							reader.Skip(fieldNumber, wiretype);
+							break;
+					}
+			}
+			
+			public int CalculateSize(object sizeCacheId) {
+				if(cachedSizeId == sizeCacheId)
+					return cachedSize;
+
+				int size = 0;
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = size;
+				return size;
+			}
+			
+			#endregion
+		}
+		
+		/// <summary>
+		/// Sends an identifier625 request under number 406. The reply carries no data, so neither
+		/// form returns a value.
+		/// </summary>
+		public class identifier629
+		{
+			/// <summary>
+			/// PlayerIO GameID
+			/// </summary>
+			public string GameId;
+			
+			public string UsernameOrEmail;
+			
+			public identifier117 Channel;
+			
+			bool inUse;
+			Callback onSuccess;
+			
+						
+			
+			/// <summary>
+			/// Starts the service and waits for the result.
+			/// </summary>
+			public void Call()
+			{
+				
+				
+				Channel.Call<identifier117.identifier625, identifier117.identifier628, PlayerIOError>(
+					406,
+					new identifier117.identifier625
+					{
+						identifier626 = GameId,
+						identifier627 = UsernameOrEmail
+					}
+				);
+
+				
+			}
+			
+			/// <summary>
+			/// Starts the service and calls either onSuccess or onError when a server response is arrived.
+			/// </summary>
+			public void CallAsync(Callback onSuccess, Callback<PlayerIOError> onError)
+			{
+				if (inUse)
+					throw new System.Exception("Caller already in use");
+
+				inUse = true;
+				
+					
+				this.onSuccess = onSuccess;
+				Channel.Call<identifier117.identifier625, identifier117.identifier628, PlayerIOError>(
+					406,
+					new identifier117.identifier625
+					{
+						identifier626 = GameId,
+						identifier627 = UsernameOrEmail
+					},
+					new Callback<identifier117.identifier628>(success),
+					onError
+				);
+			}
+			/// <summary>
+			/// The empty reply is ignored, and onSuccess is called with no arguments.
+			/// </summary>
+			void success(identifier117.identifier628 output)
+			{
+				
+				if (onSuccess != null)
+					onSuccess();
+			}
+		}
+		
+		
+		/// <summary>
+		/// Request message for number 412. Fields 4 and 6 repeat: each list element gets its own
+		/// tag.
+		/// </summary>
+		public class identifier630 : identifier1045
+		{			
+			  
+			private string gameId;
+			public string identifier631
+			{
+				get { return gameId; }
+				set { gameId = value; }
+			}
+			  
+			private string userId;
+			public string identifier632
+			{
+				get { return userId; }
+				set { userId = value; }
+			}
+			  
+			private string gameAuthToken;
+			public string identifier633
+			{
+				get { return gameAuthToken; }
+				set { gameAuthToken = value; }
+			}
+			  
+			private global::System.Collections.Generic.List<string> playerInsightSegments;
+			public global::System.Collections.Generic.List<string> identifier634
+			{
+				get { return playerInsightSegments; }
+				set { playerInsightSegments = value; }
+			}
+			  
+			private string clientApi;
+			public string identifier635
+			{
+				get { return clientApi; }
+				set { clientApi = value; }
+			}
+			  
+			private global::System.Collections.Generic.List<identifier117.identifier129> clientInfo;
+			public global::System.Collections.Generic.List<identifier117.identifier129> identifier636
+			{
+				get { return clientInfo; }
+				set { clientInfo = value; }
+			}
+
+				
+			private object cachedSizeId;
+			private int cachedSize;
+
+			#region ISerializable members
+			
+			  
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+				{
+					if(identifier631 != null)
+					{
+						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteString(identifier631);
+					}
+					if(identifier632 != null)
+					{
+						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteString(identifier632);
+					}
+					if(identifier633 != null)
+					{
+						writer.WriteTag(3, identifier1049.LengthDelimited);
+						writer.WriteString(identifier633);
+					}
+					// Each non-null element is written as a separate field 4 entry, and null
+					// elements are dropped. A null list and an empty list both write nothing, so
+					// after a round trip either one reads back as null.
+					if (identifier634 != null && identifier634.Count != 0)
+					{
+						foreach (var segment in identifier634)
+						{
+							if(segment != null)
+							{
+								writer.WriteTag(4, identifier1049.LengthDelimited);
+								writer.WriteString(segment);
+							}
+						}
+					}
+					if(identifier635 != null)
+					{
+						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteString(identifier635);
+					}
+					// Field 6 follows the same scheme, with each element written as a nested
+					// message sized under the same sizeCacheId.
+					if (identifier636 != null && identifier636.Count != 0)
+					{
+						foreach (var info in identifier636)
+						{
+							if(info != null)
+							{
+								writer.WriteTag(6, identifier1049.LengthDelimited);
+								writer.WriteMessage(info, sizeCacheId);
+							}
+						}
+					}
+				}
+			}
+			
+			public void Deserialize(identifier1069 reader) {
+				int fieldNumber;
+				identifier1049 wiretype;
+				while(reader.ReadHeader(out fieldNumber, out wiretype))
+					switch(fieldNumber) {
+						case 1:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier631 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(1, "GameId");
+						} break;
+						
+						case 2:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier632 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(2, "UserId");
+						} break;
+						
+						case 3:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier633 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(3, "GameAuthToken");
+						} break;
+						
+						case 4:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+							{
+								// The list is created only on the first occurrence, so a message
+								// without field 4 leaves it null rather than empty. Later
+								// occurrences append in arrival order, after any entries the list
+								// already held before Deserialize was called.
+								if(identifier634 == null)
+									identifier634 = new global::System.Collections.Generic.List<string>();
+								identifier634.Add(reader.ReadString());
+							}
+							else
+								throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+						} break;
+						
+						case 5:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier635 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(5, "ClientAPI");
+						} break;
+						
+						case 6:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+							{
+								// Same rule as field 4: the list is created lazily, and each entry
+								// is a fresh identifier129.
+								if(identifier636 == null)
+									identifier636 = new global::System.Collections.Generic.List<identifier117.identifier129>();
+								identifier636.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
+							}
+							else
+								throw new identifier1064.identifier1065(6, "ClientInfo");
+						} break;
+						
+						default:
+							reader.Skip(fieldNumber, wiretype);
+							break;
+					}
+			}
+			
+			public int CalculateSize(object sizeCacheId) {
+				if(cachedSizeId == sizeCacheId)
+					return cachedSize;
+
+				int size = 0;
+				
+				if(identifier631 != null)
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier631);
+				if(identifier632 != null)
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier632);
+				if(identifier633 != null)
+					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier633);
+				// Null elements must be skipped here exactly as Serialize skips them. For a list
+				// of a, null and b, this adds two tag-plus-string sizes, not three.
+				if (identifier634 != null && identifier634.Count != 0)
+				{
+					foreach(var segment in identifier634)
+					{
+						if(segment != null)
+							size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+					}
+				}
+				if(identifier635 != null)
+					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier635);
+				// Each element's nested size is computed under the same sizeCacheId, so those
+				// sizes are cached for the write that follows.
+				if (identifier636 != null && identifier636.Count != 0)
+				{
+					foreach(var info in identifier636)
+					{
+						if(info != null)
+							size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+					}
+				}
+				cachedSizeId = sizeCacheId;
+				cachedSize = size;
+				return size;
+			}
+			
+			#endregion
+		}
+		
+		
+		/// <summary>
+		/// Fields 1 to 4 match identifier610. The nested identifier139 sits at field 5 here, but at
+		/// field 6 in identifier610, where field 5 is a string. Bytes written by one must not be
+		/// read as the other.
+		/// </summary>
+		public class identifier637 : identifier1045
+		{			
+			  
+			private string token;
+			public string identifier638
+			{
+				get { return token; }
+				set { token = value; }
+			}
+			  
+			private string userId;
+			public string identifier639
+			{
+				get { return userId; }
+				set { userId = value; }
+			}
+			  
+			private bool showBranding;
+			public bool identifier640
+			{
+				get { return showBranding; }
+				set { showBranding = value; }
+			}
+			  
+			private string gameFSRedirectMap;
+			public string identifier641
+			{
+				get { return gameFSRedirectMap; }
+				set { gameFSRedirectMap = value; }
+			}
+			  
+			private global::PlayerIOClient.Internal.identifier117.identifier139 playerInsightState;
+			public global::PlayerIOClient.Internal.identifier117.identifier139 identifier642
+			{
+				get { return playerInsightState; }
+				set { playerInsightState = value; }
+			}
+			
+				
+			private object cachedSizeId;
+			private int cachedSize;
+
+			#region ISerializable members
+			
+			  
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+				{
+					if(identifier638 != null)
+					{
+						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteString(identifier638);
+					}
+					if(identifier639 != null)
+					{
+						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteString(identifier639);
+					}
+					// The flag is written only when true, so a false flag and an absent one look
+					// the same to a reader.
+					if(identifier640 != false)
+					{
+						writer.WriteTag(3, identifier1049.Varint);
+						writer.WriteBool(identifier640);
+					}
+					if(identifier641 != null)
+					{
+						writer.WriteTag(4, identifier1049.LengthDelimited);
+						writer.WriteString(identifier641);
+					}
+					if(identifier642 != null)
+					{
+						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteMessage(identifier642, sizeCacheId);
+					}
+				}
+			}
+			
+			public void Deserialize(identifier1069 reader) {
+				int fieldNumber;
+				identifier1049 wiretype;
+				while(reader.ReadHeader(out fieldNumber, out wiretype))
+					switch(fieldNumber) {
+						case 1:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier638 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(1, "Token");
+						} break;
+						
+						case 2:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier639 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(2, "UserId");
+						} break;
+						
+						case 3:
+						{
+							if(wiretype == identifier1049.Varint)
+								identifier640 = reader.ReadBool();
+							else
+								throw new identifier1064.identifier1065(3, "ShowBranding");
+						} break;
+						
+						case 4:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier641 = reader.ReadString();
+							else
+								throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+						} break;
+						
+						case 5:
+						{
+							if(wiretype == identifier1049.LengthDelimited)
+								identifier642 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
+							else
+								throw new identifier1064.identifier1065(5, "PlayerInsightState");
+						} break;
+						
+						default:
+							reader.Skip(fieldNumber, wiretype);
+							break;
+					}
+			}
+			
+			public int CalculateSize(object sizeCacheId) {
+				if(cachedSizeId == sizeCacheId)
+					return cachedSize;
+
+				int size = 0;
+				
+				if(identifier638 != null)
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier638);
+				if(identifier639 != null)
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier639);
+				if(identifier640 != false)
+					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier640);
+				if(identifier641 != null)
+					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier641);
+				if(identifier642 != null)
+					size += identifier1070.GetTagSize(5) + identifier1070.GetMessageSize(identifier642, sizeCacheId);
+
+				cachedSizeId = sizeCacheId;
+				cachedSize = size;
+				return size;
+			}
+			
+			#endregion
+		}
+		
+		/// <summary>
+		/// Same pattern as identifier624, but with request number 412 and reply identifier637.
+		/// Failures are reported as PlayerIOError.
+		/// </summary>
+		abstract public class identifier643<T>
+		{		
+			/// <summary>
+			/// PlayerIO GameID
+			/// </summary>
+			public string GameId;
+			
+			public string UserId;
+			
+			public string GameAuthToken;
+			
+			public List<string> PlayerInsightSegments;
+			
+			/// <summary>
+			/// Client API name for custom platform integration
+			/// </summary>
+			public string ClientAPI;
+			
+			/// <summary>
+			/// Client API meta data for custom platform integration
+			/// </summary>
+			public Dictionary<string, string> ClientInfo;
+			
+			public identifier117 Channel;
+			
+			bool inUse;
+			Callback<T> onSuccess;
+			
+			abstract public T Convert(identifier117.identifier637 output);
+			
+			/// <summary>
+			/// Starts the service and waits for the result.
+			/// </summary>
+			public T Call()
+			{
+				
+				
+				// The blocking form neither checks nor sets inUse. This must use the same number
+				// and field mapping as CallAsync below.
+				var output = Channel.Call<identifier117.identifier630, identifier117.identifier637, PlayerIOError>(
+					412,
+					new identifier117.identifier630
+					{
+						identifier631 = GameId,
+						identifier632 = UserId,
+						identifier633 = GameAuthToken,
+						identifier634 = PlayerInsightSegments,
+						identifier635 = ClientAPI,
+						identifier636 = identifier29.Convert(ClientInfo)
+					}
+				);
+
+				return Convert(output);
+			}
+			
+			/// <summary>
+			/// Starts the service and calls either onSuccess or onError when a server response is arrived.
+			/// </summary>
+			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
+			{
+				// Only one CallAsync per instance is allowed, because inUse is never reset in this
+				// class.
+				if (inUse)
+					throw new System.Exception("Caller already in use");
+
+				inUse = true;
+				
+					
+				this.onSuccess = onSuccess;
+				Channel.Call<identifier117.identifier630, identifier117.identifier637, PlayerIOError>(
+					412,
+					new identifier117.identifier630
+					{
+						identifier631 = GameId,
+						identifier632 = UserId,
+						identifier633 = GameAuthToken,
+						identifier634 = PlayerInsightSegments,
+						identifier635 = ClientAPI,
+						identifier636 = identifier29.Convert(ClientInfo)
+					},
+					new Callback<identifier117.identifier637>(success),
+					onError
+				);
+			}
+			void success(identifier117.identifier637 output)
+			{
+				// Convert runs whether or not a success callback was supplied.
+				T result = Convert(output);
+				if (onSuccess != null)
+					onSuccess(result);
+			}
+		}
+		
+		
+		public partial class identifier644 : identifier1045
+		{			
+			  
+			private string userId;
+			public string identifier645
+			{
+				get { return userId; }
+				set { userId = value; }
+			}
+			  
+			private int from;
+			public int identifier646
+			{
+				get { return from; }
+				set { from = value; }
+			}
+			  
+			private int to;
+			public int identifier647
+			{
+				get { return to; }
+				set { to = value; }
+			}
+
+				
+			private object cachedSizeId;
+			private int cachedSize;
+
+			  
+			/// <summary>
+			/// Both ints are written only when nonzero, so a bound of 0 is omitted and reads back
+			/// as 0.
+			/// </summary>
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
+				{
+					if(identifier645 != null)
+					{
+						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteString(identifier645);
+					}
+					if(identifier646 != 0)
+					{
+						writer.WriteTag(2, identifier1049.Varint);
+						writer.WriteInt32(identifier646);
+					}
+					if(identifier647 != 0)
+					{
+						writer.WriteTag(3, identifier1049.Varint);
+						writer.WriteInt32(identifier647);
+					}
+				}
+			}
+		}
+	}
+}
+
+#pragma warning restore 1591

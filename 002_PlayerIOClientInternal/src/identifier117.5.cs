@@ -1,0 +1,964 @@
+using System;
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal {
+    public abstract partial class identifier117 {
+        public partial class identifier675 : identifier1045 {
+            /// <summary>
+            /// The tags follow the error labels used below: 1 Token, 2 UserId, 3 ShowBranding, 4
+            /// GameFSRedirectMap, 5 PartnerId, 6 PlayerInsightState. Only tag 3 is a varint, and
+            /// all the others are length-delimited.
+            /// </summary>
+            public void Deserialize(identifier1069 reader) {
+                int tag;
+                identifier1049 wireType;
+                // Fields absent from the input keep their prior values. Use a fresh instance for
+                // each reply so that stale values from an earlier reply cannot remain.
+                while (reader.ReadHeader(out tag, out wireType)) {
+                    switch (tag) {
+                        case 1:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier676 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(1, "Token");
+                            }
+                            break;
+                        case 2:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier677 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(2, "UserId");
+                            }
+                            break;
+                        case 3:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier678 = reader.ReadBool();
+                            } else {
+                                throw new identifier1064.identifier1065(3, "ShowBranding");
+                            }
+                            break;
+                        case 4:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier679 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                            }
+                            break;
+                        case 5:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier680 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(5, "PartnerId");
+                            }
+                            break;
+                        case 6:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                // A new identifier139 is created for each occurrence of tag 6, so
+                                // a repeated field 6 replaces the earlier value rather than
+                                // merging with it.
+                                this.identifier681 = reader.ReadMessage(new identifier117.identifier139());
+                            } else {
+                                throw new identifier1064.identifier1065(6, "PlayerInsightState");
+                            }
+                            break;
+                        default:
+                            // Unknown tags are skipped, so a reply that carries extra fields still
+                            // parses. A known tag with the wrong wire type throws instead,
+                            // reporting its field number and name.
+                            reader.Skip(tag, wireType);
+                            break;
+                    }
+                }
+            }
+            public int CalculateSize(object sizeCacheId) {
+                // The cached size is reused whenever the same sizeCacheId object is passed again,
+                // even if fields were edited since. Each size pass over changed data needs its own
+                // sizeCacheId object.
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+                int size = 0;
+                if (identifier676 != null) {
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier676);
+                }
+                if (identifier677 != null) {
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier677);
+                }
+                // A false value adds nothing to the size, which keeps this in step with the rule
+                // that false is never written.
+                if (identifier678) {
+                    size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier678);
+                }
+                if (identifier679 != null) {
+                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier679);
+                }
+                if (identifier680 != null) {
+                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier680);
+                }
+                if (identifier681 != null) {
+                    // The same sizeCacheId is passed down, so the nested message caches its size
+                    // under the same pass as this one.
+                    size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(identifier681, sizeCacheId);
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+        /// <summary>
+        /// This is the base caller for request 421. It builds an identifier668 from the public
+        /// fields and turns the identifier675 reply into T through the subclass's Convert. Channel
+        /// and the request fields must be set before Call or CallAsync, because they are read only
+        /// when the request is built.
+        /// </summary>
+        public abstract class identifier682<T> {
+            public identifier117 Channel;
+            private bool inUse = false;
+            private Callback<T> onSuccess;
+            public abstract T Convert(identifier117.identifier675 output);
+            public string GameId;
+            public string SteamAppId;
+            public string SteamSessionTicket;
+            public List<string> PlayerInsightSegments;
+            public string ClientAPI;
+            public Dictionary<string, string> ClientInfo;
+            public T Call() {
+                // Call and CallAsync build the same request with the same id. Keep the field
+                // mapping and the id identical in both.
+                return Convert(this.Channel.Call<identifier117.identifier668, identifier117.identifier675, PlayerIOError>(421, new identifier117.identifier668 {
+                    identifier669 = GameId,
+                    identifier670 = SteamAppId,
+                    identifier671 = SteamSessionTicket,
+                    identifier672 = PlayerInsightSegments,
+                    identifier673 = ClientAPI,
+                    identifier674 = identifier29.Convert(ClientInfo),
+                }));
+            }
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                // inUse is set here and nothing in this class ever clears it. Each caller instance
+                // therefore serves a single CallAsync, and a second one throws even after the
+                // first has finished. Call() neither checks nor sets the flag.
+                if (!this.inUse) {
+                    this.inUse = true;
+                    // onSuccess has to be stored before Channel.Call starts. success reads it from
+                    // the field, so a reply delivered before this assignment would lose the
+                    // callback and drop the result.
+                    this.onSuccess = onSuccess;
+                    this.Channel.Call<identifier117.identifier668, identifier117.identifier675, PlayerIOError>(421, new identifier117.identifier668 {
+                        identifier669 = GameId,
+                        identifier670 = SteamAppId,
+                        identifier671 = SteamSessionTicket,
+                        identifier672 = PlayerInsightSegments,
+                        identifier673 = ClientAPI,
+                        identifier674 = identifier29.Convert(ClientInfo),
+                    }, success, onError);
+                } else {
+                    throw new Exception("Caller already in use");
+                }
+            }
+            private void success(identifier117.identifier675 output) {
+                // Convert runs even when no success callback was supplied. Its work and any
+                // exception it throws still happen, and the result is discarded.
+                T result = this.Convert(output);
+                if (this.onSuccess != null) {
+                    this.onSuccess(result);
+                }
+            }
+        }
+        /// <summary>
+        /// This is an empty request message. It writes nothing, reports size 0, and reads and
+        /// discards every field it receives.
+        /// </summary>
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
+        public class identifier683 : identifier1045 {
+            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            }
+            public void Deserialize(identifier1069 reader) {
+                int tag;
+                identifier1049 wireType;
+                while (reader.ReadHeader(out tag, out wireType)) {
+                    // Every field is skipped, but the loop still consumes the whole input.
+                    reader.Skip(tag, wireType);
+                }
+            }
+            private object cachedSizeId;
+            private int cachedSize;
+            public int CalculateSize(object sizeCacheId) {
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+                int size = 0;
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+        /// <summary>
+        /// This message carries a byte array under tag 1 and a string under tag 2. Both are
+        /// length-delimited, and a null value is never written.
+        /// </summary>
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
+        public class identifier684 : identifier1045 {
+            private byte[] publicKey;
+            public byte[] identifier685 {
+                get {
+                    return publicKey;
+                }
+                set {
+                    publicKey = value;
+                }
+            }
+            private string nonce;
+            public string identifier686 {
+                get {
+                    return nonce;
+                }
+                set {
+                    nonce = value;
+                }
+            }
+            public void Serialize(identifier1071 writer, object sizeCacheId) {
+                // Only null is skipped here. An empty array is still written as a zero-length
+                // field and reads back as an empty array rather than null.
+                if (identifier685 != null) {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteBytes(identifier685);
+                }
+                if (identifier686 != null) {
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier686);
+                }
+            }
+            /// <summary>
+            /// Tags 1 and 2 must be LengthDelimited or this throws. Other tags are skipped, and a
+            /// field missing from the input keeps its previous value.
+            /// </summary>
+            public void Deserialize(identifier1069 reader) {
+                int tag;
+                identifier1049 wireType;
+                while (reader.ReadHeader(out tag, out wireType)) {
+                    switch (tag) {
+                        case 1:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier685 = reader.ReadBytes();
+                            } else {
+                                throw new identifier1064.identifier1065(1, "PublicKey");
+                            }
+                            break;
+                        case 2:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier686 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(2, "Nonce");
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, wireType);
+                            break;
+                    }
+                }
+            }
+            private object cachedSizeId;
+            private int cachedSize;
+            public int CalculateSize(object sizeCacheId) {
+                // The cache test is reference equality on the object. A fresh instance starts with
+                // a null cachedSizeId, so CalculateSize(null) returns 0 here without summing any
+                // field. A caller that changes fields after a size pass must pass a new
+                // sizeCacheId object, or the old size comes back.
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+                int size = 0;
+                if (identifier685 != null) {
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetBytesSize(identifier685);
+                }
+                if (identifier686 != null) {
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier686);
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+        /// <summary>
+        /// This is the base caller for request 424. It sends an empty identifier683 and turns the
+        /// identifier684 reply into T through Convert. Channel must be set before calling.
+        /// </summary>
+        public abstract class identifier687<T> {
+            public identifier117 Channel;
+            private bool inUse = false;
+            private Callback<T> onSuccess;
+            public abstract T Convert(identifier117.identifier684 output);
+            public T Call() {
+                // The request id and the message types must match the ones CallAsync uses below.
+                return Convert(this.Channel.Call<identifier117.identifier683, identifier117.identifier684, PlayerIOError>(424, new identifier117.identifier683 {
+                }));
+            }
+            public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+                // inUse is never cleared in this class, so one instance handles one CallAsync.
+                // Create a new caller for each further async request. Call() ignores the flag.
+                if (!this.inUse) {
+                    this.inUse = true;
+                    // This is stored before the request starts, because success reads the field
+                    // and a reply arriving first would otherwise drop the result.
+                    this.onSuccess = onSuccess;
+                    this.Channel.Call<identifier117.identifier683, identifier117.identifier684, PlayerIOError>(424, new identifier117.identifier683 {
+                    }, success, onError);
+                } else {
+                    throw new Exception("Caller already in use");
+                }
+            }
+            /// <summary>
+            /// Convert runs even without an onSuccess callback. In that case the converted value is
+            /// dropped.
+            /// </summary>
+            private void success(identifier117.identifier684 output) {
+                T result = this.Convert(output);
+                if (this.onSuccess != null) {
+                    this.onSuccess(result);
+                }
+            }
+        }
+        /// <summary>
+        /// This message describes a machine. The strings are length-delimited, the counters are
+        /// uint varints, and the ports are a repeated int32. Default values (null, false, 0, and a
+        /// null or empty port list) are never written.
+        /// </summary>
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
+        public class identifier688 : identifier1045 {
+            private string clusterAccessKey;
+            public string identifier689 {
+                get {
+                    return clusterAccessKey;
+                }
+                set {
+                    clusterAccessKey = value;
+                }
+            }
+            private bool isDevelopmentServer;
+            public bool identifier690 {
+                get {
+                    return isDevelopmentServer;
+                }
+                set {
+                    isDevelopmentServer = value;
+                }
+            }
+            private List<int> ports;
+            public List<int> identifier691 {
+                get {
+                    return ports;
+                }
+                set {
+                    ports = value;
+                }
+            }
+            private string machineName;
+            public string identifier692 {
+                get {
+                    return machineName;
+                }
+                set {
+                    machineName = value;
+                }
+            }
+            private string version;
+            public string identifier693 {
+                get {
+                    return version;
+                }
+                set {
+                    version = value;
+                }
+            }
+            private string machineId;
+            public string identifier694 {
+                get {
+                    return machineId;
+                }
+                set {
+                    machineId = value;
+                }
+            }
+            private string os;
+            public string identifier695 {
+                get {
+                    return os;
+                }
+                set {
+                    os = value;
+                }
+            }
+            private string cpu;
+            public string identifier696 {
+                get {
+                    return cpu;
+                }
+                set {
+                    cpu = value;
+                }
+            }
+            private uint cpuCores;
+            public uint identifier697 {
+                get {
+                    return cpuCores;
+                }
+                set {
+                    cpuCores = value;
+                }
+            }
+            private uint cpuLogicalCores;
+            public uint identifier698 {
+                get {
+                    return cpuLogicalCores;
+                }
+                set {
+                    cpuLogicalCores = value;
+                }
+            }
+            private uint cpuAddressWidth;
+            public uint identifier699 {
+                get {
+                    return cpuAddressWidth;
+                }
+                set {
+                    cpuAddressWidth = value;
+                }
+            }
+            private uint cpuMaxClockSpeed;
+            public uint identifier700 {
+                get {
+                    return cpuMaxClockSpeed;
+                }
+                set {
+                    cpuMaxClockSpeed = value;
+                }
+            }
+            private uint ramMegabytes;
+            public uint identifier701 {
+                get {
+                    return ramMegabytes;
+                }
+                set {
+                    ramMegabytes = value;
+                }
+            }
+            private uint ramSpeed;
+            public uint identifier702 {
+                get {
+                    return ramSpeed;
+                }
+                set {
+                    ramSpeed = value;
+                }
+            }
+            /// <summary>
+            /// CalculateSize uses the same conditions and tag numbers as this method. If the two
+            /// drift apart, the computed length no longer matches the bytes written, so change both
+            /// together.
+            /// </summary>
+            public void Serialize(identifier1071 writer, object sizeCacheId) {
+                if (identifier689 != null) {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier689);
+                }
+                // False is never written, so on the reading side a false value and an absent field
+                // look the same, and both yield false.
+                if (identifier690) {
+                    writer.WriteTag(2, identifier1049.Varint);
+                    writer.WriteBool(identifier690);
+                }
+                // A null list and an empty list both write nothing, so an empty list comes back as
+                // null after a round trip. Every element carries its own tag 3, which is the
+                // unpacked form that Deserialize expects.
+                if (identifier691 != null && identifier691.Count > 0) {
+                    foreach (int element in identifier691) {
+                        writer.WriteTag(3, identifier1049.Varint);
+                        writer.WriteInt32(element);
+                    }
+                }
+                if (identifier692 != null) {
+                    writer.WriteTag(4, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier692);
+                }
+                if (identifier693 != null) {
+                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier693);
+                }
+                if (identifier694 != null) {
+                    // Field numbers jump from 5 to 10. Tags 6 to 9 have no case in Deserialize and
+                    // fall through to Skip.
+                    writer.WriteTag(10, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier694);
+                }
+                if (identifier695 != null) {
+                    writer.WriteTag(11, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier695);
+                }
+                if (identifier696 != null) {
+                    writer.WriteTag(12, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier696);
+                }
+                // Zero is never written, so a reader cannot tell 0 from an absent field. Both
+                // leave the property at 0.
+                if (identifier697 != 0) {
+                    writer.WriteTag(13, identifier1049.Varint);
+                    writer.WriteUInt32(identifier697);
+                }
+                if (identifier698 != 0) {
+                    writer.WriteTag(14, identifier1049.Varint);
+                    writer.WriteUInt32(identifier698);
+                }
+                if (identifier699 != 0) {
+                    writer.WriteTag(15, identifier1049.Varint);
+                    writer.WriteUInt32(identifier699);
+                }
+                if (identifier700 != 0) {
+                    writer.WriteTag(16, identifier1049.Varint);
+                    writer.WriteUInt32(identifier700);
+                }
+                if (identifier701 != 0) {
+                    writer.WriteTag(17, identifier1049.Varint);
+                    writer.WriteUInt32(identifier701);
+                }
+                if (identifier702 != 0) {
+                    writer.WriteTag(18, identifier1049.Varint);
+                    writer.WriteUInt32(identifier702);
+                }
+            }
+            public void Deserialize(identifier1069 reader) {
+                int tag;
+                identifier1049 wireType;
+                // Deserialize never resets fields first. A field missing from the input keeps the
+                // value the instance already had, and only tags that are present overwrite.
+                while (reader.ReadHeader(out tag, out wireType)) {
+                    switch (tag) {
+                        case 1:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier689 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(1, "ClusterAccessKey");
+                            }
+                            break;
+                        case 2:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier690 = reader.ReadBool();
+                            } else {
+                                throw new identifier1064.identifier1065(2, "IsDevelopmentServer");
+                            }
+                            break;
+                        case 3:
+                            // Only the unpacked form is accepted: each port arrives as its own
+                            // Varint entry with tag 3. A packed list sent as LengthDelimited
+                            // throws. Ports are appended to whatever list the instance already
+                            // holds, so deserializing into a reused instance accumulates values.
+                            if (wireType == identifier1049.Varint) {
+                                if (this.identifier691 == null) {
+                                    this.identifier691 = new List<int>();
+                                }
+                                this.identifier691.Add(reader.ReadInt32());
+                            } else {
+                                throw new identifier1064.identifier1065(3, "Ports");
+                            }
+                            break;
+                        case 4:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier692 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(4, "MachineName");
+                            }
+                            break;
+                        case 5:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier693 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(5, "Version");
+                            }
+                            break;
+                        case 10:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier694 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(10, "MachineId");
+                            }
+                            break;
+                        case 11:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier695 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(11, "os");
+                            }
+                            break;
+                        case 12:
+                            if (wireType == identifier1049.LengthDelimited) {
+                                this.identifier696 = reader.ReadString();
+                            } else {
+                                throw new identifier1064.identifier1065(12, "cpu");
+                            }
+                            break;
+                        case 13:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier697 = reader.ReadUInt32();
+                            } else {
+                                throw new identifier1064.identifier1065(13, "cpuCores");
+                            }
+                            break;
+                        case 14:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier698 = reader.ReadUInt32();
+                            } else {
+                                throw new identifier1064.identifier1065(14, "cpuLogicalCores");
+                            }
+                            break;
+                        case 15:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier699 = reader.ReadUInt32();
+                            } else {
+                                throw new identifier1064.identifier1065(15, "cpuAddressWidth");
+                            }
+                            break;
+                        case 16:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier700 = reader.ReadUInt32();
+                            } else {
+                                throw new identifier1064.identifier1065(16, "cpuMaxClockSpeed");
+                            }
+                            break;
+                        case 17:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier701 = reader.ReadUInt32();
+                            } else {
+                                throw new identifier1064.identifier1065(17, "ramMegabytes");
+                            }
+                            break;
+                        case 18:
+                            if (wireType == identifier1049.Varint) {
+                                this.identifier702 = reader.ReadUInt32();
+                            } else {
+                                throw new identifier1064.identifier1065(18, "ramSpeed");
+                            }
+                            break;
+                        default:
+                            reader.Skip(tag, wireType);
+                            break;
+                    }
+                }
+            }
+            private object cachedSizeId;
+            private int cachedSize;
+            public int CalculateSize(object sizeCacheId) {
+                // This is reference equality on sizeCacheId, and nothing invalidates the cache
+                // when a property changes. A new instance answers CalculateSize(null) with 0
+                // before any field is counted.
+                if (cachedSizeId == sizeCacheId) {
+                    return cachedSize;
+                }
+                int size = 0;
+                if (identifier689 != null) {
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier689);
+                }
+                if (identifier690) {
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(identifier690);
+                }
+                if (identifier691 != null && identifier691.Count > 0) {
+                    foreach (int element in identifier691) {
+                        // In protobuf encoding, each port costs its own tag plus its varint. For
+                        // example, tag 3 with a varint wire type is (3 << 3) = 24, which takes one
+                        // byte, and 8080 needs 13 bits, which take two bytes. That makes 3 bytes
+                        // per port, so three such ports come to 9. A negative int32 takes ten
+                        // varint bytes.
+                        size += identifier1070.GetTagSize(3) + identifier1070.GetInt32Size(element);
+                    }
+                }
+                if (identifier692 != null) {
+                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier692);
+                }
+                if (identifier693 != null) {
+                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier693);
+                }
+                if (identifier694 != null) {
+                    size += identifier1070.GetTagSize(10) + identifier1070.GetStringSize(identifier694);
+                }
+                if (identifier695 != null) {
+                    size += identifier1070.GetTagSize(11) + identifier1070.GetStringSize(identifier695);
+                }
+                if (identifier696 != null) {
+                    size += identifier1070.GetTagSize(12) + identifier1070.GetStringSize(identifier696);
+                }
+                if (identifier697 != 0) {
+                    size += identifier1070.GetTagSize(13) + identifier1070.GetUInt32Size(identifier697);
+                }
+                if (identifier698 != 0) {
+                    size += identifier1070.GetTagSize(14) + identifier1070.GetUInt32Size(identifier698);
+                }
+                if (identifier699 != 0) {
+                    size += identifier1070.GetTagSize(15) + identifier1070.GetUInt32Size(identifier699);
+                }
+                if (identifier700 != 0) {
+                    // Field numbers 16 and above take a two-byte tag, because 16 << 3 = 128 no
+                    // longer fits in one 7-bit varint byte. Fields 1 to 15 take one byte.
+                    size += identifier1070.GetTagSize(16) + identifier1070.GetUInt32Size(identifier700);
+                }
+                if (identifier701 != 0) {
+                    size += identifier1070.GetTagSize(17) + identifier1070.GetUInt32Size(identifier701);
+                }
+                if (identifier702 != 0) {
+                    size += identifier1070.GetTagSize(18) + identifier1070.GetUInt32Size(identifier702);
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
+        [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
+        public partial class identifier703 : identifier1045 {
+            /// <summary>
+            /// Null strings, null byte arrays, zero counters and a false flag are never written.
+            /// Repeated fields write one tag per non-null element. Field numbers run from 1 to 17,
+            /// and fields 16 and 17 need two-byte tags.
+            /// </summary>
+            private object cachedSizeId;
+            private int cachedSize;
+            private string field1;
+            public string identifier704 {
+                get {
+                    return field1;
+                }
+                set {
+                    field1 = value;
+                }
+            }
+            private string field2;
+            public string identifier705 {
+                get {
+                    return field2;
+                }
+                set {
+                    field2 = value;
+                }
+            }
+            private uint field3;
+            public uint identifier706 {
+                get {
+                    return field3;
+                }
+                set {
+                    field3 = value;
+                }
+            }
+            private uint field4;
+            public uint identifier707 {
+                get {
+                    return field4;
+                }
+                set {
+                    field4 = value;
+                }
+            }
+            private uint field5;
+            public uint identifier708 {
+                get {
+                    return field5;
+                }
+                set {
+                    field5 = value;
+                }
+            }
+            private bool field6;
+            public bool identifier709 {
+                get {
+                    return field6;
+                }
+                set {
+                    field6 = value;
+                }
+            }
+            private byte[] field7;
+            public byte[] identifier710 {
+                get {
+                    return field7;
+                }
+                set {
+                    field7 = value;
+                }
+            }
+            private List<identifier117.identifier187> field8;
+            public List<identifier117.identifier187> identifier711 {
+                get {
+                    return field8;
+                }
+                set {
+                    field8 = value;
+                }
+            }
+            private string field9;
+            public string identifier712 {
+                get {
+                    return field9;
+                }
+                set {
+                    field9 = value;
+                }
+            }
+            private string field10;
+            public string identifier713 {
+                get {
+                    return field10;
+                }
+                set {
+                    field10 = value;
+                }
+            }
+            private string field11;
+            public string identifier714 {
+                get {
+                    return field11;
+                }
+                set {
+                    field11 = value;
+                }
+            }
+            private string field12;
+            public string identifier715 {
+                get {
+                    return field12;
+                }
+                set {
+                    field12 = value;
+                }
+            }
+            private List<string> field13;
+            public List<string> identifier716 {
+                get {
+                    return field13;
+                }
+                set {
+                    field13 = value;
+                }
+            }
+            private uint field14;
+            public uint identifier717 {
+                get {
+                    return field14;
+                }
+                set {
+                    field14 = value;
+                }
+            }
+            private string field15;
+            public string identifier718 {
+                get {
+                    return field15;
+                }
+                set {
+                    field15 = value;
+                }
+            }
+            private string field16;
+            public string identifier719 {
+                get {
+                    return field16;
+                }
+                set {
+                    field16 = value;
+                }
+            }
+            private string field17;
+            public string identifier720 {
+                get {
+                    return field17;
+                }
+                set {
+                    field17 = value;
+                }
+            }
+            public void Serialize(identifier1071 writer, object sizeCacheId) {
+                if (identifier704 != null) {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier704);
+                }
+                if (identifier705 != null) {
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier705);
+                }
+                if (identifier706 != 0) {
+                    writer.WriteTag(3, identifier1049.Varint);
+                    writer.WriteUInt32(identifier706);
+                }
+                if (identifier707 != 0) {
+                    writer.WriteTag(4, identifier1049.Varint);
+                    writer.WriteUInt32(identifier707);
+                }
+                if (identifier708 != 0) {
+                    writer.WriteTag(5, identifier1049.Varint);
+                    writer.WriteUInt32(identifier708);
+                }
+                if (identifier709) {
+                    writer.WriteTag(6, identifier1049.Varint);
+                    writer.WriteBool(identifier709);
+                }
+                if (identifier710 != null) {
+                    writer.WriteTag(7, identifier1049.LengthDelimited);
+                    writer.WriteBytes(identifier710);
+                }
+                if (identifier711 != null && identifier711.Count > 0) {
+                    foreach (identifier117.identifier187 element in identifier711) {
+                        // Null entries are skipped, so fewer messages than Count may be written,
+                        // and a reader gets the list without them. Each nested message shares this
+                        // pass's sizeCacheId.
+                        if (element != null) {
+                            writer.WriteTag(8, identifier1049.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+                if (identifier712 != null) {
+                    writer.WriteTag(9, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier712);
+                }
+                if (identifier713 != null) {
+                    writer.WriteTag(10, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier713);
+                }
+                if (identifier714 != null) {
+                    writer.WriteTag(11, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier714);
+                }
+                if (identifier715 != null) {
+                    writer.WriteTag(12, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier715);
+                }
+                if (identifier716 != null && identifier716.Count > 0) {
+                    foreach (string element in identifier716) {
+                        // Null strings are skipped, while empty strings are written. A round trip
+                        // therefore drops nulls from the list and shortens it.
+                        if (element != null) {
+                            writer.WriteTag(13, identifier1049.LengthDelimited);
+                            writer.WriteString(element);
+                        }
+                    }
+                }
+                if (identifier717 != 0) {
+                    writer.WriteTag(14, identifier1049.Varint);
+                    writer.WriteUInt32(identifier717);
+                }
+                if (identifier718 != null) {
+                    writer.WriteTag(15, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier718);
+                }
+                if (identifier719 != null) {
+                    writer.WriteTag(16, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier719);
+                }
+                if (identifier720 != null) {
+                    writer.WriteTag(17, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier720);
+                }
+            }
+        }
+    }
+}
