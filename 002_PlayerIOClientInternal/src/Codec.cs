@@ -1,17 +1,19 @@
+using Codec = PlayerIOClient.Internal.identifier117;
+using IndexValue = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
 using System;
 using System.Collections.Generic;
 using pb = PlayerIOClient.Internal;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class Codec
+	public abstract partial class identifier117
 	{
-		public partial class LoadRawMessage : pb::IMessage
+		public partial class LoadRawMessage : identifier1045
 		{
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				// Fields are handled in whatever order they arrive. Unknown field numbers are
 				// skipped, so replies that carry extra fields still decode. A known field number
@@ -21,7 +23,7 @@ namespace PlayerIOClient.Internal
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								// The list is created only when the first entry arrives. A reply
 								// with no entries leaves innerList null rather than empty. If this
@@ -32,7 +34,7 @@ namespace PlayerIOClient.Internal
 								innerList.Add(reader.ReadMessage<Codec.ObjectOperation>(new Codec.ObjectOperation())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "ObjectIds");
+								throw new identifier1064.identifier1065(1, "ObjectIds");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -60,7 +62,7 @@ namespace PlayerIOClient.Internal
 					// dropped from the wire without error.
 					foreach (Codec.ObjectOperation val in innerList)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -69,7 +71,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class ObjectOperation : pb::IMessage
+		public partial class ObjectOperation : identifier1045
 		{
 			/// <summary>
 			/// The field initializer boxes a fresh 0, and no caller can hold that same reference.
@@ -99,11 +101,11 @@ namespace PlayerIOClient.Internal
 			/// Table is written only when non-null, and each non-null key gets its own tag 2. A
 			/// null or empty Keys list writes nothing, so on decode Keys stays null.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (Table != null)
 				{
-					writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+					writer.WriteTag(1, identifier1049.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				
@@ -112,29 +114,29 @@ namespace PlayerIOClient.Internal
 					foreach (String val in Keys)
 						if (val != null)
 						{
-							writer.WriteTag(2, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(2, identifier1049.LengthDelimited);
 							writer.WriteString(val);
 						}
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 								Table = (string) reader.ReadString();
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "Table");
+								throw new identifier1064.identifier1065(1, "Table");
 							break;
 						case 2:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedKeys==null)
 									storedKeys = new System.Collections.Generic.List<String>();
@@ -143,7 +145,7 @@ namespace PlayerIOClient.Internal
 								storedKeys.Add(reader.ReadString()); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(2, "Keys");
+								throw new identifier1064.identifier1065(2, "Keys");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -166,13 +168,13 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if (Table != null)
-					size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetStringSize(Table);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
 
 				if (Keys != null && Keys.Count > 0)
 				{
 					foreach (String val in Keys)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(2) + pb::Encoder.GetStringSize(val);
+							size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(val);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -181,7 +183,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class SaveMessages : pb::IMessage
+		public partial class SaveMessages : identifier1045
 		{
 			/// <summary>
 			/// The same reference-keyed size cache as in the other messages applies here.
@@ -203,37 +205,37 @@ namespace PlayerIOClient.Internal
 			/// Each non-null object is written under its own tag 1. Null entries are dropped,
 			/// matching CalculateSize.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (Objects != null && Objects.Count > 0)
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
 						{
-							writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(1, identifier1049.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedObjects==null)
 									storedObjects = new System.Collections.Generic.List<Codec.ObjectMessage>();
 								storedObjects.Add(reader.ReadMessage<Codec.ObjectMessage>(new Codec.ObjectMessage())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "Objects");
+								throw new identifier1064.identifier1065(1, "Objects");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -258,7 +260,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -266,7 +268,7 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public partial class ObjectsMessage : pb::IMessage
+		public partial class ObjectsMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -284,37 +286,37 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// The encoding is identical to SaveMessages: repeated tag 1, one per non-null object.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (Objects != null && Objects.Count > 0)
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
 						{
-							writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(1, identifier1049.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedObjects==null)
 									storedObjects = new System.Collections.Generic.List<Codec.ObjectMessage>();
 								storedObjects.Add(reader.ReadMessage<Codec.ObjectMessage>(new Codec.ObjectMessage())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "Objects");
+								throw new identifier1064.identifier1065(1, "Objects");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -334,7 +336,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -395,7 +397,7 @@ namespace PlayerIOClient.Internal
 					onSuccess(result);
 			}
 		}
-		public partial class DbDeleteMessage : pb::IMessage
+		public partial class DbDeleteMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -413,37 +415,37 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// A null or empty ObjectIds sends no fields.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (ObjectIds != null && ObjectIds.Count > 0)
 				{
 					foreach (Codec.ObjectOperation val in ObjectIds)
 						if (val != null)
 						{
-							writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(1, identifier1049.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedObjectIds==null)
 									storedObjectIds = new System.Collections.Generic.List<Codec.ObjectOperation>();
 								storedObjectIds.Add(reader.ReadMessage<Codec.ObjectOperation>(new Codec.ObjectOperation())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "ObjectIds");
+								throw new identifier1064.identifier1065(1, "ObjectIds");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -463,7 +465,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (Codec.ObjectOperation val in ObjectIds)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -471,12 +473,12 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public partial class EmptyMessage : pb::IMessage
+		public partial class EmptyMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
 			
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 			}
 			
@@ -484,10 +486,10 @@ namespace PlayerIOClient.Internal
 			/// Every incoming field is skipped, so whatever the server puts in this reply is
 			/// consumed and ignored without error.
 			/// </summary>
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
@@ -549,7 +551,7 @@ namespace PlayerIOClient.Internal
 					onSuccess();
 			}
 		}
-		public partial class DbVersionMessage : pb::IMessage
+		public partial class DbVersionMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -568,37 +570,37 @@ namespace PlayerIOClient.Internal
 			/// Each non-null version string is written under its own tag 1, so the list order on
 			/// the wire follows the list order here.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (Versions != null && Versions.Count > 0)
 				{
 					foreach (String val in Versions)
 						if (val != null)
 						{
-							writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(1, identifier1049.LengthDelimited);
 							writer.WriteString(val);
 						}
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedVersions==null)
 									storedVersions = new System.Collections.Generic.List<String>();
 								storedVersions.Add(reader.ReadString()); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "Versions");
+								throw new identifier1064.identifier1065(1, "Versions");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -618,7 +620,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (String val in Versions)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetStringSize(val);
+							size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(val);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -674,7 +676,7 @@ namespace PlayerIOClient.Internal
 					onSuccess(result);
 			}
 		}
-		public partial class DbSaveChangesMessage : pb::IMessage
+		public partial class DbSaveChangesMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -708,11 +710,11 @@ namespace PlayerIOClient.Internal
 			/// written at all. On decode they keep the default, so a round trip still gives equal
 			/// values.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (LockType != (LockType) 0)
 				{
-					writer.WriteTag(1, pb::WireFormat.Varint);
+					writer.WriteTag(1, identifier1049.Varint);
 					writer.WriteInt32((int) LockType);
 				}
 				
@@ -721,22 +723,22 @@ namespace PlayerIOClient.Internal
 					foreach (Codec.ObjectChangesMessage val in Changesets)
 						if (val != null)
 						{
-							writer.WriteTag(2, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(2, identifier1049.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 				
 				if (CreateIfMissing != (Boolean) false)
 				{
-					writer.WriteTag(3, pb::WireFormat.Varint);
+					writer.WriteTag(3, identifier1049.Varint);
 					writer.WriteBool(CreateIfMissing);
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
@@ -746,28 +748,28 @@ namespace PlayerIOClient.Internal
 							// Any int is accepted and cast to LockType, including numbers with no
 							// named enum member. A later occurrence of the field overwrites an
 							// earlier one.
-							if (format == pb::WireFormat.Varint)
+							if (format == identifier1049.Varint)
 								LockType = (LockType) reader.ReadInt32();
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "LockType");
+								throw new identifier1064.identifier1065(1, "LockType");
 							break;
 						case 2:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedChangesets==null)
 									storedChangesets = new System.Collections.Generic.List<Codec.ObjectChangesMessage>();
 								storedChangesets.Add(reader.ReadMessage<Codec.ObjectChangesMessage>(new Codec.ObjectChangesMessage())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(2, "Changesets");
+								throw new identifier1064.identifier1065(2, "Changesets");
 							break;
 						case 3:
 							// As with the other scalars, the last CreateIfMissing on the wire
 							// wins.
-							if (format == pb::WireFormat.Varint)
+							if (format == identifier1049.Varint)
 								CreateIfMissing = (Boolean) reader.ReadBool();
 							else 
-								throw new pb::Decoder.InvalidMessageException(3, "CreateIfMissing");
+								throw new identifier1064.identifier1065(3, "CreateIfMissing");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -787,24 +789,24 @@ namespace PlayerIOClient.Internal
 				// plus one value byte. Under protobuf varint rules a negative value takes ten
 				// value bytes.
 				if (LockType != (LockType) 0)
-					size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetInt32Size((int) LockType);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size((int) LockType);
 
 				if (Changesets != null && Changesets.Count > 0)
 				{
 					foreach (Codec.ObjectChangesMessage val in Changesets)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(2) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(2) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 				
 				if (CreateIfMissing != (Boolean) false)
-					size += pb::Encoder.GetTagSize(3) + pb::Encoder.GetBoolSize((Boolean) CreateIfMissing);
+					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize((Boolean) CreateIfMissing);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
 				return size;
 			}
 		}
-		public partial class ObjectChangesMessage : pb::IMessage
+		public partial class ObjectChangesMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -851,23 +853,23 @@ namespace PlayerIOClient.Internal
 			/// Table, Key and OnlyIfVersion are each written only when non-null. Changes repeats
 			/// tag 4 per non-null entry, and FullOverwrite is written only when true.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (Table != null)
 				{
-					writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+					writer.WriteTag(1, identifier1049.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				
 				if (Key != null)
 				{
-					writer.WriteTag(2, pb::WireFormat.LengthDelimited);
+					writer.WriteTag(2, identifier1049.LengthDelimited);
 					writer.WriteString(Key);
 				}
 				
 				if (OnlyIfVersion != null)
 				{
-					writer.WriteTag(3, pb::WireFormat.LengthDelimited);
+					writer.WriteTag(3, identifier1049.LengthDelimited);
 					writer.WriteString(OnlyIfVersion);
 				}
 				
@@ -876,14 +878,14 @@ namespace PlayerIOClient.Internal
 					foreach (Codec.PropertyChangeMessage val in Changes)
 						if (val != null)
 						{
-							writer.WriteTag(4, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(4, identifier1049.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 				
 				if (FullOverwrite != (Boolean) false)
 				{
-					writer.WriteTag(5, pb::WireFormat.Varint);
+					writer.WriteTag(5, identifier1049.Varint);
 					writer.WriteBool(FullOverwrite);
 				}
 			}
@@ -892,48 +894,48 @@ namespace PlayerIOClient.Internal
 			/// For Table, Key and OnlyIfVersion the last occurrence wins; Changes entries are
 			/// appended.
 			/// </summary>
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 								Table = (string) reader.ReadString();
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "Table");
+								throw new identifier1064.identifier1065(1, "Table");
 							break;
 						case 2:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 								Key = (string) reader.ReadString();
 							else 
-								throw new pb::Decoder.InvalidMessageException(2, "Key");
+								throw new identifier1064.identifier1065(2, "Key");
 							break;
 						case 3:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 								OnlyIfVersion = (string) reader.ReadString();
 							else 
-								throw new pb::Decoder.InvalidMessageException(3, "OnlyIfVersion");
+								throw new identifier1064.identifier1065(3, "OnlyIfVersion");
 							break;
 						case 4:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedChanges==null)
 									storedChanges = new System.Collections.Generic.List<Codec.PropertyChangeMessage>();
 								storedChanges.Add(reader.ReadMessage<Codec.PropertyChangeMessage>(new Codec.PropertyChangeMessage())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(4, "Changes");
+								throw new identifier1064.identifier1065(4, "Changes");
 							break;
 						case 5:
-							if (format == pb::WireFormat.Varint)
+							if (format == identifier1049.Varint)
 								FullOverwrite = (Boolean) reader.ReadBool();
 							else 
-								throw new pb::Decoder.InvalidMessageException(5, "FullOverwrite");
+								throw new identifier1064.identifier1065(5, "FullOverwrite");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -950,31 +952,31 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if (Table != null)
-					size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetStringSize(Table);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
 				
 				if (Key != null)
-					size += pb::Encoder.GetTagSize(2) + pb::Encoder.GetStringSize(Key);
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Key);
 				
 				if (OnlyIfVersion != null)
-					size += pb::Encoder.GetTagSize(3) + pb::Encoder.GetStringSize(OnlyIfVersion);
+					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(OnlyIfVersion);
 
 				if (Changes != null && Changes.Count > 0)
 				{
 					foreach (Codec.PropertyChangeMessage val in Changes)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(4) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(4) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 				
 				// A true bool adds one tag byte plus one value byte, 2 bytes in all.
 				if (FullOverwrite != (Boolean) false)
-					size += pb::Encoder.GetTagSize(5) + pb::Encoder.GetBoolSize((Boolean) FullOverwrite);
+					size += identifier1070.GetTagSize(5) + identifier1070.GetBoolSize((Boolean) FullOverwrite);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
 				return size;
 			}
 		}
-		public partial class DbLookupIndexMessage : pb::IMessage
+		public partial class DbLookupIndexMessage : identifier1045
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -1013,17 +1015,17 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// IndexValue repeats tag 3 once per non-null entry, in list order.
 			/// </summary>
-			public void Serialize(pb::IBufferWriter writer, object sizeCacheId)
+			public void Serialize(identifier1071 writer, object sizeCacheId)
 			{
 				if (Table != null)
 				{
-					writer.WriteTag(1, pb::WireFormat.LengthDelimited);
+					writer.WriteTag(1, identifier1049.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				
 				if (Index != null)
 				{
-					writer.WriteTag(2, pb::WireFormat.LengthDelimited);
+					writer.WriteTag(2, identifier1049.LengthDelimited);
 					writer.WriteString(Index);
 				}
 				
@@ -1032,7 +1034,7 @@ namespace PlayerIOClient.Internal
 					foreach (Codec.PropertyValueMessage val in IndexValue)
 						if (val != null)
 						{
-							writer.WriteTag(3, pb::WireFormat.LengthDelimited);
+							writer.WriteTag(3, identifier1049.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
@@ -1041,34 +1043,34 @@ namespace PlayerIOClient.Internal
 				// unset value.
 				if (Limit != (Int32) 0)
 				{
-					writer.WriteTag(4, pb::WireFormat.Varint);
+					writer.WriteTag(4, identifier1049.Varint);
 					writer.WriteInt32(Limit);
 				}
 			}
 			
-			public void Deserialize(pb::IBufferReader reader)
+			public void Deserialize(identifier1069 reader)
 			{
 				int field;
-				pb::WireFormat format;
+				identifier1049 format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 								Table = (string) reader.ReadString();
 							else 
-								throw new pb::Decoder.InvalidMessageException(1, "Table");
+								throw new identifier1064.identifier1065(1, "Table");
 							break;
 						case 2:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 								Index = (string) reader.ReadString();
 							else 
-								throw new pb::Decoder.InvalidMessageException(2, "Index");
+								throw new identifier1064.identifier1065(2, "Index");
 							break;
 						case 3:
-							if (format == pb::WireFormat.LengthDelimited)
+							if (format == identifier1049.LengthDelimited)
 							{
 								if (storedIndexValue==null)
 									storedIndexValue = new System.Collections.Generic.List<Codec.PropertyValueMessage>();
@@ -1077,13 +1079,13 @@ namespace PlayerIOClient.Internal
 								storedIndexValue.Add(reader.ReadMessage<Codec.PropertyValueMessage>(new Codec.PropertyValueMessage())); 
 							}
 							else 
-								throw new pb::Decoder.InvalidMessageException(3, "IndexValue");
+								throw new identifier1064.identifier1065(3, "IndexValue");
 							break;
 						case 4:
-							if (format == pb::WireFormat.Varint)
+							if (format == identifier1049.Varint)
 								Limit = (Int32) reader.ReadInt32();
 							else 
-								throw new pb::Decoder.InvalidMessageException(4, "Limit");
+								throw new identifier1064.identifier1065(4, "Limit");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -1100,22 +1102,22 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if (Table != null)
-					size += pb::Encoder.GetTagSize(1) + pb::Encoder.GetStringSize(Table);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
 				
 				if (Index != null)
-					size += pb::Encoder.GetTagSize(2) + pb::Encoder.GetStringSize(Index);
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Index);
 
 				if (IndexValue != null && IndexValue.Count > 0)
 				{
 					foreach (Codec.PropertyValueMessage val in IndexValue)
 						if (val != null)
-							size += pb::Encoder.GetTagSize(3) + pb::Encoder.GetMessageSize(val, sizeCacheId);
+							size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(val, sizeCacheId);
 				}
 				
 				// With protobuf varints, Limit 100 adds one tag byte plus one value byte, while
 				// Limit 300 needs two value bytes.
 				if (Limit != (Int32) 0)
-					size += pb::Encoder.GetTagSize(4) + pb::Encoder.GetInt32Size((Int32) Limit);
+					size += identifier1070.GetTagSize(4) + identifier1070.GetInt32Size((Int32) Limit);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;

@@ -1,13 +1,17 @@
+using Messages = PlayerIOClient.Internal.identifier117;
+using BigDBObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
+using PlayerObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
+using IndexValue = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class Messages {
+    public abstract partial class identifier117 {
 		/// <summary>
 		/// Request for one page of results. Both fields are unsigned, so negative values cannot be
 		/// expressed, and a value of 0 is never sent.
 		/// </summary>
-		public class GetPageInput : PlayerIO.MessageTypes.IMessage
+		public class GetPageInput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -29,13 +33,13 @@ namespace PlayerIOClient.Internal
 			/// checks here must match those in CalculateSize, or the computed size will not equal
 			/// the bytes written.
 			/// </summary>
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 				if (Page != 0) {
-					writer.WriteTag(1, PlayerIO.Streams.WireType.Varint);
+					writer.WriteTag(1, identifier1049.Varint);
 					writer.WriteUInt32(Page);
 				}
 				if (PageSize != 0) {
-					writer.WriteTag(2, PlayerIO.Streams.WireType.Varint);
+					writer.WriteTag(2, identifier1049.Varint);
 					writer.WriteUInt32(PageSize);
 				}
 			}
@@ -45,25 +49,25 @@ namespace PlayerIOClient.Internal
 			/// senders can add fields without breaking this reader. A known id with the wrong wire
 			/// type throws instead. If an id repeats, the last value wins.
 			/// </summary>
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == PlayerIO.Streams.WireType.Varint) {
+						if (wireType == identifier1049.Varint) {
 							Page = reader.ReadUInt32();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "Page");
+							throw new identifier1064.identifier1065(1, "Page");
 						}
 					break;
 					case 2:
-						if (wireType == PlayerIO.Streams.WireType.Varint) {
+						if (wireType == identifier1049.Varint) {
 							PageSize = reader.ReadUInt32();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(2, "PageSize");
+							throw new identifier1064.identifier1065(2, "PageSize");
 						}
 					break;
 					default:
@@ -83,10 +87,10 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (Page != 0) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetUInt32Size(Page);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetUInt32Size(Page);
 				}
 				if (PageSize != 0) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(2) + PlayerIO.Streams.StreamFormat.GetUInt32Size(PageSize);
+					size += identifier1070.GetTagSize(2) + identifier1070.GetUInt32Size(PageSize);
 				}
 				// The token is stored only after the full sum is computed, so a cached size is
 				// always a complete one.
@@ -115,7 +119,7 @@ namespace PlayerIOClient.Internal
 		/// and Index are written only when non-null, and the lists only when they hold non-null
 		/// elements.
 		/// </summary>
-		public class GetIndexKeysInput : PlayerIO.MessageTypes.IMessage
+		public class GetIndexKeysInput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -150,13 +154,13 @@ namespace PlayerIOClient.Internal
 				set { _Limit = value; }
 			}
 			
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 				if (Table != null) {
-					writer.WriteTag(1, PlayerIO.Streams.WireType.LengthDelimited);
+					writer.WriteTag(1, identifier1049.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				if (Index != null) {
-					writer.WriteTag(2, PlayerIO.Streams.WireType.LengthDelimited);
+					writer.WriteTag(2, identifier1049.LengthDelimited);
 					writer.WriteString(Index);
 				}
 				// Each element gets its own tag 3, in list order, and null elements are skipped,
@@ -165,7 +169,7 @@ namespace PlayerIOClient.Internal
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							writer.WriteTag(3, PlayerIO.Streams.WireType.LengthDelimited);
+							writer.WriteTag(3, identifier1049.LengthDelimited);
 							// The same token goes to nested messages here and in CalculateSize, so
 							// sizes cached during one pass stay consistent for that pass.
 							writer.WriteMessage(message, sizeCacheId);
@@ -175,14 +179,14 @@ namespace PlayerIOClient.Internal
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							writer.WriteTag(4, PlayerIO.Streams.WireType.LengthDelimited);
+							writer.WriteTag(4, identifier1049.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
 				}
 				// A Limit of 0 is omitted, so it cannot be sent as an explicit value.
 				if (Limit != 0) {
-					writer.WriteTag(5, PlayerIO.Streams.WireType.Varint);
+					writer.WriteTag(5, identifier1049.Varint);
 					writer.WriteInt32(Limit);
 				}
 			}
@@ -192,51 +196,51 @@ namespace PlayerIOClient.Internal
 			/// Deserializing into an instance that already holds values adds to those lists instead
 			/// of replacing them.
 			/// </summary>
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							Table = reader.ReadString();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "Table");
+							throw new identifier1064.identifier1065(1, "Table");
 						}
 					break;
 					case 2:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							Index = reader.ReadString();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(2, "Index");
+							throw new identifier1064.identifier1065(2, "Index");
 						}
 					break;
 					case 3:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							if (StartIndexValue == null) StartIndexValue = new List<IndexValue>();
 							StartIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(3, "StartIndexValue");
+							throw new identifier1064.identifier1065(3, "StartIndexValue");
 						}
 					break;
 					case 4:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							if (StopIndexValue == null) StopIndexValue = new List<IndexValue>();
 							StopIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(4, "StopIndexValue");
+							throw new identifier1064.identifier1065(4, "StopIndexValue");
 						}
 					break;
 					case 5:
-						if (wireType == PlayerIO.Streams.WireType.Varint) {
+						if (wireType == identifier1049.Varint) {
 							Limit = reader.ReadInt32();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(5, "Limit");
+							throw new identifier1064.identifier1065(5, "Limit");
 						}
 					break;
 					default:
@@ -254,27 +258,27 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (Table != null) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetStringSize(Table);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
 				}
 				if (Index != null) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(2) + PlayerIO.Streams.StreamFormat.GetStringSize(Index);
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Index);
 				}
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							size += PlayerIO.Streams.StreamFormat.GetTagSize(3) + PlayerIO.Streams.StreamFormat.GetMessageSize(message, sizeCacheId);
+							size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							size += PlayerIO.Streams.StreamFormat.GetTagSize(4) + PlayerIO.Streams.StreamFormat.GetMessageSize(message, sizeCacheId);
+							size += identifier1070.GetTagSize(4) + identifier1070.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
 				if (Limit != 0) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(5) + PlayerIO.Streams.StreamFormat.GetInt32Size(Limit);
+					size += identifier1070.GetTagSize(5) + identifier1070.GetInt32Size(Limit);
 				}
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -285,7 +289,7 @@ namespace PlayerIOClient.Internal
 		/// <summary>
 		/// Reply holding the matching objects under repeated field 1.
 		/// </summary>
-		public class GetIndexKeysOutput : PlayerIO.MessageTypes.IMessage
+		public class GetIndexKeysOutput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -296,11 +300,11 @@ namespace PlayerIOClient.Internal
 				set { _Objects = value; }
 			}
 			
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 				if (Objects != null && Objects.Count > 0) {
 					foreach (BigDBObject message in Objects) {
 						if (message != null) {
-							writer.WriteTag(1, PlayerIO.Streams.WireType.LengthDelimited);
+							writer.WriteTag(1, identifier1049.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
@@ -311,18 +315,18 @@ namespace PlayerIOClient.Internal
 			/// Objects stays null when the reply carries no objects, so callers must handle null as
 			/// well as an empty list.
 			/// </summary>
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							if (Objects == null) Objects = new List<BigDBObject>();
 							Objects.Add(reader.ReadMessage(new BigDBObject()));
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "Objects");
+							throw new identifier1064.identifier1065(1, "Objects");
 						}
 					break;
 					default:
@@ -337,7 +341,7 @@ namespace PlayerIOClient.Internal
 				if (Objects != null && Objects.Count > 0) {
 					foreach (BigDBObject message in Objects) {
 						if (message != null) {
-							size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetMessageSize(message, sizeCacheId);
+							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
@@ -408,7 +412,7 @@ namespace PlayerIOClient.Internal
 		/// Same field numbers and encoding as GetIndexKeysInput, without Limit. Fields 1 to 4 must
 		/// keep these numbers and wire types for the two requests to stay consistent.
 		/// </summary>
-		public class DeleteIndexRangeInput : PlayerIO.MessageTypes.IMessage
+		public class DeleteIndexRangeInput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -437,19 +441,19 @@ namespace PlayerIOClient.Internal
 				set { _StopIndexValue = value; }
 			}
 			
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 				if (Table != null) {
-					writer.WriteTag(1, PlayerIO.Streams.WireType.LengthDelimited);
+					writer.WriteTag(1, identifier1049.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				if (Index != null) {
-					writer.WriteTag(2, PlayerIO.Streams.WireType.LengthDelimited);
+					writer.WriteTag(2, identifier1049.LengthDelimited);
 					writer.WriteString(Index);
 				}
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							writer.WriteTag(3, PlayerIO.Streams.WireType.LengthDelimited);
+							writer.WriteTag(3, identifier1049.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
@@ -457,50 +461,50 @@ namespace PlayerIOClient.Internal
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							writer.WriteTag(4, PlayerIO.Streams.WireType.LengthDelimited);
+							writer.WriteTag(4, identifier1049.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
 				}
 			}
 			
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							Table = reader.ReadString();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "Table");
+							throw new identifier1064.identifier1065(1, "Table");
 						}
 					break;
 					case 2:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							Index = reader.ReadString();
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(2, "Index");
+							throw new identifier1064.identifier1065(2, "Index");
 						}
 					break;
 					case 3:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							if (StartIndexValue == null) StartIndexValue = new List<IndexValue>();
 							StartIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(3, "StartIndexValue");
+							throw new identifier1064.identifier1065(3, "StartIndexValue");
 						}
 					break;
 					case 4:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							if (StopIndexValue == null) StopIndexValue = new List<IndexValue>();
 							StopIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(4, "StopIndexValue");
+							throw new identifier1064.identifier1065(4, "StopIndexValue");
 						}
 					break;
 					default:
@@ -513,22 +517,22 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (Table != null) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetStringSize(Table);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
 				}
 				if (Index != null) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(2) + PlayerIO.Streams.StreamFormat.GetStringSize(Index);
+					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Index);
 				}
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							size += PlayerIO.Streams.StreamFormat.GetTagSize(3) + PlayerIO.Streams.StreamFormat.GetMessageSize(message, sizeCacheId);
+							size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							size += PlayerIO.Streams.StreamFormat.GetTagSize(4) + PlayerIO.Streams.StreamFormat.GetMessageSize(message, sizeCacheId);
+							size += identifier1070.GetTagSize(4) + identifier1070.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
@@ -542,7 +546,7 @@ namespace PlayerIOClient.Internal
 		/// The reply has no fields. Its arrival alone signals success, and any fields present are
 		/// skipped.
 		/// </summary>
-		public class DeleteIndexRangeOutput : PlayerIO.MessageTypes.IMessage
+		public class DeleteIndexRangeOutput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -550,12 +554,12 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// Writes nothing, which matches CalculateSize always returning 0.
 			/// </summary>
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 			}
 			
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					default:
@@ -626,17 +630,17 @@ namespace PlayerIOClient.Internal
 		/// The request has no fields. It serializes to zero bytes, and any incoming fields are
 		/// skipped.
 		/// </summary>
-		public class LoadMyPlayerObjectInput : PlayerIO.MessageTypes.IMessage
+		public class LoadMyPlayerObjectInput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
 			
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 			}
 			
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					default:
@@ -657,7 +661,7 @@ namespace PlayerIOClient.Internal
 		/// <summary>
 		/// Reply carrying the signed-in player's object in field 1, or nothing.
 		/// </summary>
-		public class LoadMyPlayerObjectOutput : PlayerIO.MessageTypes.IMessage
+		public class LoadMyPlayerObjectOutput : identifier1045
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -671,26 +675,26 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// A null PlayerObject writes nothing, and the receiver then sees null again.
 			/// </summary>
-			public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId) {
+			public void Serialize(identifier1071 writer, object sizeCacheId) {
 				if (PlayerObject != null) {
-					writer.WriteTag(1, PlayerIO.Streams.WireType.LengthDelimited);
+					writer.WriteTag(1, identifier1049.LengthDelimited);
 					writer.WriteMessage(PlayerObject, sizeCacheId);
 				}
 			}
 			
-			public void Deserialize(PlayerIO.Streams.MessageStreamReader reader) {
+			public void Deserialize(identifier1069 reader) {
 				int fieldId;
-				PlayerIO.Streams.WireType wireType;
+				identifier1049 wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == PlayerIO.Streams.WireType.LengthDelimited) {
+						if (wireType == identifier1049.LengthDelimited) {
 							// A repeated field 1 replaces the earlier object instead of merging
 							// with it.
 							PlayerObject = reader.ReadMessage(new BigDBObject());
 						}
 						else {
-							throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "PlayerObject");
+							throw new identifier1064.identifier1065(1, "PlayerObject");
 						}
 					break;
 					default:
@@ -703,7 +707,7 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (PlayerObject != null) {
-					size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetMessageSize(PlayerObject, sizeCacheId);
+					size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(PlayerObject, sizeCacheId);
 				}
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -756,7 +760,7 @@ namespace PlayerIOClient.Internal
         /// One page of history entries under repeated field 1. Entries stays null when the page is
         /// empty.
         /// </summary>
-        public class GetHistoryResponse : PlayerIO.MessageTypes.IMessage
+        public class GetHistoryResponse : identifier1045
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -768,7 +772,7 @@ namespace PlayerIOClient.Internal
                 set { _Entries = value; }
             }
 
-            public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId)
+            public void Serialize(identifier1071 writer, object sizeCacheId)
             {
                 if (Entries != null && Entries.Count > 0)
                 {
@@ -776,31 +780,31 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            writer.WriteTag(1, PlayerIO.Streams.WireType.LengthDelimited);
+                            writer.WriteTag(1, identifier1049.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(PlayerIO.Streams.MessageStreamReader reader)
+            public void Deserialize(identifier1069 reader)
             {
                 int fieldId;
-                PlayerIO.Streams.WireType wireType;
+                identifier1049 wireType;
                 // Entries are appended in wire order. Reusing an instance with existing entries
                 // adds to them.
                 while (reader.ReadHeader(out fieldId, out wireType))
                     switch (fieldId)
                     {
                         case 1:
-                            if (wireType == PlayerIO.Streams.WireType.LengthDelimited)
+                            if (wireType == identifier1049.LengthDelimited)
                             {
                                 if (Entries == null) Entries = new List<HistoryEntry>();
                                 Entries.Add(reader.ReadMessage(new HistoryEntry()));
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "Entries");
+                                throw new identifier1064.identifier1065(1, "Entries");
                             }
                             break;
                         default:
@@ -823,7 +827,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetMessageSize(message, sizeCacheId);
+                            size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(message, sizeCacheId);
                         }
                     }
                 }
@@ -837,7 +841,7 @@ namespace PlayerIOClient.Internal
         /// One currency history record. Numeric fields equal to 0 and null strings are omitted, so
         /// after a round trip they read back as 0 and null.
         /// </summary>
-        public class HistoryEntry : PlayerIO.MessageTypes.IMessage
+        public class HistoryEntry : identifier1045
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -891,25 +895,25 @@ namespace PlayerIOClient.Internal
                 set { _ProviderPrice = value; }
             }
 
-            public void Serialize(PlayerIO.Streams.MessageStreamWriter writer, object sizeCacheId)
+            public void Serialize(identifier1071 writer, object sizeCacheId)
             {
                 // An Amount of 0 is not sent and reads back as 0. This is indistinguishable from
                 // an absent amount.
                 if (Amount != 0)
                 {
-                    writer.WriteTag(1, PlayerIO.Streams.WireType.Varint);
+                    writer.WriteTag(1, identifier1049.Varint);
                     writer.WriteInt32(Amount);
                 }
                 if (Type != null)
                 {
-                    writer.WriteTag(2, PlayerIO.Streams.WireType.LengthDelimited);
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
                     writer.WriteString(Type);
                 }
                 // Timestamp is written as a 64-bit varint only when non-zero. A zero timestamp
                 // reads back as 0.
                 if (Timestamp != 0L)
                 {
-                    writer.WriteTag(3, PlayerIO.Streams.WireType.Varint);
+                    writer.WriteTag(3, identifier1049.Varint);
                     writer.WriteInt64(Timestamp);
                 }
                 // Each key gets its own tag 4 in list order. Null keys are dropped, and an empty
@@ -920,72 +924,72 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            writer.WriteTag(4, PlayerIO.Streams.WireType.LengthDelimited);
+                            writer.WriteTag(4, identifier1049.LengthDelimited);
                             writer.WriteString(message);
                         }
                     }
                 }
                 if (Reason != null)
                 {
-                    writer.WriteTag(5, PlayerIO.Streams.WireType.LengthDelimited);
+                    writer.WriteTag(5, identifier1049.LengthDelimited);
                     writer.WriteString(Reason);
                 }
                 if (ProviderTransactionId != null)
                 {
-                    writer.WriteTag(6, PlayerIO.Streams.WireType.LengthDelimited);
+                    writer.WriteTag(6, identifier1049.LengthDelimited);
                     writer.WriteString(ProviderTransactionId);
                 }
                 if (ProviderPrice != null)
                 {
-                    writer.WriteTag(7, PlayerIO.Streams.WireType.LengthDelimited);
+                    writer.WriteTag(7, identifier1049.LengthDelimited);
                     writer.WriteString(ProviderPrice);
                 }
             }
 
-            public void Deserialize(PlayerIO.Streams.MessageStreamReader reader)
+            public void Deserialize(identifier1069 reader)
             {
                 int fieldId;
-                PlayerIO.Streams.WireType wireType;
+                identifier1049 wireType;
                 // Fields may arrive in any order. Scalar fields keep the last value seen, while
                 // ItemKeys accumulates.
                 while (reader.ReadHeader(out fieldId, out wireType))
                     switch (fieldId)
                     {
                         case 1:
-                            if (wireType == PlayerIO.Streams.WireType.Varint)
+                            if (wireType == identifier1049.Varint)
                             {
                                 Amount = reader.ReadInt32();
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(1, "Amount");
+                                throw new identifier1064.identifier1065(1, "Amount");
                             }
                             break;
 
                         case 2:
-                            if (wireType == PlayerIO.Streams.WireType.LengthDelimited)
+                            if (wireType == identifier1049.LengthDelimited)
                             {
                                 Type = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(2, "Type");
+                                throw new identifier1064.identifier1065(2, "Type");
                             }
                             break;
 
                         case 3:
-                            if (wireType == PlayerIO.Streams.WireType.Varint)
+                            if (wireType == identifier1049.Varint)
                             {
                                 Timestamp = reader.ReadInt64();
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(3, "Timestamp");
+                                throw new identifier1064.identifier1065(3, "Timestamp");
                             }
                             break;
 
                         case 4:
-                            if (wireType == PlayerIO.Streams.WireType.LengthDelimited)
+                            if (wireType == identifier1049.LengthDelimited)
                             {
                                 // The list is created on the first key, so a record without keys
                                 // keeps ItemKeys null.
@@ -994,40 +998,40 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(4, "ItemKeys");
+                                throw new identifier1064.identifier1065(4, "ItemKeys");
                             }
                             break;
 
                         case 5:
-                            if (wireType == PlayerIO.Streams.WireType.LengthDelimited)
+                            if (wireType == identifier1049.LengthDelimited)
                             {
                                 Reason = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(5, "Reason");
+                                throw new identifier1064.identifier1065(5, "Reason");
                             }
                             break;
 
                         case 6:
-                            if (wireType == PlayerIO.Streams.WireType.LengthDelimited)
+                            if (wireType == identifier1049.LengthDelimited)
                             {
                                 ProviderTransactionId = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(6, "ProviderTransactionId");
+                                throw new identifier1064.identifier1065(6, "ProviderTransactionId");
                             }
                             break;
 
                         case 7:
-                            if (wireType == PlayerIO.Streams.WireType.LengthDelimited)
+                            if (wireType == identifier1049.LengthDelimited)
                             {
                                 ProviderPrice = reader.ReadString();
                             }
                             else
                             {
-                                throw new PlayerIO.Internal.Serializer.MessageParsingException(7, "ProviderPrice");
+                                throw new identifier1064.identifier1065(7, "ProviderPrice");
                             }
                             break;
                         default:
@@ -1046,17 +1050,17 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (Amount != 0)
                 {
-                    size += PlayerIO.Streams.StreamFormat.GetTagSize(1) + PlayerIO.Streams.StreamFormat.GetInt32Size(Amount);
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(Amount);
                 }
                 if (Type != null)
                 {
-                    size += PlayerIO.Streams.StreamFormat.GetTagSize(2) + PlayerIO.Streams.StreamFormat.GetStringSize(Type);
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Type);
                 }
                 // The 0L test must match the one in Serialize, or the predicted size and the bytes
                 // written diverge.
                 if (Timestamp != 0L)
                 {
-                    size += PlayerIO.Streams.StreamFormat.GetTagSize(3) + PlayerIO.Streams.StreamFormat.GetInt64Size(Timestamp);
+                    size += identifier1070.GetTagSize(3) + identifier1070.GetInt64Size(Timestamp);
                 }
                 if (ItemKeys != null && ItemKeys.Count > 0)
                 {
@@ -1064,21 +1068,21 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            size += PlayerIO.Streams.StreamFormat.GetTagSize(4) + PlayerIO.Streams.StreamFormat.GetStringSize(message);
+                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(message);
                         }
                     }
                 }
                 if (Reason != null)
                 {
-                    size += PlayerIO.Streams.StreamFormat.GetTagSize(5) + PlayerIO.Streams.StreamFormat.GetStringSize(Reason);
+                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(Reason);
                 }
                 if (ProviderTransactionId != null)
                 {
-                    size += PlayerIO.Streams.StreamFormat.GetTagSize(6) + PlayerIO.Streams.StreamFormat.GetStringSize(ProviderTransactionId);
+                    size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(ProviderTransactionId);
                 }
                 if (ProviderPrice != null)
                 {
-                    size += PlayerIO.Streams.StreamFormat.GetTagSize(7) + PlayerIO.Streams.StreamFormat.GetStringSize(ProviderPrice);
+                    size += identifier1070.GetTagSize(7) + identifier1070.GetStringSize(ProviderPrice);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

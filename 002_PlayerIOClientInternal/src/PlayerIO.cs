@@ -1,8 +1,15 @@
+using PlayerIO = PlayerIOClient.Internal.identifier117;
+using AbstractMessage = PlayerIOClient.Internal.identifier1045;
+using MessageWriter = PlayerIOClient.Internal.identifier1071;
+using MessageReader = PlayerIOClient.Internal.identifier1069;
+using MessageSizer = PlayerIOClient.Internal.identifier1070;
+using WireType = PlayerIOClient.Internal.identifier1049;
+using Converter = PlayerIOClient.Internal.identifier117.identifier29;
 using System;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class PlayerIO
+	public abstract partial class identifier117
 	{
 		#region Types
 		public partial class ListRoomsInput : AbstractMessage
@@ -27,7 +34,7 @@ namespace PlayerIOClient.Internal
 				// length will not match the bytes written.
 				if (SearchCriteria != null && SearchCriteria.Count > 0)
 				{
-					foreach (PlayerIO.Property value in SearchCriteria)
+					foreach (identifier129 value in SearchCriteria)
 					{
 						if (value != null)
 						{
@@ -83,7 +90,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(1, "RoomType");
+								throw new identifier1064.identifier1065(1, "RoomType");
 							}
 							break;
 						case 2:
@@ -93,12 +100,12 @@ namespace PlayerIOClient.Internal
 								// message with no criteria leaves SearchCriteria null rather than
 								// empty. Entries are appended, so deserializing into an instance
 								// that already has a list adds to it.
-								if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<PlayerIO.Property>();
-								SearchCriteria.Add(reader.ReadMessage<PlayerIO.Property>(new PlayerIO.Property()));
+								if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<identifier129>();
+								SearchCriteria.Add(reader.ReadMessage<identifier129>(new identifier129()));
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(2, "SearchCriteria");
+								throw new identifier1064.identifier1065(2, "SearchCriteria");
 							}
 							break;
 						case 3:
@@ -108,7 +115,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(3, "ResultLimit");
+								throw new identifier1064.identifier1065(3, "ResultLimit");
 							}
 							break;
 						case 4:
@@ -118,7 +125,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(4, "ResultOffset");
+								throw new identifier1064.identifier1065(4, "ResultOffset");
 							}
 							break;
 						case 5:
@@ -128,7 +135,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(5, "OnlyDevRooms");
+								throw new identifier1064.identifier1065(5, "OnlyDevRooms");
 							}
 							break;
 						// Unknown field numbers are skipped, so a sender that adds new fields does
@@ -166,7 +173,7 @@ namespace PlayerIOClient.Internal
 
 				if (SearchCriteria != null && SearchCriteria.Count > 0)
 				{
-					foreach (PlayerIO.Property value in SearchCriteria)
+					foreach (identifier129 value in SearchCriteria)
 					{
 						if (value != null)
 						{
@@ -251,7 +258,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(1, "Rooms");
+								throw new identifier1064.identifier1065(1, "Rooms");
 							}
 							break;
 						default:
@@ -302,7 +309,7 @@ namespace PlayerIOClient.Internal
 			public string Id { get; set; }
 			public string RoomType { get; set; }
 			public int OnlineUsers { get; set; }
-			public System.Collections.Generic.List<PlayerIO.Property> RoomData { get; set; }
+			public System.Collections.Generic.List<identifier129> RoomData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -327,7 +334,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (PlayerIO.Property value in RoomData)
+					foreach (identifier129 value in RoomData)
 					{
 						if (value != null)
 						{
@@ -356,7 +363,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(1, "Id");
+								throw new identifier1064.identifier1065(1, "Id");
 							}
 							break;
 						case 2:
@@ -366,7 +373,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(2, "RoomType");
+								throw new identifier1064.identifier1065(2, "RoomType");
 							}
 							break;
 						case 3:
@@ -376,18 +383,18 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(3, "OnlineUsers");
+								throw new identifier1064.identifier1065(3, "OnlineUsers");
 							}
 							break;
 						case 4:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (RoomData == null) RoomData = new System.Collections.Generic.List<PlayerIO.Property>();
-								RoomData.Add(reader.ReadMessage<PlayerIO.Property>(new PlayerIO.Property()));
+								if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>();
+								RoomData.Add(reader.ReadMessage<identifier129>(new identifier129()));
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(4, "RoomData");
+								throw new identifier1064.identifier1065(4, "RoomData");
 							}
 							break;
 						default:
@@ -425,7 +432,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (PlayerIO.Property value in RoomData)
+					foreach (identifier129 value in RoomData)
 					{
 						if (value != null)
 						{
@@ -574,7 +581,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(1, "ExtendedRoomId");
+								throw new identifier1064.identifier1065(1, "ExtendedRoomId");
 							}
 							break;
 						case 2:
@@ -584,7 +591,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(2, "NewPlayerCount");
+								throw new identifier1064.identifier1065(2, "NewPlayerCount");
 							}
 							break;
 						case 3:
@@ -594,7 +601,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(3, "Closed");
+								throw new identifier1064.identifier1065(3, "Closed");
 							}
 							break;
 						default:
@@ -755,7 +762,7 @@ namespace PlayerIOClient.Internal
 			public string Error { get; set; }
 			public string Details { get; set; }
 			public string Stacktrace { get; set; }
-			public System.Collections.Generic.List<PlayerIO.Property> ExtraData { get; set; }
+			public System.Collections.Generic.List<identifier129> ExtraData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -787,7 +794,7 @@ namespace PlayerIOClient.Internal
 				// Null entries in ExtraData are dropped here and in CalculateSize alike.
 				if (ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach (PlayerIO.Property value in ExtraData)
+					foreach (identifier129 value in ExtraData)
 					{
 						if (value != null)
 						{
@@ -816,7 +823,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(1, "Source");
+								throw new identifier1064.identifier1065(1, "Source");
 							}
 							break;
 						case 2:
@@ -826,7 +833,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(2, "Error");
+								throw new identifier1064.identifier1065(2, "Error");
 							}
 							break;
 						case 3:
@@ -836,7 +843,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(3, "Details");
+								throw new identifier1064.identifier1065(3, "Details");
 							}
 							break;
 						case 4:
@@ -846,18 +853,18 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(4, "Stacktrace");
+								throw new identifier1064.identifier1065(4, "Stacktrace");
 							}
 							break;
 						case 5:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (ExtraData == null) ExtraData = new System.Collections.Generic.List<PlayerIO.Property>();
-								ExtraData.Add(reader.ReadMessage<PlayerIO.Property>(new PlayerIO.Property()));
+								if (ExtraData == null) ExtraData = new System.Collections.Generic.List<identifier129>();
+								ExtraData.Add(reader.ReadMessage<identifier129>(new identifier129()));
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(5, "ExtraData");
+								throw new identifier1064.identifier1065(5, "ExtraData");
 							}
 							break;
 						default:
@@ -900,7 +907,7 @@ namespace PlayerIOClient.Internal
 
 				if (ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach (PlayerIO.Property value in ExtraData)
+					foreach (identifier129 value in ExtraData)
 					{
 						if (value != null)
 						{
@@ -1031,7 +1038,7 @@ namespace PlayerIOClient.Internal
 			private int cachedSize;
 			public string ExtendedRoomId { get; set; }
 			public int Visible { get; set; }
-			public System.Collections.Generic.List<PlayerIO.Property> RoomData { get; set; }
+			public System.Collections.Generic.List<identifier129> RoomData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -1050,7 +1057,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (PlayerIO.Property value in RoomData)
+					foreach (identifier129 value in RoomData)
 					{
 						if (value != null)
 						{
@@ -1079,7 +1086,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(1, "ExtendedRoomId");
+								throw new identifier1064.identifier1065(1, "ExtendedRoomId");
 							}
 							break;
 						case 2:
@@ -1089,18 +1096,18 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(2, "Visible");
+								throw new identifier1064.identifier1065(2, "Visible");
 							}
 							break;
 						case 3:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (RoomData == null) RoomData = new System.Collections.Generic.List<PlayerIO.Property>();
-								RoomData.Add(reader.ReadMessage<PlayerIO.Property>(new PlayerIO.Property()));
+								if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>();
+								RoomData.Add(reader.ReadMessage<identifier129>(new identifier129()));
 							}
 							else
 							{
-								throw new ProtocolBufferException.InvalidWireType(3, "RoomData");
+								throw new identifier1064.identifier1065(3, "RoomData");
 							}
 							break;
 						default:
@@ -1133,7 +1140,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (PlayerIO.Property value in RoomData)
+					foreach (identifier129 value in RoomData)
 					{
 						if (value != null)
 						{
@@ -1244,24 +1251,24 @@ namespace PlayerIOClient.Internal
 		}
 		#endregion
 		#region List Output
-		public partial class ListOutput : AbstractMessage
+		public partial class LoadPlayerObjectCallCallerArguments : AbstractMessage
 		{
 			#region Properties
 			private object cachedSizeId;
 			private int cachedSize;
-			public System.Collections.Generic.List<PlayerIO.ListEntry> Result { get; set; }
-			public bool Closed { get; set; }
+			public System.Collections.Generic.List<PropertyValue> Objects { get; set; }
+			public bool LoadExisting { get; set; }
 			#endregion
 			#region Serialize
 			/// <summary>
-			/// Result entries are written first as repeated field 1, skipping nulls. Closed follows
+			/// Objects entries are written first as repeated field 1, skipping nulls. LoadExisting follows
 			/// as field 2 and is written only when true.
 			/// </summary>
 			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
-				if (Result != null && Result.Count > 0)
+				if (Objects != null && Objects.Count > 0)
 				{
-					foreach (PlayerIO.ListEntry value in Result)
+					foreach (PropertyValue value in Objects)
 					{
 						if (value != null)
 						{
@@ -1271,10 +1278,10 @@ namespace PlayerIOClient.Internal
 					}
 				}
 
-				if (Closed != default(bool))
+				if (LoadExisting != default(bool))
 				{
 					writer.WriteTag(2, WireType.Varint);
-					writer.WriteBool(Closed);
+					writer.WriteBool(LoadExisting);
 				}
 			}
 			#endregion

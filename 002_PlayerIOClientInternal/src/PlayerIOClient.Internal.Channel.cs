@@ -1,9 +1,15 @@
+using Channel = PlayerIOClient.Internal.identifier117;
+using IMessage = PlayerIOClient.Internal.identifier1045;
+using ProtoWriter = PlayerIOClient.Internal.identifier1071;
+using ProtoReader = PlayerIOClient.Internal.identifier1069;
+using ProtoSize = PlayerIOClient.Internal.identifier1070;
+using WireType = PlayerIOClient.Internal.identifier1049;
 using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class Channel
+    public abstract partial class identifier117
     {
 
         /// <summary>
@@ -140,7 +146,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // A known field number arriving with an unexpected wire type is
                                 // treated as an error instead of being skipped.
-                                throw new ProtoException.WrongWireTypeException(1, "RequestIds");
+                                throw new identifier1064.identifier1065(1, "RequestIds");
                             }
                             break;
 
@@ -246,7 +252,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "Requests");
+                                throw new identifier1064.identifier1065(1, "Requests");
                             }
                             break;
                         case 2:
@@ -257,7 +263,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(2, "MoreRequestsWaiting");
+                                throw new identifier1064.identifier1065(2, "MoreRequestsWaiting");
                             }
                             break;
 
@@ -386,7 +392,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "LastVersion");
+                                throw new identifier1064.identifier1065(1, "LastVersion");
                             }
                             break;
 
@@ -474,7 +480,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "Version");
+                                throw new identifier1064.identifier1065(1, "Version");
                             }
                             break;
                         case 2:
@@ -488,7 +494,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(2, "Achievements");
+                                throw new identifier1064.identifier1065(2, "Achievements");
                             }
                             break;
 
@@ -637,7 +643,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "Identifier");
+                                throw new identifier1064.identifier1065(1, "Identifier");
                             }
                             break;
                         case 2:
@@ -647,7 +653,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(2, "Title");
+                                throw new identifier1064.identifier1065(2, "Title");
                             }
                             break;
                         case 3:
@@ -657,7 +663,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(3, "Description");
+                                throw new identifier1064.identifier1065(3, "Description");
                             }
                             break;
                         case 4:
@@ -667,7 +673,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(4, "ImageUrl");
+                                throw new identifier1064.identifier1065(4, "ImageUrl");
                             }
                             break;
                         case 5:
@@ -680,7 +686,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(5, "ProgressGoal");
+                                throw new identifier1064.identifier1065(5, "ProgressGoal");
                             }
                             break;
                         case 6:
@@ -690,7 +696,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(6, "Progress");
+                                throw new identifier1064.identifier1065(6, "Progress");
                             }
                             break;
                         case 7:
@@ -702,7 +708,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(7, "LastUpdated");
+                                throw new identifier1064.identifier1065(7, "LastUpdated");
                             }
                             break;
 
@@ -852,7 +858,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "UserIds");
+                                throw new identifier1064.identifier1065(1, "UserIds");
                             }
                             break;
 
@@ -936,7 +942,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "UserAchievements");
+                                throw new identifier1064.identifier1065(1, "UserAchievements");
                             }
                             break;
 
@@ -1028,7 +1034,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "UserId");
+                                throw new identifier1064.identifier1065(1, "UserId");
                             }
                             break;
                         case 2:
@@ -1042,7 +1048,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(2, "Achievements");
+                                throw new identifier1064.identifier1065(2, "Achievements");
                             }
                             break;
 
@@ -1179,7 +1185,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "AchievementId");
+                                throw new identifier1064.identifier1065(1, "AchievementId");
                             }
                             break;
                         case 2:
@@ -1189,7 +1195,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(2, "Progress");
+                                throw new identifier1064.identifier1065(2, "Progress");
                             }
                             break;
 
@@ -1276,7 +1282,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(1, "Achievement");
+                                throw new identifier1064.identifier1065(1, "Achievement");
                             }
                             break;
                         case 2:
@@ -1286,7 +1292,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtoException.WrongWireTypeException(2, "CompletedNow");
+                                throw new identifier1064.identifier1065(2, "CompletedNow");
                             }
                             break;
 

@@ -1,15 +1,24 @@
+using PlayerIOSerializer = PlayerIOClient.Internal.identifier117;
+using PlayerIOWriter = PlayerIOClient.Internal.identifier1071;
+using PlayerIOReader = PlayerIOClient.Internal.identifier1069;
+using PlayerIOSize = PlayerIOClient.Internal.identifier1070;
+using WireType = PlayerIOClient.Internal.identifier1049;
+using ObjectId = PlayerIOClient.Internal.identifier117.ObjectOperation;
+using PlayerObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
+using PropertyValueType = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
+using PropertyDefinition = PlayerIOClient.Internal.identifier117.PropertyChangeMessage;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
 
 
-	public abstract partial class PlayerIOSerializer {
+	public abstract partial class identifier117 {
 
 		
 
 		
 
-		public partial class LoadPlayerObjectCallCallerArguments : PlayerIOClient.Internal.IDeserializable {
+		public partial class LoadPlayerObjectCallCallerArguments : PlayerIOClient.Internal.identifier1045 {
 
 			public void Deserialize(PlayerIOReader reader) {
 				
@@ -24,7 +33,7 @@ namespace PlayerIOClient.Internal {
 								if(Objects == null) Objects = new List<PropertyValue>();
 Objects.Add(reader.ReadMessage<PropertyValue>(new PropertyValue()));
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "Objects"); }
+							} else {throw new identifier1064.identifier1065(1, "Objects"); }
 
 							
 						
@@ -33,7 +42,7 @@ Objects.Add(reader.ReadMessage<PropertyValue>(new PropertyValue()));
 							if(wType == WireType.Varint) {
 								LoadExisting = reader.ReadBool();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(2, "LoadExisting"); }
+							} else {throw new identifier1064.identifier1065(2, "LoadExisting"); }
 
 							
 
@@ -78,7 +87,7 @@ valueSize += PlayerIOSize.GetTagSize(1) + PlayerIOSize.GetMessageSize(val, sizeC
 		/// Stored-object record sent to the server. Table and Key are each written only when
 		/// non-null, and every non-null entry in Properties goes out as its own tag-3 field.
 		/// </summary>
-		public class PropertyValue : PlayerIOClient.Internal.IDeserializable {
+		public class PropertyValue : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
 private string mTable;
@@ -165,7 +174,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 								// wins.
 								Table = reader.ReadString();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "Table"); }
+							} else {throw new identifier1064.identifier1065(1, "Table"); }
 
 							
 						
@@ -174,7 +183,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								Key = reader.ReadString();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(2, "Key"); }
+							} else {throw new identifier1064.identifier1065(2, "Key"); }
 
 							
 						
@@ -186,7 +195,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 								if(Properties == null) Properties = new List<PropertyDefinition>();
 Properties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()));
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(3, "Properties"); }
+							} else {throw new identifier1064.identifier1065(3, "Properties"); }
 
 							
 
@@ -234,7 +243,7 @@ valueSize += PlayerIOSize.GetTagSize(3) + PlayerIOSize.GetMessageSize(val, sizeC
 		/// One named property. Value is a nested PropertyValueType message and is left out when
 		/// null.
 		/// </summary>
-		public class PropertyDefinition : PlayerIOClient.Internal.IDeserializable {
+		public class PropertyChangeMessage : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
 private string mName;
@@ -282,7 +291,7 @@ public string Name {
 							if(wType == WireType.LengthDelimited) {
 								Name = reader.ReadString();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "Name"); }
+							} else {throw new identifier1064.identifier1065(1, "Name"); }
 
 							
 						
@@ -291,7 +300,7 @@ public string Name {
 							if(wType == WireType.LengthDelimited) {
 								Value = reader.ReadMessage<PropertyValueType>(new PropertyValueType());
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(2, "Value"); }
+							} else {throw new identifier1064.identifier1065(2, "Value"); }
 
 							
 
@@ -334,7 +343,7 @@ public string Name {
 		/// an absent field. For example, ValueType Null with every other field at its default
 		/// serializes to 0 bytes.
 		/// </summary>
-		public class PropertyValueType : PlayerIOClient.Internal.IDeserializable {
+		public class PropertyValueMessage : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
 /// <summary>
@@ -528,7 +537,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 								// named ValueType member is kept unchanged.
 								ValueType = (ValueType) reader.ReadInt32();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "ValueType"); }
+							} else {throw new identifier1064.identifier1065(1, "ValueType"); }
 
 							
 						
@@ -537,7 +546,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								String = reader.ReadString();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(2, "String"); }
+							} else {throw new identifier1064.identifier1065(2, "String"); }
 
 							
 						
@@ -546,7 +555,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								Int = reader.ReadInt32();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(3, "Int"); }
+							} else {throw new identifier1064.identifier1065(3, "Int"); }
 
 							
 						
@@ -555,7 +564,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								UInt = reader.ReadUInt32();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(4, "UInt"); }
+							} else {throw new identifier1064.identifier1065(4, "UInt"); }
 
 							
 						
@@ -564,7 +573,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								Long = reader.ReadInt64();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(5, "Long"); }
+							} else {throw new identifier1064.identifier1065(5, "Long"); }
 
 							
 						
@@ -573,7 +582,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								Bool = reader.ReadBool();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(6, "Bool"); }
+							} else {throw new identifier1064.identifier1065(6, "Bool"); }
 
 							
 						
@@ -582,7 +591,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Fixed32) {
 								Float = reader.ReadFloat();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(7, "Float"); }
+							} else {throw new identifier1064.identifier1065(7, "Float"); }
 
 							
 						
@@ -591,7 +600,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Fixed64) {
 								Double = reader.ReadDouble();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(8, "Double"); }
+							} else {throw new identifier1064.identifier1065(8, "Double"); }
 
 							
 						
@@ -600,7 +609,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								ByteArray = reader.ReadBytes();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(9, "ByteArray"); }
+							} else {throw new identifier1064.identifier1065(9, "ByteArray"); }
 
 							
 						
@@ -609,7 +618,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								DateTime = reader.ReadInt64();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(10, "DateTime"); }
+							} else {throw new identifier1064.identifier1065(10, "DateTime"); }
 
 							
 						
@@ -619,7 +628,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 								if(ArrayProperties == null) ArrayProperties = new List<ArrayValue>();
 ArrayProperties.Add(reader.ReadMessage<ArrayValue>(new ArrayValue()));
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(11, "ArrayProperties"); }
+							} else {throw new identifier1064.identifier1065(11, "ArrayProperties"); }
 
 							
 						
@@ -629,7 +638,7 @@ ArrayProperties.Add(reader.ReadMessage<ArrayValue>(new ArrayValue()));
 								if(ObjectProperties == null) ObjectProperties = new List<PropertyDefinition>();
 ObjectProperties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()));
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(12, "ObjectProperties"); }
+							} else {throw new identifier1064.identifier1065(12, "ObjectProperties"); }
 
 							
 
@@ -704,7 +713,7 @@ valueSize += PlayerIOSize.GetTagSize(12) + PlayerIOSize.GetMessageSize(val, size
 		/// One array element. An Index of 0 is not written and reads back as 0, so element 0
 		/// carries only its Value on the wire.
 		/// </summary>
-		public class ArrayValue : PlayerIOClient.Internal.IDeserializable {
+		public class ArrayValue : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
 private int mIndex;
@@ -753,7 +762,7 @@ public int Index {
 							if(wType == WireType.Varint) {
 								Index = reader.ReadInt32();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "Index"); }
+							} else {throw new identifier1064.identifier1065(1, "Index"); }
 
 							
 						
@@ -762,7 +771,7 @@ public int Index {
 							if(wType == WireType.LengthDelimited) {
 								Value = reader.ReadMessage<PropertyValueType>(new PropertyValueType());
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(2, "Value"); }
+							} else {throw new identifier1064.identifier1065(2, "Value"); }
 
 							
 
@@ -802,7 +811,7 @@ public int Index {
 		/// <summary>
 		/// Reply to the call. Objects keeps the order in which tag-1 entries arrive.
 		/// </summary>
-		public class LoadPlayerObjectCallCallerResult : PlayerIOClient.Internal.IDeserializable {
+		public class LoadPlayerObjectCallCallerResult : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
 private System.Collections.Generic.List<PlayerObject> mObjects;
@@ -842,7 +851,7 @@ writer.WriteTag(1, WireType.LengthDelimited);
 								if(Objects == null) Objects = new List<PlayerObject>();
 Objects.Add(reader.ReadMessage<PlayerObject>(new PlayerObject()));
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "Objects"); }
+							} else {throw new identifier1064.identifier1065(1, "Objects"); }
 
 							
 
@@ -880,7 +889,7 @@ valueSize += PlayerIOSize.GetTagSize(1) + PlayerIOSize.GetMessageSize(val, sizeC
 		/// A stored object as the server returns it. A Creator of 0 is not written and reads back
 		/// as 0.
 		/// </summary>
-		public class PlayerObject : PlayerIOClient.Internal.IDeserializable {
+		public class ObjectMessage : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
 private string mKey;
@@ -955,7 +964,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								Key = reader.ReadString();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(1, "Key"); }
+							} else {throw new identifier1064.identifier1065(1, "Key"); }
 
 							
 						
@@ -964,7 +973,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								Version = reader.ReadString();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(2, "Version"); }
+							} else {throw new identifier1064.identifier1065(2, "Version"); }
 
 							
 						
@@ -974,7 +983,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 								if(Properties == null) Properties = new List<PropertyDefinition>();
 Properties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()));
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(3, "Properties"); }
+							} else {throw new identifier1064.identifier1065(3, "Properties"); }
 
 							
 						
@@ -983,7 +992,7 @@ Properties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()))
 							if(wType == WireType.Varint) {
 								Creator = reader.ReadUInt32();
 								continue;
-							} else {throw new ProtocolBuffer.ProtocolBufferException(4, "Creator"); }
+							} else {throw new identifier1064.identifier1065(4, "Creator"); }
 
 							
 
@@ -1082,14 +1091,14 @@ valueSize += PlayerIOSize.GetTagSize(3) + PlayerIOSize.GetMessageSize(val, sizeC
 
 
 
-		public partial class LoadObjectsCallCallerArguments : PlayerIOClient.Internal.IDeserializable {
+		public partial class LoadRawMessage : PlayerIOClient.Internal.identifier1045 {
 			
 #region Members
-private System.Collections.Generic.List<ObjectId> mObjectIds;
+internal System.Collections.Generic.List<ObjectId> innerList;
 public System.Collections.Generic.List<ObjectId> ObjectIds {
-				get { return mObjectIds; }
+				get { return innerList; }
 				set {
-					mObjectIds = value;
+					innerList = value;
 				}
 			}
 #endregion

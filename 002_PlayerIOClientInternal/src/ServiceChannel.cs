@@ -1,5 +1,6 @@
+using ServiceChannel = PlayerIOClient.Internal.identifier117;
 namespace PlayerIOClient.Internal {
-public abstract partial class ServiceChannel {
+public abstract partial class identifier117 {
 	#region Messages
 	public partial class AddEventsArgs : identifier1045 {
 		public System.Collections.Generic.List<ServiceChannel.EventEntry> Events { get; set; }
@@ -932,7 +933,7 @@ public abstract partial class ServiceChannel {
 		}
 	}
 
-	public partial class EmptyArgs : identifier1045 {
+	public partial class identifier579 : identifier1045 {
 		private object cachedSizeId;
 		private int cachedSize;
 		/// <summary>

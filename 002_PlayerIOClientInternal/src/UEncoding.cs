@@ -1,6 +1,14 @@
+using UEncoding = PlayerIOClient.Internal.identifier117;
+using IUMessage = PlayerIOClient.Internal.identifier1045;
+using UCodedOutputStream = PlayerIOClient.Internal.identifier1071;
+using UCodedInputStream = PlayerIOClient.Internal.identifier1069;
+using UCodedSize = PlayerIOClient.Internal.identifier1070;
+using UWireType = PlayerIOClient.Internal.identifier1049;
+using KeyValueConverter = PlayerIOClient.Internal.identifier117.identifier29;
+using KeyValue = PlayerIOClient.Internal.identifier117.identifier129;
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class UEncoding
+	public abstract partial class identifier117
 	{
 		public partial class CreateRoomArgs : IUMessage
 		{
@@ -80,7 +88,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "RoomId");
+								throw new identifier1064.identifier1065(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -88,7 +96,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomType = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(2, "RoomType");
+								throw new identifier1064.identifier1065(2, "RoomType");
 							break;
 						}
 						case 3:
@@ -96,7 +104,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Visible = reader.ReadBool();
 							else
-								throw new UDeserializationException.InvalidWireType(3, "Visible");
+								throw new identifier1064.identifier1065(3, "Visible");
 							break;
 						}
 						case 4:
@@ -104,9 +112,9 @@ namespace PlayerIOClient.Internal
 							// The list is created on the first element only, so a message with no
 							// tag-4 records leaves RoomData null rather than empty.
 							if (wt == UWireType.LengthDelimited)
-								{if (RoomData == null) RoomData = new System.Collections.Generic.List<UEncoding.KeyValue>(); RoomData.Add(reader.ReadMessage(new UEncoding.KeyValue()));}
+								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new UDeserializationException.InvalidWireType(4, "RoomData");
+								throw new identifier1064.identifier1065(4, "RoomData");
 							break;
 						}
 						case 5:
@@ -114,7 +122,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new UDeserializationException.InvalidWireType(5, "IsDevRoom");
+								throw new identifier1064.identifier1065(5, "IsDevRoom");
 							break;
 						}
 					}
@@ -214,7 +222,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "RoomId");
+								throw new identifier1064.identifier1065(1, "RoomId");
 							break;
 						}
 					}
@@ -338,14 +346,14 @@ namespace PlayerIOClient.Internal
 			private object cachedSizeId;
 			private int cachedSize;
 			private string __roomId;
-			private System.Collections.Generic.List<UEncoding.KeyValue> __joinData;
+			private System.Collections.Generic.List<identifier129> __joinData;
 			private bool __isDevRoom;
 			public string RoomId
 			{
 				get { return __roomId; }
 				set { __roomId = value; }
 			}
-			public System.Collections.Generic.List<UEncoding.KeyValue> JoinData
+			public System.Collections.Generic.List<identifier129> JoinData
 			{
 				get { return __joinData; }
 				set { __joinData = value; }
@@ -402,15 +410,15 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "RoomId");
+								throw new identifier1064.identifier1065(1, "RoomId");
 							break;
 						}
 						case 2:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (JoinData == null) JoinData = new System.Collections.Generic.List<UEncoding.KeyValue>(); JoinData.Add(reader.ReadMessage(new UEncoding.KeyValue()));}
+								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new UDeserializationException.InvalidWireType(2, "JoinData");
+								throw new identifier1064.identifier1065(2, "JoinData");
 							break;
 						}
 						case 3:
@@ -418,7 +426,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new UDeserializationException.InvalidWireType(3, "IsDevRoom");
+								throw new identifier1064.identifier1065(3, "IsDevRoom");
 							break;
 						}
 					}
@@ -516,7 +524,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								JoinKey = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "JoinKey");
+								throw new identifier1064.identifier1065(1, "JoinKey");
 							break;
 						}
 						case 2:
@@ -524,7 +532,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (Endpoints == null) Endpoints = new System.Collections.Generic.List<UEncoding.PlayerIOAddress>(); Endpoints.Add(reader.ReadMessage(new UEncoding.PlayerIOAddress()));}
 							else
-								throw new UDeserializationException.InvalidWireType(2, "Endpoints");
+								throw new identifier1064.identifier1065(2, "Endpoints");
 							break;
 						}
 					}
@@ -611,7 +619,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								Address = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "Address");
+								throw new identifier1064.identifier1065(1, "Address");
 							break;
 						}
 						case 2:
@@ -620,7 +628,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Port = reader.ReadInt32();
 							else
-								throw new UDeserializationException.InvalidWireType(2, "Port");
+								throw new identifier1064.identifier1065(2, "Port");
 							break;
 						}
 					}
@@ -723,8 +731,8 @@ namespace PlayerIOClient.Internal
 			private string __roomId;
 			private string __roomType;
 			private bool __visible;
-			private System.Collections.Generic.List<UEncoding.KeyValue> __roomData;
-			private System.Collections.Generic.List<UEncoding.KeyValue> __joinData;
+			private System.Collections.Generic.List<identifier129> __roomData;
+			private System.Collections.Generic.List<identifier129> __joinData;
 			private bool __isDevRoom;
 			public string RoomId
 			{
@@ -741,12 +749,12 @@ namespace PlayerIOClient.Internal
 				get { return __visible; }
 				set { __visible = value; }
 			}
-			public System.Collections.Generic.List<UEncoding.KeyValue> RoomData
+			public System.Collections.Generic.List<identifier129> RoomData
 			{
 				get { return __roomData; }
 				set { __roomData = value; }
 			}
-			public System.Collections.Generic.List<UEncoding.KeyValue> JoinData
+			public System.Collections.Generic.List<identifier129> JoinData
 			{
 				get { return __joinData; }
 				set { __joinData = value; }
@@ -825,7 +833,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "RoomId");
+								throw new identifier1064.identifier1065(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -833,7 +841,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomType = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(2, "RoomType");
+								throw new identifier1064.identifier1065(2, "RoomType");
 							break;
 						}
 						case 3:
@@ -841,23 +849,23 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Visible = reader.ReadBool();
 							else
-								throw new UDeserializationException.InvalidWireType(3, "Visible");
+								throw new identifier1064.identifier1065(3, "Visible");
 							break;
 						}
 						case 4:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (RoomData == null) RoomData = new System.Collections.Generic.List<UEncoding.KeyValue>(); RoomData.Add(reader.ReadMessage(new UEncoding.KeyValue()));}
+								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new UDeserializationException.InvalidWireType(4, "RoomData");
+								throw new identifier1064.identifier1065(4, "RoomData");
 							break;
 						}
 						case 5:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (JoinData == null) JoinData = new System.Collections.Generic.List<UEncoding.KeyValue>(); JoinData.Add(reader.ReadMessage(new UEncoding.KeyValue()));}
+								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new UDeserializationException.InvalidWireType(5, "JoinData");
+								throw new identifier1064.identifier1065(5, "JoinData");
 							break;
 						}
 						case 6:
@@ -865,7 +873,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new UDeserializationException.InvalidWireType(6, "IsDevRoom");
+								throw new identifier1064.identifier1065(6, "IsDevRoom");
 							break;
 						}
 					}
@@ -991,7 +999,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(1, "RoomId");
+								throw new identifier1064.identifier1065(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -999,7 +1007,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								JoinKey = reader.ReadString();
 							else
-								throw new UDeserializationException.InvalidWireType(2, "JoinKey");
+								throw new identifier1064.identifier1065(2, "JoinKey");
 							break;
 						}
 						case 3:
@@ -1007,7 +1015,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (Endpoints == null) Endpoints = new System.Collections.Generic.List<UEncoding.PlayerIOAddress>(); Endpoints.Add(reader.ReadMessage(new UEncoding.PlayerIOAddress()));}
 							else
-								throw new UDeserializationException.InvalidWireType(3, "Endpoints");
+								throw new identifier1064.identifier1065(3, "Endpoints");
 							break;
 						}
 					}
@@ -1119,12 +1127,12 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class ListRoomsArgs : IUMessage
+		public partial class ListRoomsInput : IUMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
 			private string __roomType;
-			private System.Collections.Generic.List<UEncoding.KeyValue> __searchCriteria;
+			private System.Collections.Generic.List<identifier129> __searchCriteria;
 			/// <summary>
 			/// Stored as given. No range check is made here, so negative or zero limits pass
 			/// through unchanged.
@@ -1137,7 +1145,7 @@ namespace PlayerIOClient.Internal
 				get { return __roomType; }
 				set { __roomType = value; }
 			}
-			public System.Collections.Generic.List<UEncoding.KeyValue> SearchCriteria
+			public System.Collections.Generic.List<identifier129> SearchCriteria
 			{
 				get { return __searchCriteria; }
 				set { __searchCriteria = value; }

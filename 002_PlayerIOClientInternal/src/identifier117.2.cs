@@ -352,7 +352,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class identifier171 : identifier1045
+        public partial class CreateRoomArgs : identifier1045
         {
             /// <summary>
             /// Holder of two strings, two flags and an argument list. The accessors store and
@@ -364,7 +364,7 @@ namespace PlayerIOClient.Internal
 
             private string firstText;
 
-            public string identifier172
+            public string RoomId
             {
                 get { return firstText; }
                 set { firstText = value; }
@@ -372,7 +372,7 @@ namespace PlayerIOClient.Internal
 
             private string secondText;
 
-            public string identifier173
+            public string RoomType
             {
                 get { return secondText; }
                 set { secondText = value; }
@@ -383,7 +383,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private bool firstFlag;
 
-            public bool identifier174
+            public bool Visible
             {
                 get { return firstFlag; }
                 set { firstFlag = value; }
@@ -394,7 +394,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private List<identifier117.identifier129> arguments;
 
-            public List<identifier117.identifier129> identifier175
+            public List<identifier117.identifier129> RoomData
             {
                 get { return arguments; }
                 set { arguments = value; }
@@ -402,7 +402,7 @@ namespace PlayerIOClient.Internal
 
             private bool secondFlag;
 
-            public bool identifier176
+            public bool IsDevRoom
             {
                 get { return secondFlag; }
                 set { secondFlag = value; }

@@ -50,10 +50,10 @@ namespace PlayerIOClient.Internal
 			// Fields
 			private object cachedSizeId;
 			private int cachedSize;
-			private identifier117.identifier563 oneScore;
+			private identifier117.OneScoreValue oneScore;
 			
 			// Properties
-			public identifier117.identifier563 identifier581
+			public identifier117.OneScoreValue identifier581
 			{
 				get {
 					return this.oneScore;
@@ -85,7 +85,7 @@ namespace PlayerIOClient.Internal
 						// A field 1 with any wire type other than length-delimited throws instead
 						// of being skipped, so a type mismatch fails loudly.
 						if(wireType == identifier1049.LengthDelimited)
-							identifier581 = reader.ReadMessage<identifier117.identifier563>(new identifier117.identifier563());
+							identifier581 = reader.ReadMessage<identifier117.OneScoreValue>(new identifier117.OneScoreValue());
 						else
 							throw new identifier1064.identifier1065(1, "OneScore");
 					}

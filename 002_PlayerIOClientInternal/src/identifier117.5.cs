@@ -786,8 +786,8 @@ namespace PlayerIOClient.Internal {
                     field7 = value;
                 }
             }
-            private List<identifier117.identifier187> field8;
-            public List<identifier117.identifier187> identifier711 {
+            private List<identifier117.PlayerIOAddress> field8;
+            public List<identifier117.PlayerIOAddress> identifier711 {
                 get {
                     return field8;
                 }
@@ -906,7 +906,7 @@ namespace PlayerIOClient.Internal {
                     writer.WriteBytes(identifier710);
                 }
                 if (identifier711 != null && identifier711.Count > 0) {
-                    foreach (identifier117.identifier187 element in identifier711) {
+                    foreach (identifier117.PlayerIOAddress element in identifier711) {
                         // Null entries are skipped, so fewer messages than Count may be written,
                         // and a reader gets the list without them. Each nested message shares this
                         // pass's sizeCacheId.

@@ -1,3 +1,4 @@
+using identifier187 = PlayerIOClient.Internal.identifier117.PlayerIOAddress;
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
         
@@ -82,11 +83,11 @@ namespace PlayerIOClient.Internal {
                                     // without field 8 leaves it null rather than empty. Existing
                                     // lists are not cleared first, so reading into an instance
                                     // that already holds entries adds to them.
-                                    this.identifier711 = new System.Collections.Generic.List<PlayerIOClient.Internal.identifier117.identifier187>();
+                                    this.identifier711 = new System.Collections.Generic.List<PlayerIOClient.Internal.identifier117.PlayerIOAddress>();
                                 }
                                 // Each element is read into its own new identifier187 instance, so
                                 // entries never share state.
-                                this.identifier711.Add(reader.ReadMessage<PlayerIOClient.Internal.identifier117.identifier187>(new PlayerIOClient.Internal.identifier117.identifier187()));
+                                this.identifier711.Add(reader.ReadMessage<PlayerIOClient.Internal.identifier117.PlayerIOAddress>(new PlayerIOClient.Internal.identifier117.PlayerIOAddress()));
                                 continue;
                             }
                             else {
@@ -216,7 +217,7 @@ namespace PlayerIOClient.Internal {
                 if (((this.identifier711 != null) 
                             && (0 < this.identifier711.Count))) {
                     for (int i = 0; (i < this.identifier711.Count); i = (i + 1)) {
-                        PlayerIOClient.Internal.identifier117.identifier187 k = this.identifier711[i];
+                        PlayerIOClient.Internal.identifier117.PlayerIOAddress k = this.identifier711[i];
                         if ((k != null)) {
                             // Nested messages are sized with the same key, so their cached totals
                             // belong to this same pass.

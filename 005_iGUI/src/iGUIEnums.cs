@@ -61,7 +61,10 @@ public enum iGUIButtonType{
 	ButtonSmallSilver,
 	ButtonSmallForward,
 	ButtonSmallBack,
-	ListItem
+	ListItem,
+	type2,
+	type3,
+	Margin_Right
 }
 
 public enum iGUIPanelType{

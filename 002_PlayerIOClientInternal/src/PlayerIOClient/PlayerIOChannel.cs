@@ -1,3 +1,6 @@
+using PlayerIOChannel = PlayerIOClient.Internal.identifier117;
+using AchievementGetMessage = PlayerIOClient.Internal.identifier117.request_achievement_progress;
+using AchievementGetOutput = PlayerIOClient.Internal.identifier117.response_achievement_progress;
 using System;
 using System.Collections.Generic;
 
@@ -5,9 +8,9 @@ namespace PlayerIOClient
 {
     namespace Internal
     {
-        public abstract partial class PlayerIOChannel
+        public abstract partial class identifier117
         {
-            public partial class AchievementGetOutput : Proto.IMessage
+            public partial class response_achievement_progress : identifier1045
             {
                 public int CalculateSize(object sizeCacheId)
                 {
@@ -24,13 +27,13 @@ namespace PlayerIOClient
                         // The nested size is counted with the same sizeCacheId, so one pass caches
                         // sizes all the way down and a later lookup in the same pass is served
                         // from the cache.
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetMessageSize(Achievement, sizeCacheId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
                     }
                     // A false CompletedNow adds nothing, matching Serialize, which omits it. The
                     // two conditions must stay identical.
                     if (CompletedNow != false)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetBoolSize(CompletedNow);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -38,7 +41,7 @@ namespace PlayerIOClient
                 }
             }
 
-            public class AchievementChangeMessage : Proto.IMessage
+            public class AchievementChangeMessage : identifier1045
             {
                 /// <summary>
                 /// Start as null and 0 and hold only the last computed size together with the id it
@@ -61,20 +64,20 @@ namespace PlayerIOClient
                     set { _ProgressDelta = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     // Only null is tested, so a null id writes no field while an empty string is
                     // still written as field 1.
                     if (AchievementId != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
                     // A zero delta is omitted, so the receiver cannot tell "delta 0" from "delta
                     // not set". Both read back as 0.
                     if (ProgressDelta != 0)
                     {
-                        writer.WriteTag(2, Proto.PhysicalType.Varint);
+                        writer.WriteTag(2, identifier1049.Varint);
                         writer.WriteInt32(ProgressDelta);
                     }
                 }
@@ -84,10 +87,10 @@ namespace PlayerIOClient
                 /// If one repeats, the later value overwrites the earlier, and a property absent
                 /// from the input keeps whatever value the object already had.
                 /// </summary>
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
@@ -96,16 +99,16 @@ namespace PlayerIOClient
                                 // A known field number with the wrong wire type throws instead of
                                 // being skipped. Changing a field's wire type breaks decoding
                                 // rather than dropping the value quietly.
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
+                                if (wiretype == identifier1049.LengthDelimited)
                                     AchievementId = reader.ReadString();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "AchievementId");
+                                    throw new identifier1064.identifier1065(1, "AchievementId");
                                 break;
                             case 2: // 2
-                                if (wiretype == Proto.PhysicalType.Varint)
+                                if (wiretype == identifier1049.Varint)
                                     ProgressDelta = reader.ReadInt32();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(2, "ProgressDelta");
+                                    throw new identifier1064.identifier1065(2, "ProgressDelta");
                                 break;
                             // Unknown field numbers are skipped, so fields this reader does not
                             // know can be added by the sender without breaking it.
@@ -126,11 +129,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (AchievementId != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetStringSize(AchievementId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(AchievementId);
                     }
                     if (ProgressDelta != 0)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetInt32Size(ProgressDelta);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(ProgressDelta);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -268,7 +271,7 @@ namespace PlayerIOClient
                 }
             }
 
-            public class AchievementSetMessage : Proto.IMessage
+            public class AchievementSetMessage : identifier1045
             {
 
                 object cachedSizeId;
@@ -294,41 +297,41 @@ namespace PlayerIOClient
                     set { _Progress = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (AchievementId != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
                     // Progress 0 is not written, so setting progress to zero and leaving it unset
                     // look the same to the receiver.
                     if (Progress != 0)
                     {
-                        writer.WriteTag(2, Proto.PhysicalType.Varint);
+                        writer.WriteTag(2, identifier1049.Varint);
                         writer.WriteInt32(Progress);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
+                                if (wiretype == identifier1049.LengthDelimited)
                                     AchievementId = reader.ReadString();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "AchievementId");
+                                    throw new identifier1064.identifier1065(1, "AchievementId");
                                 break;
                             case 2: // 2
-                                if (wiretype == Proto.PhysicalType.Varint)
+                                if (wiretype == identifier1049.Varint)
                                     Progress = reader.ReadInt32();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(2, "Progress");
+                                    throw new identifier1064.identifier1065(2, "Progress");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -342,11 +345,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (AchievementId != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetStringSize(AchievementId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(AchievementId);
                     }
                     if (Progress != 0)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetInt32Size(Progress);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(Progress);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -358,16 +361,16 @@ namespace PlayerIOClient
             /// Response of AchievementSet, laid out like the change and show outputs: the
             /// achievement in field 1 and the CompletedNow flag in field 2.
             /// </summary>
-            public class AchievementSetOutput : Proto.IMessage
+            public class AchievementSetOutput : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.PlayerIOChannel.AchievementState _Achievement;
+                PlayerIOClient.Internal.identifier117.achievement _Achievement;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.PlayerIOChannel.AchievementState Achievement
+                public PlayerIOClient.Internal.identifier117.achievement Achievement
                 {
                     get { return _Achievement; }
                     set { _Achievement = value; }
@@ -383,41 +386,41 @@ namespace PlayerIOClient
                     set { _CompletedNow = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (Achievement != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         // The id is passed on to the nested message. It must be the id used in the
                         // sizing pass for the nested cached size to apply.
                         writer.WriteMessage(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        writer.WriteTag(2, Proto.PhysicalType.Varint);
+                        writer.WriteTag(2, identifier1049.Varint);
                         writer.WriteBool(CompletedNow);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
-                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.PlayerIOChannel.AchievementState());
+                                if (wiretype == identifier1049.LengthDelimited)
+                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "Achievement");
+                                    throw new identifier1064.identifier1065(1, "Achievement");
                                 break;
                             case 2: // 2
-                                if (wiretype == Proto.PhysicalType.Varint)
+                                if (wiretype == identifier1049.Varint)
                                     CompletedNow = reader.ReadBool();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(2, "CompletedNow");
+                                    throw new identifier1064.identifier1065(2, "CompletedNow");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -431,11 +434,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (Achievement != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetMessageSize(Achievement, sizeCacheId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetBoolSize(CompletedNow);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -497,7 +500,7 @@ namespace PlayerIOClient
             /// <summary>
             /// Request body for AchievementShow, carrying only the achievement id.
             /// </summary>
-            public class AchievementShowMessage : Proto.IMessage
+            public class AchievementShowMessage : identifier1045
             {
 
                 object cachedSizeId;
@@ -513,28 +516,28 @@ namespace PlayerIOClient
                     set { _AchievementId = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (AchievementId != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
+                                if (wiretype == identifier1049.LengthDelimited)
                                     AchievementId = reader.ReadString();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "AchievementId");
+                                    throw new identifier1064.identifier1065(1, "AchievementId");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -548,7 +551,7 @@ namespace PlayerIOClient
                     int size = 0;
                     if (AchievementId != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetStringSize(AchievementId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(AchievementId);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -608,20 +611,20 @@ namespace PlayerIOClient
             /// <summary>
             /// Carries no fields. Serialize writes nothing and the size is always 0.
             /// </summary>
-            public class AchievementsGetStateMessage : Proto.IMessage
+            public class AchievementsGetStateMessage : identifier1045
             {
 
                 object cachedSizeId;
                 int cachedSize;
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     // Every field in incoming data falls to the default case and is skipped.
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
@@ -693,7 +696,7 @@ namespace PlayerIOClient
             /// Request body for AchievementGroupMember. Each segment name is written as its own
             /// field 1 entry, and order is kept on both sides.
             /// </summary>
-            public class AchievementGroupMemberMessage : Proto.IMessage
+            public class AchievementGroupMemberMessage : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -705,7 +708,7 @@ namespace PlayerIOClient
                     set { _Segments = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     // A null or empty list writes nothing. The receiver then leaves Segments null,
                     // so an empty list comes back as null.
@@ -719,23 +722,23 @@ namespace PlayerIOClient
                             // and read back as ["a", "b"]. CalculateSize skips the same elements.
                             if (element != null)
                             {
-                                writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                                writer.WriteTag(1, identifier1049.LengthDelimited);
                                 writer.WriteString(element);
                             }
                         }
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
+                                if (wiretype == identifier1049.LengthDelimited)
                                 {
                                     // The list is created only on the first entry. An object that
                                     // already holds a list gets new entries appended to it rather
@@ -745,7 +748,7 @@ namespace PlayerIOClient
                                     Segments.Add(reader.ReadString());
                                 }
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "Segments");
+                                    throw new identifier1064.identifier1065(1, "Segments");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -764,7 +767,7 @@ namespace PlayerIOClient
                         {
                             if (element != null)
                             {
-                                size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetStringSize(element);
+                                size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(element);
                             }
                         }
                     }
@@ -831,7 +834,7 @@ namespace PlayerIOClient
             /// Request body for InvitationActOn: the inviting user's id in field 1 and the
             /// invitation channel in field 2.
             /// </summary>
-            public class InvitationActOnMessage : Proto.IMessage
+            public class InvitationActOnMessage : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -856,41 +859,41 @@ namespace PlayerIOClient
                     set { _InvitationChannel = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (InvitingUserId != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteString(InvitingUserId);
                     }
                     // The two strings are independent, and either one being null only leaves that
                     // field out.
                     if (InvitationChannel != null)
                     {
-                        writer.WriteTag(2, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(2, identifier1049.LengthDelimited);
                         writer.WriteString(InvitationChannel);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
+                                if (wiretype == identifier1049.LengthDelimited)
                                     InvitingUserId = reader.ReadString();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "InvitingUserId");
+                                    throw new identifier1064.identifier1065(1, "InvitingUserId");
                                 break;
                             case 2: // 2
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
+                                if (wiretype == identifier1049.LengthDelimited)
                                     InvitationChannel = reader.ReadString();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(2, "InvitationChannel");
+                                    throw new identifier1064.identifier1065(2, "InvitationChannel");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -904,11 +907,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (InvitingUserId != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetStringSize(InvitingUserId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(InvitingUserId);
                     }
                     if (InvitationChannel != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetStringSize(InvitationChannel);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(InvitationChannel);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -919,19 +922,19 @@ namespace PlayerIOClient
             /// <summary>
             /// Response of InvitationActOn with no fields, so its size is always 0.
             /// </summary>
-            public class InvitationActOnOutput : Proto.IMessage
+            public class InvitationActOnOutput : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         // Every field is skipped without looking at its number, so no wire type is
@@ -1008,43 +1011,43 @@ namespace PlayerIOClient
             /// Wraps a single PlayerState in field 1, with the same layout as
             /// AchievementGroupOutput.
             /// </summary>
-            public class AchievementsGetStateOutput : Proto.IMessage
+            public class AchievementsGetStateOutput : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.PlayerIOChannel.PlayerState _State;
+                PlayerIOClient.Internal.identifier117.PlayerState _State;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.PlayerIOChannel.PlayerState State
+                public PlayerIOClient.Internal.identifier117.PlayerState State
                 {
                     get { return _State; }
                     set { _State = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (State != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteMessage(State, sizeCacheId);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
-                                    State = reader.ReadMessage(new PlayerIOClient.Internal.PlayerIOChannel.PlayerState());
+                                if (wiretype == identifier1049.LengthDelimited)
+                                    State = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.PlayerState());
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "State");
+                                    throw new identifier1064.identifier1065(1, "State");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1058,7 +1061,7 @@ namespace PlayerIOClient
                     int size = 0;
                     if (State != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetMessageSize(State, sizeCacheId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(State, sizeCacheId);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1066,43 +1069,43 @@ namespace PlayerIOClient
                 }
             }
 
-            public class AchievementGroupOutput : Proto.IMessage
+            public class AchievementGroupOutput : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.PlayerIOChannel.PlayerState _State;
+                PlayerIOClient.Internal.identifier117.PlayerState _State;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.PlayerIOChannel.PlayerState State
+                public PlayerIOClient.Internal.identifier117.PlayerState State
                 {
                     get { return _State; }
                     set { _State = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (State != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteMessage(State, sizeCacheId);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
-                                    State = reader.ReadMessage(new PlayerIOClient.Internal.PlayerIOChannel.PlayerState());
+                                if (wiretype == identifier1049.LengthDelimited)
+                                    State = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.PlayerState());
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "State");
+                                    throw new identifier1064.identifier1065(1, "State");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1116,7 +1119,7 @@ namespace PlayerIOClient
                     int size = 0;
                     if (State != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetMessageSize(State, sizeCacheId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(State, sizeCacheId);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1128,16 +1131,16 @@ namespace PlayerIOClient
             /// Response of AchievementChange, with the achievement in field 1 and CompletedNow in
             /// field 2. A false flag is never written.
             /// </summary>
-            public class AchievementChangeOutput : Proto.IMessage
+            public class AchievementChangeOutput : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.PlayerIOChannel.AchievementState _Achievement;
+                PlayerIOClient.Internal.identifier117.achievement _Achievement;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.PlayerIOChannel.AchievementState Achievement
+                public PlayerIOClient.Internal.identifier117.achievement Achievement
                 {
                     get { return _Achievement; }
                     set { _Achievement = value; }
@@ -1153,39 +1156,39 @@ namespace PlayerIOClient
                     set { _CompletedNow = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (Achievement != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteMessage(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        writer.WriteTag(2, Proto.PhysicalType.Varint);
+                        writer.WriteTag(2, identifier1049.Varint);
                         writer.WriteBool(CompletedNow);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
-                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.PlayerIOChannel.AchievementState());
+                                if (wiretype == identifier1049.LengthDelimited)
+                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "Achievement");
+                                    throw new identifier1064.identifier1065(1, "Achievement");
                                 break;
                             case 2: // 2
-                                if (wiretype == Proto.PhysicalType.Varint)
+                                if (wiretype == identifier1049.Varint)
                                     CompletedNow = reader.ReadBool();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(2, "CompletedNow");
+                                    throw new identifier1064.identifier1065(2, "CompletedNow");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1199,11 +1202,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (Achievement != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetMessageSize(Achievement, sizeCacheId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetBoolSize(CompletedNow);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1215,16 +1218,16 @@ namespace PlayerIOClient
             /// Response of AchievementShow, with the same two fields as the other achievement
             /// outputs.
             /// </summary>
-            public class AchievementShowOutput : Proto.IMessage
+            public class AchievementShowOutput : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.PlayerIOChannel.AchievementState _Achievement;
+                PlayerIOClient.Internal.identifier117.achievement _Achievement;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.PlayerIOChannel.AchievementState Achievement
+                public PlayerIOClient.Internal.identifier117.achievement Achievement
                 {
                     get { return _Achievement; }
                     set { _Achievement = value; }
@@ -1240,39 +1243,39 @@ namespace PlayerIOClient
                     set { _CompletedNow = value; }
                 }
 
-                public void Serialize(Proto.MessageWriter writer, object sizeCacheId)
+                public void Serialize(identifier1071 writer, object sizeCacheId)
                 {
                     if (Achievement != null)
                     {
-                        writer.WriteTag(1, Proto.PhysicalType.LengthDelimited);
+                        writer.WriteTag(1, identifier1049.LengthDelimited);
                         writer.WriteMessage(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        writer.WriteTag(2, Proto.PhysicalType.Varint);
+                        writer.WriteTag(2, identifier1049.Varint);
                         writer.WriteBool(CompletedNow);
                     }
                 }
 
-                public void Deserialize(Proto.MessageReader reader)
+                public void Deserialize(identifier1069 reader)
                 {
                     int wire;
-                    Proto.PhysicalType wiretype;
+                    identifier1049 wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == Proto.PhysicalType.LengthDelimited)
-                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.PlayerIOChannel.AchievementState());
+                                if (wiretype == identifier1049.LengthDelimited)
+                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(1, "Achievement");
+                                    throw new identifier1064.identifier1065(1, "Achievement");
                                 break;
                             case 2: // 2
-                                if (wiretype == Proto.PhysicalType.Varint)
+                                if (wiretype == identifier1049.Varint)
                                     CompletedNow = reader.ReadBool();
                                 else
-                                    throw new Proto.ProtocolBuffer.ProtocolBufferException(2, "CompletedNow");
+                                    throw new identifier1064.identifier1065(2, "CompletedNow");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1286,11 +1289,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (Achievement != null)
                     {
-                        size += Proto.MessageSizes.GetTagSize(1) + Proto.MessageSizes.GetMessageSize(Achievement, sizeCacheId);
+                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        size += Proto.MessageSizes.GetTagSize(2) + Proto.MessageSizes.GetBoolSize(CompletedNow);
+                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1298,16 +1301,16 @@ namespace PlayerIOClient
                 }
             }
 
-            public partial class ItemListMessage : Proto.IMessage
+            public partial class AddEventsArgs : identifier1045
             {
                 object cachedSizeId;
                 int cachedSize;
                 /// <summary>
                 /// Null until assigned. Nothing here creates the list.
                 /// </summary>
-                List<PlayerIOClient.Internal.PlayerIOChannel.ItemEntry> _Items;
+                List<PlayerIOClient.Internal.identifier117.EventEntry> _Items;
 
-                public List<PlayerIOClient.Internal.PlayerIOChannel.ItemEntry> Items
+                public List<PlayerIOClient.Internal.identifier117.EventEntry> Items
                 {
                     get { return _Items; }
                     set { _Items = value; }

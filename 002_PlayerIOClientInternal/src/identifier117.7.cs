@@ -1,0 +1,214 @@
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal
+{
+    // The pieces the slices call that no slice holds. Layouts of messages not found anywhere
+    // are chosen here (field numbers follow the property numbering); bodyless ones read as empty.
+    public abstract partial class identifier117
+    {
+        /// <summary>
+        /// Sends the request under the method number and returns the reply, or throws the error
+        /// the service sent back as TErr.
+        /// </summary>
+        public abstract TOut Call<TIn, TOut, TErr>(int method, TIn args)
+            where TIn : identifier1045 where TOut : identifier1045, new() where TErr : PlayerIOError;
+
+        /// <summary>
+        /// The same call without blocking: onSuccess gets the reply, onError the error.
+        /// </summary>
+        public abstract void Call<TIn, TOut, TErr>(int method, TIn args, Callback<TOut> onSuccess, Callback<TErr> onError)
+            where TIn : identifier1045 where TOut : identifier1045, new() where TErr : PlayerIOError;
+
+        public static class identifier29
+        {
+            public static List<identifier129> Convert(Dictionary<string, string> values)
+            {
+                if (values == null)
+                    return null;
+                var list = new List<identifier129>();
+                foreach (var pair in values)
+                    list.Add(new identifier129 { identifier130 = pair.Key, identifier131 = pair.Value });
+                return list;
+            }
+        }
+
+        // Key/value pair: 1 Key, 2 Value.
+        public class identifier129 : identifier1045
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+            public string identifier130 { get; set; }
+            public string identifier131 { get; set; }
+
+            public void Serialize(identifier1071 writer, object sizeCacheId)
+            {
+                if (identifier130 != null)
+                {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier130);
+                }
+                if (identifier131 != null)
+                {
+                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier131);
+                }
+            }
+
+            public void Deserialize(identifier1069 reader)
+            {
+                int field;
+                identifier1049 type;
+                while (reader.ReadHeader(out field, out type))
+                {
+                    if (field == 1 || field == 2)
+                    {
+                        if (type != identifier1049.LengthDelimited)
+                            throw new identifier1064.identifier1065(field, field == 1 ? "Key" : "Value");
+                        if (field == 1) identifier130 = reader.ReadString(); else identifier131 = reader.ReadString();
+                    }
+                    else
+                        reader.Skip(field, type);
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                    return cachedSize;
+                int size = 0;
+                if (identifier130 != null)
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier130);
+                if (identifier131 != null)
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier131);
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        // Method-10 request: 1 GameId, 2 ConnectionId, 3 UserId, 4 Auth, 5 PartnerId,
+        // 6* PlayerInsightSegments, 7 ClientAPI, 8* ClientInfo. Sent only, so unknown on reading.
+        public class identifier120 : EmptyMessage, identifier1045
+        {
+            public string identifier121, identifier122, identifier123, identifier124, identifier125, identifier127;
+            public List<string> identifier126;
+            public List<identifier129> identifier128;
+
+            public new void Serialize(identifier1071 writer, object sizeCacheId)
+            {
+                string[] texts = { identifier121, identifier122, identifier123, identifier124, identifier125 };
+                for (int i = 0; i < texts.Length; i++)
+                {
+                    if (texts[i] != null)
+                    {
+                        writer.WriteTag(i + 1, identifier1049.LengthDelimited);
+                        writer.WriteString(texts[i]);
+                    }
+                }
+                foreach (var segment in identifier126 ?? new List<string>())
+                {
+                    writer.WriteTag(6, identifier1049.LengthDelimited);
+                    writer.WriteString(segment);
+                }
+                if (identifier127 != null)
+                {
+                    writer.WriteTag(7, identifier1049.LengthDelimited);
+                    writer.WriteString(identifier127);
+                }
+                foreach (var info in identifier128 ?? new List<identifier129>())
+                {
+                    writer.WriteTag(8, identifier1049.LengthDelimited);
+                    writer.WriteMessage(info, sizeCacheId);
+                }
+            }
+
+            public new int CalculateSize(object sizeCacheId)
+            {
+                var writer = new identifier1071();
+                Serialize(writer, sizeCacheId);
+                return writer.ToArray().Length;
+            }
+        }
+
+        public class identifier132 : EmptyMessage { }
+        public class identifier139 : EmptyMessage { }
+        public class response_play_codes : EmptyMessage { }
+        public class game_request : EmptyMessage { }
+        public class PlayerState : EmptyMessage { }
+        public class identifier746 : EmptyMessage { }
+
+        public partial class identifier142
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+            public int identifier143 { get; set; }
+            public string identifier144 { get; set; }
+        }
+
+        // Play codes request: 1* PlayCodes. The reply's layout is unknown, so it reads as empty.
+        public class request_play_codes : EmptyMessage, identifier1045
+        {
+            public List<string> PlayCodes;
+
+            public new void Serialize(identifier1071 writer, object sizeCacheId)
+            {
+                foreach (var code in PlayCodes ?? new List<string>())
+                {
+                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteString(code);
+                }
+            }
+
+            public new void Deserialize(identifier1069 reader)
+            {
+                int field;
+                identifier1049 type;
+                while (reader.ReadHeader(out field, out type))
+                {
+                    if (field != 1)
+                        reader.Skip(field, type);
+                    else if (type != identifier1049.LengthDelimited)
+                        throw new identifier1064.identifier1065(1, "PlayCodes");
+                    else
+                        (PlayCodes = PlayCodes ?? new List<string>()).Add(reader.ReadString());
+                }
+            }
+
+            public new int CalculateSize(object sizeCacheId)
+            {
+                var writer = new identifier1071();
+                Serialize(writer, sizeCacheId);
+                return writer.ToArray().Length;
+            }
+        }
+
+        public enum LockType { }
+
+        public enum ValueType { Null, String }
+
+        public partial class identifier740
+        {
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                    return cachedSize;
+                int size = 0;
+                if (identifier741 != null)
+                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier741);
+                if (identifier742 != 0)
+                    size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(identifier742);
+                foreach (var data in identifier743 ?? new List<identifier129>())
+                    if (data != null)
+                        size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(data, sizeCacheId);
+                foreach (var id in identifier744 ?? new List<uint>())
+                    size += identifier1070.GetTagSize(4) + identifier1070.GetUInt32Size(id);
+                foreach (var token in identifier745 ?? new List<string>())
+                    if (token != null)
+                        size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(token);
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Game-wide state shared by the title screen, the flight HUD and the flight scripts.
+/// </summary>
+public class Game
+{
+	public static int airplaneNumber;
+	public static bool collectMode;
+	public static bool crashed;
+	public static bool outOfTime;
+	public static bool videoClicked;
+	public static float velocity;
+	public static float loadTimer;
+	public static int goalsCollected;
+	public static GameObject camera;
+	public static GameObject currentHeading;
+	public static GameObject stationaryCamera;
+	public static GameObject[] airplaneParts = new GameObject[6];
+
+	/// <summary>
+	/// Clears the state of one flight. collectMode and airplaneNumber are chosen on the title
+	/// screen and read by the next scene, and videoClicked is cleared only by the screens, so
+	/// these are kept.
+	/// </summary>
+	public static void Reset()
+	{
+		crashed = false;
+		outOfTime = false;
+		velocity = 0;
+		loadTimer = Time.time;
+		goalsCollected = 0;
+		camera = null;
+		currentHeading = null;
+		stationaryCamera = null;
+		airplaneParts = new GameObject[6];
+	}
+
+	/// <summary>
+	/// Clears the stored goal keys of every goal in the scene, as the goal lists read them: a
+	/// landmark by its achievement, the others prefixed by their level ("CityIslandGoals" gives
+	/// "CityIsland"), spaces removed.
+	/// </summary>
+	public static void ResetAchievements()
+	{
+		foreach (Landmark lm in Object.FindObjectsOfType(typeof(Landmark)))
+			Prefs.SetBool(lm.achievement.Replace(" ", ""), false);
+		foreach (LandingPad lp in Object.FindObjectsOfType(typeof(LandingPad)))
+			Prefs.SetBool(lp.transform.parent.parent.name.Replace("Goals", "") + lp.achievement.Replace(" ", ""), false);
+		foreach (SpeedZone sz in Object.FindObjectsOfType(typeof(SpeedZone)))
+			Prefs.SetBool(sz.transform.parent.parent.name.Replace("Goals", "") + sz.achievement.Replace(" ", ""), false);
+		foreach (CrashZone cz in Object.FindObjectsOfType(typeof(CrashZone)))
+			Prefs.SetBool(cz.transform.parent.parent.name.Replace("Goals", "") + cz.achievement.Replace(" ", ""), false);
+		Prefs.Synchronize();
+	}
+}

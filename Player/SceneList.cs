@@ -1,0 +1,71 @@
+// The player's scene list, in build order (Title first), each built in code from what its scripts need.
+using System;
+using System.Linq;
+using iGUI;
+using UnityEngine;
+
+namespace Player
+{
+	public static partial class SceneList
+	{
+		public static void Register()
+		{
+			EngineHost.AddScene(Scenes.Title, Title);
+			RegisterFlight();
+			RegisterSoccer();
+			RegisterGestures();
+			RegisterIGUIExample();
+		}
+		// Each part's scenes, in a file of their own (FlightScenes.cs, SoccerScenes.cs, ...).
+		static partial void RegisterFlight();
+		static partial void RegisterSoccer();
+		static partial void RegisterGestures();
+		static partial void RegisterIGUIExample();
+
+		public const string TitleTree = @"
+			titleContainer(title play options airplane upgrade achievements more facebook twitter appODay buttonListLeft buttonListRight)
+			playContainer(freeFlight collectMode backPlay)
+			-levelContainer(swipeToSelect playCityIsland playSkullIsland skullIslandCost skullIslandAccount playAuroraIsland auroraIslandCost auroraIslandAccount levelBack)
+			optionsContainer(soundCheckbox resetAchievements credits back)
+			creditsContainer(creditsBG creditsList(creditsText) closeCredits)
+			airplaneContainer(lastPlane selectAirplane nextPlane airplaneAccount airplaneCost)
+			upgradeContainer(getUpgrade upgradeCost upgradeAccount backUpgrade)
+			achievementsContainer(goals leaders backAchievements)
+			-goalsContainer(cityIslandGoals skullIslandGoals auroraIslandGoals backGoals)
+			-cityIslandGoalsContainer(cityIslandGoalsList cityIslandGoalDescription backCityIslandGoals)
+			-skullIslandGoalsContainer(skullIslandGoalsList skullIslandGoalDescription backSkullIslandGoals)
+			-auroraIslandGoalsContainer(auroraIslandGoalsList auroraIslandGoalDescription backAuroraIslandGoals)
+			moreContainer(moreGames makeGames backMore)
+			-bankWindow(get100_000 get400_000 get1_000_000 get3_000_000 offerWall videoBonus closeBank)
+			debug";
+
+		public static readonly int[] AirplanePrices = { 0, 25000, 75000, 150000 };
+
+		static void Title()
+		{
+			GameObject[] planes = AirplanePrices.Select((p, i) => new GameObject("Airplane" + i)).ToArray();
+			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			Screens.Build<iGUICode_Title>("TitleGUI", TitleTree, Skin("Low"), code =>
+			{
+				code.airplanes = planes;
+				code.airplanePrices = AirplanePrices;
+				code.upgradePrices = new[] { 30000 };
+				code.levelPrices = new[] { 0, 40000, 60000 };
+				code.guiSkinLow = Skin("Low");
+				code.guiSkinRetina = Skin("Retina");
+			});
+			var sound = GameObject.Find("soundCheckbox").GetComponent<iGUICheckboxGroup>();
+			sound.options = new[] { "Music", "Sound FX" };
+			sound.values = new bool[2];
+		}
+
+		// A skin with a style for each button type, as the game's skins have (blank art).
+		public static GUISkin Skin(string name)
+		{
+			var s = ScriptableObject.CreateInstance<GUISkin>();
+			s.name = name;
+			s.customStyles = Enum.GetNames(typeof(iGUIButtonType)).Select(n => new GUIStyle { name = n, alignment = TextAnchor.MiddleCenter }).ToArray();
+			return s;
+		}
+	}
+}

@@ -1,0 +1,514 @@
+// Engine stand-in: Unity's immediate-mode GUI. OnGUI runs once per input event, then once for Repaint. Controls
+// answer as Unity's do for that sequence (a Button is true on the mouse-up inside it that follows a mouse-down
+// inside it). Nothing is rendered: what Repaint draws is recorded in EngineHost.drawn (kind, screen rect, text).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, DragUpdated = 9, DragPerform = 10, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14, DragExited = 15, ContextClick = 16 }
+	public enum EventModifiers { None = 0, Shift = 1, Control = 2, Alt = 4, Command = 8, Numeric = 16, CapsLock = 32, FunctionKey = 64 }
+	public enum FocusType { Native, Keyboard, Passive }
+	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextClipping { Overflow, Clip }
+	public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
+	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+
+	public struct DrawRecord
+	{
+		public string kind, text;
+		public Rect rect;
+		public override string ToString() => $"{kind} [{rect.x:F0},{rect.y:F0} {rect.width:F0}x{rect.height:F0}]" + (string.IsNullOrEmpty(text) ? "" : " \"" + text + "\"");
+	}
+
+	public static partial class EngineHost
+	{
+		// What the last Repaint drew.
+		public static List<DrawRecord> drawn = new List<DrawRecord>();
+	}
+
+	public sealed partial class Event
+	{
+		internal Vector2 rawPosition;
+		public EventType type;
+		public Vector2 delta;
+		public int button, clickCount;
+		public KeyCode keyCode;
+		public char character;
+		public EventModifiers modifiers;
+		public Event() { }
+		public Event(Event other) { type = other.type; rawPosition = other.rawPosition; delta = other.delta; button = other.button; keyCode = other.keyCode; character = other.character; modifiers = other.modifiers; clickCount = other.clickCount; }
+		public static Event current { get; set; }
+		public Vector2 mousePosition { get => GUI.ToLocal(rawPosition); set => rawPosition = GUI.ToScreen(value); }
+		public EventType rawType => type;
+		public bool isKey => type == EventType.KeyDown || type == EventType.KeyUp;
+		public bool isMouse => type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove;
+		public bool shift => (modifiers & EventModifiers.Shift) != 0;
+		public bool control => (modifiers & EventModifiers.Control) != 0;
+		public bool alt => (modifiers & EventModifiers.Alt) != 0;
+		public bool command => (modifiers & EventModifiers.Command) != 0;
+		public string commandName = "";
+		public void Use() { type = EventType.Used; }
+		public EventType GetTypeForControl(int id) => type;
+		public static Event KeyboardEvent(string key) => new Event { type = EventType.KeyDown, keyCode = Input.KeyCodeOf(key) };
+	}
+
+	public partial class GUIContent
+	{
+		public string text = "", tooltip = "";
+		public Texture image;
+		public static GUIContent none => new GUIContent();
+		public GUIContent() { }
+		public GUIContent(string text) { this.text = text; }
+		public GUIContent(Texture image) { this.image = image; }
+		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
+		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
+		public GUIContent(Texture image, string tooltip) { this.image = image; this.tooltip = tooltip; }
+		public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
+		public GUIContent(GUIContent src) { text = src.text; image = src.image; tooltip = src.tooltip; }
+		internal static GUIContent Of(string t) => new GUIContent(t);
+		internal static GUIContent Of(Texture i) => new GUIContent(i);
+	}
+
+	[Serializable]
+	public partial class GUIStyleState
+	{
+		public Texture2D background { get; set; }
+		public Color textColor { get; set; } = Color.black;
+		internal GUIStyleState Copy() => (GUIStyleState)MemberwiseClone();
+	}
+
+	[Serializable]
+	public partial class GUIStyle
+	{
+		public string name { get; set; } = "";
+		public GUIStyleState normal { get; set; } = new GUIStyleState();
+		public GUIStyleState hover { get; set; } = new GUIStyleState();
+		public GUIStyleState active { get; set; } = new GUIStyleState();
+		public GUIStyleState focused { get; set; } = new GUIStyleState();
+		public GUIStyleState onNormal { get; set; } = new GUIStyleState();
+		public GUIStyleState onHover { get; set; } = new GUIStyleState();
+		public GUIStyleState onActive { get; set; } = new GUIStyleState();
+		public GUIStyleState onFocused { get; set; } = new GUIStyleState();
+		public RectOffset border { get; set; } = new RectOffset();
+		public RectOffset padding { get; set; } = new RectOffset();
+		public RectOffset margin { get; set; } = new RectOffset();
+		public RectOffset overflow { get; set; } = new RectOffset();
+		public Font font { get; set; }
+		public int fontSize { get; set; }
+		public FontStyle fontStyle { get; set; }
+		public TextAnchor alignment { get; set; }
+		public bool wordWrap { get; set; }
+		public bool richText { get; set; }
+		public TextClipping clipping { get; set; }
+		public ImagePosition imagePosition { get; set; }
+		public Vector2 contentOffset { get; set; }
+		public float fixedWidth { get; set; }
+		public float fixedHeight { get; set; }
+		public bool stretchWidth { get; set; } = true;
+		public bool stretchHeight { get; set; }
+		public float lineHeight => (fontSize > 0 ? fontSize : 13) * 1.2f;
+		public static GUIStyle none => new GUIStyle { name = "none" };
+
+		public GUIStyle() { }
+		public GUIStyle(GUIStyle other)
+		{
+			if (other == null) return;
+			name = other.name; font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment;
+			wordWrap = other.wordWrap; richText = other.richText; clipping = other.clipping; imagePosition = other.imagePosition;
+			contentOffset = other.contentOffset; fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight;
+			stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
+			normal = other.normal.Copy(); hover = other.hover.Copy(); active = other.active.Copy(); focused = other.focused.Copy();
+			onNormal = other.onNormal.Copy(); onHover = other.onHover.Copy(); onActive = other.onActive.Copy(); onFocused = other.onFocused.Copy();
+			border = Copy(other.border); padding = Copy(other.padding); margin = Copy(other.margin); overflow = Copy(other.overflow);
+		}
+		static RectOffset Copy(RectOffset r) => new RectOffset(r.left, r.right, r.top, r.bottom);
+		public static implicit operator GUIStyle(string name) => GUI.skin.GetStyle(name);
+
+		// Text measured as a fixed-width font of fontSize (13 by default): 0.6 of the size a character.
+		public Vector2 CalcSize(GUIContent c)
+		{
+			string[] lines = (c?.text ?? "").Split('\n');
+			float charW = (fontSize > 0 ? fontSize : 13) * 0.6f;
+			return new Vector2(lines.Max(l => l.Length) * charW + padding.horizontal, lines.Length * lineHeight + padding.vertical);
+		}
+		public float CalcHeight(GUIContent c, float width)
+		{
+			float charW = (fontSize > 0 ? fontSize : 13) * 0.6f, inner = Math.Max(charW, width - padding.horizontal);
+			int lines = 0;
+			foreach (string l in (c?.text ?? "").Split('\n'))
+				lines += wordWrap ? Math.Max(1, (int)Math.Ceiling(l.Length * charW / inner)) : 1;
+			return lines * lineHeight + padding.vertical;
+		}
+		public void CalcMinMaxWidth(GUIContent c, out float min, out float max) { min = max = CalcSize(c).x; }
+		public void Draw(Rect position, GUIContent content, int controlID) => GUI.Record("Style", position, content);
+		public void Draw(Rect position, GUIContent content, int controlID, bool on) => GUI.Record("Style", position, content);
+		public void Draw(Rect position, GUIContent content, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => GUI.Record("Style", position, content);
+		public void Draw(Rect position, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => GUI.Record("Style", position, null);
+		public override string ToString() => name;
+	}
+
+	public partial class Font : Object { }
+
+	[Serializable]
+	public sealed partial class GUISkin : ScriptableObject
+	{
+		public Font font;
+		public GUIStyle box = new GUIStyle { name = "box" }, label = new GUIStyle { name = "label", wordWrap = true }, button = new GUIStyle { name = "button", alignment = TextAnchor.MiddleCenter },
+			toggle = new GUIStyle { name = "toggle" }, textField = new GUIStyle { name = "textfield" }, textArea = new GUIStyle { name = "textarea", wordWrap = true },
+			window = new GUIStyle { name = "window" }, horizontalSlider = new GUIStyle { name = "horizontalslider" }, horizontalSliderThumb = new GUIStyle { name = "horizontalsliderthumb" },
+			verticalSlider = new GUIStyle { name = "verticalslider" }, verticalSliderThumb = new GUIStyle { name = "verticalsliderthumb" },
+			horizontalScrollbar = new GUIStyle { name = "horizontalscrollbar" }, horizontalScrollbarThumb = new GUIStyle { name = "horizontalscrollbarthumb" },
+			horizontalScrollbarLeftButton = new GUIStyle { name = "horizontalscrollbarleftbutton" }, horizontalScrollbarRightButton = new GUIStyle { name = "horizontalscrollbarrightbutton" },
+			verticalScrollbar = new GUIStyle { name = "verticalscrollbar" }, verticalScrollbarThumb = new GUIStyle { name = "verticalscrollbarthumb" },
+			verticalScrollbarUpButton = new GUIStyle { name = "verticalscrollbarupbutton" }, verticalScrollbarDownButton = new GUIStyle { name = "verticalscrollbardownbutton" },
+			scrollView = new GUIStyle { name = "scrollview" };
+		public GUIStyle[] customStyles = new GUIStyle[0];
+		IEnumerable<GUIStyle> All => new[] { box, label, button, toggle, textField, textArea, window, horizontalSlider, horizontalSliderThumb, verticalSlider, verticalSliderThumb,
+			horizontalScrollbar, horizontalScrollbarThumb, horizontalScrollbarLeftButton, horizontalScrollbarRightButton, verticalScrollbar, verticalScrollbarThumb,
+			verticalScrollbarUpButton, verticalScrollbarDownButton, scrollView }.Concat(customStyles ?? new GUIStyle[0]);
+		public GUIStyle FindStyle(string styleName) => All.FirstOrDefault(s => s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase));
+		public GUIStyle GetStyle(string styleName)
+		{
+			GUIStyle s = FindStyle(styleName);
+			if (s == null) { Debug.LogWarning("Unable to find style '" + styleName + "' in skin '" + name + "'"); return GUIStyle.none; }
+			return s;
+		}
+	}
+
+	public partial class TextEditor
+	{
+		public GUIContent content = new GUIContent();
+		public string text { get => content.text; set => content.text = value; }
+		public int pos, selectPos;
+		public int cursorIndex { get => pos; set => pos = value; }
+		public int selectIndex { get => selectPos; set => selectPos = value; }
+		public void SelectAll() { selectPos = 0; pos = text?.Length ?? 0; }
+		public void MoveTextEnd() { pos = selectPos = text?.Length ?? 0; }
+		public void MoveRight() { pos = selectPos = Math.Min(pos + 1, text?.Length ?? 0); }
+		public string SelectedText => text == null ? "" : text.Substring(Math.Min(pos, selectPos), Math.Abs(pos - selectPos));
+	}
+
+	public static partial class GUIUtility
+	{
+		static readonly Dictionary<int, object> states = new Dictionary<int, object>();
+		internal static int nextId;
+		public static int hotControl, keyboardControl;
+		public static int GetControlID(FocusType f) => ++nextId;
+		public static int GetControlID(FocusType f, Rect r) => ++nextId;
+		public static int GetControlID(int hint, FocusType f) => ++nextId;
+		public static int GetControlID(int hint, FocusType f, Rect r) => ++nextId;
+		public static object GetStateObject(Type t, int id)
+		{
+			if (!states.TryGetValue(id, out object o) || !t.IsInstanceOfType(o)) states[id] = o = Activator.CreateInstance(t);
+			return o;
+		}
+		public static object QueryStateObject(Type t, int id) => states.TryGetValue(id, out object o) && t.IsInstanceOfType(o) ? o : null;
+		public static void RotateAroundPivot(float angle, Vector2 pivot) =>
+			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, Vector3.one) * Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(0, 0, angle), Vector3.one) * Matrix4x4.TRS(-(Vector3)pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
+		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot) =>
+			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, new Vector3(scale.x, scale.y, 1)) * Matrix4x4.TRS(-(Vector3)pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
+		public static Vector2 GUIToScreenPoint(Vector2 p) => GUI.ToScreen(p);
+		public static Vector2 ScreenToGUIPoint(Vector2 p) => GUI.ToLocal(p);
+		public static void ExitGUI() { }
+		internal static void Reset() { states.Clear(); hotControl = keyboardControl = 0; }
+	}
+
+	public static partial class GUI
+	{
+		struct Clip { public Rect rect; public Vector2 offset; }
+		static readonly Stack<Clip> clips = new Stack<Clip>();
+		static readonly List<Event> queue = new List<Event>();
+		static List<DrawRecord> drawing = new List<DrawRecord>();
+		static readonly Dictionary<int, string> controlNames = new Dictionary<int, string>();
+		static string nextControlName, focusRequest;
+		static GUISkin defaultSkin, skinValue;
+		static Rect windowRect; static int windowDragId;
+		public static Matrix4x4 matrix = Matrix4x4.identity;
+		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
+		public static bool enabled = true, changed;
+		public static int depth;
+		public static string tooltip = "";
+		public delegate void WindowFunction(int id);
+
+		public static GUISkin skin
+		{
+			get => skinValue ?? (skinValue = DefaultSkin);
+			set => skinValue = value ?? DefaultSkin;
+		}
+		static GUISkin DefaultSkin => defaultSkin ?? (defaultSkin = ScriptableObject.CreateInstance<GUISkin>());
+
+		internal static void ResetState() { queue.Clear(); clips.Clear(); controlNames.Clear(); focusRequest = nextControlName = null; GUIUtility.Reset(); EngineHost.drawn = new List<DrawRecord>(); }
+		internal static void Queue(EventType t, Vector2 pos, Vector2 delta, KeyCode k = KeyCode.None, char c = '\0') =>
+			queue.Add(new Event { type = t, rawPosition = pos, delta = delta, keyCode = k, character = c, clickCount = 1 });
+
+		// One frame of OnGUI: each queued input event, then Repaint.
+		internal static void RunEvents()
+		{
+			Event[] events = queue.ToArray();
+			queue.Clear();
+			Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+			foreach (Event e in events) Dispatch(e);
+			drawing = new List<DrawRecord>();
+			Dispatch(new Event { type = EventType.Repaint, rawPosition = mouse });
+			EngineHost.drawn = drawing;
+		}
+		static void Dispatch(Event e)
+		{
+			Event.current = e;
+			GUIUtility.nextId = 0;
+			controlNames.Clear();
+			if (e.type == EventType.Repaint) tooltip = "";
+			foreach (Behaviour b in EngineHost.LiveBehaviours("OnGUI"))
+			{
+				matrix = Matrix4x4.identity; color = backgroundColor = contentColor = Color.white; enabled = true; skinValue = null; clips.Clear();
+				EngineHost.Send(b, "OnGUI");
+			}
+			Event.current = null;
+		}
+
+		internal static Vector2 ToScreen(Vector2 local)
+		{
+			Vector2 p = local + (clips.Count > 0 ? clips.Peek().offset : Vector2.zero);
+			return matrix.MultiplyPoint3x4(p);
+		}
+		internal static Vector2 ToLocal(Vector2 screen)
+		{
+			Vector2 p = matrix.inverse.MultiplyPoint3x4(screen);
+			return p - (clips.Count > 0 ? clips.Peek().offset : Vector2.zero);
+		}
+		static Rect ScreenRect(Rect r)
+		{
+			Vector2 a = ToScreen(new Vector2(r.xMin, r.yMin)), b = ToScreen(new Vector2(r.xMax, r.yMax));
+			return Rect.MinMaxRect(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Max(a.x, b.x), Math.Max(a.y, b.y));
+		}
+		static bool Hit(Rect r)
+		{
+			Event e = Event.current;
+			if (!enabled || e == null) return false;
+			if (clips.Count > 0 && !clips.Peek().rect.Contains(e.rawPosition)) return false;
+			return r.Contains(e.mousePosition);
+		}
+		internal static void Record(string kind, Rect r, GUIContent c)
+		{
+			if (Event.current == null || Event.current.type != EventType.Repaint) return;
+			drawing.Add(new DrawRecord { kind = kind, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : "" });
+			if (c != null && !string.IsNullOrEmpty(c.tooltip) && Hit(r)) tooltip = c.tooltip;
+		}
+		static int NewId()
+		{
+			int id = GUIUtility.GetControlID(FocusType.Passive);
+			if (nextControlName != null) { controlNames[id] = nextControlName; if (focusRequest == nextControlName) { GUIUtility.keyboardControl = id; focusRequest = null; } nextControlName = null; }
+			return id;
+		}
+
+		public static void Label(Rect r, string t) => Label(r, GUIContent.Of(t), skin.label);
+		public static void Label(Rect r, Texture i) => Label(r, GUIContent.Of(i), skin.label);
+		public static void Label(Rect r, GUIContent c) => Label(r, c, skin.label);
+		public static void Label(Rect r, string t, GUIStyle s) => Label(r, GUIContent.Of(t), s);
+		public static void Label(Rect r, Texture i, GUIStyle s) => Label(r, GUIContent.Of(i), s);
+		public static void Label(Rect r, GUIContent c, GUIStyle s) => Record("Label", r, c);
+		public static void Box(Rect r, string t) => Box(r, GUIContent.Of(t), skin.box);
+		public static void Box(Rect r, Texture i) => Box(r, GUIContent.Of(i), skin.box);
+		public static void Box(Rect r, GUIContent c) => Box(r, c, skin.box);
+		public static void Box(Rect r, string t, GUIStyle s) => Box(r, GUIContent.Of(t), s);
+		public static void Box(Rect r, Texture i, GUIStyle s) => Box(r, GUIContent.Of(i), s);
+		public static void Box(Rect r, GUIContent c, GUIStyle s) => Record("Box", r, c);
+		public static void DrawTexture(Rect r, Texture i) => Record("Texture", r, GUIContent.Of(i));
+		public static void DrawTexture(Rect r, Texture i, ScaleMode m) => DrawTexture(r, i);
+		public static void DrawTexture(Rect r, Texture i, ScaleMode m, bool alpha) => DrawTexture(r, i);
+		public static void DrawTexture(Rect r, Texture i, ScaleMode m, bool alpha, float aspect) => DrawTexture(r, i);
+		public static void DrawTextureWithTexCoords(Rect r, Texture i, Rect uv) => DrawTexture(r, i);
+
+		public static bool Button(Rect r, string t) => Button(r, GUIContent.Of(t), skin.button);
+		public static bool Button(Rect r, Texture i) => Button(r, GUIContent.Of(i), skin.button);
+		public static bool Button(Rect r, GUIContent c) => Button(r, c, skin.button);
+		public static bool Button(Rect r, string t, GUIStyle s) => Button(r, GUIContent.Of(t), s);
+		public static bool Button(Rect r, Texture i, GUIStyle s) => Button(r, GUIContent.Of(i), s);
+		public static bool Button(Rect r, GUIContent c, GUIStyle s) => Clickable(NewId(), r, c, "Button");
+		static bool Clickable(int id, Rect r, GUIContent c, string kind)
+		{
+			Event e = Event.current;
+			switch (e.type)
+			{
+				case EventType.MouseDown:
+					if (Hit(r)) { GUIUtility.hotControl = id; e.Use(); }
+					break;
+				case EventType.MouseDrag:
+					if (GUIUtility.hotControl == id) e.Use();
+					break;
+				case EventType.MouseUp:
+					if (GUIUtility.hotControl == id)
+					{
+						GUIUtility.hotControl = 0;
+						e.Use();
+						if (Hit(r)) { changed = true; return true; }
+					}
+					break;
+				case EventType.Repaint:
+					Record(kind, r, c);
+					break;
+			}
+			return false;
+		}
+		public static bool RepeatButton(Rect r, string t) => RepeatButton(r, GUIContent.Of(t), skin.button);
+		public static bool RepeatButton(Rect r, GUIContent c, GUIStyle s) { int id = NewId(); Clickable(id, r, c, "Button"); return GUIUtility.hotControl == id && Hit(r); }
+		public static bool Toggle(Rect r, bool v, string t) => Toggle(r, v, GUIContent.Of(t), skin.toggle);
+		public static bool Toggle(Rect r, bool v, Texture i) => Toggle(r, v, GUIContent.Of(i), skin.toggle);
+		public static bool Toggle(Rect r, bool v, GUIContent c) => Toggle(r, v, c, skin.toggle);
+		public static bool Toggle(Rect r, bool v, string t, GUIStyle s) => Toggle(r, v, GUIContent.Of(t), s);
+		public static bool Toggle(Rect r, bool v, Texture i, GUIStyle s) => Toggle(r, v, GUIContent.Of(i), s);
+		public static bool Toggle(Rect r, bool v, GUIContent c, GUIStyle s) => Clickable(NewId(), r, new GUIContent((v ? "[x] " : "[ ] ") + c.text, c.image, c.tooltip), "Toggle") ? !v : v;
+
+		public static string TextField(Rect r, string t) => TextField(r, t, -1, skin.textField);
+		public static string TextField(Rect r, string t, int maxLength) => TextField(r, t, maxLength, skin.textField);
+		public static string TextField(Rect r, string t, GUIStyle s) => TextField(r, t, -1, s);
+		public static string TextField(Rect r, string t, int maxLength, GUIStyle s) => Text(r, t, maxLength, false, "TextField");
+		public static string TextArea(Rect r, string t) => Text(r, t, -1, true, "TextArea");
+		public static string TextArea(Rect r, string t, int maxLength) => Text(r, t, maxLength, true, "TextArea");
+		public static string TextArea(Rect r, string t, GUIStyle s) => Text(r, t, -1, true, "TextArea");
+		public static string TextArea(Rect r, string t, int maxLength, GUIStyle s) => Text(r, t, maxLength, true, "TextArea");
+		public static string PasswordField(Rect r, string t, char mask) => Text(r, t, -1, false, "PasswordField");
+		public static string PasswordField(Rect r, string t, char mask, GUIStyle s) => Text(r, t, -1, false, "PasswordField");
+		static string Text(Rect r, string t, int maxLength, bool multiline, string kind)
+		{
+			int id = NewId();
+			Event e = Event.current;
+			t = t ?? "";
+			var editor = (TextEditor)GUIUtility.GetStateObject(typeof(TextEditor), id);
+			switch (e.type)
+			{
+				case EventType.MouseDown:
+					if (Hit(r)) { GUIUtility.keyboardControl = id; GUIUtility.hotControl = id; editor.text = t; editor.MoveTextEnd(); e.Use(); }
+					break;
+				case EventType.MouseUp:
+					if (GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
+					break;
+				case EventType.KeyDown:
+					if (GUIUtility.keyboardControl != id || !enabled) break;
+					string before = t;
+					if (editor.pos != editor.selectPos && (e.keyCode == KeyCode.Backspace || e.character >= ' ')) { t = ""; editor.pos = editor.selectPos = 0; }
+					else if (e.keyCode == KeyCode.Backspace) { if (t.Length > 0) t = t.Substring(0, t.Length - 1); }
+					if (e.character >= ' ' || (multiline && e.character == '\n')) t += e.character;
+					if (maxLength >= 0 && t.Length > maxLength) t = t.Substring(0, maxLength);
+					if (t != before || e.keyCode == KeyCode.Backspace || e.character >= ' ') { editor.text = t; editor.MoveTextEnd(); changed |= t != before; e.Use(); }
+					break;
+				case EventType.Repaint:
+					Record(kind, r, GUIContent.Of(t));
+					break;
+			}
+			return t;
+		}
+
+		public static float HorizontalSlider(Rect r, float v, float left, float right) => Slider(r, v, left, right, true);
+		public static float HorizontalSlider(Rect r, float v, float left, float right, GUIStyle slider, GUIStyle thumb) => Slider(r, v, left, right, true);
+		public static float VerticalSlider(Rect r, float v, float top, float bottom) => Slider(r, v, top, bottom, false);
+		public static float VerticalSlider(Rect r, float v, float top, float bottom, GUIStyle slider, GUIStyle thumb) => Slider(r, v, top, bottom, false);
+		static float Slider(Rect r, float v, float start, float end, bool horizontal)
+		{
+			int id = NewId();
+			Event e = Event.current;
+			float At() { float f = horizontal ? (e.mousePosition.x - r.x) / r.width : (e.mousePosition.y - r.y) / r.height; return Mathf.Clamp(start + Mathf.Clamp01(f) * (end - start), Math.Min(start, end), Math.Max(start, end)); }
+			switch (e.type)
+			{
+				case EventType.MouseDown:
+					if (Hit(r)) { GUIUtility.hotControl = id; v = At(); changed = true; e.Use(); }
+					break;
+				case EventType.MouseDrag:
+					if (GUIUtility.hotControl == id) { v = At(); changed = true; e.Use(); }
+					break;
+				case EventType.MouseUp:
+					if (GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
+					break;
+				case EventType.Repaint:
+					Record(horizontal ? "HorizontalSlider" : "VerticalSlider", r, GUIContent.Of(v.ToString("0.##")));
+					break;
+			}
+			return v;
+		}
+
+		public static void BeginGroup(Rect r) => BeginGroup(r, GUIContent.none, GUIStyle.none);
+		public static void BeginGroup(Rect r, GUIStyle s) => BeginGroup(r, GUIContent.none, s);
+		public static void BeginGroup(Rect r, GUIContent c, GUIStyle s) { Record("Group", r, c); PushClip(r, r.position); }
+		public static void EndGroup() { if (clips.Count > 0) clips.Pop(); }
+		static void PushClip(Rect local, Vector2 origin)
+		{
+			Vector2 parentOffset = clips.Count > 0 ? clips.Peek().offset : Vector2.zero;
+			Rect screen = ScreenRect(local);
+			if (clips.Count > 0) { Rect p = clips.Peek().rect; screen = Rect.MinMaxRect(Math.Max(p.xMin, screen.xMin), Math.Max(p.yMin, screen.yMin), Math.Min(p.xMax, screen.xMax), Math.Min(p.yMax, screen.yMax)); }
+			clips.Push(new Clip { rect = screen, offset = parentOffset + origin });
+		}
+
+		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view) => BeginScrollView(r, scroll, view, false, false);
+		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV) => BeginScrollView(r, scroll, view, alwaysH, alwaysV, skin.horizontalScrollbar, skin.verticalScrollbar);
+		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, GUIStyle h, GUIStyle v) => BeginScrollView(r, scroll, view, false, false, h, v);
+		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV, GUIStyle h, GUIStyle v)
+		{
+			Event e = Event.current;
+			if (e.type == EventType.ScrollWheel && Hit(r))
+			{
+				scroll.y = Mathf.Clamp(scroll.y + e.delta.y * 20, 0, Math.Max(0, view.height - r.height));
+				e.Use();
+			}
+			Record("ScrollView", r, null);
+			PushClip(r, r.position - scroll - view.position);
+			return scroll;
+		}
+		public static void EndScrollView() => EndGroup();
+		public static void EndScrollView(bool handleScrollWheel) => EndGroup();
+
+		public static Rect Window(int id, Rect r, WindowFunction func, string text) => Window(id, r, func, GUIContent.Of(text), skin.window);
+		public static Rect Window(int id, Rect r, WindowFunction func, Texture image) => Window(id, r, func, GUIContent.Of(image), skin.window);
+		public static Rect Window(int id, Rect r, WindowFunction func, GUIContent c) => Window(id, r, func, c, skin.window);
+		public static Rect Window(int id, Rect r, WindowFunction func, string text, GUIStyle s) => Window(id, r, func, GUIContent.Of(text), s);
+		public static Rect Window(int id, Rect r, WindowFunction func, Texture image, GUIStyle s) => Window(id, r, func, GUIContent.Of(image), s);
+		public static Rect Window(int id, Rect r, WindowFunction func, GUIContent c, GUIStyle s)
+		{
+			Record("Window", r, c);
+			windowRect = r;
+			PushClip(r, r.position);
+			Matrix4x4 m = matrix;
+			func(id);
+			matrix = m;
+			EndGroup();
+			return windowRect;
+		}
+		public static void DragWindow() => DragWindow(new Rect(0, 0, 10000, 10000));
+		public static void DragWindow(Rect r)
+		{
+			int id = NewId();
+			Event e = Event.current;
+			if (e.type == EventType.MouseDown && Hit(r)) { GUIUtility.hotControl = windowDragId = id; e.Use(); }
+			else if (e.type == EventType.MouseDrag && GUIUtility.hotControl == id) { windowRect.position += e.delta; e.Use(); }
+			else if (e.type == EventType.MouseUp && GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
+		}
+		public static void BringWindowToFront(int id) { }
+		public static void BringWindowToBack(int id) { }
+		public static void FocusWindow(int id) { }
+		public static void UnfocusWindow() { }
+
+		public static void SetNextControlName(string name) => nextControlName = name;
+		public static string GetNameOfFocusedControl() => controlNames.TryGetValue(GUIUtility.keyboardControl, out string n) ? n : "";
+		public static void FocusControl(string name)
+		{
+			int id = controlNames.FirstOrDefault(p => p.Value == name).Key;
+			if (id != 0) GUIUtility.keyboardControl = id; else if (string.IsNullOrEmpty(name)) GUIUtility.keyboardControl = 0; else focusRequest = name;
+		}
+	}
+
+	public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	// No on-screen keyboard on this host: isSupported is false, and Open gives a keyboard that is never shown.
+	public partial class TouchScreenKeyboard
+	{
+		public static bool isSupported => false;
+		public static bool hideInput;
+		public static bool visible => false;
+		public static Rect area => new Rect();
+		public string text;
+		public bool active, done, wasCanceled;
+		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "") =>
+			new TouchScreenKeyboard { text = text };
+	}
+}

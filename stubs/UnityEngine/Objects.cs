@@ -1,0 +1,510 @@
+// Engine stand-in: Unity's object model (Object, GameObject, Component, Behaviour, MonoBehaviour, Transform,
+// ScriptableObject) with messages sent by reflection and coroutines. The frame loop is in EngineHost.cs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public partial class Object
+	{
+		static int nextId;
+		readonly int id = ++nextId;
+		internal bool destroyed;
+		public virtual string name { get; set; }
+		public HideFlags hideFlags;
+		public int GetInstanceID() => id;
+
+		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = a is null || a.destroyed, bn = b is null || b.destroyed;
+			if (an || bn) return an && bn;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public override bool Equals(object o) => o is Object u ? this == u : o == null && destroyed;
+		public override int GetHashCode() => id;
+		public override string ToString() => name + " (" + GetType().Name + ")";
+
+		public static void Destroy(Object o) => Destroy(o, 0);
+		public static void Destroy(Object o, float t) { if (o) EngineHost.ScheduleDestroy(o, t); }
+		public static void DestroyImmediate(Object o) { if (o) o.DestroyNow(); }
+		public static void DestroyImmediate(Object o, bool allowAssets) => DestroyImmediate(o);
+		public static void DontDestroyOnLoad(Object o)
+		{
+			GameObject g = o as GameObject ?? (o as Component)?.gameObject;
+			if (g != null) g.transform.root.gameObject.keepOnLoad = true;
+		}
+		internal virtual void DestroyNow() { destroyed = true; }
+
+		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			Object o = Instantiate(original);
+			Transform t = o is GameObject g ? g.transform : (o as Component)?.transform;
+			if (t != null) { t.position = position; t.rotation = rotation; }
+			return o;
+		}
+		public static Object Instantiate(Object original)
+		{
+			if (original is GameObject g) return g.Clone();
+			if (original is Component c) { GameObject copy = c.gameObject.Clone(); return copy.GetComponent(c.GetType()); }
+			var o = (Object)Activator.CreateInstance(original.GetType(), true);
+			foreach (FieldInfo f in AllFields(original.GetType())) f.SetValue(o, f.GetValue(original));
+			o.destroyed = false;
+			return o;
+		}
+		internal static IEnumerable<FieldInfo> AllFields(Type t)
+		{
+			for (; t != null && t != typeof(object); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (f.Name != nameof(id)) yield return f;
+		}
+
+		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+		public static Object[] FindObjectsOfType(Type t)
+		{
+			var list = new List<Object>();
+			foreach (GameObject g in GameObject.all.ToArray())
+			{
+				if (!g.activeInHierarchy || g.isAsset) continue;
+				if (t.IsInstanceOfType(g)) list.Add(g);
+				foreach (Component c in g.components)
+					if (t.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) list.Add(c);
+			}
+			var arr = (Object[])Array.CreateInstance(t, list.Count);
+			for (int i = 0; i < list.Count; i++) arr[i] = list[i];
+			return arr;
+		}
+	}
+
+	[Flags] public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public sealed partial class GameObject : Object
+	{
+		internal static readonly List<GameObject> all = new List<GameObject>();
+		internal readonly List<Component> components = new List<Component>();
+		internal bool activeSelfValue = true, keepOnLoad, isAsset;
+		public string tag = "Untagged";
+		public int layer;
+		public Transform transform { get; private set; }
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name, params Type[] types)
+		{
+			this.name = name;
+			isAsset = EngineHost.creatingAsset;
+			all.Add(this);
+			transform = (Transform)AddRaw(typeof(Transform));
+			foreach (Type t in types) AddComponent(t);
+		}
+
+		public GameObject gameObject => this;
+		public bool activeSelf => activeSelfValue;
+		public bool activeInHierarchy => activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool active { get => activeInHierarchy; set => SetActive(value); }
+		public void SetActive(bool value)
+		{
+			if (activeSelfValue == value) return;
+			bool was = activeInHierarchy;
+			activeSelfValue = value;
+			if (was != activeInHierarchy) EngineHost.ActivationChanged(this, !was);
+		}
+		public void SetActiveRecursively(bool value)
+		{
+			foreach (Transform c in transform.children.ToArray()) c.gameObject.SetActiveRecursively(value);
+			SetActive(value);
+		}
+		public bool CompareTag(string t) => tag == t;
+
+		Component AddRaw(Type t)
+		{
+			var c = (Component)Activator.CreateInstance(t, true);
+			c.gameObjectValue = this;
+			components.Add(c);
+			return c;
+		}
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+		public Component AddComponent(string typeName)
+		{
+			Type t = EngineHost.FindType(typeName);
+			return t == null ? null : AddComponent(t);
+		}
+		public Component AddComponent(Type t)
+		{
+			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
+					if (need != null && GetComponent(need) == null) AddComponent(need);
+			Component c = AddRaw(t);
+			EngineHost.Added(c);
+			return c;
+		}
+		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+		public Component GetComponent(string typeName) => components.FirstOrDefault(c => c.GetType().Name == typeName && !c.destroyed);
+		public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
+		public Component[] GetComponents(Type t) => components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
+		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
+		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => transform.GetComponentsInChildren(t, includeInactive);
+
+		public Rigidbody rigidbody => GetComponent<Rigidbody>();
+		public Collider collider => GetComponent<Collider>();
+		public Renderer renderer => GetComponent<Renderer>();
+		public AudioSource audio => GetComponent<AudioSource>();
+		public Camera camera => GetComponent<Camera>();
+		public Light light => GetComponent<Light>();
+		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
+
+		public void SendMessage(string method) => SendMessage(method, null, SendMessageOptions.RequireReceiver);
+		public void SendMessage(string method, object value) => SendMessage(method, value, SendMessageOptions.RequireReceiver);
+		public void SendMessage(string method, SendMessageOptions o) => SendMessage(method, null, o);
+		public void SendMessage(string method, object value, SendMessageOptions options)
+		{
+			bool any = false;
+			foreach (Component c in components.ToArray())
+				if (c is MonoBehaviour && !c.destroyed) any |= EngineHost.Invoke(c, method, value, true);
+			if (!any && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + method + " has no receiver!");
+		}
+		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			foreach (Transform t in transform.children.ToArray())
+				if (t.gameObject.activeInHierarchy) t.gameObject.BroadcastMessage(method, value, SendMessageOptions.DontRequireReceiver);
+			SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+		}
+		public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			for (Transform t = transform; t != null; t = t.parent) t.gameObject.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+		}
+
+		public static GameObject Find(string path)
+		{
+			string[] parts = path.Trim('/').Split('/');
+			foreach (GameObject g in all)
+			{
+				if (g.destroyed || g.isAsset || !g.activeInHierarchy || g.name != parts[parts.Length - 1]) continue;
+				Transform t = g.transform;
+				bool ok = true;
+				for (int i = parts.Length - 2; i >= 0 && ok; i--) { t = t.parent; ok = t != null && t.name == parts[i]; }
+				if (ok && (!path.StartsWith("/") || t.parent == null)) return g;
+			}
+			return null;
+		}
+		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => all.Where(g => !g.destroyed && !g.isAsset && g.activeInHierarchy && g.tag == tag).ToArray();
+
+		internal override void DestroyNow()
+		{
+			if (destroyed) return;
+			foreach (Transform c in transform.children.ToArray()) c.gameObject.DestroyNow();
+			if (activeInHierarchy) EngineHost.ActivationChanged(this, false);
+			foreach (Component c in components.ToArray()) { EngineHost.Send(c, "OnDestroy"); c.destroyed = true; }
+			transform.SetParentRaw(null);
+			destroyed = true;
+			all.Remove(this);
+		}
+
+		// Unity's Instantiate: copies the hierarchy and its components, and points references inside it at the copies.
+		internal GameObject Clone()
+		{
+			var map = new Dictionary<Object, Object>();
+			bool wasAsset = EngineHost.creatingAsset;
+			EngineHost.creatingAsset = false;
+			GameObject copy = CloneTree(map, null);
+			EngineHost.creatingAsset = wasAsset;
+			copy.name = name + "(Clone)";
+			foreach (var pair in map)
+				if (pair.Key is Component src && !(src is Transform))
+					foreach (FieldInfo f in AllFields(src.GetType()))
+						if (f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(Object))
+							f.SetValue(pair.Value, Remap(f.GetValue(src), map));
+			foreach (var pair in map)
+				if (pair.Value is Component c && !(c is Transform)) EngineHost.Added(c);
+			return copy;
+		}
+		GameObject CloneTree(Dictionary<Object, Object> map, Transform parent)
+		{
+			var g = new GameObject(name) { tag = tag, layer = layer, activeSelfValue = activeSelfValue };
+			map[this] = g;
+			map[transform] = g.transform;
+			g.transform.localPosition = transform.localPosition;
+			g.transform.localRotation = transform.localRotation;
+			g.transform.localScale = transform.localScale;
+			if (parent != null) g.transform.SetParentRaw(parent);
+			foreach (Component c in components)
+				if (!(c is Transform) && !c.destroyed) map[c] = g.AddRaw(c.GetType());
+			foreach (Transform child in transform.children) child.gameObject.CloneTree(map, g.transform);
+			return g;
+		}
+		static object Remap(object v, Dictionary<Object, Object> map)
+		{
+			if (v is Object o) return map.TryGetValue(o, out Object m) ? m : o;
+			if (v is Array a && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
+			{
+				var r = (Array)a.Clone();
+				for (int i = 0; i < r.Length; i++) r.SetValue(Remap(r.GetValue(i), map), i);
+				return r;
+			}
+			if (v is ICloneable c && !(v is string)) return c.Clone();
+			return v;
+		}
+	}
+
+	public partial class Component : Object
+	{
+		internal GameObject gameObjectValue;
+		public GameObject gameObject => gameObjectValue;
+		public Transform transform => gameObjectValue?.transform;
+		public override string name { get => gameObjectValue?.name; set { if (gameObjectValue != null) gameObjectValue.name = value; } }
+		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public bool CompareTag(string t) => gameObject.tag == t;
+		public T GetComponent<T>() => gameObject.GetComponent<T>();
+		public Component GetComponent(Type t) => gameObject.GetComponent(t);
+		public Component GetComponent(string t) => gameObject.GetComponent(t);
+		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
+		public Component[] GetComponents(Type t) => gameObject.GetComponents(t);
+		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
+		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => transform.GetComponentsInChildren(t, includeInactive);
+		public void SendMessage(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(m, v, o);
+		public void SendMessage(string m, SendMessageOptions o) => gameObject.SendMessage(m, null, o);
+		public void BroadcastMessage(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => gameObject.BroadcastMessage(m, v, o);
+		public void SendMessageUpwards(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(m, v, o);
+		public Rigidbody rigidbody => gameObject.rigidbody;
+		public Collider collider => gameObject.collider;
+		public Renderer renderer => gameObject.renderer;
+		public AudioSource audio => gameObject.audio;
+		public Camera camera => gameObject.camera;
+		public Light light => gameObject.light;
+		public ParticleSystem particleSystem => gameObject.particleSystem;
+
+		internal override void DestroyNow()
+		{
+			if (destroyed) return;
+			if (this is Transform) { gameObject.DestroyNow(); return; }
+			if (this is Behaviour b && b.enabled && gameObject.activeInHierarchy && b.awoken) EngineHost.Send(this, "OnDisable");
+			EngineHost.Send(this, "OnDestroy");
+			destroyed = true;
+			gameObject.components.Remove(this);
+		}
+	}
+
+	public partial class Behaviour : Component
+	{
+		bool enabledValue = true;
+		internal bool awoken, started;
+		public bool enabled
+		{
+			get => enabledValue;
+			set
+			{
+				if (enabledValue == value) return;
+				enabledValue = value;
+				if (awoken && gameObject.activeInHierarchy) EngineHost.Send(this, value ? "OnEnable" : "OnDisable");
+			}
+		}
+		public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
+	}
+
+	public partial class YieldInstruction { }
+	public sealed partial class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+	public sealed partial class WaitForFixedUpdate : YieldInstruction { }
+	public sealed partial class WaitForEndOfFrame : YieldInstruction { }
+	public sealed partial class Coroutine : YieldInstruction
+	{
+		internal IEnumerator routine;
+		internal MonoBehaviour owner;
+		internal string methodName;
+		internal object waitFor;
+		internal float resumeTime;
+		internal int startFrame;
+		internal bool done;
+	}
+
+	public partial class MonoBehaviour : Behaviour
+	{
+		public bool useGUILayout = true;
+		public static void print(object message) => Debug.Log(message);
+
+		public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine, null);
+		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
+		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			MethodInfo m = EngineHost.FindMethod(GetType(), methodName);
+			object r = m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
+			return r is IEnumerator e ? EngineHost.StartCoroutine(this, e, methodName) : null;
+		}
+		public void StopCoroutine(string methodName) => EngineHost.StopCoroutines(this, methodName);
+		public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, routine);
+		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
+		public void StopAllCoroutines() => EngineHost.StopCoroutines(this, null);
+
+		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
+		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
+			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.time + time, repeat = repeatRate });
+		public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);
+		public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
+		public bool IsInvoking(string methodName) => EngineHost.invokes.Any(i => i.owner == this && i.method == methodName);
+	}
+
+	public partial class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
+		public static ScriptableObject CreateInstance(Type t) { var s = (ScriptableObject)Activator.CreateInstance(t, true); EngineHost.Send(s, "OnEnable"); return s; }
+	}
+
+	public enum Space { World, Self }
+
+	public partial class Transform : Component, IEnumerable
+	{
+		internal readonly List<Transform> children = new List<Transform>();
+		Transform parentValue;
+		public Vector3 localPosition = Vector3.zero;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
+
+		public Transform parent
+		{
+			get => parentValue;
+			set => SetParent(value, true);
+		}
+		public void SetParent(Transform p) => SetParent(p, true);
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			Vector3 pos = position; Quaternion rot = rotation;
+			bool was = gameObject.activeInHierarchy;
+			SetParentRaw(p);
+			if (worldPositionStays) { position = pos; rotation = rot; }
+			if (was != gameObject.activeInHierarchy) EngineHost.ActivationChanged(gameObject, !was);
+		}
+		internal void SetParentRaw(Transform p)
+		{
+			parentValue?.children.Remove(this);
+			parentValue = p;
+			p?.children.Add(this);
+		}
+		public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
+		public int childCount => children.Count;
+		public int GetChildCount() => children.Count;
+		public Transform GetChild(int i) => children[i];
+		public int GetSiblingIndex() => parentValue == null ? GameObject.all.IndexOf(gameObject) : parentValue.children.IndexOf(this);
+		public void SetSiblingIndex(int i) { if (parentValue == null) return; parentValue.children.Remove(this); parentValue.children.Insert(Math.Min(i, parentValue.children.Count), this); }
+		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
+		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (string part in path.Split('/'))
+			{
+				t = t.children.FirstOrDefault(c => c.name == part);
+				if (t == null) return null;
+			}
+			return t;
+		}
+		public Transform FindChild(string path) => Find(path);
+
+		public Vector3 position
+		{
+			get => parentValue == null ? localPosition : parentValue.TransformPoint(localPosition);
+			set => localPosition = parentValue == null ? value : parentValue.InverseTransformPoint(value);
+		}
+		public Quaternion rotation
+		{
+			get => parentValue == null ? localRotation : parentValue.rotation * localRotation;
+			set => localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value;
+		}
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
+		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
+		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
+		public Matrix4x4 localToWorldMatrix => parentValue == null ? Matrix4x4.TRS(localPosition, localRotation, localScale) : parentValue.localToWorldMatrix * Matrix4x4.TRS(localPosition, localRotation, localScale);
+		public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
+
+		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+		public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
+		public Vector3 InverseTransformPoint(Vector3 p)
+		{
+			Vector3 s = lossyScale, l = Quaternion.Inverse(rotation) * (p - position);
+			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
+		}
+		public Vector3 InverseTransformPoint(float x, float y, float z) => InverseTransformPoint(new Vector3(x, y, z));
+		public Vector3 TransformDirection(Vector3 d) => rotation * d;
+		public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
+		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
+		public Vector3 InverseTransformDirection(float x, float y, float z) => InverseTransformDirection(new Vector3(x, y, z));
+
+		public void Translate(Vector3 t) => Translate(t, Space.Self);
+		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
+		public void Translate(float x, float y, float z, Space s) => Translate(new Vector3(x, y, z), s);
+		public void Translate(Vector3 t, Space s) => position += s == Space.Self ? TransformDirection(t) : t;
+		public void Translate(Vector3 t, Transform relativeTo) => position += relativeTo != null ? relativeTo.TransformDirection(t) : t;
+		public void Rotate(Vector3 e) => Rotate(e, Space.Self);
+		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
+		public void Rotate(float x, float y, float z, Space s) => Rotate(new Vector3(x, y, z), s);
+		public void Rotate(Vector3 e, Space s)
+		{
+			Quaternion q = Quaternion.Euler(e);
+			if (s == Space.Self) localRotation = localRotation * q;
+			else rotation = q * rotation;
+		}
+		public void Rotate(Vector3 axis, float angle, Space s = Space.Self)
+		{
+			if (s == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
+			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+		}
+		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		{
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			position = point + q * (position - point);
+			rotation = q * rotation;
+		}
+		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
+		public void LookAt(Transform target, Vector3 up) => LookAt(target.position, up);
+		public void LookAt(Vector3 p) => LookAt(p, Vector3.up);
+		public void LookAt(Vector3 p, Vector3 up) { if ((p - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(p - position, up); }
+
+		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
+		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false)
+		{
+			var list = new List<Component>();
+			Collect(t, includeInactive, list);
+			return list.ToArray();
+		}
+		void Collect(Type t, bool includeInactive, List<Component> list)
+		{
+			if (!includeInactive && !gameObject.activeInHierarchy) return;
+			list.AddRange(gameObject.GetComponents(t));
+			foreach (Transform c in children) c.Collect(t, includeInactive, list);
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+	public sealed class RequireComponent : Attribute
+	{
+		public Type m_Type0, m_Type1;
+		public RequireComponent(Type t) { m_Type0 = t; }
+		public RequireComponent(Type t, Type t2) { m_Type0 = t; m_Type1 = t2; }
+	}
+	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string t) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
+	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
+}

@@ -1,0 +1,301 @@
+// Engine stand-in: Time, Input, Screen, Application, Debug, PlayerPrefs (kept in a file), Resources (blank
+// placeholders unless the host registered an asset), SystemInfo and their enums, with Unity's meaning.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace UnityEngine
+{
+	public static partial class Time
+	{
+		static float timeValue, realTime;
+		internal static float timeSinceLevelLoadStart;
+		internal static bool inFixedStep;
+		public static float timeScale = 1;
+		public static float fixedDeltaTime = 0.02f;
+		public static float maximumDeltaTime = 0.333f;
+		public static int frameCount { get; private set; }
+		public static float time => timeValue;
+		public static float fixedTime => timeValue;
+		public static float deltaTime => inFixedStep ? fixedDeltaTime * timeScale : EngineHost.FrameTime * timeScale;
+		public static float smoothDeltaTime => deltaTime;
+		public static float unscaledDeltaTime => EngineHost.FrameTime;
+		public static float unscaledTime => realTime;
+		public static float realtimeSinceStartup => realTime;
+		public static float timeSinceLevelLoad => timeValue - timeSinceLevelLoadStart;
+		internal static void BeginFrame() { frameCount++; realTime += EngineHost.FrameTime; timeValue += EngineHost.FrameTime * timeScale; }
+		internal static void ResetClock() { timeValue = realTime = timeSinceLevelLoadStart = 0; frameCount = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public partial struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public Vector2 rawPosition => position;
+		public Vector2 deltaPosition { get; set; }
+		public float deltaTime { get; set; }
+		public int tapCount { get; set; }
+		public TouchPhase phase { get; set; }
+	}
+	public partial struct AccelerationEvent
+	{
+		public Vector3 acceleration { get; set; }
+		public float deltaTime { get; set; }
+	}
+
+	public static partial class Input
+	{
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), releaseNext = new HashSet<KeyCode>();
+		static readonly bool[] mouse = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
+		static readonly List<Touch> touchList = new List<Touch>();
+		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+		static float lastTapTime = -10; static Vector2 lastTapPos; static int lastTapCount;
+		public static Vector3 mousePosition { get; private set; }
+		public static Vector3 acceleration { get; private set; } = new Vector3(0, 0, -1);
+		public static bool multiTouchEnabled = true;
+		public static bool simulateMouseWithTouches = true;
+		public static Touch[] touches => touchList.ToArray();
+		public static int touchCount => touchList.Count;
+		public static Touch GetTouch(int i) => touchList[i];
+		public static int accelerationEventCount => 1;
+		public static AccelerationEvent GetAccelerationEvent(int i) => new AccelerationEvent { acceleration = acceleration, deltaTime = Time.deltaTime };
+		public static bool anyKey => held.Count > 0 || mouse.Any(b => b);
+		public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(b => b);
+		public static bool GetMouseButton(int b) => mouse[b];
+		public static bool GetMouseButtonDown(int b) => mouseDown[b];
+		public static bool GetMouseButtonUp(int b) => mouseUp[b];
+		public static bool GetKey(KeyCode k) => held.Contains(k);
+		public static bool GetKeyDown(KeyCode k) => down.Contains(k);
+		public static bool GetKeyUp(KeyCode k) => up.Contains(k);
+		public static bool GetKey(string k) => GetKey(KeyCodeOf(k));
+		public static bool GetKeyDown(string k) => GetKeyDown(KeyCodeOf(k));
+		public static bool GetKeyUp(string k) => GetKeyUp(KeyCodeOf(k));
+		public static bool GetButton(string b) => axes.TryGetValue(b, out float v) && v != 0;
+		public static float GetAxis(string name)
+		{
+			if (axes.TryGetValue(name, out float v)) return v;
+			if (name == "Horizontal") return (GetKey(KeyCode.RightArrow) ? 1 : 0) - (GetKey(KeyCode.LeftArrow) ? 1 : 0);
+			if (name == "Vertical") return (GetKey(KeyCode.UpArrow) ? 1 : 0) - (GetKey(KeyCode.DownArrow) ? 1 : 0);
+			return 0;
+		}
+		public static float GetAxisRaw(string name) => Mathf.Round(GetAxis(name));
+		public static void ResetInputAxes() { axes.Clear(); }
+
+		public static KeyCode KeyCodeOf(string name)
+		{
+			name = name.Trim().ToLowerInvariant();
+			switch (name)
+			{
+				case "up": return KeyCode.UpArrow;
+				case "down": return KeyCode.DownArrow;
+				case "left": return KeyCode.LeftArrow;
+				case "right": return KeyCode.RightArrow;
+				case "enter": return KeyCode.Return;
+			}
+			if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
+			foreach (KeyCode k in Enum.GetValues(typeof(KeyCode))) if (k.ToString().ToLowerInvariant() == name) return k;
+			return KeyCode.None;
+		}
+
+		// Host side: what a device would report this frame.
+		public static void HostMouse(Vector2 guiPosition, bool? button)
+		{
+			Vector2 before = new Vector2(mousePosition.x, Screen.height - mousePosition.y);
+			mousePosition = new Vector3(guiPosition.x, Screen.height - guiPosition.y, 0);
+			if (button == true && !mouse[0]) { mouse[0] = mouseDown[0] = true; GUI.Queue(EventType.MouseDown, guiPosition, Vector2.zero); }
+			else if (button == false && mouse[0]) { mouse[0] = false; mouseUp[0] = true; GUI.Queue(EventType.MouseUp, guiPosition, Vector2.zero); }
+			else if (mouse[0]) GUI.Queue(EventType.MouseDrag, guiPosition, guiPosition - before);
+		}
+		public static void HostKey(KeyCode k, char character)
+		{
+			held.Add(k); down.Add(k); releaseNext.Add(k);
+			GUI.Queue(EventType.KeyDown, Vector2.zero, Vector2.zero, k, character);
+		}
+		public static void HostAxis(string name, float value) => axes[name] = value;
+		public static void HostAcceleration(Vector3 a) => acceleration = a;
+		// A touch in GUI coordinates (y down); touch position is reported in screen coordinates (y up), as Unity does.
+		public static void HostTouch(TouchPhase phase, int id, Vector2 guiPosition)
+		{
+			var p = new Vector2(guiPosition.x, Screen.height - guiPosition.y);
+			int i = touchList.FindIndex(t => t.fingerId == id);
+			Touch t0 = i >= 0 ? touchList[i] : new Touch { fingerId = id, position = p };
+			var t = new Touch { fingerId = id, phase = phase, position = p, deltaPosition = i >= 0 ? p - t0.position : Vector2.zero, deltaTime = EngineHost.FrameTime, tapCount = t0.tapCount };
+			if (phase == TouchPhase.Began)
+			{
+				t.tapCount = Time.realtimeSinceStartup - lastTapTime < 0.3f && (p - lastTapPos).magnitude < 20 ? lastTapCount + 1 : 1;
+				lastTapCount = t.tapCount;
+			}
+			if (phase == TouchPhase.Ended) { lastTapTime = Time.realtimeSinceStartup; lastTapPos = p; }
+			if (i >= 0) touchList[i] = t; else touchList.Add(t);
+			if (simulateMouseWithTouches && id == touchList[0].fingerId)
+				HostMouse(guiPosition, phase == TouchPhase.Began ? true : phase == TouchPhase.Ended || phase == TouchPhase.Canceled ? false : (bool?)null);
+		}
+
+		internal static void BeginFrame()
+		{
+			foreach (KeyCode k in releaseNext.Except(down).ToArray())
+			{
+				held.Remove(k); up.Add(k); releaseNext.Remove(k);
+				GUI.Queue(EventType.KeyUp, Vector2.zero, Vector2.zero, k, '\0');
+			}
+		}
+		internal static void EndFrame()
+		{
+			down.Clear(); up.Clear();
+			Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
+			touchList.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+			for (int i = 0; i < touchList.Count; i++) { Touch t = touchList[i]; t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; touchList[i] = t; }
+		}
+		internal static void ResetState()
+		{
+			held.Clear(); down.Clear(); up.Clear(); releaseNext.Clear(); touchList.Clear(); axes.Clear();
+			Array.Clear(mouse, 0, 3); Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
+			mousePosition = Vector3.zero; acceleration = new Vector3(0, 0, -1); lastTapTime = -10;
+		}
+	}
+
+	public enum KeyCode
+	{
+		None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
+		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Delete = 127,
+		KeypadEnter = 271, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Insert = 277, Home = 278, End = 279,
+		PageUp = 280, PageDown = 281, F1 = 282, RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306,
+		RightAlt = 307, LeftAlt = 308, Menu = 319, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
+	}
+
+	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
+	public static partial class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+
+	public static partial class Screen
+	{
+		public static int width = 480, height = 320;
+		public static float dpi = 0;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
+		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
+		public static bool lockCursor, showCursor = true, fullScreen;
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+	}
+
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5, WindowsEditor = 7,
+		IPhonePlayer = 8, XBOX360 = 10, PS3 = 9, Android = 11, NaCl = 12, LinuxPlayer = 13, FlashPlayer = 15, MetroPlayerX86 = 18,
+		WP8Player = 20, BB10Player = 22, WP = WP8Player, BB = BB10Player
+	}
+
+	public static partial class Application
+	{
+		public static bool isPlaying = true, isEditor = false, isWebPlayer = false, runInBackground;
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static int targetFrameRate = -1;
+		public static int loadedLevel { get; internal set; }
+		public static string loadedLevelName { get; internal set; } = "";
+		public static int levelCount => EngineHost.SceneNames.Count();
+		public static bool isLoadingLevel => false;
+		public static string persistentDataPath => PlayerPrefs.Folder;
+		public static string dataPath => AppContext.BaseDirectory;
+		public static string unityVersion => "4.3.4f1";
+		public static void LoadLevel(string name) => EngineHost.LoadLevel(name);
+		public static void LoadLevel(int index) => EngineHost.LoadLevel(index);
+		public static void Quit() { EngineHost.log("Application.Quit"); EngineHost.quitRequested = true; }
+		public static void OpenURL(string url) => EngineHost.log("Application.OpenURL " + url);
+	}
+
+	public static partial class Debug
+	{
+		public static bool isDebugBuild => true;
+		public static void Log(object m) => EngineHost.log(m?.ToString() ?? "Null");
+		public static void Log(object m, Object context) => Log(m);
+		public static void LogWarning(object m) => EngineHost.log("Warning: " + m);
+		public static void LogWarning(object m, Object context) => LogWarning(m);
+		public static void LogError(object m) => EngineHost.log("Error: " + m);
+		public static void LogError(object m, Object context) => LogError(m);
+		public static void LogException(Exception e) => EngineHost.log("Exception: " + e);
+		public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
+		public static void DrawRay(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
+		public static void Break() { }
+	}
+
+	// Kept in PLAYERPREFS_DIR (default .prefs under the working folder), one file, written at each change.
+	public static partial class PlayerPrefs
+	{
+		static Dictionary<string, object> values;
+		internal static string Folder => Environment.GetEnvironmentVariable("PLAYERPREFS_DIR") is string d && d != "" ? d : Path.Combine(Directory.GetCurrentDirectory(), ".prefs");
+		static string FilePath => Path.Combine(Folder, "playerprefs.txt");
+		static Dictionary<string, object> Values => values ?? (values = ReadFile());
+		internal static void Reload() { values = null; }
+
+		static Dictionary<string, object> ReadFile()
+		{
+			var d = new Dictionary<string, object>();
+			if (!File.Exists(FilePath)) return d;
+			foreach (string line in File.ReadAllLines(FilePath))
+			{
+				string[] p = line.Split('\t');
+				if (p.Length != 3) continue;
+				string key = Unescape(p[1]), v = Unescape(p[2]);
+				d[key] = p[0] == "i" ? int.Parse(v) : p[0] == "f" ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : (object)v;
+			}
+			return d;
+		}
+		static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n");
+		static string Unescape(string s)
+		{
+			var b = new StringBuilder();
+			for (int i = 0; i < s.Length; i++)
+				if (s[i] == '\\' && i + 1 < s.Length) { i++; b.Append(s[i] == 't' ? '\t' : s[i] == 'n' ? '\n' : s[i]); }
+				else b.Append(s[i]);
+			return b.ToString();
+		}
+		public static void Save()
+		{
+			Directory.CreateDirectory(Folder);
+			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + Escape(p.Key) + "\t" +
+				Escape(p.Value is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : p.Value.ToString())));
+		}
+		static void Set(string key, object v) { Values[key] = v; Save(); }
+		public static void SetInt(string key, int v) => Set(key, v);
+		public static void SetFloat(string key, float v) => Set(key, v);
+		public static void SetString(string key, string v) => Set(key, v ?? "");
+		public static int GetInt(string key, int def = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : def;
+		public static float GetFloat(string key, float def = 0) => Values.TryGetValue(key, out object v) && v is float f ? f : def;
+		public static string GetString(string key, string def = "") => Values.TryGetValue(key, out object v) && v is string s ? s : def;
+		public static bool HasKey(string key) => Values.ContainsKey(key);
+		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+		public static void DeleteAll() { Values.Clear(); Save(); }
+	}
+
+	public static partial class Resources
+	{
+		// Assets a host registered by path; any other path gives a blank placeholder of the asked type.
+		public static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+		public static Object Load(string path) => Load(path, typeof(Texture2D));
+		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
+		public static Object Load(string path, Type type)
+		{
+			if (assets.TryGetValue(path, out Object o) && type.IsInstanceOfType(o)) return o;
+			if (type == typeof(Object)) type = typeof(Texture2D);
+			if (type == typeof(GameObject)) return EngineHost.Prefab(System.IO.Path.GetFileName(path), null);
+			if (type.IsAbstract || typeof(Component).IsAssignableFrom(type)) return null;
+			var a = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, true);
+			a.name = System.IO.Path.GetFileName(path);
+			return a;
+		}
+		public static Object[] LoadAll(string path) => assets.Where(p => p.Key.StartsWith(path + "/")).Select(p => p.Value).ToArray();
+		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
+	}
+	public partial class AsyncOperation : YieldInstruction { public bool isDone => true; public float progress => 1; }
+
+	public static partial class SystemInfo
+	{
+		public static int systemMemorySize => 2048;
+		public static string deviceUniqueIdentifier => "player-device";
+		public static string deviceModel => "Player";
+		public static string operatingSystem => Environment.OSVersion.ToString();
+	}
+}
