@@ -52,8 +52,9 @@ namespace Player
 			{
 				case "frames": EngineHost.Frames(int.Parse(w[1])); return true;
 				case "click":
-					Vector2? p = Find(w[1]);
-					if (p == null) { output.WriteLine("nothing visible named " + w[1]); return true; }
+					string name = string.Join(" ", w.Skip(1));
+					Vector2? p = Find(name);
+					if (p == null) { output.WriteLine("nothing visible named " + name); return true; }
 					Input.HostMouse(p.Value, true); EngineHost.Frame();
 					Input.HostMouse(p.Value, false); EngineHost.Frame();
 					return true;

@@ -15,6 +15,8 @@ namespace Player
 			RegisterSoccer();
 			RegisterGestures();
 			RegisterIGUIExample();
+			foreach (string island in new[] { Scenes.CityIsland, Scenes.SkullIsland, Scenes.AuroraIsland })
+				if (!EngineHost.SceneNames.Contains(island)) EngineHost.AddScene(island, () => { });
 		}
 		// Each part's scenes, in a file of their own (FlightScenes.cs, SoccerScenes.cs, ...).
 		static partial void RegisterFlight();
@@ -41,8 +43,35 @@ namespace Player
 
 		public static readonly int[] AirplanePrices = { 0, 25000, 75000, 150000 };
 
+		// Each island's goals, as "<Level>Goals/<group>/<goal>" objects: the kind, its achievement and its description.
+		// A landmark's key is its achievement alone, so each island has its own; the others are keyed with the level.
+		public static string[][] Goals(string level) => new[] {
+			new[] { "Landmark", level == Scenes.CityIsland ? "Clock Tower" : level == Scenes.SkullIsland ? "Skull Rock" : "Ice Arch", "The island's landmark" },
+			new[] { "LandingPad", "Landing Pad 1", "Land on the harbour pad" },
+			new[] { "LandingPad", "Landing Pad 2", "Land on the roof pad" },
+			new[] { "SpeedZone", "Speed Zone 1", "Fly through the bridge fast" },
+			new[] { "CrashZone", "Crash Zone 1", "Crash into the old mill" },
+		};
+
+		public static GameObject PlaceGoals(string level)
+		{
+			var goals = new GameObject(level + "Goals");
+			foreach (string[] g in Goals(level))
+			{
+				Transform group = goals.transform.Find(g[0] + "s") ?? new GameObject(g[0] + "s").transform;
+				group.parent = goals.transform;
+				var goal = new GameObject(g[1]);
+				goal.transform.parent = group;
+				var c = goal.AddComponent(Type.GetType(g[0] + ", Assembly-CSharp"));
+				c.GetType().GetField("achievement").SetValue(c, g[1]);
+				c.GetType().GetField("description").SetValue(c, g[2]);
+			}
+			return goals;
+		}
+
 		static void Title()
 		{
+			foreach (string island in new[] { Scenes.CityIsland, Scenes.SkullIsland, Scenes.AuroraIsland }) PlaceGoals(island);
 			GameObject[] planes = AirplanePrices.Select((p, i) => new GameObject("Airplane" + i)).ToArray();
 			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 			Screens.Build<iGUICode_Title>("TitleGUI", TitleTree, Skin("Low"), code =>

@@ -3,7 +3,7 @@
 // and a leading '-' starts the element hidden. Each element's type is that of the code component's field of
 // its name, or of the parameter of its handlers (name_Click(iGUIButton caller)), made as the editor makes it
 // (onCreate, with the root's skin). Children are laid out in a
-// grid of four columns and three rows of their container.
+// grid of four columns and three rows of their container (a list box fills its cell).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,11 +52,11 @@ namespace Player
 					tokens.Dequeue();
 				}
 			}
-			bool top = parent.GetComponent<iGUIElement>() == null;
+			bool top = parent.GetComponent<iGUIElement>() is null or iGUIRoot;
 			for (int i = 0; i < made.Count; i++)
 				made[i].positionAndSize = top && !(made[i] is iGUIWindow) ? new Rect(0, 0, 1, 1)
 					: top ? new Rect(40, 20, 400, 280)
-					: new Rect(4 + i % 4 * 0.25f * Cell(parent).x, 4 + i / 4 * Cell(parent).y / 3, 0.25f * Cell(parent).x - 8, 40);
+					: new Rect(4 + i % 4 * 0.25f * Cell(parent).x, 4 + i / 4 * Cell(parent).y / 3, 0.25f * Cell(parent).x - 8, made[i] is iGUIListBox ? Cell(parent).y / 3 - 8 : 40);
 		}
 
 		static Vector2 Cell(Transform container) => container.GetComponent<iGUIWindow>() != null ? new Vector2(400, 280) : new Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);

@@ -1099,10 +1099,10 @@ public class iGUICode_Title : MonoBehaviour
 			auroraIslandAccount.enabled = false;
 		}
 		else{
-			skullIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
+			skullIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
 			skullIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
 			
-			auroraIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
+			auroraIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
 			auroraIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
 		}
 	}

@@ -20,7 +20,7 @@ namespace UnityEngine
 	{
 		public string kind, text;
 		public Rect rect;
-		public override string ToString() => $"{kind} [{rect.x:F0},{rect.y:F0} {rect.width:F0}x{rect.height:F0}]" + (string.IsNullOrEmpty(text) ? "" : " \"" + text + "\"");
+		public override string ToString() => $"{kind} [{rect.x:F0},{rect.y:F0} {rect.width:F0}x{rect.height:F0}]" + (string.IsNullOrEmpty(text) ? "" : " \"" + text.Replace("\n", "\\n") + "\"");
 	}
 
 	public static partial class EngineHost
@@ -225,7 +225,11 @@ namespace UnityEngine
 		static readonly Dictionary<int, string> controlNames = new Dictionary<int, string>();
 		static string nextControlName, focusRequest;
 		static GUISkin defaultSkin, skinValue;
-		static Rect windowRect; static int windowDragId;
+		static Rect windowRect; static int windowDragId, windowDepth;
+		// Windows get input events before the rest of the GUI, as Unity's do: a first pass lets only window contents take
+		// the event (a press on a window is taken by it), and the rest sees it only when no window did.
+		static bool windowPass;
+		static bool Ignored => windowPass && windowDepth == 0;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
 		public static bool enabled = true, changed;
@@ -257,6 +261,17 @@ namespace UnityEngine
 		}
 		static void Dispatch(Event e)
 		{
+			if (e.type != EventType.Repaint)
+			{
+				windowPass = true;
+				DispatchPass(e);
+				windowPass = false;
+				if (e.type == EventType.Used) return;
+			}
+			DispatchPass(e);
+		}
+		static void DispatchPass(Event e)
+		{
 			Event.current = e;
 			GUIUtility.nextId = 0;
 			controlNames.Clear();
@@ -287,7 +302,7 @@ namespace UnityEngine
 		static bool Hit(Rect r)
 		{
 			Event e = Event.current;
-			if (!enabled || e == null) return false;
+			if (!enabled || e == null || Ignored) return false;
 			if (clips.Count > 0 && !clips.Peek().rect.Contains(e.rawPosition)) return false;
 			return r.Contains(e.mousePosition);
 		}
@@ -331,6 +346,7 @@ namespace UnityEngine
 		static bool Clickable(int id, Rect r, GUIContent c, string kind)
 		{
 			Event e = Event.current;
+			if (Ignored) return false;
 			switch (e.type)
 			{
 				case EventType.MouseDown:
@@ -378,6 +394,7 @@ namespace UnityEngine
 			Event e = Event.current;
 			t = t ?? "";
 			var editor = (TextEditor)GUIUtility.GetStateObject(typeof(TextEditor), id);
+			if (Ignored) return t;
 			switch (e.type)
 			{
 				case EventType.MouseDown:
@@ -410,6 +427,7 @@ namespace UnityEngine
 		{
 			int id = NewId();
 			Event e = Event.current;
+			if (Ignored) return v;
 			float At() { float f = horizontal ? (e.mousePosition.x - r.x) / r.width : (e.mousePosition.y - r.y) / r.height; return Mathf.Clamp(start + Mathf.Clamp01(f) * (end - start), Math.Min(start, end), Math.Max(start, end)); }
 			switch (e.type)
 			{
@@ -447,7 +465,7 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV, GUIStyle h, GUIStyle v)
 		{
 			Event e = Event.current;
-			if (e.type == EventType.ScrollWheel && Hit(r))
+			if (e.type == EventType.ScrollWheel && Hit(r) && !Ignored)
 			{
 				scroll.y = Mathf.Clamp(scroll.y + e.delta.y * 20, 0, Math.Max(0, view.height - r.height));
 				e.Use();
@@ -470,9 +488,12 @@ namespace UnityEngine
 			windowRect = r;
 			PushClip(r, r.position);
 			Matrix4x4 m = matrix;
+			windowDepth++;
 			func(id);
+			windowDepth--;
 			matrix = m;
 			EndGroup();
+			if (windowPass && Event.current.type == EventType.MouseDown && ScreenRect(r).Contains(Event.current.rawPosition)) Event.current.Use();
 			return windowRect;
 		}
 		public static void DragWindow() => DragWindow(new Rect(0, 0, 10000, 10000));
@@ -480,6 +501,7 @@ namespace UnityEngine
 		{
 			int id = NewId();
 			Event e = Event.current;
+			if (Ignored) return;
 			if (e.type == EventType.MouseDown && Hit(r)) { GUIUtility.hotControl = windowDragId = id; e.Use(); }
 			else if (e.type == EventType.MouseDrag && GUIUtility.hotControl == id) { windowRect.position += e.delta; e.Use(); }
 			else if (e.type == EventType.MouseUp && GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }

@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Game.Tests
+namespace GameTests
 {
 	// Starts the player at a scene with its own PlayerPrefs folder, and runs player commands, keeping all it prints.
 	public class PlayerRun

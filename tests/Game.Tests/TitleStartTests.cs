@@ -1,6 +1,6 @@
 using Xunit;
 
-namespace Game.Tests
+namespace GameTests
 {
 	public class TitleStartTests : PlayerRun
 	{
