@@ -174,8 +174,8 @@ public class PlayerMovementController : MonoBehaviour {
             float hInAir = bumpHeight / (bumpDuration * 0.5f);
             distanceMultiplier = xzMagnitude * hInAir / direction.y;
         }
-        // Jumping has no case in TakeAStepImmediately, so a jump is a single hop and movement then
-        // stops.
+        // A jump is a single hop, taken as a direction task of one step, and movement then stops.
+        remainingNumberOfSteps = 1;
         Move(direction, distanceMultiplier, bumpHeight, bumpDuration);
     }
 
@@ -255,6 +255,7 @@ public class PlayerMovementController : MonoBehaviour {
     {
         switch (state)
         {
+            case PlayerState.Jumping:
             case PlayerState.MovingToDirection:
                 if (remainingNumberOfSteps > 0)
                 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace MobileInputRuntime {
 
-    [RequireComponent( typeof(Touching))]
+    [RequireComponent( typeof(TouchingRecognizer))]
     public class MobileInput : SingletonBehaviour<MobileInput> {
 
 		// PUBLIC FIELDS.

@@ -14,6 +14,7 @@ namespace MobileInputRuntime
 	public enum GestureRecognizerState
 	{
 		Possible,
+		Ready = Possible,
 		Recognized,
 		Updating,
 		End,
@@ -28,19 +29,6 @@ namespace MobileInputRuntime
 		Pixels,
 		RelativeToScreenHeight,
 		RelativeToScreenWidth
-	}
-
-	public enum MobileInputContinousGestureEvent
-	{
-		OnBegin,
-		During,
-		OnEnd,
-		OnCancel
-	}
-
-	public enum MobileInputDiscreteGestureEvent
-	{
-		On
 	}
 
 	/// <summary>

@@ -8,9 +8,8 @@ public class SwipeDown : GestureRecognitor{
 
     public override bool validateGesture()
     {
-        // Needs more than 400 vertical speed and a mostly vertical swipe, with y more than five
-        // times |x|.
-        return GestureManager.velocityVector.y > 400 && GestureManager.velocityVector.y > Mathf.Abs(GestureManager.velocityVector.x) * 5;
+        // A finger moving down gives y below -400 and below -5*|x| (see SwipeUp).
+        return GestureManager.velocityVector.y < -400 && GestureManager.velocityVector.y < Mathf.Abs(GestureManager.velocityVector.x) * -5;
     }
 }
 }

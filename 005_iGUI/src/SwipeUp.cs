@@ -7,8 +7,8 @@ namespace iGUI
 			
 		public override bool validateGesture ()
 		{
-			// Requires y below -400 and below -5·|x|: (80, -500) passes, (120, -500) fails.
-			return GestureManager.velocityVector.y < -400.0f && GestureManager.velocityVector.y < Mathf.Abs (GestureManager.velocityVector.x) * -5;
+			// Velocity is opposite to the finger in GUI coordinates (as for SwipeRight), so a finger moving up gives y above 400 and 5·|x|.
+			return GestureManager.velocityVector.y > 400.0f && GestureManager.velocityVector.y > Mathf.Abs (GestureManager.velocityVector.x) * 5;
 		}
 	}
 }

@@ -106,6 +106,8 @@ namespace iGUI
 		/// </summary>
 		public void init(iGUIElement container, Rect containerRect)
 		{
+			// Made before it is placed under a root (a slide panel's starter panels): laid out later with the tree.
+			if(container.root == null) return;
 			// The root lays itself out in the screen and has no container.
 			this.container = container == this ? null : container;
 			this.containerRect = containerRect;

@@ -165,6 +165,10 @@ namespace iGUI
 
 			if(screenRect() != containerRect) init(this, screenRect());
 
+			// The root's own (empty) control: text fields give the keyboard focus to it when they let go (unFocus).
+			GUI.SetNextControlName("__root__");
+			GUI.Button(new Rect(0, 0, 0, 0), GUIContent.none, GUIStyle.none);
+
 			Matrix4x4 originalMatrix = GUI.matrix;
 			if(dpiScale != 1f) GUIUtility.ScaleAroundPivot(new Vector2(dpiScale, dpiScale), dpiCenter);
 

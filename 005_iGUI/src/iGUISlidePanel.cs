@@ -338,6 +338,7 @@ namespace iGUI
 			this.m_itemCount=items.Length;
 			scrollArea.width=itemCount*panelRect.width;
 			scrollArea.height=panelRect.height;
+			afterInit(); // base.refreshRect laid the panels out before the scroll area was measured
 
 			panelWidth=panelRect.width;
 			panelWidthSemi=panelWidth*0.5f;

@@ -481,11 +481,11 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         if (Time.timeScale == 1)
         {
             Time.timeScale = 0;
+            ((iGUI.iGUIElement)statusText).enabled = true;
             if (retinaSwitch)
                 ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
             else
                 ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
-            ((iGUI.iGUIElement)statusText).enabled = true;
             ((iGUI.iGUIElement)buttonList).enabled = true;
             ((iGUI.iGUIElement)videoBonus).enabled = true;
             ((iGUI.iGUIElement)flightContainer).enabled = false;
@@ -623,7 +623,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         Game.loadTimer = Time.time;
         GameObject gameObject = GameObject.Find("Sun");
         for (var i = 0; i < 32; i++)
-            gameObject.light.cullingMask = 1 << i;
+            gameObject.light.cullingMask |= 1 << i;
     }
 
     public virtual void FixedUpdate()

@@ -33,7 +33,7 @@ namespace UnityEngine
 		// Clears every object and all engine state, as a fresh start of the player.
 		public static void Reset()
 		{
-			foreach (GameObject g in GameObject.all.ToArray()) g.destroyed = true;
+			foreach (GameObject g in GameObject.all.ToArray()) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
 			GameObject.all.Clear();
 			coroutines.Clear(); invokes.Clear(); toDestroy.Clear(); behaviours.Clear();
 			pendingLevel = null; fixedAccumulator = 0; quitRequested = false; creatingAsset = false;
@@ -71,9 +71,8 @@ namespace UnityEngine
 			Application.loadedLevel = index;
 			Application.loadedLevelName = name;
 			Time.timeSinceLevelLoadStart = Time.time;
-			GameObject[] before = GameObject.all.ToArray();
 			scenes[index].Value();
-			foreach (GameObject g in before)
+			foreach (GameObject g in GameObject.all.ToArray())
 				if (!g.destroyed && !g.isAsset && g.activeInHierarchy)
 					foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour) Send(c, "OnLevelWasLoaded", index);
 		}

@@ -226,7 +226,7 @@ namespace UnityEngine
 		static string nextControlName, focusRequest;
 		static GUISkin defaultSkin, skinValue;
 		static Rect windowRect; static int windowDragId, windowDepth;
-		// Windows get input events before the rest of the GUI, as Unity's do: a first pass lets only window contents take
+		// Windows get mouse events before the rest of the GUI, as Unity's do: a first pass lets only window contents take
 		// the event (a press on a window is taken by it), and the rest sees it only when no window did.
 		static bool windowPass;
 		static bool Ignored => windowPass && windowDepth == 0;
@@ -261,7 +261,7 @@ namespace UnityEngine
 		}
 		static void Dispatch(Event e)
 		{
-			if (e.type != EventType.Repaint)
+			if (e.isMouse || e.type == EventType.ScrollWheel)
 			{
 				windowPass = true;
 				DispatchPass(e);

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class DifficultyController : SingletonBehaviour<DifficultyController>
+{
+	public float difficulty;
+
+	public void setDifficulty(float value) {
+		difficulty = value;
+	}
+}

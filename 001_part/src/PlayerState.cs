@@ -1,0 +1,7 @@
+public enum PlayerState
+{
+	Idle,
+	MovingToDirection,
+	MovingToTarget,
+	Jumping
+}

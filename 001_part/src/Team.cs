@@ -1,0 +1,6 @@
+/// <summary>
+/// A team that TeamController's players belong to.
+/// </summary>
+public class Team
+{
+}

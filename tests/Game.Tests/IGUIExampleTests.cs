@@ -1,0 +1,87 @@
+using Xunit;
+
+namespace GameTests
+{
+	// The example scene of the iGUI elements and actions the game screens do not use (Player/IGUIExample.cs).
+	public class IGUIExampleTests : PlayerRun
+	{
+		public IGUIExampleTests() : base("iGUIExample") { }
+
+		static string Drag(string from, string to) => $"touch down 0 {from};touch move 0 {to};touch up 0 {to};";
+
+		[Fact]
+		public void DraggingSlidersKnobAndSwitchOrPickingFromTheListChangesTheirValues()
+		{
+			string log = Run("frames 3;" + Drag("42 30", "100 30") + Drag("140 58", "140 25") + Drag("235 30", "290 30") + Drag("340 58", "340 25")
+				+ Drag("420 10", "450 30") + Drag("42 90", "90 90") + "click list;tap 336 208;frames 2;send iGUIExample report;dump");
+			Assert.Contains("intH ValueChange 20", log);
+			Assert.Contains("intV ValueChange 20", log);
+			Assert.Contains("floatH ValueChange 1.00", log);
+			Assert.Contains("floatV ValueChange 1.00", log);
+			Assert.Matches(@"knob ValueChange (\d+)", log);
+			Assert.Contains("toggle ValueChange True", log);
+			Assert.Contains("list ValueChange green", log);
+			Assert.DoesNotContain("gauge 0 ", log);
+			Assert.Matches(@"Box \[.*\] box\n  Box \[.*\] panel\n  Box \[.*\] gradient\n", log);
+		}
+
+		[Fact]
+		public void TypingFillsTheFieldsWithFocusEnterAndBlur()
+		{
+			string log = Run("frames 3;click text;key h;key i;key Return;frames 2;click number;key Backspace;key Backspace;key Backspace;key Backspace;key 4;key .;key 5;key Return;frames 2");
+			Assert.Contains("text Focus \ntext ValueChange h\ntext ValueChange hi\ntext EnterKey hi\ntext Blur hi\nnumber Focus 0\n", log);
+			Assert.Contains("number ValueChange 4\nnumber ValueChange 4.5\nnumber EnterKey 4.5\nnumber Blur 4.5\n", log);
+		}
+
+		[Fact]
+		public void ScrollSlidesAndTimedElementsMoveAndComplete()
+		{
+			string log = Run("frames 3;send iGUIExample page 2;frames 2;" + Drag("180 15", "110 15") + Drag("80 40", "40 20") + "frames 60;send iGUIExample report");
+			Assert.Contains("slides PanelChange 1", log);
+			Assert.Contains("box image frameB", log);
+			Assert.Contains("scroll (40.0, 20.0) slides 1", log);
+			log = Run("click showLoading;frames 2;dump;frames 300;dump;send iGUIExample report");
+			Assert.Contains("showLoading Click True", log);
+			Assert.Matches(@"Label \[.*\] 1-LoadingIndicator", log);
+			Assert.Contains("loading hidden True", log);
+			Assert.Contains("countdown Complete", log);
+			Assert.Contains("slideShow Complete True", log);
+			Assert.Matches(@"Texture \[.*\] ""<frameA>"" clock", log);
+			Assert.Matches(@"clock 03:00:0[1-9] loading False", log);
+		}
+
+		[Fact]
+		public void EachActionChangesTheTargetWhenItsButtonIsClicked()
+		{
+			string R(string clicks) => Run("click " + clicks.Replace(" ", ";click ") + ";send iGUIExample report");
+			Run("frames 3;send iGUIExample page 3;frames 2");
+			Assert.Contains("target enabled True", R("disableCompleted"));
+			Assert.Contains("target enabled False", R("enableCompleted disableCompleted"));
+			Assert.Contains("target enabled True", R("enable"));
+			Assert.Contains("target enabled False", R("disable"));
+			Assert.Contains("target enabled True", R("enableDisable"));
+			Assert.Contains("target enabled False", Run("frames 40;send iGUIExample report"));
+			Assert.Contains("target enabled True opacity 0.50 colour RGBA(1.000, 0.000, 0.000, 1.000) rotation 45 scale (2.0, 2.0) rect (x:10, y:200, width:100, height:30)",
+				R("enable opacity colour rotate scale move"));
+			Assert.DoesNotContain("rect (x:10, y:200,", R("comeIn"));
+			Assert.Contains("rect (x:10, y:200,", Run("frames 30;send iGUIExample report"));
+			Assert.DoesNotContain("rect (x:10, y:200,", Run("click getOut;frames 5;send iGUIExample report"));
+			Assert.Contains("rect (x:10, y:200,", Run("frames 30;send iGUIExample report"));
+			Assert.DoesNotContain("opacity 1.00", R("fade"));
+			Assert.Contains("opacity 1.00", Run("frames 30;send iGUIExample report"));
+			string sound = R("sound pause");
+			Assert.Contains("Audio: play click on sound", sound);
+			Assert.Contains("timeScale 0 sound True mute False", sound);
+			Assert.Contains("timeScale 1 sound True mute True", R("volume resume"));
+			Assert.Contains("Application.Quit", Run("click quit"));
+		}
+
+		[Fact]
+		public void TapAndSwipeAreRecognised()
+		{
+			string log = Run("frames 3;tap 240 300;frames 2;" + Drag("400 300", "300 300") + Drag("240 300", "240 200"));
+			foreach (string g in new[] { "SingleTap", "SwipeLeft", "SwipeUp" }) Assert.Contains("gesture " + g + "\n", log);
+			Assert.DoesNotContain("SwipeDown", log);
+		}
+	}
+}
