@@ -62,9 +62,9 @@ namespace Player
 				group.parent = goals.transform;
 				var goal = new GameObject(g[1]);
 				goal.transform.parent = group;
-				var c = goal.AddComponent(Type.GetType(g[0] + ", Assembly-CSharp"));
-				c.GetType().GetField("achievement").SetValue(c, g[1]);
-				c.GetType().GetField("description").SetValue(c, g[2]);
+				var c = (LevelGoal)goal.AddComponent(g[0]);
+				c.achievement = g[1];
+				c.description = g[2];
 			}
 			return goals;
 		}

@@ -43,14 +43,8 @@ public class Game
 	/// </summary>
 	public static void ResetAchievements()
 	{
-		foreach (Landmark lm in Object.FindObjectsOfType(typeof(Landmark)))
-			Prefs.SetBool(lm.achievement.Replace(" ", ""), false);
-		foreach (LandingPad lp in Object.FindObjectsOfType(typeof(LandingPad)))
-			Prefs.SetBool(lp.transform.parent.parent.name.Replace("Goals", "") + lp.achievement.Replace(" ", ""), false);
-		foreach (SpeedZone sz in Object.FindObjectsOfType(typeof(SpeedZone)))
-			Prefs.SetBool(sz.transform.parent.parent.name.Replace("Goals", "") + sz.achievement.Replace(" ", ""), false);
-		foreach (CrashZone cz in Object.FindObjectsOfType(typeof(CrashZone)))
-			Prefs.SetBool(cz.transform.parent.parent.name.Replace("Goals", "") + cz.achievement.Replace(" ", ""), false);
+		foreach (LevelGoal goal in Object.FindObjectsOfType(typeof(LevelGoal)))
+			Prefs.SetBool(goal.key, false);
 		Prefs.Synchronize();
 	}
 }

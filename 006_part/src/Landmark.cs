@@ -1,23 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// A named sight of the island to find, under &lt;Level&gt;Goals/&lt;group&gt;/.
+/// A named sight of the island to find; its key is its achievement alone, without spaces.
 /// </summary>
 [System.Serializable]
-public class Landmark : MonoBehaviour
+public class Landmark : LevelGoal
 {
-	public string achievement;
-	public string description;
-
-	/// <summary>
-	/// Flying into the goal collects it: its key (the achievement without spaces, as the goal lists
-	/// read it) is saved, the flight's count goes up, and the collider is switched off so the goal
-	/// is collected once and leaves the map.
-	/// </summary>
-	public virtual void OnTriggerEnter(Collider other)
+	public override string key
 	{
-		Prefs.SetBool(achievement.Replace(" ", ""), true);
-		Game.goalsCollected++;
-		collider.enabled = false;
+		get { return achievement.Replace(" ", ""); }
 	}
 }

@@ -1,23 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// A numbered zone ("Speed Zone 2") to fly through, under &lt;Level&gt;Goals/&lt;group&gt;/.
+/// A numbered zone ("Speed Zone 2") to fly through.
 /// </summary>
 [System.Serializable]
-public class SpeedZone : MonoBehaviour
+public class SpeedZone : LevelGoal
 {
-	public string achievement;
-	public string description;
-
-	/// <summary>
-	/// Flying into the goal collects it: its key (the level name plus the achievement without
-	/// spaces, as the goal lists read it) is saved, the flight's count goes up, and the collider is
-	/// switched off so the goal is collected once and leaves the map.
-	/// </summary>
-	public virtual void OnTriggerEnter(Collider other)
-	{
-		Prefs.SetBool(Application.loadedLevelName + achievement.Replace(" ", ""), true);
-		Game.goalsCollected++;
-		collider.enabled = false;
-	}
 }

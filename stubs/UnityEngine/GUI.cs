@@ -308,7 +308,7 @@ namespace UnityEngine
 		}
 		internal static void Record(string kind, Rect r, GUIContent c)
 		{
-			if (Event.current == null || Event.current.type != EventType.Repaint) return;
+			if (Event.current == null || Event.current.type != EventType.Repaint || r.width == 0 || r.height == 0) return;
 			drawing.Add(new DrawRecord { kind = kind, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : "" });
 			if (c != null && !string.IsNullOrEmpty(c.tooltip) && Hit(r)) tooltip = c.tooltip;
 		}
