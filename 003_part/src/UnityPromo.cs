@@ -744,11 +744,12 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			if (!didUpdatePreMS) {
 				msPosPrev = Input.mousePosition;
 				didUpdatePreMS = true;
+				shouldCancelTouches = false;
 			}
 			masterDeltaY = pos.y - msPosPrev.y;
 			msPosPrev = pos;
 		} else if (Input.GetMouseButtonUp(0)) {
-			shouldCancelTouches = false;
+			// Kept until the next press: this frame's OnGUI, after Update, still sees the release.
 		} else {
 			didUpdatePreMS = false;
 			if (Input.touchCount > 0) {

@@ -180,7 +180,7 @@ namespace UnityEngine
 			{
 				string[] kv = pair.Split('=');
 				if (kv.Length == 2 && kv[0].Trim() == u.Host)
-					return u.Scheme + "://" + kv[1].Trim() + u.PathAndQuery;
+					return "http://" + kv[1].Trim() + u.PathAndQuery;
 			}
 			return url;
 		}
@@ -190,7 +190,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (!request.IsCompleted) return false;
+				// The player runs frames faster than real time: a request still out is given a frame's time to answer.
+				if (!request.IsCompleted && !((IAsyncResult)request).AsyncWaitHandle.WaitOne(16)) return false;
 				if (body == null && errorText == null)
 				{
 					try

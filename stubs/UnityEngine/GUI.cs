@@ -229,6 +229,8 @@ namespace UnityEngine
 		// Windows get mouse events before the rest of the GUI, as Unity's do: a first pass lets only window contents take
 		// the event (a press on a window is taken by it), and the rest sees it only when no window did.
 		static bool windowPass;
+		static List<int> windows = new List<int>(), drawnWindows = new List<int>();
+		static int onlyWindow;
 		static bool Ignored => windowPass && windowDepth == 0;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
@@ -256,15 +258,18 @@ namespace UnityEngine
 			Vector2 mouse = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			foreach (Event e in events) Dispatch(e);
 			drawing = new List<DrawRecord>();
+			windows = new List<int>();
 			Dispatch(new Event { type = EventType.Repaint, rawPosition = mouse });
 			EngineHost.drawn = drawing;
+			drawnWindows = windows;
 		}
 		static void Dispatch(Event e)
 		{
 			if (e.isMouse || e.type == EventType.ScrollWheel)
 			{
 				windowPass = true;
-				DispatchPass(e);
+				GUIUtility.nextId = 0;
+				for (int i = drawnWindows.Count - 1; i >= 0 && e.type != EventType.Used; i--) { onlyWindow = drawnWindows[i]; DispatchPass(e); }
 				windowPass = false;
 				if (e.type == EventType.Used) return;
 			}
@@ -273,7 +278,7 @@ namespace UnityEngine
 		static void DispatchPass(Event e)
 		{
 			Event.current = e;
-			GUIUtility.nextId = 0;
+			if (!windowPass) GUIUtility.nextId = 0;
 			controlNames.Clear();
 			if (e.type == EventType.Repaint) tooltip = "";
 			foreach (Behaviour b in EngineHost.LiveBehaviours("OnGUI"))
@@ -484,7 +489,9 @@ namespace UnityEngine
 		public static Rect Window(int id, Rect r, WindowFunction func, Texture image, GUIStyle s) => Window(id, r, func, GUIContent.Of(image), s);
 		public static Rect Window(int id, Rect r, WindowFunction func, GUIContent c, GUIStyle s)
 		{
+			if (windowPass && id != onlyWindow) return r;
 			Record("Window", r, c);
+			if (Event.current.type == EventType.Repaint) { windows.Remove(id); windows.Add(id); }
 			windowRect = r;
 			PushClip(r, r.position);
 			Matrix4x4 m = matrix;
@@ -506,7 +513,7 @@ namespace UnityEngine
 			else if (e.type == EventType.MouseDrag && GUIUtility.hotControl == id) { windowRect.position += e.delta; e.Use(); }
 			else if (e.type == EventType.MouseUp && GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
 		}
-		public static void BringWindowToFront(int id) { }
+		public static void BringWindowToFront(int id) { if (windows.Remove(id)) windows.Add(id); }
 		public static void BringWindowToBack(int id) { }
 		public static void FocusWindow(int id) { }
 		public static void UnfocusWindow() { }

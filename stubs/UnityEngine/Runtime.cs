@@ -274,7 +274,7 @@ namespace UnityEngine
 	{
 		// Assets a host registered by path; any other path gives a blank placeholder of the asked type.
 		public static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
-		public static Object Load(string path) => Load(path, typeof(Texture2D));
+		public static Object Load(string path) => assets.TryGetValue(path, out Object o) ? o : Load(path, typeof(Texture2D));
 		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 		public static Object Load(string path, Type type)
 		{

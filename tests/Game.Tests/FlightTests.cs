@@ -7,7 +7,7 @@ namespace GameTests
 	// The island scene's jobs, run in the player: entered from the title, flown by tilt, its HUD clicked.
 	public class FlightTests : PlayerRun
 	{
-		public FlightTests() : base("Title") { Run("frames 30"); }
+		public FlightTests() : base("Title") { Run("send UnityPromo closePromo;frames 30"); }
 
 		string Enter(string mode) => Run("click play;click " + mode + ";click playCityIsland;frames 1;dump");
 		static Transform Heading => GameObject.Find("Heading").transform;

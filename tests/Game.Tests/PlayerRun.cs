@@ -15,6 +15,8 @@ namespace GameTests
 		protected PlayerRun(string scene, string prefsDir = null)
 		{
 			Environment.SetEnvironmentVariable("PLAYERPREFS_DIR", prefsDir ?? Directory.CreateTempSubdirectory("prefs").FullName);
+			// The promo catalogue's host goes to a closed port of this machine unless a test starts its server.
+			Environment.SetEnvironmentVariable("WWW_HOSTS", "promo.example=127.0.0.1:1");
 			EngineHost.log = log.WriteLine;
 			Player.Program.Start(scene);
 		}

@@ -4,7 +4,7 @@ namespace GameTests
 {
 	public class TitleStartTests : PlayerRun
 	{
-		public TitleStartTests() : base("Title") { }
+		public TitleStartTests() : base("Title") { Run("send UnityPromo closePromo"); }
 
 		[Fact]
 		public void TitleShowsItsButtonsThenPlayShowsThePlayScreen()

@@ -5,7 +5,7 @@ namespace GameTests
 	// The Title screen's jobs, clicked in the player as a person would.
 	public class TitleTests : PlayerRun
 	{
-		public TitleTests() : base("Title") { Run("frames 90"); }
+		public TitleTests() : base("Title") { Run("send UnityPromo closePromo;frames 90"); }
 
 		static int Credits => Prefs.GetInt("Credits");
 
