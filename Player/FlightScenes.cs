@@ -1,7 +1,6 @@
 // The island scenes (CityIsland, SkullIsland, AuroraIsland): the plane of Game.airplaneNumber on its heading object,
 // as SimpleFlight finds its parts by name, the sea and an island to hit, the Sun, the main camera, the flight HUD
 // (iGUICode_MakaWow) and the level's goals under "<Level>Goals/<group>/".
-#if PARTFLIGHT
 using System;
 using System.Linq;
 using iGUI;
@@ -110,4 +109,3 @@ namespace Player
 		}
 	}
 }
-#endif

@@ -1,4 +1,3 @@
-#if PART004
 // The touch-gesture library's example scene "Gestures": MobileInput with every recognizer, a VirtualStick, a
 // VirtualButton and a VirtualDpad drawn by HUDOnGUI, an EasySubscribe, and GestureLog printing what each reports.
 // Positions printed are screen points (y up), as the library reports them; player commands take GUI points (y down).
@@ -148,4 +147,3 @@ namespace Player
 		void OnEasyTap(Tap tap) { Debug.Log("EasySubscribe: OnEasyTap at " + tap.position); }
 	}
 }
-#endif

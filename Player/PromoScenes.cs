@@ -1,4 +1,3 @@
-#if PART003
 // The promo overlay as the Title scene holds it: an object with UnityPromo, its bundle id, skin and loading icon
 // set in the inspector, and the fonts it loads from Resources/promo.
 using System.Linq;
@@ -23,4 +22,3 @@ namespace Player
 		}
 	}
 }
-#endif

@@ -86,9 +86,7 @@ namespace Player
 			var sound = GameObject.Find("soundCheckbox").GetComponent<iGUICheckboxGroup>();
 			sound.options = new[] { "Music", "Sound FX" };
 			sound.values = new bool[2];
-#if PART003
 			AddPromo();
-#endif
 		}
 
 		// A skin with a style for each button type, as the game's skins have (blank art).

@@ -1,4 +1,3 @@
-#if PART001
 // The soccer game's TimeAttack scene (part 001), built in code: the pitch, the goal, the ball and its kicker,
 // two defenders and the keeper rigged as PlayerMovementController needs, the user's head (TennisControl, the
 // header stiffness) with its touch sphere, the crowd, rain, the camera, the controllers and the two screens.
@@ -122,4 +121,3 @@ namespace Player
 		}
 	}
 }
-#endif

@@ -1,5 +1,5 @@
 // Starts the player at TimeAttack and makes the public calls of part 001 that nothing in the scene makes (the
-// power-ups, the hop orders, the header stiffness, the sound manager), printing what each changes. Part 001 only.
+// power-ups, the hop orders, the header stiffness, the sound manager), printing what each changes.
 using System;
 using UnityEngine;
 
@@ -10,7 +10,6 @@ static class Program
 
 	static void Main()
 	{
-#if PART001
 		Player.Program.Start("TimeAttack");
 		Frames(0.1f);
 		var round = TimeAttackController.Instance;
@@ -59,8 +58,5 @@ static class Program
 		sound.mute = true;
 		sound.Play("kick");
 		Console.WriteLine("muted: nothing more played");
-#else
-		Console.WriteLine("Build with -p:Part001=true.");
-#endif
 	}
 }

@@ -5,14 +5,10 @@ namespace UnityEngine
 {
 	public partial class Camera : Behaviour
 	{
-		public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, depth, orthographicSize = 5;
+		public float fieldOfView = 60, nearClipPlane = 0.3f, orthographicSize = 5;
 		public bool orthographic;
-		public int cullingMask = -1;
-		public Color backgroundColor = Color.black;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
-		public static Camera current => main;
-		public static Camera[] allCameras => Object.FindObjectsOfType<Camera>();
 		public Rect pixelRect { get => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); set => rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
 		public float pixelWidth => pixelRect.width;
 		public float pixelHeight => pixelRect.height;

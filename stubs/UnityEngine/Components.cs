@@ -1,25 +1,18 @@
-// Engine stand-in: assets and built-in components (textures, audio, renderers, camera, light, colliders,
-// rigidbodies, particles) and WWW. Nothing is rendered or heard: textures keep their pixels, audio keeps its
-// play state and prints what is played.
+// Engine stand-in: assets and built-in components (textures, audio, renderers, light, particles) and WWW.
+// Nothing is rendered or heard: textures keep their pixels, audio keeps its play state and prints what is played.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
 	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12 }
-	public enum FilterMode { Point, Bilinear, Trilinear }
-	public enum TextureWrapMode { Repeat, Clamp }
 
 	public partial class Texture : Object
 	{
 		public virtual int width { get; set; }
 		public virtual int height { get; set; }
-		public FilterMode filterMode;
-		public TextureWrapMode wrapMode;
-		public int anisoLevel;
 	}
 
 	public partial class Texture2D : Texture
@@ -29,17 +22,9 @@ namespace UnityEngine
 		public Texture2D() : this(2, 2) { }
 		public Texture2D(int w, int h) : this(w, h, TextureFormat.RGBA32, true) { }
 		public Texture2D(int w, int h, TextureFormat f, bool mipmap) { Resize(w, h); format = f; name = ""; }
-		public static Texture2D whiteTexture { get { var t = new Texture2D(4, 4); t.SetPixels(Enumerable.Repeat(Color.white, 16).ToArray()); return t; } }
-		public static Texture2D blackTexture { get { var t = new Texture2D(4, 4); t.SetPixels(Enumerable.Repeat(Color.black, 16).ToArray()); return t; } }
 		public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
-		public bool Resize(int w, int h, TextureFormat f, bool mipmap) { format = f; return Resize(w, h); }
-		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
-		public Color GetPixel(int x, int y) => pixels.Length == 0 ? Color.clear : pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
 		public void SetPixels(Color[] c) { Array.Copy(c, pixels, Math.Min(c.Length, pixels.Length)); }
-		public void SetPixels(int x, int y, int w, int h, Color[] c) { for (int j = 0; j < h; j++) for (int i = 0; i < w; i++) SetPixel(x + i, y + j, c[j * w + i]); }
-		public Color[] GetPixels() => (Color[])pixels.Clone();
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
 		// Reads the size from a PNG or JPEG header; the picture itself stays blank (nothing is drawn here).
 		public bool LoadImage(byte[] data)
@@ -65,91 +50,58 @@ namespace UnityEngine
 	public partial class Material : Object
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		public Texture mainTexture;
 		public Shader shader;
 		public Material() { }
-		public Material(Material m) { if (m != null) { foreach (var p in m.colors) colors[p.Key] = p.Value; mainTexture = m.mainTexture; shader = m.shader; name = m.name; } }
 		public Material(Shader s) { shader = s; }
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public void SetColor(string n, Color c) => colors[n] = c;
 		public Color GetColor(string n) => colors.TryGetValue(n, out Color c) ? c : Color.white;
-		public bool HasProperty(string n) => true;
 	}
 	public partial class Shader : Object { public static Shader Find(string n) => new Shader { name = n }; }
 
 	public partial class Renderer : Component
 	{
-		public bool enabled = true, castShadows, receiveShadows;
+		public bool enabled = true;
 		Material material0;
 		public Material material { get => material0 ?? (material0 = new Material()); set => material0 = value; }
 		public Material sharedMaterial { get => material; set => material = value; }
-		public Material[] materials { get => new[] { material }; set => material = value?.FirstOrDefault(); }
-		public Material[] sharedMaterials { get => materials; set => materials = value; }
-		public bool isVisible => enabled && gameObject.activeInHierarchy;
 	}
 	public partial class MeshRenderer : Renderer { }
-	public partial class SkinnedMeshRenderer : Renderer { }
-	public partial class TrailRenderer : Renderer { public float time = 5, startWidth = 1, endWidth = 1; }
-	public partial class LineRenderer : Renderer { }
+	public partial class TrailRenderer : Renderer { }
 
 	public partial class AudioClip : Object
 	{
 		public float length;
-		public int samples, channels = 1, frequency = 44100;
-	}
-
-	public partial class AudioListener : Behaviour
-	{
-		public static float volume = 1;
-		public static bool pause;
 	}
 
 	public partial class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1, pitch = 1, time, minDistance = 1, maxDistance = 500, panLevel = 1, spatialBlend;
-		public bool loop, mute, playOnAwake = true, ignoreListenerVolume, ignoreListenerPause;
-		public int priority = 128;
+		public float volume = 1, pitch = 1;
+		public bool loop, mute, playOnAwake = true;
 		float playStart = -1;
 		bool paused;
 		// Playing until the clip's length has passed; a clip with no length plays until stopped, a looping one too.
 		public bool isPlaying => playStart >= 0 && !paused && (loop || clip == null || clip.length <= 0 || Time.time - playStart < clip.length / Math.Max(0.01f, Math.Abs(pitch)));
 		void Awake() { if (playOnAwake && clip != null) Play(); }
 		public void Play() { playStart = Time.time; paused = false; EngineHost.log("Audio: play " + (clip != null ? clip.name : "(no clip)") + " on " + name); }
-		public void Play(ulong delay) => Play();
-		public void PlayDelayed(float delay) => Play();
 		public void Stop() { playStart = -1; paused = false; }
-		public void Pause() { paused = true; }
-		public void UnPause() { paused = false; }
 		public void PlayOneShot(AudioClip c) => PlayOneShot(c, 1);
 		public void PlayOneShot(AudioClip c, float volumeScale) => EngineHost.log("Audio: one shot " + (c != null ? c.name : "(no clip)") + " on " + name);
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p) => EngineHost.log("Audio: clip at point " + (c != null ? c.name : "(no clip)"));
-		public static void PlayClipAtPoint(AudioClip c, Vector3 p, float v) => PlayClipAtPoint(c, p);
 	}
 
 	public partial class Light : Behaviour
 	{
 		public int cullingMask = -1;
-		public float intensity = 1, range = 10;
-		public Color color = Color.white;
 	}
 
 	public partial class ParticleSystem : Component
 	{
 		bool playing;
-		public float emissionRate = 10, startSpeed = 5, startSize = 1, startLifetime = 5, playbackSpeed = 1, duration = 5;
-		public bool loop = true, playOnAwake = true, enableEmission = true;
-		public Color startColor = Color.white;
-		public int particleCount { get; private set; }
-		public bool isPlaying => playing;
-		public bool isStopped => !playing;
 		public void Play() => Play(true);
 		public void Play(bool withChildren) { playing = true; }
 		public void Stop() => Stop(true);
 		public void Stop(bool withChildren) { playing = false; }
-		public void Pause() { playing = false; }
-		public void Clear() { particleCount = 0; }
-		public void Emit(int count) { particleCount += count; }
 	}
 
 	// Real HTTP: the request starts at once and isDone turns true when the answer is in. A setting,

@@ -57,7 +57,6 @@ namespace UnityEngine
 			if (!scenes.Any(s => s.Key == name)) { Debug.LogError("Level '" + name + "' couldn't be loaded because it is not in the scene list"); return; }
 			pendingLevel = name;
 		}
-		public static void LoadLevel(int index) { if (index >= 0 && index < scenes.Count) LoadLevel(scenes[index].Key); }
 
 		// Loads a scene at once (the host's start); Application.LoadLevel waits for the end of the frame.
 		public static void LoadNow(string name)

@@ -4,11 +4,9 @@ namespace UnityEngine
 {
 	public partial class ParticleEmitter : Component
 	{
-		public bool emit = true, enabled = true;
-		public int particleCount { get; private set; }
-		public void Emit(int count) { particleCount += count; }
+		public bool emit = true;
 	}
 	public partial class ParticleRenderer : Renderer { }
-	public partial class Projector : Behaviour { public Material material; }
-	public partial class ConstantForce : Behaviour { public Vector3 force, relativeForce, torque, relativeTorque; }
+	public partial class Projector : Behaviour { }
+	public partial class ConstantForce : Behaviour { public Vector3 force, relativeForce; }
 }

@@ -8,7 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, DragUpdated = 9, DragPerform = 10, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14, DragExited = 15, ContextClick = 16 }
-	public enum EventModifiers { None = 0, Shift = 1, Control = 2, Alt = 4, Command = 8, Numeric = 16, CapsLock = 32, FunctionKey = 64 }
 	public enum FocusType { Native, Keyboard, Passive }
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 	public enum TextClipping { Overflow, Clip }
@@ -34,25 +33,16 @@ namespace UnityEngine
 		internal Vector2 rawPosition;
 		public EventType type;
 		public Vector2 delta;
-		public int button, clickCount;
+		public int clickCount;
 		public KeyCode keyCode;
 		public char character;
-		public EventModifiers modifiers;
 		public Event() { }
-		public Event(Event other) { type = other.type; rawPosition = other.rawPosition; delta = other.delta; button = other.button; keyCode = other.keyCode; character = other.character; modifiers = other.modifiers; clickCount = other.clickCount; }
 		public static Event current { get; set; }
 		public Vector2 mousePosition { get => GUI.ToLocal(rawPosition); set => rawPosition = GUI.ToScreen(value); }
-		public EventType rawType => type;
 		public bool isKey => type == EventType.KeyDown || type == EventType.KeyUp;
 		public bool isMouse => type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove;
-		public bool shift => (modifiers & EventModifiers.Shift) != 0;
-		public bool control => (modifiers & EventModifiers.Control) != 0;
-		public bool alt => (modifiers & EventModifiers.Alt) != 0;
-		public bool command => (modifiers & EventModifiers.Command) != 0;
-		public string commandName = "";
 		public void Use() { type = EventType.Used; }
 		public EventType GetTypeForControl(int id) => type;
-		public static Event KeyboardEvent(string key) => new Event { type = EventType.KeyDown, keyCode = Input.KeyCodeOf(key) };
 	}
 
 	public partial class GUIContent
@@ -63,11 +53,7 @@ namespace UnityEngine
 		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image) { this.text = text; this.image = image; }
-		public GUIContent(string text, string tooltip) { this.text = text; this.tooltip = tooltip; }
-		public GUIContent(Texture image, string tooltip) { this.image = image; this.tooltip = tooltip; }
 		public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
-		public GUIContent(GUIContent src) { text = src.text; image = src.image; tooltip = src.tooltip; }
 		internal static GUIContent Of(string t) => new GUIContent(t);
 		internal static GUIContent Of(Texture i) => new GUIContent(i);
 	}
@@ -142,11 +128,7 @@ namespace UnityEngine
 				lines += wordWrap ? Math.Max(1, (int)Math.Ceiling(l.Length * charW / inner)) : 1;
 			return lines * lineHeight + padding.vertical;
 		}
-		public void CalcMinMaxWidth(GUIContent c, out float min, out float max) { min = max = CalcSize(c).x; }
 		public void Draw(Rect position, GUIContent content, int controlID) => GUI.Record("Style", position, content);
-		public void Draw(Rect position, GUIContent content, int controlID, bool on) => GUI.Record("Style", position, content);
-		public void Draw(Rect position, GUIContent content, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => GUI.Record("Style", position, content);
-		public void Draw(Rect position, bool isHover, bool isActive, bool on, bool hasKeyboardFocus) => GUI.Record("Style", position, null);
 		public override string ToString() => name;
 	}
 
@@ -183,8 +165,6 @@ namespace UnityEngine
 		public GUIContent content = new GUIContent();
 		public string text { get => content.text; set => content.text = value; }
 		public int pos, selectPos;
-		public int cursorIndex { get => pos; set => pos = value; }
-		public int selectIndex { get => selectPos; set => selectPos = value; }
 		public void SelectAll() { selectPos = 0; pos = text?.Length ?? 0; }
 		public void MoveTextEnd() { pos = selectPos = text?.Length ?? 0; }
 		public void MoveRight() { pos = selectPos = Math.Min(pos + 1, text?.Length ?? 0); }
@@ -197,22 +177,16 @@ namespace UnityEngine
 		internal static int nextId;
 		public static int hotControl, keyboardControl;
 		public static int GetControlID(FocusType f) => ++nextId;
-		public static int GetControlID(FocusType f, Rect r) => ++nextId;
 		public static int GetControlID(int hint, FocusType f) => ++nextId;
-		public static int GetControlID(int hint, FocusType f, Rect r) => ++nextId;
 		public static object GetStateObject(Type t, int id)
 		{
 			if (!states.TryGetValue(id, out object o) || !t.IsInstanceOfType(o)) states[id] = o = Activator.CreateInstance(t);
 			return o;
 		}
-		public static object QueryStateObject(Type t, int id) => states.TryGetValue(id, out object o) && t.IsInstanceOfType(o) ? o : null;
 		public static void RotateAroundPivot(float angle, Vector2 pivot) =>
 			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, Vector3.one) * Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(0, 0, angle), Vector3.one) * Matrix4x4.TRS(-(Vector3)pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
 		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot) =>
 			GUI.matrix = Matrix4x4.TRS(pivot, Quaternion.identity, new Vector3(scale.x, scale.y, 1)) * Matrix4x4.TRS(-(Vector3)pivot, Quaternion.identity, Vector3.one) * GUI.matrix;
-		public static Vector2 GUIToScreenPoint(Vector2 p) => GUI.ToScreen(p);
-		public static Vector2 ScreenToGUIPoint(Vector2 p) => GUI.ToLocal(p);
-		public static void ExitGUI() { }
 		internal static void Reset() { states.Clear(); hotControl = keyboardControl = 0; }
 	}
 
@@ -324,29 +298,18 @@ namespace UnityEngine
 			return id;
 		}
 
-		public static void Label(Rect r, string t) => Label(r, GUIContent.Of(t), skin.label);
 		public static void Label(Rect r, Texture i) => Label(r, GUIContent.Of(i), skin.label);
 		public static void Label(Rect r, GUIContent c) => Label(r, c, skin.label);
 		public static void Label(Rect r, string t, GUIStyle s) => Label(r, GUIContent.Of(t), s);
-		public static void Label(Rect r, Texture i, GUIStyle s) => Label(r, GUIContent.Of(i), s);
 		public static void Label(Rect r, GUIContent c, GUIStyle s) => Record("Label", r, c);
 		public static void Box(Rect r, string t) => Box(r, GUIContent.Of(t), skin.box);
-		public static void Box(Rect r, Texture i) => Box(r, GUIContent.Of(i), skin.box);
 		public static void Box(Rect r, GUIContent c) => Box(r, c, skin.box);
 		public static void Box(Rect r, string t, GUIStyle s) => Box(r, GUIContent.Of(t), s);
-		public static void Box(Rect r, Texture i, GUIStyle s) => Box(r, GUIContent.Of(i), s);
 		public static void Box(Rect r, GUIContent c, GUIStyle s) => Record("Box", r, c);
 		public static void DrawTexture(Rect r, Texture i) => Record("Texture", r, GUIContent.Of(i));
-		public static void DrawTexture(Rect r, Texture i, ScaleMode m) => DrawTexture(r, i);
-		public static void DrawTexture(Rect r, Texture i, ScaleMode m, bool alpha) => DrawTexture(r, i);
 		public static void DrawTexture(Rect r, Texture i, ScaleMode m, bool alpha, float aspect) => DrawTexture(r, i);
-		public static void DrawTextureWithTexCoords(Rect r, Texture i, Rect uv) => DrawTexture(r, i);
 
-		public static bool Button(Rect r, string t) => Button(r, GUIContent.Of(t), skin.button);
-		public static bool Button(Rect r, Texture i) => Button(r, GUIContent.Of(i), skin.button);
-		public static bool Button(Rect r, GUIContent c) => Button(r, c, skin.button);
 		public static bool Button(Rect r, string t, GUIStyle s) => Button(r, GUIContent.Of(t), s);
-		public static bool Button(Rect r, Texture i, GUIStyle s) => Button(r, GUIContent.Of(i), s);
 		public static bool Button(Rect r, GUIContent c, GUIStyle s) => Clickable(NewId(), r, c, "Button");
 		static bool Clickable(int id, Rect r, GUIContent c, string kind)
 		{
@@ -374,25 +337,12 @@ namespace UnityEngine
 			}
 			return false;
 		}
-		public static bool RepeatButton(Rect r, string t) => RepeatButton(r, GUIContent.Of(t), skin.button);
-		public static bool RepeatButton(Rect r, GUIContent c, GUIStyle s) { int id = NewId(); Clickable(id, r, c, "Button"); return GUIUtility.hotControl == id && Hit(r); }
-		public static bool Toggle(Rect r, bool v, string t) => Toggle(r, v, GUIContent.Of(t), skin.toggle);
-		public static bool Toggle(Rect r, bool v, Texture i) => Toggle(r, v, GUIContent.Of(i), skin.toggle);
-		public static bool Toggle(Rect r, bool v, GUIContent c) => Toggle(r, v, c, skin.toggle);
 		public static bool Toggle(Rect r, bool v, string t, GUIStyle s) => Toggle(r, v, GUIContent.Of(t), s);
-		public static bool Toggle(Rect r, bool v, Texture i, GUIStyle s) => Toggle(r, v, GUIContent.Of(i), s);
 		public static bool Toggle(Rect r, bool v, GUIContent c, GUIStyle s) => Clickable(NewId(), r, new GUIContent((v ? "[x] " : "[ ] ") + c.text, c.image, c.tooltip), "Toggle") ? !v : v;
 
-		public static string TextField(Rect r, string t) => TextField(r, t, -1, skin.textField);
-		public static string TextField(Rect r, string t, int maxLength) => TextField(r, t, maxLength, skin.textField);
 		public static string TextField(Rect r, string t, GUIStyle s) => TextField(r, t, -1, s);
 		public static string TextField(Rect r, string t, int maxLength, GUIStyle s) => Text(r, t, maxLength, false, "TextField");
-		public static string TextArea(Rect r, string t) => Text(r, t, -1, true, "TextArea");
-		public static string TextArea(Rect r, string t, int maxLength) => Text(r, t, maxLength, true, "TextArea");
 		public static string TextArea(Rect r, string t, GUIStyle s) => Text(r, t, -1, true, "TextArea");
-		public static string TextArea(Rect r, string t, int maxLength, GUIStyle s) => Text(r, t, maxLength, true, "TextArea");
-		public static string PasswordField(Rect r, string t, char mask) => Text(r, t, -1, false, "PasswordField");
-		public static string PasswordField(Rect r, string t, char mask, GUIStyle s) => Text(r, t, -1, false, "PasswordField");
 		static string Text(Rect r, string t, int maxLength, bool multiline, string kind)
 		{
 			int id = NewId();
@@ -424,9 +374,7 @@ namespace UnityEngine
 			return t;
 		}
 
-		public static float HorizontalSlider(Rect r, float v, float left, float right) => Slider(r, v, left, right, true);
 		public static float HorizontalSlider(Rect r, float v, float left, float right, GUIStyle slider, GUIStyle thumb) => Slider(r, v, left, right, true);
-		public static float VerticalSlider(Rect r, float v, float top, float bottom) => Slider(r, v, top, bottom, false);
 		public static float VerticalSlider(Rect r, float v, float top, float bottom, GUIStyle slider, GUIStyle thumb) => Slider(r, v, top, bottom, false);
 		static float Slider(Rect r, float v, float start, float end, bool horizontal)
 		{
@@ -453,7 +401,6 @@ namespace UnityEngine
 		}
 
 		public static void BeginGroup(Rect r) => BeginGroup(r, GUIContent.none, GUIStyle.none);
-		public static void BeginGroup(Rect r, GUIStyle s) => BeginGroup(r, GUIContent.none, s);
 		public static void BeginGroup(Rect r, GUIContent c, GUIStyle s) { Record("Group", r, c); PushClip(r, r.position); }
 		public static void EndGroup() { if (clips.Count > 0) clips.Pop(); }
 		static void PushClip(Rect local, Vector2 origin)
@@ -466,7 +413,6 @@ namespace UnityEngine
 
 		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view) => BeginScrollView(r, scroll, view, false, false);
 		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV) => BeginScrollView(r, scroll, view, alwaysH, alwaysV, skin.horizontalScrollbar, skin.verticalScrollbar);
-		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, GUIStyle h, GUIStyle v) => BeginScrollView(r, scroll, view, false, false, h, v);
 		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV, GUIStyle h, GUIStyle v)
 		{
 			Event e = Event.current;
@@ -480,13 +426,8 @@ namespace UnityEngine
 			return scroll;
 		}
 		public static void EndScrollView() => EndGroup();
-		public static void EndScrollView(bool handleScrollWheel) => EndGroup();
 
 		public static Rect Window(int id, Rect r, WindowFunction func, string text) => Window(id, r, func, GUIContent.Of(text), skin.window);
-		public static Rect Window(int id, Rect r, WindowFunction func, Texture image) => Window(id, r, func, GUIContent.Of(image), skin.window);
-		public static Rect Window(int id, Rect r, WindowFunction func, GUIContent c) => Window(id, r, func, c, skin.window);
-		public static Rect Window(int id, Rect r, WindowFunction func, string text, GUIStyle s) => Window(id, r, func, GUIContent.Of(text), s);
-		public static Rect Window(int id, Rect r, WindowFunction func, Texture image, GUIStyle s) => Window(id, r, func, GUIContent.Of(image), s);
 		public static Rect Window(int id, Rect r, WindowFunction func, GUIContent c, GUIStyle s)
 		{
 			if (windowPass && id != onlyWindow) return r;
@@ -503,7 +444,6 @@ namespace UnityEngine
 			if (windowPass && Event.current.type == EventType.MouseDown && ScreenRect(r).Contains(Event.current.rawPosition)) Event.current.Use();
 			return windowRect;
 		}
-		public static void DragWindow() => DragWindow(new Rect(0, 0, 10000, 10000));
 		public static void DragWindow(Rect r)
 		{
 			int id = NewId();
@@ -515,8 +455,6 @@ namespace UnityEngine
 		}
 		public static void BringWindowToFront(int id) { if (windows.Remove(id)) windows.Add(id); }
 		public static void BringWindowToBack(int id) { }
-		public static void FocusWindow(int id) { }
-		public static void UnfocusWindow() { }
 
 		public static void SetNextControlName(string name) => nextControlName = name;
 		public static string GetNameOfFocusedControl() => controlNames.TryGetValue(GUIUtility.keyboardControl, out string n) ? n : "";
@@ -531,12 +469,8 @@ namespace UnityEngine
 	// No on-screen keyboard on this host: isSupported is false, and Open gives a keyboard that is never shown.
 	public partial class TouchScreenKeyboard
 	{
-		public static bool isSupported => false;
-		public static bool hideInput;
-		public static bool visible => false;
-		public static Rect area => new Rect();
 		public string text;
-		public bool active, done, wasCanceled;
+		public bool active, done;
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "") =>
 			new TouchScreenKeyboard { text = text };
 	}

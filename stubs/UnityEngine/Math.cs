@@ -1,4 +1,4 @@
-// Engine stand-in: Unity's math types (Vector2/3/4, Quaternion, Matrix4x4, Rect, RectOffset, Color, Mathf, Random),
+// Engine stand-in: Unity's math types (Vector2/3, Quaternion, Matrix4x4, Rect, RectOffset, Color, Mathf, Random),
 // with Unity's meaning (left-handed, degrees, Euler order Z then X then Y).
 using System;
 
@@ -12,21 +12,12 @@ namespace UnityEngine
 		public static Vector2 one => new Vector2(1, 1);
 		public static Vector2 up => new Vector2(0, 1);
 		public static Vector2 right => new Vector2(1, 0);
-		public float this[int i] { get => i == 0 ? x : y; set { if (i == 0) x = value; else y = value; } }
 		public float magnitude => (float)Math.Sqrt(x * x + y * y);
 		public float sqrMagnitude => x * x + y * y;
 		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Normalize() { this = normalized; }
-		public void Set(float nx, float ny) { x = nx; y = ny; }
 		public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
-		public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-		public static float SqrMagnitude(Vector2 a) => a.sqrMagnitude;
 		public float SqrMagnitude() => sqrMagnitude;
-		public static float Angle(Vector2 a, Vector2 b) { float d = a.magnitude * b.magnitude; return d < 1e-10f ? 0 : Mathf.Acos(Mathf.Clamp(Dot(a, b) / d, -1, 1)) * Mathf.Rad2Deg; }
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector2 MoveTowards(Vector2 a, Vector2 b, float d) { Vector2 v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
-		public static Vector2 Scale(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
-		public static Vector2 ClampMagnitude(Vector2 v, float m) => v.sqrMagnitude > m * m ? v.normalized * m : v;
 		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 		public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
@@ -46,13 +37,10 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
-		public static Vector3 down => new Vector3(0, -1, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
-		public static Vector3 left => new Vector3(-1, 0, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 back => new Vector3(0, 0, -1);
 		public float this[int i] { get => i == 0 ? x : i == 1 ? y : z; set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; } }
@@ -60,46 +48,22 @@ namespace UnityEngine
 		public float sqrMagnitude => x * x + y * y + z * z;
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public void Normalize() { this = normalized; }
-		public void Set(float nx, float ny, float nz) { x = nx; y = ny; z = nz; }
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-		public static float Magnitude(Vector3 a) => a.magnitude;
-		public static float SqrMagnitude(Vector3 a) => a.sqrMagnitude;
-		public static Vector3 Normalize(Vector3 a) => a.normalized;
 		public static float Angle(Vector3 a, Vector3 b) { float d = a.magnitude * b.magnitude; return d < 1e-10f ? 0 : Mathf.Acos(Mathf.Clamp(Dot(a, b) / d, -1, 1)) * Mathf.Rad2Deg; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector3 Slerp(Vector3 a, Vector3 b, float t) => Lerp(a, b, t);
-		public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { Vector3 v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-		public static Vector3 Project(Vector3 v, Vector3 n) { float s = Dot(n, n); return s < 1e-10f ? zero : n * Dot(v, n) / s; }
-		public static Vector3 Reflect(Vector3 d, Vector3 n) => d - 2 * Dot(d, n) * n;
-		public static Vector3 ClampMagnitude(Vector3 v, float m) => v.sqrMagnitude > m * m ? v.normalized * m : v;
 		public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
 		public static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
-		public static Vector3 SmoothDamp(Vector3 cur, Vector3 target, ref Vector3 vel, float time)
-		{
-			Vector3 r = cur;
-			for (int i = 0; i < 3; i++) { float v = vel[i]; r[i] = Mathf.SmoothDamp(cur[i], target[i], ref v, time); vel[i] = v; }
-			return r;
-		}
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
-		public static bool operator ==(Vector3 a, Vector3 b) => (a - b).sqrMagnitude < 1e-10f;
-		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object o) => o is Vector3 v && v.x == x && v.y == y && v.z == z;
 		public override int GetHashCode() => x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
-	}
-
-	public partial struct Vector4
-	{
-		public float x, y, z, w;
-		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	}
 
 	public partial struct Quaternion
@@ -143,7 +107,6 @@ namespace UnityEngine
 
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 		public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-		public static float Angle(Quaternion a, Quaternion b) => Mathf.Acos(Math.Min(Math.Abs(Dot(a, b)), 1f)) * 2 * Mathf.Rad2Deg;
 		Quaternion Normalized() { float m = (float)Math.Sqrt(x * x + y * y + z * z + w * w); return m < 1e-10f ? identity : new Quaternion(x / m, y / m, z / m, w / m); }
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
 		{
@@ -161,7 +124,6 @@ namespace UnityEngine
 			float wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
-		public static Quaternion RotateTowards(Quaternion a, Quaternion b, float maxDeg) { float an = Angle(a, b); return an <= maxDeg || an == 0 ? b : Slerp(a, b, maxDeg / an); }
 		public static Quaternion FromToRotation(Vector3 from, Vector3 to)
 		{
 			Vector3 c = Vector3.Cross(from, to);
@@ -218,7 +180,6 @@ namespace UnityEngine
 			for (int i = 0; i < 3; i++) { m[i, 0] = cx[i]; m[i, 1] = cy[i]; m[i, 2] = cz[i]; m[i, 3] = t[i]; }
 			return m;
 		}
-		public static Matrix4x4 Scale(Vector3 s) => TRS(Vector3.zero, Quaternion.identity, s);
 		public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
 		{
 			var m = new Matrix4x4();
@@ -229,11 +190,6 @@ namespace UnityEngine
 			this[0, 0] * p.x + this[0, 1] * p.y + this[0, 2] * p.z + this[0, 3],
 			this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z + this[1, 3],
 			this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z + this[2, 3]);
-		public Vector3 MultiplyPoint(Vector3 p) => MultiplyPoint3x4(p);
-		public Vector3 MultiplyVector(Vector3 p) => new Vector3(
-			this[0, 0] * p.x + this[0, 1] * p.y + this[0, 2] * p.z,
-			this[1, 0] * p.x + this[1, 1] * p.y + this[1, 2] * p.z,
-			this[2, 0] * p.x + this[2, 1] * p.y + this[2, 2] * p.z);
 		public Matrix4x4 inverse
 		{
 			get
@@ -262,21 +218,13 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public Rect(Rect r) : this(r.x, r.y, r.width, r.height) { }
 		public float xMin { get => x; set { width += x - value; x = value; } }
 		public float yMin { get => y; set { height += y - value; y = value; } }
 		public float xMax { get => x + width; set => width = value - x; }
 		public float yMax { get => y + height; set => height = value - y; }
-		public float left => x;
-		public float top => y;
-		public float right => x + width;
-		public float bottom => y + height;
 		public Vector2 position { get => new Vector2(x, y); set { x = value.x; y = value.y; } }
-		public Vector2 size { get => new Vector2(width, height); set { width = value.x; height = value.y; } }
 		public Vector2 center { get => new Vector2(x + width / 2, y + height / 2); set { x = value.x - width / 2; y = value.y - height / 2; } }
 		public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
-		public bool Contains(Vector3 p) => Contains(new Vector2(p.x, p.y));
-		public bool Overlaps(Rect o) => o.xMax > xMin && o.xMin < xMax && o.yMax > yMin && o.yMin < yMax;
 		public static Rect MinMaxRect(float l, float t, float r, float b) => new Rect(l, t, r - l, b - t);
 		public static bool operator ==(Rect a, Rect b) => a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
 		public static bool operator !=(Rect a, Rect b) => !(a == b);
@@ -293,8 +241,6 @@ namespace UnityEngine
 		public RectOffset(int left, int right, int top, int bottom) { this.left = left; this.right = right; this.top = top; this.bottom = bottom; }
 		public int horizontal => left + right;
 		public int vertical => top + bottom;
-		public Rect Add(Rect r) => new Rect(r.x - left, r.y - top, r.width + horizontal, r.height + vertical);
-		public Rect Remove(Rect r) => new Rect(r.x + left, r.y + top, r.width - horizontal, r.height - vertical);
 	}
 
 	public partial struct Color
@@ -305,32 +251,14 @@ namespace UnityEngine
 		public static Color white => new Color(1, 1, 1, 1);
 		public static Color black => new Color(0, 0, 0, 1);
 		public static Color red => new Color(1, 0, 0, 1);
-		public static Color green => new Color(0, 1, 0, 1);
-		public static Color blue => new Color(0, 0, 1, 1);
-		public static Color yellow => new Color(1, 0.92f, 0.016f, 1);
 		public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1);
-		public static Color grey => gray;
-		public static Color clear => new Color(0, 0, 0, 0);
 		public static Color Lerp(Color a, Color b, float t) { t = Mathf.Clamp01(t); return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t); }
-		public static Color operator +(Color a, Color b) => new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a);
-		public static Color operator -(Color a, Color b) => new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a);
 		public static Color operator *(Color a, Color b) => new Color(a.r * b.r, a.g * b.g, a.b * b.b, a.a * b.a);
-		public static Color operator *(Color a, float d) => new Color(a.r * d, a.g * d, a.b * d, a.a * d);
-		public static Color operator *(float d, Color a) => a * d;
-		public static Color operator /(Color a, float d) => new Color(a.r / d, a.g / d, a.b / d, a.a / d);
 		public static bool operator ==(Color a, Color b) => a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
 		public static bool operator !=(Color a, Color b) => !(a == b);
 		public override bool Equals(object o) => o is Color c && c == this;
 		public override int GetHashCode() => r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode() ^ a.GetHashCode();
 		public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
-	}
-
-	public partial struct Color32
-	{
-		public byte r, g, b, a;
-		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-		public static implicit operator Color32(Color c) => new Color32((byte)(Mathf.Clamp01(c.r) * 255), (byte)(Mathf.Clamp01(c.g) * 255), (byte)(Mathf.Clamp01(c.b) * 255), (byte)(Mathf.Clamp01(c.a) * 255));
 	}
 
 	public static partial class Mathf
@@ -339,29 +267,17 @@ namespace UnityEngine
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
 		public const float Infinity = float.PositiveInfinity;
-		public const float NegativeInfinity = float.NegativeInfinity;
-		public const float Epsilon = float.Epsilon;
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Tan(float f) => (float)Math.Tan(f);
 		public static float Asin(float f) => (float)Math.Asin(f);
 		public static float Acos(float f) => (float)Math.Acos(f);
-		public static float Atan(float f) => (float)Math.Atan(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Abs(float f) => Math.Abs(f);
-		public static int Abs(int f) => Math.Abs(f);
 		public static float Min(float a, float b) => a < b ? a : b;
-		public static float Min(params float[] v) { float m = v[0]; foreach (float f in v) if (f < m) m = f; return m; }
-		public static int Min(int a, int b) => a < b ? a : b;
 		public static float Max(float a, float b) => a > b ? a : b;
-		public static float Max(params float[] v) { float m = v[0]; foreach (float f in v) if (f > m) m = f; return m; }
-		public static int Max(int a, int b) => a > b ? a : b;
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
-		public static float Exp(float p) => (float)Math.Exp(p);
-		public static float Log(float f) => (float)Math.Log(f);
-		public static float Log10(float f) => (float)Math.Log10(f);
-		public static float Ceil(float f) => (float)Math.Ceiling(f);
 		public static float Floor(float f) => (float)Math.Floor(f);
 		public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
@@ -372,25 +288,12 @@ namespace UnityEngine
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-		public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
-		public static float InverseLerp(float a, float b, float v) => a != b ? Clamp01((v - a) / (b - a)) : 0;
 		public static float MoveTowards(float cur, float target, float d) => Math.Abs(target - cur) <= d ? target : cur + Sign(target - cur) * d;
 		public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
 		public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Math.Abs(t - length); }
 		public static float DeltaAngle(float cur, float target) { float d = Repeat(target - cur, 360); if (d > 180) d -= 360; return d; }
 		public static float SmoothStep(float from, float to, float t) { t = Clamp01(t); t = -2 * t * t * t + 3 * t * t; return to * t + from * (1 - t); }
 		public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1e-6f);
-		public static float SmoothDamp(float cur, float target, ref float vel, float time)
-		{
-			float dt = Time.deltaTime;
-			time = Math.Max(0.0001f, time);
-			float o = 2f / time, x = o * dt, e = 1f / (1f + x + 0.48f * x * x + 0.235f * x * x * x);
-			float ch = cur - target, tmp = (vel + o * ch) * dt;
-			vel = (vel - o * tmp) * e;
-			float r = target + (ch + tmp) * e;
-			if ((target - cur > 0) == (r > target)) { r = target; vel = 0; }
-			return r;
-		}
 	}
 
 	public static partial class Random
@@ -401,8 +304,5 @@ namespace UnityEngine
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static Vector2 insideUnitCircle { get { float a = Range(0, 2 * Mathf.PI), r = Mathf.Sqrt(value); return new Vector2(Mathf.Cos(a) * r, Mathf.Sin(a) * r); } }
-		public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
-		public static Vector3 onUnitSphere { get { float z = Range(-1f, 1f), a = Range(0, 2 * Mathf.PI), r = Mathf.Sqrt(1 - z * z); return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z); } }
-		public static Quaternion rotation => Quaternion.Euler(Range(0, 360f), Range(0, 360f), Range(0, 360f));
 	}
 }

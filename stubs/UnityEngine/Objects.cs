@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal bool destroyed;
 		public virtual string name { get; set; }
 		public HideFlags hideFlags;
-		public int GetInstanceID() => id;
 
 		public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
 		public static bool operator ==(Object a, Object b)
@@ -32,7 +31,6 @@ namespace UnityEngine
 		public static void Destroy(Object o) => Destroy(o, 0);
 		public static void Destroy(Object o, float t) { if (o) EngineHost.ScheduleDestroy(o, t); }
 		public static void DestroyImmediate(Object o) { if (o) o.DestroyNow(); }
-		public static void DestroyImmediate(Object o, bool allowAssets) => DestroyImmediate(o);
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject g = o as GameObject ?? (o as Component)?.gameObject;
@@ -105,10 +103,8 @@ namespace UnityEngine
 			foreach (Type t in types) AddComponent(t);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeSelf => activeSelfValue;
 		public bool activeInHierarchy => activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value) return;
@@ -121,7 +117,6 @@ namespace UnityEngine
 			foreach (Transform c in transform.children.ToArray()) c.gameObject.SetActiveRecursively(value);
 			SetActive(value);
 		}
-		public bool CompareTag(string t) => tag == t;
 
 		Component AddRaw(Type t)
 		{
@@ -147,12 +142,9 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
-		public Component GetComponent(string typeName) => components.FirstOrDefault(c => c.GetType().Name == typeName && !c.destroyed);
 		public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 		public Component[] GetComponents(Type t) => components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
-		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => transform.GetComponentsInChildren(t, includeInactive);
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Collider collider => GetComponent<Collider>();
@@ -164,7 +156,6 @@ namespace UnityEngine
 
 		public void SendMessage(string method) => SendMessage(method, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string method, object value) => SendMessage(method, value, SendMessageOptions.RequireReceiver);
-		public void SendMessage(string method, SendMessageOptions o) => SendMessage(method, null, o);
 		public void SendMessage(string method, object value, SendMessageOptions options)
 		{
 			bool any = false;
@@ -197,9 +188,6 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => all.Where(g => !g.destroyed && !g.isAsset && g.activeInHierarchy && g.tag == tag).ToArray();
 
 		internal override void DestroyNow()
 		{
@@ -264,26 +252,18 @@ namespace UnityEngine
 		public GameObject gameObject => gameObjectValue;
 		public Transform transform => gameObjectValue?.transform;
 		public override string name { get => gameObjectValue?.name; set { if (gameObjectValue != null) gameObjectValue.name = value; } }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public bool CompareTag(string t) => gameObject.tag == t;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component GetComponent(Type t) => gameObject.GetComponent(t);
-		public Component GetComponent(string t) => gameObject.GetComponent(t);
 		public T[] GetComponents<T>() => gameObject.GetComponents<T>();
-		public Component[] GetComponents(Type t) => gameObject.GetComponents(t);
-		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
-		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) => transform.GetComponentsInChildren(t, includeInactive);
 		public void SendMessage(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(m, v, o);
-		public void SendMessage(string m, SendMessageOptions o) => gameObject.SendMessage(m, null, o);
 		public void BroadcastMessage(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => gameObject.BroadcastMessage(m, v, o);
 		public void SendMessageUpwards(string m, object v = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(m, v, o);
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Collider collider => gameObject.collider;
 		public Renderer renderer => gameObject.renderer;
 		public AudioSource audio => gameObject.audio;
-		public Camera camera => gameObject.camera;
-		public Light light => gameObject.light;
 		public ParticleSystem particleSystem => gameObject.particleSystem;
 
 		internal override void DestroyNow()
@@ -311,7 +291,6 @@ namespace UnityEngine
 				if (awoken && gameObject.activeInHierarchy) EngineHost.Send(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled => enabledValue && gameObject.activeInHierarchy;
 	}
 
 	public partial class YieldInstruction { }
@@ -332,7 +311,6 @@ namespace UnityEngine
 	public partial class MonoBehaviour : Behaviour
 	{
 		public bool useGUILayout = true;
-		public static void print(object message) => Debug.Log(message);
 
 		public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine, null);
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
@@ -344,16 +322,10 @@ namespace UnityEngine
 			return r is IEnumerator e ? EngineHost.StartCoroutine(this, e, methodName) : null;
 		}
 		public void StopCoroutine(string methodName) => EngineHost.StopCoroutines(this, methodName);
-		public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, routine);
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-		public void StopAllCoroutines() => EngineHost.StopCoroutines(this, null);
 
 		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.time + time, repeat = repeatRate });
-		public void CancelInvoke() => EngineHost.invokes.RemoveAll(i => i.owner == this);
-		public void CancelInvoke(string methodName) => EngineHost.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-		public bool IsInvoking(string methodName) => EngineHost.invokes.Any(i => i.owner == this && i.method == methodName);
 	}
 
 	public partial class ScriptableObject : Object
@@ -377,7 +349,6 @@ namespace UnityEngine
 			get => parentValue;
 			set => SetParent(value, true);
 		}
-		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			Vector3 pos = position; Quaternion rot = rotation;
@@ -396,12 +367,7 @@ namespace UnityEngine
 		public int childCount => children.Count;
 		public int GetChildCount() => children.Count;
 		public Transform GetChild(int i) => children[i];
-		public int GetSiblingIndex() => parentValue == null ? GameObject.all.IndexOf(gameObject) : parentValue.children.IndexOf(this);
-		public void SetSiblingIndex(int i) { if (parentValue == null) return; parentValue.children.Remove(this); parentValue.children.Insert(Math.Min(i, parentValue.children.Count), this); }
-		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
 		public Transform Find(string path)
 		{
 			Transform t = this;
@@ -430,53 +396,29 @@ namespace UnityEngine
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
 		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-		public Matrix4x4 localToWorldMatrix => parentValue == null ? Matrix4x4.TRS(localPosition, localRotation, localScale) : parentValue.localToWorldMatrix * Matrix4x4.TRS(localPosition, localRotation, localScale);
-		public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
-		public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 		public Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 s = lossyScale, l = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
-		public Vector3 InverseTransformPoint(float x, float y, float z) => InverseTransformPoint(new Vector3(x, y, z));
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-		public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
 		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 		public Vector3 InverseTransformDirection(float x, float y, float z) => InverseTransformDirection(new Vector3(x, y, z));
 
 		public void Translate(Vector3 t) => Translate(t, Space.Self);
-		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
-		public void Translate(float x, float y, float z, Space s) => Translate(new Vector3(x, y, z), s);
 		public void Translate(Vector3 t, Space s) => position += s == Space.Self ? TransformDirection(t) : t;
-		public void Translate(Vector3 t, Transform relativeTo) => position += relativeTo != null ? relativeTo.TransformDirection(t) : t;
-		public void Rotate(Vector3 e) => Rotate(e, Space.Self);
 		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-		public void Rotate(float x, float y, float z, Space s) => Rotate(new Vector3(x, y, z), s);
 		public void Rotate(Vector3 e, Space s)
 		{
 			Quaternion q = Quaternion.Euler(e);
 			if (s == Space.Self) localRotation = localRotation * q;
 			else rotation = q * rotation;
 		}
-		public void Rotate(Vector3 axis, float angle, Space s = Space.Self)
-		{
-			if (s == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-		public void LookAt(Transform target, Vector3 up) => LookAt(target.position, up);
-		public void LookAt(Vector3 p) => LookAt(p, Vector3.up);
 		public void LookAt(Vector3 p, Vector3 up) { if ((p - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(p - position, up); }
 
-		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false)
 		{
@@ -497,14 +439,9 @@ namespace UnityEngine
 	{
 		public Type m_Type0, m_Type1;
 		public RequireComponent(Type t) { m_Type0 = t; }
-		public RequireComponent(Type t, Type t2) { m_Type0 = t; m_Type1 = t2; }
 	}
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-	[AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string t) { } }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string m) { } }
-	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
 }

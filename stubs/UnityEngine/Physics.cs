@@ -4,7 +4,7 @@ namespace UnityEngine
 {
 	public partial class PhysicMaterial : Object
 	{
-		public float bounciness, dynamicFriction = 0.6f, staticFriction = 0.6f;
+		public float bounciness;
 	}
 
 	public partial class Collider : Component

@@ -10,8 +10,8 @@ namespace UnityEngine
 {
 	public partial class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
 	public partial class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
-	public partial class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2; public int direction = 1; }
-	public partial class MeshCollider : Collider { public bool convex, smoothSphereCollisions; public Vector3 size = Vector3.one; }
+	public partial class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2; }
+	public partial class MeshCollider : Collider { public bool convex; public Vector3 size = Vector3.one; }
 
 	public partial class Collider
 	{
@@ -97,7 +97,6 @@ namespace UnityEngine
 		public Vector3 extents => size * 0.5f;
 		public Vector3 min => center - extents;
 		public Vector3 max => center + extents;
-		public bool Contains(Vector3 p) => p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
 		public bool Intersects(Bounds b) => min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
 	}
 
@@ -118,8 +117,6 @@ namespace UnityEngine
 		public Collider collider;
 		public Vector3 relativeVelocity;
 		public Rigidbody rigidbody => collider.attachedRigidbody;
-		public Transform transform => rigidbody != null ? rigidbody.transform : collider.transform;
-		public GameObject gameObject => collider.gameObject;
 	}
 
 	public partial struct LayerMask
@@ -133,7 +130,6 @@ namespace UnityEngine
 	{
 		internal Vector3 pendingVelocity;
 		public Vector3 position { get => transform.position; set => transform.position = value; }
-		public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
 		public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
 		public void AddForce(Vector3 f, ForceMode mode) =>
 			pendingVelocity += mode == ForceMode.Force ? f / mass * Time.fixedDeltaTime : mode == ForceMode.Acceleration ? f * Time.fixedDeltaTime : mode == ForceMode.Impulse ? f / mass : f;
@@ -145,7 +141,6 @@ namespace UnityEngine
 		public static bool raycastsHitTriggers = true;
 		public const int DefaultRaycastLayers = ~4;
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(origin, direction, out _, distance, layerMask);
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray.origin, ray.direction, out hit, distance, layerMask);
 		// The nearest hit on an enabled collider of the layers in layerMask; a shape the ray starts inside is not hit.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)

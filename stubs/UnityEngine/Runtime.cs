@@ -15,14 +15,9 @@ namespace UnityEngine
 		internal static bool inFixedStep;
 		public static float timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
-		public static float maximumDeltaTime = 0.333f;
 		public static int frameCount { get; private set; }
 		public static float time => timeValue;
-		public static float fixedTime => timeValue;
 		public static float deltaTime => inFixedStep ? fixedDeltaTime * timeScale : EngineHost.FrameTime * timeScale;
-		public static float smoothDeltaTime => deltaTime;
-		public static float unscaledDeltaTime => EngineHost.FrameTime;
-		public static float unscaledTime => realTime;
 		public static float realtimeSinceStartup => realTime;
 		public static float timeSinceLevelLoad => timeValue - timeSinceLevelLoadStart;
 		internal static void BeginFrame() { frameCount++; realTime += EngineHost.FrameTime; timeValue += EngineHost.FrameTime * timeScale; }
@@ -34,7 +29,6 @@ namespace UnityEngine
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 rawPosition => position;
 		public Vector2 deltaPosition { get; set; }
 		public float deltaTime { get; set; }
 		public int tapCount { get; set; }
@@ -55,25 +49,15 @@ namespace UnityEngine
 		static float lastTapTime = -10; static Vector2 lastTapPos; static int lastTapCount;
 		public static Vector3 mousePosition { get; private set; }
 		public static Vector3 acceleration { get; private set; } = new Vector3(0, 0, -1);
-		public static bool multiTouchEnabled = true;
 		public static bool simulateMouseWithTouches = true;
-		public static Touch[] touches => touchList.ToArray();
 		public static int touchCount => touchList.Count;
 		public static Touch GetTouch(int i) => touchList[i];
 		public static int accelerationEventCount => 1;
 		public static AccelerationEvent GetAccelerationEvent(int i) => new AccelerationEvent { acceleration = acceleration, deltaTime = Time.deltaTime };
-		public static bool anyKey => held.Count > 0 || mouse.Any(b => b);
-		public static bool anyKeyDown => down.Count > 0 || mouseDown.Any(b => b);
 		public static bool GetMouseButton(int b) => mouse[b];
 		public static bool GetMouseButtonDown(int b) => mouseDown[b];
 		public static bool GetMouseButtonUp(int b) => mouseUp[b];
 		public static bool GetKey(KeyCode k) => held.Contains(k);
-		public static bool GetKeyDown(KeyCode k) => down.Contains(k);
-		public static bool GetKeyUp(KeyCode k) => up.Contains(k);
-		public static bool GetKey(string k) => GetKey(KeyCodeOf(k));
-		public static bool GetKeyDown(string k) => GetKeyDown(KeyCodeOf(k));
-		public static bool GetKeyUp(string k) => GetKeyUp(KeyCodeOf(k));
-		public static bool GetButton(string b) => axes.TryGetValue(b, out float v) && v != 0;
 		public static float GetAxis(string name)
 		{
 			if (axes.TryGetValue(name, out float v)) return v;
@@ -82,7 +66,6 @@ namespace UnityEngine
 			return 0;
 		}
 		public static float GetAxisRaw(string name) => Mathf.Round(GetAxis(name));
-		public static void ResetInputAxes() { axes.Clear(); }
 
 		public static KeyCode KeyCodeOf(string name)
 		{
@@ -176,9 +159,7 @@ namespace UnityEngine
 		public static float dpi = 0;
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
 		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
-		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-		public static bool lockCursor, showCursor = true, fullScreen;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static bool lockCursor;
 	}
 
 	public enum RuntimePlatform
@@ -190,35 +171,21 @@ namespace UnityEngine
 
 	public static partial class Application
 	{
-		public static bool isPlaying = true, isEditor = false, isWebPlayer = false, runInBackground;
+		public static bool isPlaying = true, isEditor = false, isWebPlayer = false;
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-		public static int targetFrameRate = -1;
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; } = "";
-		public static int levelCount => EngineHost.SceneNames.Count();
-		public static bool isLoadingLevel => false;
-		public static string persistentDataPath => PlayerPrefs.Folder;
-		public static string dataPath => AppContext.BaseDirectory;
-		public static string unityVersion => "4.3.4f1";
 		public static void LoadLevel(string name) => EngineHost.LoadLevel(name);
-		public static void LoadLevel(int index) => EngineHost.LoadLevel(index);
 		public static void Quit() { EngineHost.log("Application.Quit"); EngineHost.quitRequested = true; }
 		public static void OpenURL(string url) => EngineHost.log("Application.OpenURL " + url);
 	}
 
 	public static partial class Debug
 	{
-		public static bool isDebugBuild => true;
 		public static void Log(object m) => EngineHost.log(m?.ToString() ?? "Null");
-		public static void Log(object m, Object context) => Log(m);
 		public static void LogWarning(object m) => EngineHost.log("Warning: " + m);
-		public static void LogWarning(object m, Object context) => LogWarning(m);
 		public static void LogError(object m) => EngineHost.log("Error: " + m);
-		public static void LogError(object m, Object context) => LogError(m);
 		public static void LogException(Exception e) => EngineHost.log("Exception: " + e);
-		public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
-		public static void DrawRay(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
-		public static void Break() { }
 	}
 
 	// Kept in PLAYERPREFS_DIR (default .prefs under the working folder), one file, written at each change.
@@ -260,14 +227,10 @@ namespace UnityEngine
 		}
 		static void Set(string key, object v) { Values[key] = v; Save(); }
 		public static void SetInt(string key, int v) => Set(key, v);
-		public static void SetFloat(string key, float v) => Set(key, v);
 		public static void SetString(string key, string v) => Set(key, v ?? "");
 		public static int GetInt(string key, int def = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : def;
-		public static float GetFloat(string key, float def = 0) => Values.TryGetValue(key, out object v) && v is float f ? f : def;
 		public static string GetString(string key, string def = "") => Values.TryGetValue(key, out object v) && v is string s ? s : def;
 		public static bool HasKey(string key) => Values.ContainsKey(key);
-		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 	}
 
 	public static partial class Resources
@@ -286,16 +249,12 @@ namespace UnityEngine
 			a.name = System.IO.Path.GetFileName(path);
 			return a;
 		}
-		public static Object[] LoadAll(string path) => assets.Where(p => p.Key.StartsWith(path + "/")).Select(p => p.Value).ToArray();
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
 	}
-	public partial class AsyncOperation : YieldInstruction { public bool isDone => true; public float progress => 1; }
+	public partial class AsyncOperation : YieldInstruction { }
 
 	public static partial class SystemInfo
 	{
 		public static int systemMemorySize => 2048;
-		public static string deviceUniqueIdentifier => "player-device";
-		public static string deviceModel => "Player";
-		public static string operatingSystem => Environment.OSVersion.ToString();
 	}
 }

@@ -1,4 +1,3 @@
-#if PARTFLIGHT
 using UnityEngine;
 using Xunit;
 
@@ -161,4 +160,3 @@ namespace GameTests
 		}
 	}
 }
-#endif

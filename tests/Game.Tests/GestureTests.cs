@@ -1,4 +1,3 @@
-#if PART004
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -171,7 +170,6 @@ namespace GameTests
 			Assert.DoesNotContain("EasySubscribe", Run("tap 240 250"));
 		}
 	}
-#if PART001
 
 	// TennisControl's touch half in the TimeAttack scene: a drag over the touch sphere pulls the racquet to the touch.
 	public class TennisTouchTests : PlayerRun
@@ -190,6 +188,4 @@ namespace GameTests
 			Assert.InRange(Racquet.z, 5, 6.5f);
 		}
 	}
-#endif
 }
-#endif

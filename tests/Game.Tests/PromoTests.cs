@@ -1,4 +1,3 @@
-#if PART003
 using System;
 using System.Threading;
 using Xunit;
@@ -104,4 +103,3 @@ namespace GameTests
 		}
 	}
 }
-#endif

@@ -1,4 +1,3 @@
-#if PART001
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -261,4 +260,3 @@ namespace GameTests
 		}
 	}
 }
-#endif
