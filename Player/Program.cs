@@ -111,7 +111,7 @@ namespace Player
 			foreach (DrawRecord d in EngineHost.drawn)
 			{
 				iGUIElement e = visible.LastOrDefault(x => Same(x.getAbsoluteRect(), d.rect));
-				output.WriteLine("  " + d + (e != null ? " " + NameOf(e) : ""));
+				output.WriteLine("  " + d + (e != null ? " " + NameOf(e) : "") + (string.IsNullOrEmpty(d.style) || string.Equals(d.style, d.kind, StringComparison.OrdinalIgnoreCase) ? "" : " (" + d.style + ")"));
 			}
 			output.WriteLine("objects:");
 			foreach (GameObject g in UnityEngine.Object.FindObjectsOfType<GameObject>())

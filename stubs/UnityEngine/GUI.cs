@@ -17,7 +17,7 @@ namespace UnityEngine
 
 	public struct DrawRecord
 	{
-		public string kind, text;
+		public string kind, text, style;
 		public Rect rect;
 		public override string ToString() => $"{kind} [{rect.x:F0},{rect.y:F0} {rect.width:F0}x{rect.height:F0}]" + (string.IsNullOrEmpty(text) ? "" : " \"" + text.Replace("\n", "\\n") + "\"");
 	}
@@ -285,10 +285,10 @@ namespace UnityEngine
 			if (clips.Count > 0 && !clips.Peek().rect.Contains(e.rawPosition)) return false;
 			return r.Contains(e.mousePosition);
 		}
-		internal static void Record(string kind, Rect r, GUIContent c)
+		internal static void Record(string kind, Rect r, GUIContent c, GUIStyle s = null)
 		{
 			if (Event.current == null || Event.current.type != EventType.Repaint || r.width == 0 || r.height == 0) return;
-			drawing.Add(new DrawRecord { kind = kind, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : "" });
+			drawing.Add(new DrawRecord { kind = kind, style = s?.name, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : "" });
 			if (c != null && !string.IsNullOrEmpty(c.tooltip) && Hit(r)) tooltip = c.tooltip;
 		}
 		static int NewId()
@@ -301,17 +301,17 @@ namespace UnityEngine
 		public static void Label(Rect r, Texture i) => Label(r, GUIContent.Of(i), skin.label);
 		public static void Label(Rect r, GUIContent c) => Label(r, c, skin.label);
 		public static void Label(Rect r, string t, GUIStyle s) => Label(r, GUIContent.Of(t), s);
-		public static void Label(Rect r, GUIContent c, GUIStyle s) => Record("Label", r, c);
+		public static void Label(Rect r, GUIContent c, GUIStyle s) => Record("Label", r, c, s);
 		public static void Box(Rect r, string t) => Box(r, GUIContent.Of(t), skin.box);
 		public static void Box(Rect r, GUIContent c) => Box(r, c, skin.box);
 		public static void Box(Rect r, string t, GUIStyle s) => Box(r, GUIContent.Of(t), s);
-		public static void Box(Rect r, GUIContent c, GUIStyle s) => Record("Box", r, c);
+		public static void Box(Rect r, GUIContent c, GUIStyle s) => Record("Box", r, c, s);
 		public static void DrawTexture(Rect r, Texture i) => Record("Texture", r, GUIContent.Of(i));
 		public static void DrawTexture(Rect r, Texture i, ScaleMode m, bool alpha, float aspect) => DrawTexture(r, i);
 
 		public static bool Button(Rect r, string t, GUIStyle s) => Button(r, GUIContent.Of(t), s);
-		public static bool Button(Rect r, GUIContent c, GUIStyle s) => Clickable(NewId(), r, c, "Button");
-		static bool Clickable(int id, Rect r, GUIContent c, string kind)
+		public static bool Button(Rect r, GUIContent c, GUIStyle s) => Clickable(NewId(), r, c, "Button", s);
+		static bool Clickable(int id, Rect r, GUIContent c, string kind, GUIStyle s = null)
 		{
 			Event e = Event.current;
 			if (Ignored) return false;
@@ -332,7 +332,7 @@ namespace UnityEngine
 					}
 					break;
 				case EventType.Repaint:
-					Record(kind, r, c);
+					Record(kind, r, c, s);
 					break;
 			}
 			return false;

@@ -22,7 +22,7 @@ namespace GameTests
 			Assert.Contains("toggle ValueChange True", log);
 			Assert.Contains("list ValueChange green", log);
 			Assert.DoesNotContain("gauge 0 ", log);
-			Assert.Matches(@"Box \[.*\] box\n  Box \[.*\] panel\n  Box \[.*\] gradient\n", log);
+			Assert.Matches(@"Box \[.*\] box.*\n  Box \[.*\] panel.*\n  Box \[.*\] gradient", log);
 		}
 
 		[Fact]

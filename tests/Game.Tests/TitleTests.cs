@@ -94,8 +94,8 @@ namespace GameTests
 		{
 			Prefs.SetBool("CityIslandLandingPad2", true);
 			string list = Run("click achievements;click goals;click cityIslandGoals;frames 1;dump");
-			Assert.Contains("\"Landing Pad 2\" goalButton", list);
-			Assert.Contains("\"Crash Zone 1\" goalButton", list);
+			Assert.Contains("\"Landing Pad 2\" goalButton (type2)", list);
+			Assert.Contains("\"Crash Zone 1\" goalButton (type3)", list);
 			Assert.Contains("\"Land on the harbour pad\"", Run("click 1-Land on the harbour pad;frames 1;dump"));
 			Assert.Contains("CrossLeaderboard.Show", Run("click backCityIslandGoals;click backGoals;click leaders"));
 			Run("click backAchievements;click options;click resetAchievements;send EtceteraAndroidManager alertButtonClicked No");
