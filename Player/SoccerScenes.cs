@@ -86,7 +86,9 @@ namespace Player
 				new[] { new AudioItem { clipName = "kick", variations = 2, minVolume = 0.8f } };
 
 			var crowd = Make("Crowd", null, new Vector3(0, 2, 14));
-			for (int i = 0; i < 4; i++) Make("Supporter" + i, crowd.transform, new Vector3(i * 1.5f - 2.25f, 2, 14), typeof(SupporterJump));
+			// SupporterJump sways and hops its local position about (0, 0, 0), so each supporter stands on a seat of its own.
+			for (int i = 0; i < 4; i++)
+				Make("Supporter" + i, Make("Seat" + i, crowd.transform, new Vector3(i * 1.5f - 2.25f, 2, 14)).transform, new Vector3(i * 1.5f - 2.25f, 2, 14), typeof(SupporterJump));
 			Make("Rain", null, new Vector3(0, 10, 0), typeof(RainController));
 			var anchor = Make("CameraAnchor", null, new Vector3(0, 2.5f, -6));
 			var cam = Make("Main Camera", null, new Vector3(0, 5, -12), typeof(Camera), typeof(SmoothMimicTransform));

@@ -10,7 +10,7 @@ public class SingletonBehaviour<T> : MonoBehaviour where T : SingletonBehaviour<
 
 	public static T Instance {
 		get {
-			return m_instance != null && m_instance.gameObject ? m_instance : null;
+			return m_instance != null ? m_instance : null;
 		}
 	}
 

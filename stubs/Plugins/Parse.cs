@@ -1,5 +1,5 @@
-// Stands in for the Parse SDK (score backend): a saved object is kept in memory on this machine and
-// printed; no network, no account. SaveAsync answers at once.
+// Stands in for the Parse SDK (score backend): a saved object is printed, not sent; no network, no account.
+// SaveAsync answers at once.
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -9,18 +9,16 @@ namespace Parse
 {
 	public class ParseObject
 	{
-		public static readonly List<ParseObject> saved = new List<ParseObject>();
 		readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public string ClassName { get; }
+		readonly string className;
 
-		public ParseObject(string className) { ClassName = className; }
+		public ParseObject(string className) { this.className = className; }
 
-		public object this[string key] { get => values[key]; set => values[key] = value; }
+		public object this[string key] { set => values[key] = value; }
 
 		public Task SaveAsync()
 		{
-			saved.Add(this);
-			EngineHost.log("Parse: save " + ClassName + " " + string.Join(", ", values.Select(p => p.Key + "=" + p.Value)));
+			EngineHost.log("Parse: save " + className + " " + string.Join(", ", values.Select(p => p.Key + "=" + p.Value)));
 			return Task.CompletedTask;
 		}
 	}

@@ -135,6 +135,7 @@ namespace GameTests
 			mover.GoToTargetInTime(new Vector3(2, 0, 3), 3);
 			Run("frames 32");
 			Assert.Equal(PlayerState.Idle, mover.state);
+			Assert.True(Near(At("Defender2"), new Vector3(2, 0, 3), 0.69f));
 		}
 
 		[Fact]
