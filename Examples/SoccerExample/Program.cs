@@ -1,6 +1,8 @@
 // Starts the player at TimeAttack and makes the public calls of part 001 that nothing in the scene makes (the
-// power-ups, the hop orders, the header stiffness, the sound manager), printing what each changes.
+// power-ups, the hop orders, the header stiffness, the sound manager and its stop on a level load), printing what
+// each changes.
 using System;
+using System.Linq;
 using UnityEngine;
 
 static class Program
@@ -52,11 +54,16 @@ static class Program
 		Console.WriteLine("  0.6 s later: stiffness " + stiffness.Stiffness + ", bounciness " + stiffness.materials[0].bounciness);
 
 		var sound = SingletonBehaviour<SoundManager>.Instance;
+		AudioSource[] sources = sound.GetComponents<AudioSource>();
+		string Playing() => string.Join(" ", sources.Select(s => !s.isPlaying ? "off" : s.loop ? "loop" : "on"));
 		sound.PlayLoop("kick");
 		sound.Play("kick");
 		sound.Play("kick");
+		Console.WriteLine("PlayLoop, Play, Play: kick, kick1, extra slots: " + Playing());
 		sound.mute = true;
 		sound.Play("kick");
 		Console.WriteLine("muted: nothing more played");
+		EngineHost.LoadNow("TimeAttack");
+		Console.WriteLine("TimeAttack loaded again: " + Playing());
 	}
 }

@@ -15,7 +15,7 @@ public class Go : MonoBehaviour
 
 	public static GoTween to(object target, float duration, GoTweenConfig config)
 	{
-		if (runner == null || !runner.gameObject)
+		if (!runner)
 		{
 			var g = new GameObject("GoKit");
 			DontDestroyOnLoad(g);
