@@ -110,7 +110,8 @@ namespace Player
 			output.WriteLine("GUI:");
 			foreach (DrawRecord d in EngineHost.drawn)
 			{
-				iGUIElement e = visible.LastOrDefault(x => Same(x.getAbsoluteRect(), d.rect));
+				iGUIElement[] at = visible.Where(x => Same(x.getAbsoluteRect(), d.rect)).ToArray();
+				iGUIElement e = at.LastOrDefault(x => x.label?.text == d.text) ?? at.LastOrDefault();
 				output.WriteLine("  " + d + (e != null ? " " + NameOf(e) : "") + (string.IsNullOrEmpty(d.style) || string.Equals(d.style, d.kind, StringComparison.OrdinalIgnoreCase) ? "" : " (" + d.style + ")"));
 			}
 			output.WriteLine("objects:");

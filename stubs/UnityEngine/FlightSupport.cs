@@ -8,5 +8,5 @@ namespace UnityEngine
 	}
 	public partial class ParticleRenderer : Renderer { }
 	public partial class Projector : Behaviour { }
-	public partial class ConstantForce : Behaviour { public Vector3 force, relativeForce; }
+	public partial class ConstantForce : Behaviour { public Vector3 force; }
 }

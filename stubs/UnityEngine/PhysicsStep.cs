@@ -1,17 +1,16 @@
 // Engine stand-in: plain physics. Each fixed step, rigidbodies take their forces, gravity and drag and move by
-// their velocity; sphere, box, capsule (as its sphere bound) and mesh colliders (as a box: the size set, else a
-// unit box, scaled by the transform) that overlap give OnTriggerEnter/Stay/Exit or OnCollisionEnter/Stay/Exit,
-// and a solid contact bounces and pushes out the body. Physics.Raycast hits the same shapes. No joints, no meshes.
+// their velocity; sphere, box and mesh colliders (as a unit box scaled by the transform) that overlap give
+// OnTriggerEnter or OnCollisionEnter/Stay, and a solid contact bounces and pushes out the body. Physics.Raycast
+// hits the same shapes (triggers too). No joints, no meshes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public partial class SphereCollider : Collider { public Vector3 center; public float radius = 0.5f; }
+	public partial class SphereCollider : Collider { public float radius = 0.5f; }
 	public partial class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
-	public partial class CapsuleCollider : Collider { public Vector3 center; public float radius = 0.5f, height = 2; }
-	public partial class MeshCollider : Collider { public bool convex; public Vector3 size = Vector3.one; }
+	public partial class MeshCollider : Collider { public bool convex; }
 
 	public partial class Collider
 	{
@@ -27,10 +26,8 @@ namespace UnityEngine
 			wRotation = t.rotation; wRadius = 0;
 			switch (this)
 			{
-				case SphereCollider c: wCenter = t.TransformPoint(c.center); wRadius = c.radius * m; break;
-				case CapsuleCollider c: wCenter = t.TransformPoint(c.center); wRadius = Math.Max(c.radius, c.height / 2) * m; break;
+				case SphereCollider c: wCenter = t.position; wRadius = c.radius * m; break;
 				case BoxCollider c: wCenter = t.TransformPoint(c.center); extents = Vector3.Scale(c.size, a) * 0.5f; break;
-				case MeshCollider c: wCenter = t.position; extents = Vector3.Scale(c.size, a) * 0.5f; break;
 				default: wCenter = t.position; extents = a * 0.5f; break;
 			}
 		}
@@ -109,13 +106,12 @@ namespace UnityEngine
 		public Transform transform => rigidbody != null ? rigidbody.transform : collider?.transform;
 	}
 
-	public partial struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
+	public partial struct ContactPoint { public Vector3 normal; }
 
 	public partial class Collision
 	{
 		public ContactPoint[] contacts;
 		public Collider collider;
-		public Vector3 relativeVelocity;
 		public Rigidbody rigidbody => collider.attachedRigidbody;
 	}
 
@@ -138,7 +134,6 @@ namespace UnityEngine
 	public static partial class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		public static bool raycastsHitTriggers = true;
 		public const int DefaultRaycastLayers = ~4;
 
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) => Raycast(ray.origin, ray.direction, out hit, distance, layerMask);
@@ -150,7 +145,7 @@ namespace UnityEngine
 			var ray = new Ray(origin, direction);
 			bool any = false;
 			foreach (Collider c in EngineHost.Colliders())
-				if ((layerMask & (1 << c.gameObject.layer)) != 0 && (raycastsHitTriggers || !c.isTrigger) && c.Raycast(ray, out RaycastHit h, distance))
+				if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Raycast(ray, out RaycastHit h, distance))
 				{ hit = h; distance = h.distance; any = true; }
 			return any;
 		}
@@ -158,8 +153,8 @@ namespace UnityEngine
 
 	public static partial class EngineHost
 	{
-		static Dictionary<(Collider, Collider), bool> touching = new Dictionary<(Collider, Collider), bool>();
-		static partial void ResetHooks() { touching = new Dictionary<(Collider, Collider), bool>(); }
+		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static partial void ResetHooks() { touching = new HashSet<(Collider, Collider)>(); }
 
 		internal static IEnumerable<Collider> Colliders() => Object.FindObjectsOfType<Collider>().Where(c => c.enabled);
 
@@ -172,7 +167,7 @@ namespace UnityEngine
 				r.pendingVelocity = Vector3.zero;
 				if (r.isKinematic) continue;
 				foreach (ConstantForce f in r.GetComponents<ConstantForce>())
-					if (f.enabled) dv += (f.force + r.transform.TransformDirection(f.relativeForce)) / r.mass * dt;
+					if (f.enabled) dv += f.force / r.mass * dt;
 				r.velocity = (r.velocity + dv + (r.useGravity ? Physics.gravity * dt : Vector3.zero)) * Math.Max(0, 1 - r.drag * dt);
 				r.angularVelocity *= Math.Max(0, 1 - r.angularDrag * dt);
 				r.transform.position += r.velocity * dt;
@@ -181,7 +176,7 @@ namespace UnityEngine
 			}
 			Collider[] all = Colliders().ToArray();
 			foreach (Collider c in all) c.Shape();
-			var now = new Dictionary<(Collider, Collider), bool>();
+			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++)
 				{
@@ -189,51 +184,46 @@ namespace UnityEngine
 					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
 					bool trigger = a.isTrigger || b.isTrigger;
 					if (ra == rb || (trigger ? ra == null && rb == null : (ra == null || ra.isKinematic) && (rb == null || rb.isKinematic))) continue;
-					if (!Overlap(a, b, out Vector3 point, out Vector3 normal, out float depth)) continue;
-					now[(a, b)] = trigger;
-					bool enter = !touching.ContainsKey((a, b));
-					if (trigger) { Tell(a, "OnTriggerEnter", "OnTriggerStay", enter, b); Tell(b, "OnTriggerEnter", "OnTriggerStay", enter, a); continue; }
-					Vector3 va = ra != null ? ra.velocity : Vector3.zero, vb = rb != null ? rb.velocity : Vector3.zero;
+					if (!Overlap(a, b, out Vector3 normal, out float depth)) continue;
+					now.Add((a, b));
+					bool enter = !touching.Contains((a, b));
+					if (trigger) { if (enter) { Tell(a, "OnTriggerEnter", b); Tell(b, "OnTriggerEnter", a); } continue; }
 					float bounce = enter ? Math.Max(Bounciness(a), Bounciness(b)) : 0;
-					Bounce(ra, rb, normal, depth, bounce); Bounce(rb, ra, -normal, depth, bounce);
-					Tell(a, "OnCollisionEnter", "OnCollisionStay", enter, new Collision { collider = b, relativeVelocity = va - vb, contacts = new[] { new ContactPoint { point = point, normal = normal, thisCollider = a, otherCollider = b } } });
-					Tell(b, "OnCollisionEnter", "OnCollisionStay", enter, new Collision { collider = a, relativeVelocity = vb - va, contacts = new[] { new ContactPoint { point = point, normal = -normal, thisCollider = b, otherCollider = a } } });
-				}
-			foreach (var p in touching)
-				if (!now.ContainsKey(p.Key) && p.Key.Item1 && p.Key.Item2 && p.Key.Item1.enabled && p.Key.Item2.enabled)
-				{
-					string m = p.Value ? "OnTriggerExit" : "OnCollisionExit";
-					Tell(p.Key.Item1, m, m, true, p.Value ? (object)p.Key.Item2 : new Collision { collider = p.Key.Item2, contacts = new ContactPoint[0] });
-					Tell(p.Key.Item2, m, m, true, p.Value ? (object)p.Key.Item1 : new Collision { collider = p.Key.Item1, contacts = new ContactPoint[0] });
+					float into = Vector3.Dot((ra != null ? ra.velocity : Vector3.zero) - (rb != null ? rb.velocity : Vector3.zero), normal);
+					Bounce(ra, rb, normal, depth, bounce, into); Bounce(rb, ra, -normal, depth, bounce, into);
+					string m = enter ? "OnCollisionEnter" : "OnCollisionStay";
+					Tell(a, m, new Collision { collider = b, contacts = new[] { new ContactPoint { normal = normal } } });
+					Tell(b, m, new Collision { collider = a, contacts = new[] { new ContactPoint { normal = -normal } } });
 				}
 			touching = now;
 		}
 
 		// The message to the collider's object and, when another, its rigidbody's object.
-		static void Tell(Collider c, string enter, string stay, bool entering, object arg)
+		static void Tell(Collider c, string message, object arg)
 		{
 			var to = new List<GameObject> { c.gameObject };
 			Rigidbody r = c.attachedRigidbody;
 			if (r != null && r.gameObject != c.gameObject) to.Add(r.gameObject);
 			foreach (GameObject g in to)
 				foreach (Component m in g.GetComponents<MonoBehaviour>())
-					if (((Behaviour)m).enabled) Send(m, entering ? enter : stay, arg);
+					if (((Behaviour)m).enabled) Send(m, message, arg);
 		}
 
-		// A solid contact: the body's velocity into the other is reflected, scaled by the bounciness (the larger of the
-		// two, on the first step of the contact; none while resting), and the body is pushed out.
-		static void Bounce(Rigidbody r, Rigidbody other, Vector3 n, float depth, float bounce)
+		// A solid contact: the speed at which the two bodies close (into, along n from b toward a) is reflected,
+		// scaled by the bounciness (the larger of the two, on the first step of the contact; none while resting), and
+		// the body is pushed out; two moving bodies share both halves alike.
+		static void Bounce(Rigidbody r, Rigidbody other, Vector3 n, float depth, float bounce, float into)
 		{
 			if (r == null || r.isKinematic) return;
-			float into = Vector3.Dot(r.velocity, n);
-			if (into < 0) r.velocity -= (1 + bounce) * into * n;
-			r.transform.position += n * (other != null && !other.isKinematic ? depth / 2 : depth);
+			float share = other != null && !other.isKinematic ? 0.5f : 1;
+			if (into < 0) r.velocity -= share * (1 + bounce) * into * n;
+			r.transform.position += n * share * depth;
 		}
 		static float Bounciness(Collider c) => (c.material ?? c.sharedMaterial)?.bounciness ?? 0;
 		// Overlap of two shapes; normal points from b toward a, depth is how far a must move along it to part.
-		static bool Overlap(Collider a, Collider b, out Vector3 point, out Vector3 normal, out float depth)
+		static bool Overlap(Collider a, Collider b, out Vector3 normal, out float depth)
 		{
-			point = normal = Vector3.zero; depth = 0;
+			normal = Vector3.zero; depth = 0;
 			if (a.wRadius > 0 || b.wRadius > 0)
 			{
 				bool flip = a.wRadius <= 0;
@@ -244,7 +234,6 @@ namespace UnityEngine
 				if (dist < 1e-6f) { d = s.wCenter - o.wCenter; if (d.sqrMagnitude < 1e-12f) d = Vector3.up; }
 				normal = d.normalized * (flip ? -1 : 1);
 				depth = reach - dist;
-				point = s.wCenter - d.normalized * s.wRadius;
 				return true;
 			}
 			Bounds ba = a.bounds, bb = b.bounds;
@@ -255,7 +244,6 @@ namespace UnityEngine
 				float up = bb.max[i] - ba.min[i], down = ba.max[i] - bb.min[i];
 				if (Math.Min(up, down) < depth) { depth = Math.Min(up, down); normal = Vector3.zero; normal[i] = up < down ? 1 : -1; }
 			}
-			point = (Vector3.Max(ba.min, bb.min) + Vector3.Min(ba.max, bb.max)) * 0.5f;
 			return true;
 		}
 	}

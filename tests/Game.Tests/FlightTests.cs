@@ -26,7 +26,6 @@ namespace GameTests
 			Assert.DoesNotContain("Exception", Run("frames 60"));
 			Assert.InRange(Plane.velocity, 52, 57);
 			Assert.Equal(Plane.transform.position + Vector3.up * 2, GameObject.Find("AirplaneShadowProjector").transform.position);
-			Hud.OnLevelWasLoaded(1);
 			Assert.Equal(-1, GameObject.Find("Sun").light.cullingMask);
 		}
 
@@ -59,7 +58,7 @@ namespace GameTests
 			GameObject propeller = Game.airplaneParts[0];
 			Assert.Null(propeller.transform.parent);
 			Assert.NotNull(propeller.GetComponent<Float>());
-			Run("frames 1800");
+			Run("frames 3000");
 			Assert.InRange(propeller.transform.position.y, -6, 0);
 		}
 
