@@ -5,7 +5,6 @@ using UCodedInputStream = PlayerIOClient.Internal.identifier1069;
 using UCodedSize = PlayerIOClient.Internal.identifier1070;
 using UWireType = PlayerIOClient.Internal.identifier1049;
 using KeyValueConverter = PlayerIOClient.Internal.identifier117.identifier29;
-using KeyValue = PlayerIOClient.Internal.identifier117.identifier129;
 namespace PlayerIOClient.Internal
 {
 	public abstract partial class identifier117

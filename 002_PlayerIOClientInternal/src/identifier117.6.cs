@@ -1,4 +1,3 @@
-using identifier187 = PlayerIOClient.Internal.identifier117.PlayerIOAddress;
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
         

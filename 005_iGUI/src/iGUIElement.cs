@@ -398,14 +398,9 @@ namespace iGUI
 			Rect r = new Rect();
 			r.width = inputValueToRectValue(containerRect.width, positionAndSize.width);
 			r.height = inputValueToRectValue(containerRect.height, positionAndSize.height);
-			r.x = containerRect.x + alignValue(containerRect.width - r.width, positionAndSize.x);
-			r.y = containerRect.y + alignValue(containerRect.height - r.height, positionAndSize.y);
+			r.x = containerRect.x + inputValueToRectValue(containerRect.width - r.width, positionAndSize.x);
+			r.y = containerRect.y + inputValueToRectValue(containerRect.height - r.height, positionAndSize.y);
 			return r;
-		}
-
-		private static float alignValue(float freeSpace, float input)
-		{
-			return (input > -2f && input < 2f) ? freeSpace * input : input;
 		}
 
 		public static float inputValueToRectValue(float parentValue, float inputValue)

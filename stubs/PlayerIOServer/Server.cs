@@ -186,8 +186,7 @@ public class PlayerIOServer
 		});
 		On<M.identifier644>(415, (r, _) =>
 		{
-			string key = Guid.NewGuid().ToString("N");
-			return new M.identifier648 { identifier649 = key, identifier650 = "http://127.0.0.1:" + port + "/captcha/" + key };
+			return new M.identifier648 { identifier649 = Guid.NewGuid().ToString("N") };
 		});
 		On<M.identifier652>(418, (r, _) =>
 		{

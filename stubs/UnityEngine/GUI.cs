@@ -421,6 +421,7 @@ namespace UnityEngine
 				scroll.y = Mathf.Clamp(scroll.y + e.delta.y * 20, 0, Math.Max(0, view.height - r.height));
 				e.Use();
 			}
+			scroll = new Vector2(Mathf.Clamp(scroll.x, 0, Math.Max(0, view.width - r.width)), Mathf.Clamp(scroll.y, 0, Math.Max(0, view.height - r.height)));
 			Record("ScrollView", r, null);
 			PushClip(r, r.position - scroll - view.position);
 			return scroll;

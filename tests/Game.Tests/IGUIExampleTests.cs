@@ -18,10 +18,10 @@ namespace GameTests
 			Assert.Contains("intV ValueChange 20", log);
 			Assert.Contains("floatH ValueChange 1.00", log);
 			Assert.Contains("floatV ValueChange 1.00", log);
-			Assert.Matches(@"knob ValueChange (\d+)", log);
+			Assert.Contains("knob ValueChange 85", log);
 			Assert.Contains("toggle ValueChange True", log);
 			Assert.Contains("list ValueChange green", log);
-			Assert.DoesNotContain("gauge 0 ", log);
+			Assert.Contains("power 0.85 gauge 85", log);
 			Assert.Matches(@"Box \[.*\] box.*\n  Box \[.*\] panel.*\n  Box \[.*\] gradient", log);
 		}
 
@@ -36,10 +36,11 @@ namespace GameTests
 		[Fact]
 		public void ScrollSlidesAndTimedElementsMoveAndComplete()
 		{
-			string log = Run("frames 3;send iGUIExample page 2;frames 2;" + Drag("180 15", "110 15") + Drag("80 40", "40 20") + "frames 60;send iGUIExample report");
+			Assert.Contains("scroll (40.0, 20.0) slides 1", Run("frames 3;send iGUIExample page 2;frames 2;" + Drag("180 15", "110 15") + Drag("80 40", "40 20") + "send iGUIExample report"));
+			string log = Run("frames 60;send iGUIExample report");
 			Assert.Contains("slides PanelChange 1", log);
 			Assert.Contains("box image frameB", log);
-			Assert.Contains("scroll (40.0, 20.0) slides 1", log);
+			Assert.DoesNotContain("scroll (40.0, 20.0)", log); // let go, it coasts on
 			log = Run("click showLoading;frames 2;dump;frames 300;dump;send iGUIExample report");
 			Assert.Contains("showLoading Click True", log);
 			Assert.Matches(@"Label \[.*\] 1-LoadingIndicator", log);
@@ -79,9 +80,8 @@ namespace GameTests
 		[Fact]
 		public void TapAndSwipeAreRecognised()
 		{
-			string log = Run("frames 3;tap 240 300;frames 2;" + Drag("400 300", "300 300") + Drag("240 300", "240 200"));
-			foreach (string g in new[] { "SingleTap", "SwipeLeft", "SwipeUp" }) Assert.Contains("gesture " + g + "\n", log);
-			Assert.DoesNotContain("SwipeDown", log);
+			string log = Run("frames 3;tap 240 300;frames 2;" + Drag("400 300", "300 300") + Drag("240 300", "240 200") + Drag("100 280", "130 300"));
+			Assert.EndsWith("\ngesture SingleTap\ngesture SwipeLeft\ngesture SwipeUp\n", log);
 		}
 	}
 }

@@ -97,8 +97,9 @@ namespace GameTests
 		public void ADragScrollsTheRowsWithoutOpeningOne()
 		{
 			Loaded();
-			string log = Run("touch down 0 240 140;touch move 0 240 100;touch move 0 240 60;touch move 0 240 20;touch up 0 240 20;frames 60;dump");
-			Assert.Contains("Label [55,3 425x45] \"Harbor Dash\"", log);
+			// The drag starts and ends on the Stone Puzzle row, so only the drag keeps it from opening.
+			string log = Run("touch down 0 240 130;touch move 0 240 127;touch move 0 240 124;touch up 0 240 124;frames 60;dump");
+			Assert.Contains("Label [55,24 425x45] \"Harbor Dash\"", log);
 			Assert.DoesNotContain("OpenURL", log);
 		}
 	}

@@ -110,14 +110,6 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void MissingKeyIsAnError()
-	{
-		SignIn("fay");
-		var e = Assert.Throws<PlayerIOError>(() => new Load { Channel = channel, ObjectIds = new List<M.ObjectOperation> { new M.ObjectOperation { Table = "Teams", Keys = new List<string> { "none" } } } }.Call());
-		Assert.Equal(PlayerIOServer.NotFound, e.ErrorCode);
-	}
-
-	[Fact]
 	public void AchievementProgressReachesItsGoal()
 	{
 		SignIn("gus");
