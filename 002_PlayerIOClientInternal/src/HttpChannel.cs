@@ -70,10 +70,11 @@ namespace PlayerIOClient.Internal
                 {
                     output = Call<TIn, TOut, TErr>(method, args);
                 }
-                catch (TErr e)
+                catch (System.Exception e)
                 {
+                    // A reply that can't be read reaches the error callback too.
                     if (onError != null)
-                        onError(e);
+                        onError(e as TErr ?? (TErr)Error<TErr>(0, e.Message));
                     return;
                 }
                 if (onSuccess != null)
