@@ -27,11 +27,7 @@ namespace iGUI
 		{
 			if(root == null) return;
 
-			rect = generateRect(containerRect, positionAndSize);
-			m_center = getRectCenter(rect);
-			scaledRect = iGUIUtil.scaleRect(rect, root.dpiCenter, root.dpiScale);
-			scaledCenter = iGUIUtil.scalePoint(m_center, root.dpiCenter, root.dpiScale);
-
+			placeRect();
 			fetchItems(ignoreDisabledElements);
 			initItems();
 

@@ -142,12 +142,17 @@ namespace iGUI
 		{
 			if(root == null) return;
 
+			placeRect();
+			afterInit();
+		}
+
+		// The rect in the container, its centre, and both scaled by the root's dpi.
+		protected void placeRect()
+		{
 			rect = generateRect(containerRect, positionAndSize);
 			m_center = getRectCenter(rect);
 			scaledRect = iGUIUtil.scaleRect(rect, root.dpiCenter, root.dpiScale);
 			scaledCenter = iGUIUtil.scalePoint(m_center, root.dpiCenter, root.dpiScale);
-
-			afterInit();
 		}
 
 		/// <summary>

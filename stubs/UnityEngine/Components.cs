@@ -97,11 +97,8 @@ namespace UnityEngine
 
 	public partial class ParticleSystem : Component
 	{
-		bool playing;
-		public void Play() => Play(true);
-		public void Play(bool withChildren) { playing = true; }
-		public void Stop() => Stop(true);
-		public void Stop(bool withChildren) { playing = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	// Real HTTP: the request starts at once and isDone turns true when the answer is in. A setting,

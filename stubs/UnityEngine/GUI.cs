@@ -199,7 +199,7 @@ namespace UnityEngine
 		static readonly Dictionary<int, string> controlNames = new Dictionary<int, string>();
 		static string nextControlName, focusRequest;
 		static GUISkin defaultSkin, skinValue;
-		static Rect windowRect; static int windowDragId, windowDepth;
+		static Rect windowRect; static int windowDepth;
 		// Windows get mouse events before the rest of the GUI, as Unity's do: a first pass lets only window contents take
 		// the event (a press on a window is taken by it), and the rest sees it only when no window did.
 		static bool windowPass;
@@ -450,7 +450,7 @@ namespace UnityEngine
 			int id = NewId();
 			Event e = Event.current;
 			if (Ignored) return;
-			if (e.type == EventType.MouseDown && Hit(r)) { GUIUtility.hotControl = windowDragId = id; e.Use(); }
+			if (e.type == EventType.MouseDown && Hit(r)) { GUIUtility.hotControl = id; e.Use(); }
 			else if (e.type == EventType.MouseDrag && GUIUtility.hotControl == id) { windowRect.position += e.delta; e.Use(); }
 			else if (e.type == EventType.MouseUp && GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
 		}
