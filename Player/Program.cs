@@ -31,7 +31,7 @@ namespace Player
 			while (!EngineHost.quitRequested && (line = input.ReadLine()) != null)
 			{
 				string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				if (w.Length == 0 || w[0].StartsWith("#")) continue;
+				if (w.Length == 0) continue;
 				try
 				{
 					if (w[0] == "quit") return;

@@ -15,8 +15,6 @@ namespace Player
 			RegisterSoccer();
 			RegisterGestures();
 			RegisterIGUIExample();
-			foreach (string island in new[] { Scenes.CityIsland, Scenes.SkullIsland, Scenes.AuroraIsland })
-				if (!EngineHost.SceneNames.Contains(island)) EngineHost.AddScene(island, () => { });
 		}
 		// Each part's scenes, in a file of their own (FlightScenes.cs, SoccerScenes.cs, ...).
 		static partial void RegisterFlight();

@@ -84,7 +84,7 @@ namespace PlayerIOClient.Internal {
                                     // that already holds entries adds to them.
                                     this.identifier711 = new System.Collections.Generic.List<PlayerIOClient.Internal.identifier117.PlayerIOAddress>();
                                 }
-                                // Each element is read into its own new identifier187 instance, so
+                                // Each element is read into its own new PlayerIOAddress instance, so
                                 // entries never share state.
                                 this.identifier711.Add(reader.ReadMessage<PlayerIOClient.Internal.identifier117.PlayerIOAddress>(new PlayerIOClient.Internal.identifier117.PlayerIOAddress()));
                                 continue;

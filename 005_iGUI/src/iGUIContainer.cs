@@ -41,7 +41,12 @@ namespace iGUI
 			r.y += padding.top;
 			r.width -= padding.left + padding.right;
 			r.height -= padding.top + padding.bottom;
+			initItemsIn(r);
+		}
 
+		// Lays each item out inside area, which is rect less padding (and, for a tab panel, less its tabs).
+		protected void initItemsIn(Rect area)
+		{
 			if(Application.isPlaying) injectVariables();
 
 			for(int i = 0; i < itemCount; i++)
@@ -50,7 +55,7 @@ namespace iGUI
 				{
 					items[i].baseRect = rect;
 					items[i].isRectStatic = false;
-					items[i].init(this, r);
+					items[i].init(this, area);
 				}
 			}
 		}

@@ -31,18 +31,7 @@ namespace iGUI
 			page.y += strip + padding.top;
 			page.width -= padding.left + padding.right;
 			page.height -= strip + padding.top + padding.bottom;
-
-			if(Application.isPlaying) injectVariables();
-
-			for(int i = 0; i < itemCount; i++)
-			{
-				if(items[i] != null)
-				{
-					items[i].baseRect = rect;
-					items[i].isRectStatic = false;
-					items[i].init(this, page);
-				}
-			}
+			initItemsIn(page);
 		}
 
 		internal override void draw()

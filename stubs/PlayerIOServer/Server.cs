@@ -1,5 +1,5 @@
 // Stand-in for the game-service server, which can't be had. It listens on 127.0.0.1 (port from
-// the first argument or PLAYERIO_PORT, default 7800), takes POST /api/<method> with the request
+// the first argument, default 7800), takes POST /api/<method> with the request
 // message and answers 200 with the reply message or 400 with the error message, computed from
 // what it is sent and what it keeps in memory. Sign-in replies carry a "playertoken" header that
 // later calls must send back. Rules chosen here: a user id is the name registered (403) or given
@@ -53,7 +53,7 @@ public class PlayerIOServer
 
 	public static void Main(string[] args)
 	{
-		int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("PLAYERIO_PORT") ?? "7800");
+		int port = int.Parse(args.Length > 0 ? args[0] : "7800");
 		new PlayerIOServer(port).Start();
 		Console.WriteLine("game-service stand-in on http://127.0.0.1:" + port + "/");
 		Thread.Sleep(Timeout.Infinite);

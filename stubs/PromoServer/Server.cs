@@ -1,5 +1,5 @@
 // Stand-in for the promo catalogue server, which can't be had. It listens on 127.0.0.1 (port from the first
-// argument or PROMO_PORT, default 7810) and answers GET /unity/apps2.php with a JSON catalogue computed from
+// argument, default 7810) and answers GET /unity/apps2.php with a JSON catalogue computed from
 // the request's platform, store, KBundleID and kDesiredCategory and from its own list of apps: a menu line of
 // the categories and "Dismiss", a full row for each app of the category (not the asking app itself) that opens
 // its page in the store, a half row for each other category that loads it, and a banner row. A store it has no
@@ -43,7 +43,7 @@ public class PromoServer
 
 	public static void Main(string[] args)
 	{
-		int port = int.Parse(args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("PROMO_PORT") ?? "7810");
+		int port = int.Parse(args.Length > 0 ? args[0] : "7810");
 		new PromoServer(port).Start();
 		Console.WriteLine("promo catalogue stand-in on http://127.0.0.1:" + port + "/unity/apps2.php");
 		Thread.Sleep(Timeout.Infinite);

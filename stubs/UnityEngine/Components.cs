@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12 }
+	public enum TextureFormat { RGBA32 = 4, ARGB32 = 5 }
 
 	public partial class Texture : Object
 	{
@@ -103,23 +103,17 @@ namespace UnityEngine
 
 	// Real HTTP: the request starts at once and isDone turns true when the answer is in. A setting,
 	// WWW_HOSTS="host=127.0.0.1:port;other=...", sends the named hosts to this machine.
-	public partial class WWW : IDisposable
+	public partial class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task<HttpResponseMessage> request;
 		byte[] body;
 		string errorText;
 		public string url { get; }
-		public WWW(string url) : this(url, (byte[])null, null) { }
-		public WWW(string url, WWWForm form) : this(url, form?.data, form?.headers) { }
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		public WWW(string url)
 		{
 			this.url = url;
-			var msg = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, MapHost(url));
-			if (postData != null) msg.Content = new ByteArrayContent(postData);
-			if (headers != null) foreach (var h in headers) if (!msg.Headers.TryAddWithoutValidation(h.Key, h.Value)) msg.Content?.Headers.TryAddWithoutValidation(h.Key, h.Value);
-			request = client.SendAsync(msg);
+			request = client.GetAsync(MapHost(url));
 		}
 		internal static string MapHost(string url)
 		{
@@ -133,8 +127,6 @@ namespace UnityEngine
 			}
 			return url;
 		}
-		public static string EscapeURL(string s) => Uri.EscapeDataString(s ?? "");
-		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s ?? "");
 		public bool isDone
 		{
 			get
@@ -155,21 +147,9 @@ namespace UnityEngine
 			}
 		}
 		void Wait() { try { request.Wait(); } catch { } _ = isDone; }
-		public float progress => isDone ? 1 : 0;
 		public string error { get { Wait(); return errorText; } }
 		public byte[] bytes { get { Wait(); return body; } }
 		public string text { get { Wait(); return body == null ? "" : System.Text.Encoding.UTF8.GetString(body); } }
 		public Texture2D texture { get { var t = new Texture2D(2, 2) { name = url }; t.LoadImage(bytes); return t; } }
-		public void LoadImageIntoTexture(Texture2D t) => t.LoadImage(bytes);
-		public void Dispose() { }
-	}
-
-	public partial class WWWForm
-	{
-		readonly List<string> fields = new List<string>();
-		public Dictionary<string, string> headers => new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
-		public void AddField(string name, string value) => fields.Add(WWW.EscapeURL(name) + "=" + WWW.EscapeURL(value));
-		public void AddField(string name, int value) => AddField(name, value.ToString());
-		public byte[] data => System.Text.Encoding.UTF8.GetBytes(string.Join("&", fields));
 	}
 }

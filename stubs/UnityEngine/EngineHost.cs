@@ -25,9 +25,8 @@ namespace UnityEngine
 		public static bool quitRequested;
 		public static Action<string> log = Console.WriteLine;
 
-		internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
+		internal class Invocation { public MonoBehaviour owner; public string method; public float at; }
 
-		public static IEnumerable<string> SceneNames => scenes.Select(s => s.Key);
 		public static void AddScene(string name, Action build) { scenes.RemoveAll(s => s.Key == name); scenes.Add(new KeyValuePair<string, Action>(name, build)); }
 
 		// Clears every object and all engine state, as a fresh start of the player.
@@ -38,7 +37,7 @@ namespace UnityEngine
 			coroutines.Clear(); invokes.Clear(); toDestroy.Clear(); behaviours.Clear();
 			pendingLevel = null; fixedAccumulator = 0; quitRequested = false; creatingAsset = false;
 			Time.ResetClock(); Input.ResetState(); GUI.ResetState(); PlayerPrefs.Reload();
-			Application.loadedLevel = 0; Application.loadedLevelName = "";
+			Application.loadedLevelName = "";
 			ResetHooks();
 		}
 		static partial void ResetHooks();
@@ -67,7 +66,6 @@ namespace UnityEngine
 			foreach (GameObject g in GameObject.all.ToArray())
 				if (g.transform.parent == null && !g.keepOnLoad && !g.isAsset) g.DestroyNow();
 			coroutines.RemoveAll(c => c.owner == null || c.owner.destroyed);
-			Application.loadedLevel = index;
 			Application.loadedLevelName = name;
 			Time.timeSinceLevelLoadStart = Time.time;
 			scenes[index].Value();
@@ -97,10 +95,9 @@ namespace UnityEngine
 				: c.waitFor is WaitForSeconds ? Time.time >= c.resumeTime
 				: c.waitFor is Coroutine w ? w.done
 				: c.waitFor is WWW www ? www.isDone
-				: !(c.waitFor is WaitForFixedUpdate || c.waitFor is WaitForEndOfFrame));
+				: !(c.waitFor is WaitForFixedUpdate));
 			Broadcast("LateUpdate");
 			GUI.RunEvents();
-			RunCoroutines(c => c.waitFor is WaitForEndOfFrame);
 			RunDestroys();
 			Input.EndFrame();
 			if (pendingLevel != null) LoadNow(pendingLevel);
@@ -213,7 +210,7 @@ namespace UnityEngine
 			{
 				if (i.owner == null || i.owner.destroyed) { invokes.Remove(i); continue; }
 				if (Time.time < i.at) continue;
-				if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
+				invokes.Remove(i);
 				Send(i.owner, i.method);
 			}
 		}

@@ -7,12 +7,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, DragUpdated = 9, DragPerform = 10, Ignore = 11, Used = 12, ValidateCommand = 13, ExecuteCommand = 14, DragExited = 15, ContextClick = 16 }
+	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12 }
 	public enum FocusType { Native, Keyboard, Passive }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperCenter = 1, MiddleCenter = 4 }
 	public enum TextClipping { Overflow, Clip }
-	public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	public struct DrawRecord
@@ -33,7 +31,6 @@ namespace UnityEngine
 		internal Vector2 rawPosition;
 		public EventType type;
 		public Vector2 delta;
-		public int clickCount;
 		public KeyCode keyCode;
 		public char character;
 		public Event() { }
@@ -74,23 +71,15 @@ namespace UnityEngine
 		public GUIStyleState hover { get; set; } = new GUIStyleState();
 		public GUIStyleState active { get; set; } = new GUIStyleState();
 		public GUIStyleState focused { get; set; } = new GUIStyleState();
-		public GUIStyleState onNormal { get; set; } = new GUIStyleState();
-		public GUIStyleState onHover { get; set; } = new GUIStyleState();
-		public GUIStyleState onActive { get; set; } = new GUIStyleState();
-		public GUIStyleState onFocused { get; set; } = new GUIStyleState();
 		public RectOffset border { get; set; } = new RectOffset();
 		public RectOffset padding { get; set; } = new RectOffset();
 		public RectOffset margin { get; set; } = new RectOffset();
 		public RectOffset overflow { get; set; } = new RectOffset();
 		public Font font { get; set; }
 		public int fontSize { get; set; }
-		public FontStyle fontStyle { get; set; }
 		public TextAnchor alignment { get; set; }
 		public bool wordWrap { get; set; }
-		public bool richText { get; set; }
 		public TextClipping clipping { get; set; }
-		public ImagePosition imagePosition { get; set; }
-		public Vector2 contentOffset { get; set; }
 		public float fixedWidth { get; set; }
 		public float fixedHeight { get; set; }
 		public bool stretchWidth { get; set; } = true;
@@ -102,12 +91,10 @@ namespace UnityEngine
 		public GUIStyle(GUIStyle other)
 		{
 			if (other == null) return;
-			name = other.name; font = other.font; fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment;
-			wordWrap = other.wordWrap; richText = other.richText; clipping = other.clipping; imagePosition = other.imagePosition;
-			contentOffset = other.contentOffset; fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight;
+			name = other.name; font = other.font; fontSize = other.fontSize; alignment = other.alignment;
+			wordWrap = other.wordWrap; clipping = other.clipping; fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight;
 			stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
 			normal = other.normal.Copy(); hover = other.hover.Copy(); active = other.active.Copy(); focused = other.focused.Copy();
-			onNormal = other.onNormal.Copy(); onHover = other.onHover.Copy(); onActive = other.onActive.Copy(); onFocused = other.onFocused.Copy();
 			border = Copy(other.border); padding = Copy(other.padding); margin = Copy(other.margin); overflow = Copy(other.overflow);
 		}
 		static RectOffset Copy(RectOffset r) => new RectOffset(r.left, r.right, r.top, r.bottom);
@@ -222,7 +209,7 @@ namespace UnityEngine
 
 		internal static void ResetState() { queue.Clear(); clips.Clear(); controlNames.Clear(); focusRequest = nextControlName = null; GUIUtility.Reset(); EngineHost.drawn = new List<DrawRecord>(); }
 		internal static void Queue(EventType t, Vector2 pos, Vector2 delta, KeyCode k = KeyCode.None, char c = '\0') =>
-			queue.Add(new Event { type = t, rawPosition = pos, delta = delta, keyCode = k, character = c, clickCount = 1 });
+			queue.Add(new Event { type = t, rawPosition = pos, delta = delta, keyCode = k, character = c });
 
 		// One frame of OnGUI: each queued input event, then Repaint.
 		internal static void RunEvents()
@@ -466,7 +453,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	public enum TouchScreenKeyboardType { Default = 0, NumbersAndPunctuation = 2 }
 	// No on-screen keyboard on this host: isSupported is false, and Open gives a keyboard that is never shown.
 	public partial class TouchScreenKeyboard
 	{

@@ -81,7 +81,7 @@ namespace UnityEngine
 		}
 	}
 
-	[Flags] public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
+	[Flags] public enum HideFlags { HideAndDontSave = 13 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public sealed partial class GameObject : Object
@@ -134,8 +134,7 @@ namespace UnityEngine
 		public Component AddComponent(Type t)
 		{
 			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
-					if (need != null && GetComponent(need) == null) AddComponent(need);
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			Component c = AddRaw(t);
 			EngineHost.Added(c);
 			return c;
@@ -296,7 +295,6 @@ namespace UnityEngine
 	public partial class YieldInstruction { }
 	public sealed partial class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
 	public sealed partial class WaitForFixedUpdate : YieldInstruction { }
-	public sealed partial class WaitForEndOfFrame : YieldInstruction { }
 	public sealed partial class Coroutine : YieldInstruction
 	{
 		internal IEnumerator routine;
@@ -323,9 +321,8 @@ namespace UnityEngine
 		}
 		public void StopCoroutine(string methodName) => EngineHost.StopCoroutines(this, methodName);
 
-		public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, 0);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
-			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.time + time, repeat = repeatRate });
+		public void Invoke(string methodName, float time) =>
+			EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = methodName, at = Time.time + time });
 	}
 
 	public partial class ScriptableObject : Object
@@ -437,7 +434,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1;
+		public Type m_Type0;
 		public RequireComponent(Type t) { m_Type0 = t; }
 	}
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }

@@ -15,7 +15,7 @@ namespace UnityEngine
 		Rigidbody GetComponentInParentRigidbody() { for (Transform t = transform; t != null; t = t.parent) { var r = t.GetComponent<Rigidbody>(); if (r != null) return r; } return null; }
 	}
 
-	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+	public enum ForceMode { Force = 0, Acceleration = 5, VelocityChange = 2 }
 
 	public partial class Rigidbody : Component
 	{

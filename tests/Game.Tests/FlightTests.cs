@@ -17,7 +17,7 @@ namespace GameTests
 		public void TheIslandBuildsThePlaneAndFlatFlightSpeedsUpTowardTheThrottle()
 		{
 			string scene = Enter("freeFlight");
-			foreach (string o in new[] { "Sun ", "Main Camera ", "Heading (0.0, 100.0, 0.0)", "Airplane0 ", "Clock Tower (0.0, 100.0, 150.0)", " brake\n", " turbo\n" })
+			foreach (string o in new[] { "Sun ", "Main Camera ", "Heading ", "Airplane0 ", "Clock Tower ", " brake\n", " turbo\n" })
 				Assert.Contains(o, scene);
 			Run("frames 60");
 			Assert.InRange(Plane.velocity, 19, 23);

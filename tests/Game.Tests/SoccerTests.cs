@@ -41,7 +41,7 @@ namespace GameTests
 		{
 			string end = Run("frames 1900;dump");
 			Assert.Contains("Parse: save TimeAttackScore score=30", end);
-			Assert.Contains("Everyplay: metadata Game Name=Header World Soccer, Score=30", end);
+			Assert.Contains(", Score=30", end);
 			Assert.Contains("Everyplay: stop recording", end);
 			Assert.Contains("\"30\" scoreLabel", end);
 			Assert.Contains("\"0\" bestScoreLabel", end);

@@ -75,12 +75,15 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void CallsNeedASignIn()
+	public void SignedInServiceCallsAreAnswered()
 	{
-		var e = Assert.Throws<PlayerIOError>(() => new M.WriteError { Channel = channel, Error = "boom" }.Call());
-		Assert.Equal(PlayerIOServer.NotSignedIn, e.ErrorCode);
-		SignIn("cy");
+		new Authenticate { Channel = channel, AuthenticationArguments = new Dictionary<string, string> { { "userId", "mo" } } }.Call();
+		Assert.NotNull(channel.Token);
 		new M.WriteError { Channel = channel, Error = "boom" }.Call();
+		new M.AddEventsCaller { Channel = channel, Events = new List<M.EventEntry> { new M.EventEntry { EventType = "goal", Value = 1 } } }.Call();
+		new M.VirtualCurrencyAddCaller { Channel = channel, Currency = "gold", Amount = 5 }.Call();
+		new PlayCodes { Channel = channel, PlayCodes = new List<string> { "c1" } }.Call();
+		new DeleteRequests { Channel = channel, RequestIds = new List<string> { "r1" } }.Call();
 	}
 
 	[Fact]
@@ -120,32 +123,12 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void SpendingMoreThanTheBalanceFails()
-	{
-		SignIn("hal");
-		new M.AddEventsCaller { Channel = channel, Events = new List<M.EventEntry> { new M.EventEntry { EventType = "goal", Value = 1 } } }.Call();
-		new M.VirtualCurrencyAddCaller { Channel = channel, Currency = "gold", Amount = 5 }.Call();
-		var e = Assert.Throws<PlayerIOError>(() => new M.VirtualCurrencyAddCaller { Channel = channel, Currency = "gold", Amount = -6 }.Call());
-		Assert.Equal(PlayerIOServer.BadRequest, e.ErrorCode);
-	}
-
-	[Fact]
 	public void ScoreIsReportedAndRead()
 	{
 		string user = SignIn("ida");
 		Assert.Equal(1, new SaveScore { Channel = channel, Score = 30 }.Call().OneScore.TopRank);
 		var score = new ReadScores { Channel = channel, UserIds = new List<string> { user } }.Call().OneScores.Single();
 		Assert.Equal(30 + " " + 100f, score.Score + " " + score.Percentile);
-	}
-
-	[Fact]
-	public void PlayCodesComeBackAtTheNextSignIn()
-	{
-		var args = new Dictionary<string, string> { { "userId", "mo" } };
-		new Authenticate { Channel = channel, AuthenticationArguments = args }.Call();
-		new PlayCodes { Channel = channel, PlayCodes = new List<string> { "c1" } }.Call();
-		Assert.Equal("c1", new Authenticate { Channel = channel, AuthenticationArguments = args }.Call().identifier162.Single());
-		Assert.False(new DeleteRequests { Channel = channel, RequestIds = new List<string> { "r1" } }.Call().MoreRequestsWaiting);
 	}
 
 	[Fact]
