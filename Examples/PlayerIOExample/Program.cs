@@ -5,7 +5,7 @@ using PlayerIOClient;
 using PlayerIOClient.Internal;
 using M = PlayerIOClient.Internal.identifier117;
 
-// Signs in, creates and lists a room, saves and loads an object, reports and reads a score, and
+// Signs in, creates, updates and lists a room, saves and loads an object, reports and reads a score, and
 // shows two errors, against the server PLAYERIO_ENDPOINT names (default http://127.0.0.1:7800).
 class Register : M.identifier624<string> { public override string Convert(M.identifier610 o) { return o.identifier612; } }
 class Login : M.identifier597<string> { public override string Convert(M.identifier590 o) { return o.identifier592; } }
@@ -41,7 +41,9 @@ static class Program
 		var channel = new HttpChannel(Environment.GetEnvironmentVariable("PLAYERIO_ENDPOINT") ?? "http://127.0.0.1:7800");
 		Try("register alice", () => new Register { Channel = channel, GameId = "game", Username = "alice", Password = "secret" }.Call());
 		Try("sign in alice", () => new Login { Channel = channel, GameId = "game", UsernameOrEmail = "alice", Password = "secret" }.Call());
-		Try("create room", () => new CreateRoom { Channel = channel, RoomType = "match", Visible = true, RoomData = new Dictionary<string, string> { { "mode", "duel" } } }.Call());
+		string room = null;
+		Try("create room", () => room = new CreateRoom { Channel = channel, RoomType = "match", Visible = true, RoomData = new Dictionary<string, string> { { "mode", "duel" } } }.Call());
+		Try("set the room's mode to race", () => { new M.ProgressPrimitive { Channel = channel, ExtendedRoomId = room, Visible = 1, RoomData = new Dictionary<string, string> { { "mode", "race" } } }.Call(); return "done"; });
 		Try("list rooms", () => new ListRooms { Channel = channel, RoomType = "match" }.Call());
 		var name = new M.PropertyValueMessage { ValueType = M.ValueType.String, String = "Red Lions" };
 		Try("save Teams/alice", () => new Save { Channel = channel, CreateIfMissing = true, Changesets = new List<M.ObjectChangesMessage>

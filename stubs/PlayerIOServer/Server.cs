@@ -6,7 +6,10 @@
 // as the "userId" authentication argument (13), or comes from the token it signs in with; an
 // index (94-100) is the name of one property; 354 keeps a user's highest score and 357 the
 // lowest; achievements 277 set the progress, 280 add to it, 283 raise it, 286 complete it;
-// play codes sent with 244 come back once as the new play codes of the next sign-in by 13.
+// play codes sent with 244 come back once as the new play codes of the next sign-in by 13;
+// 40 and 53 name a room by its id: 40 sets its player count and closed flag (a closed room
+// refuses joins), 53 its visibility (any non-zero value shows it) and replaces its data; only
+// sign-in (10, 13, 400-424) and joining a cluster (504) need no token.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,7 +30,7 @@ public class PlayerIOServer
 		public Fail(int code, string message) : base(message) { Code = code; }
 	}
 
-	class Room { public string Type; public bool Visible; public int Users; public bool Dev; public List<M.identifier129> Data; }
+	class Room { public string Type; public bool Visible, Closed; public int Users; public bool Dev; public List<M.identifier129> Data; }
 	class Stored { public int Version; public uint Creator; public List<M.PropertyChangeMessage> Properties = new List<M.PropertyChangeMessage>(); }
 	class Achievement { public string Title, Description; public uint Goal; }
 
@@ -43,6 +46,7 @@ public class PlayerIOServer
 	readonly Dictionary<string, int> achievementVersions = new Dictionary<string, int>();
 	readonly Dictionary<string, List<string>> playCodes = new Dictionary<string, List<string>>();
 	readonly Dictionary<(string, string), int> counters = new Dictionary<(string, string), int>();
+	readonly Dictionary<string, string> inviters = new Dictionary<string, string>();
 	readonly Dictionary<string, Achievement> achievements = new Dictionary<string, Achievement>
 	{
 		{ "firstwin", new Achievement { Title = "First win", Description = "Win a match", Goal = 1 } },
@@ -104,7 +108,7 @@ public class PlayerIOServer
 			{
 				if (!methods.ContainsKey(method))
 					throw new Fail(BadRequest, "Unknown method " + method);
-				if (!tokens.TryGetValue(token ?? "", out user) && method != 13 && (method < 400 || method > 424))
+				if (!tokens.TryGetValue(token ?? "", out user) && method != 10 && method != 13 && method != 504 && (method < 400 || method > 424))
 					throw new Fail(NotSignedIn, "Not signed in");
 				Console.WriteLine("method " + method + (user == null ? "" : " for " + user));
 				methods[method](body.ToArray(), user).Serialize(writer, new object());
@@ -146,6 +150,7 @@ public class PlayerIOServer
 
 	void SignIn()
 	{
+		On<M.identifier120>(10, (r, _) => new M.identifier132());
 		On<M.identifier146>(13, (r, _) =>
 		{
 			string user = Arg(r.identifier149, "userId");
@@ -218,11 +223,19 @@ public class PlayerIOServer
 		return id;
 	}
 
-	string JoinRoom(string id)
+	Room Find(string id)
 	{
 		Room room;
 		if (!rooms.TryGetValue(id ?? "", out room))
 			throw new Fail(NotFound, "No room " + id);
+		return room;
+	}
+
+	string JoinRoom(string id)
+	{
+		Room room = Find(id);
+		if (room.Closed)
+			throw new Fail(Conflict, "Room " + id + " is closed");
 		room.Users++;
 		return Guid.NewGuid().ToString("N");
 	}
@@ -243,6 +256,21 @@ public class PlayerIOServer
 				.Skip(r.ResultOffset).Take(r.ResultLimit > 0 ? r.ResultLimit : int.MaxValue)
 				.Select(p => new M.RoomInfo { Id = p.Key, RoomType = p.Value.Type, OnlineUsers = p.Value.Users, RoomData = p.Value.Data }).ToList()
 		});
+		On<M.ChangePrimitiveInput>(40, (r, _) =>
+		{
+			Room room = Find(r.ExtendedRoomId);
+			room.Users = r.NewPlayerCount;
+			room.Closed = r.Closed;
+			return new M.ChangePrimitiveOutput();
+		});
+		On<M.ProgressInput>(53, (r, _) =>
+		{
+			Room room = Find(r.ExtendedRoomId);
+			room.Visible = r.Visible != 0;
+			room.Data = r.RoomData ?? new List<M.identifier129>();
+			return new M.ProgressOutput();
+		});
+		On<M.identifier688>(504, (r, _) => new M.identifier703 { identifier711 = Endpoints() });
 	}
 
 	M.ObjectMessage Load(string table, string key)
@@ -426,6 +454,13 @@ public class PlayerIOServer
 			bool now = Progress(user, r.AchievementId, p => uint.MaxValue);
 			return new M.AchievementShowOutput { Achievement = Achieved(user, r.AchievementId), CompletedNow = now };
 		});
+		On<M.AchievementsGetStateMessage>(301, (r, user) => new M.AchievementsGetStateOutput());
+		On<M.AchievementGroupMemberMessage>(304, (r, user) => new M.AchievementGroupOutput());
+		On<M.InvitationActOnMessage>(307, (r, user) =>
+		{
+			inviters[user] = r.InvitingUserId;
+			return new M.InvitationActOnOutput();
+		});
 		On<M.AddEventsArgs>(311, (r, user) =>
 		{
 			foreach (var e in r.Events ?? new List<M.EventEntry>())
@@ -440,6 +475,8 @@ public class PlayerIOServer
 			counters[(user, "currency " + r.Currency)] = balance;
 			return new M.VirtualCurrencyAddOutput();
 		});
+		On<M.VirtualCurrencyGetArgs>(317, (r, user) => new M.VirtualCurrencyGetOutput());
+		On<M.VirtualCurrencyListArgs>(320, (r, user) => new M.VirtualCurrencyListOutput());
 		On<M.ProgressGetMultipleArgs>(351, (r, user) => new M.ProgressGetMultipleOutput
 		{
 			OneScores = (r.UserIds ?? new List<string>()).Where(scores.ContainsKey).Select(Score).ToList()
