@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using iGUI;
 using UnityEngine;
 
@@ -78,12 +79,22 @@ namespace Player
 				case "send":
 					GameObject g = GameObject.Find(w[1]);
 					if (g == null) output.WriteLine("no object " + w[1]);
-					else g.SendMessage(w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null, SendMessageOptions.DontRequireReceiver);
+					else g.SendMessage(w[2], w.Length > 3 ? Arg(g, w[2], string.Join(" ", w.Skip(3))) : null, SendMessageOptions.DontRequireReceiver);
 					return true;
 				case "load": EngineHost.LoadNow(w[1]); return true;
 				case "dump": Dump(output); return true;
 			}
 			return false;
+		}
+
+		// TEXT as the receiving method's one parameter type (int, float, bool), as an animation event hands a typed value;
+		// text that isn't one goes as it is.
+		static object Arg(GameObject g, string message, string text)
+		{
+			Type t = g.GetComponents<MonoBehaviour>().SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+				.FirstOrDefault(m => m.Name == message && m.GetParameters().Length == 1)?.GetParameters()[0].ParameterType;
+			try { return t != null && t.IsPrimitive ? Convert.ChangeType(text, t, CultureInfo.InvariantCulture) : text; }
+			catch (Exception e) when (e is FormatException || e is OverflowException) { return text; }
 		}
 
 		// The visible iGUI elements, in drawing order, with their screen rects.
@@ -93,13 +104,13 @@ namespace Player
 
 		static string NameOf(iGUIElement e) => string.IsNullOrEmpty(e.variableName) ? e.name : e.variableName;
 
-		// The point a click on NAME goes to: the centre of the visible element, or of the object on screen.
+		// The point a click on NAME goes to: the centre of the visible element, or of the object (no GUI element) on screen.
 		static Vector2? Find(string name)
 		{
 			iGUIElement e = Visible().LastOrDefault(x => NameOf(x) == name || x.name == name);
 			if (e != null) return e.getAbsoluteRect().center;
 			GameObject g = GameObject.Find(name);
-			if (g == null || Camera.main == null) return null;
+			if (g == null || Camera.main == null || g.GetComponent<iGUIElement>() != null) return null;
 			Vector3 s = Camera.main.WorldToScreenPoint(g.transform.position);
 			return new Vector2(s.x, UnityEngine.Screen.height - s.y);
 		}

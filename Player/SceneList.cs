@@ -28,8 +28,7 @@ namespace Player
 			titleContainer(title play options airplane upgrade achievements more facebook twitter appODay buttonListLeft buttonListRight)
 			playContainer(freeFlight collectMode backPlay)
 			-levelContainer(swipeToSelect playCityIsland playSkullIsland skullIslandCost skullIslandAccount playAuroraIsland auroraIslandCost auroraIslandAccount levelBack)
-			optionsContainer(soundCheckbox resetAchievements credits back)
-			creditsContainer(creditsBG creditsList(creditsText) closeCredits)
+			optionsContainer(soundCheckbox resetAchievements credits back creditsContainer(creditsBG creditsList(creditsText) closeCredits))
 			airplaneContainer(lastPlane selectAirplane nextPlane airplaneAccount airplaneCost)
 			upgradeContainer(getUpgrade upgradeCost upgradeAccount backUpgrade)
 			achievementsContainer(goals leaders backAchievements)
@@ -86,6 +85,11 @@ namespace Player
 			var sound = GameObject.Find("soundCheckbox").GetComponent<iGUICheckboxGroup>();
 			sound.options = new[] { "Music", "Sound FX" };
 			sound.values = new bool[2];
+			// more's onClick action, as the screen's designer set it: the more screen on, the title off.
+			var more = GameObject.Find("more").AddComponent<iGUIEnableDisableAction>();
+			more.enableThese = new iGUIElement[] { GameObject.Find("moreContainer").GetComponent<iGUIContainer>() };
+			more.disableThese = new iGUIElement[] { GameObject.Find("titleContainer").GetComponent<iGUIContainer>() };
+			more.GetComponent<iGUIButton>().onClick = new iGUIAction[] { more };
 			AddPromo();
 		}
 

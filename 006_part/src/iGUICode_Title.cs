@@ -1094,14 +1094,16 @@ public class iGUICode_Title : MonoBehaviour
 		if(Prefs.GetBool("SkullIsland")){
 			skullIslandCost.enabled = false;
 			skullIslandAccount.enabled = false;
-			
-			auroraIslandCost.enabled = false;
-			auroraIslandAccount.enabled = false;
 		}
 		else{
 			skullIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
 			skullIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
-			
+		}
+		if(Prefs.GetBool("AuroraIsland")){
+			auroraIslandCost.enabled = false;
+			auroraIslandAccount.enabled = false;
+		}
+		else{
 			auroraIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
 			auroraIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
 		}

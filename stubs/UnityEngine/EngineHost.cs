@@ -168,6 +168,7 @@ namespace UnityEngine
 			object r;
 			try { r = m.Invoke(m.IsStatic ? null : target, ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) }); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return true; }
+			catch (ArgumentException e) { Debug.LogError("Failed to call function " + name + " of class " + target.GetType().Name + ": " + e.Message); return true; }
 			if (r is IEnumerator e2 && target is MonoBehaviour mb) StartCoroutine(mb, e2, name);
 			return true;
 		}

@@ -61,11 +61,15 @@ namespace GameTests
 		}
 
 		[Fact]
-		public void AddTimeAddsToTheClock()
+		public void AddTimeSentWithANumberAddsToTheClock()
 		{
-			Run("frames 60");
-			TimeAttackController.Instance.AddTime(5);
-			Assert.Contains("\"0:34\" countdown", Run("frames 1;dump"));
+			Assert.Contains("\"0:34\" countdown", Run("frames 60;send TimeAttack AddTime 5;frames 1;dump"));
+		}
+
+		[Fact]
+		public void TextThatIsNoNumberIsRefusedAndThePlayerGoesOn()
+		{
+			Assert.Contains("\"0:30\" countdown", Run("send TimeAttack AddTime five;frames 1;dump"));
 		}
 
 		[Fact]

@@ -31,6 +31,26 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void TheCreditsPanelGoesWithTheOptionsScreen()
+		{
+			Assert.Contains("Produced & Programmed by", Run("click options;click credits;frames 1;dump"));
+			Assert.DoesNotContain("Produced & Programmed by", Run("click back;frames 1;dump"));
+		}
+
+		[Fact]
+		public void MoreShowsTheMoreScreenAndBackMoreTheTitle()
+		{
+			Assert.Contains(" makeGames\n", Run("click more;frames 1;dump"));
+			Assert.Contains(" play\n", Run("click backMore;frames 1;dump"));
+		}
+
+		[Fact]
+		public void AClickOnAHiddenElementIsRefused()
+		{
+			Assert.Contains("nothing visible named freeFlight", Run("click freeFlight"));
+		}
+
+		[Fact]
 		public void APlaneIsBoughtWithEnoughCreditsElseTheBankOpens()
 		{
 			Run("click facebook;click airplane;click nextPlane;click selectAirplane");
@@ -64,6 +84,13 @@ namespace GameTests
 			Assert.True(Prefs.GetBool("AuroraIsland"));
 			Run("click playAuroraIsland;frames 1");
 			Assert.Equal("AuroraIsland", UnityEngine.Application.loadedLevelName);
+		}
+
+		[Fact]
+		public void AuroraShowsItsPriceOnceSkullIsOwned()
+		{
+			Prefs.SetBool("SkullIsland", true);
+			Assert.Contains("\"Cost: 40,000\" auroraIslandCost", Run("click play;click freeFlight;frames 1;dump"));
 		}
 
 		[Fact]
