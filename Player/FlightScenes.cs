@@ -1,6 +1,6 @@
 // The island scenes (CityIsland, SkullIsland, AuroraIsland): the plane of Game.airplaneNumber on its heading object,
 // as SimpleFlight finds its parts by name, the sea and an island to hit, the Sun, the main camera, the flight HUD
-// (iGUICode_MakaWow) and the level's goals under "<Level>Goals/<group>/".
+// (iGUICode_MakaWow) and the level's goals under "<Level>Goals/<group>/"; and "Tilt", the two other tilt controllers.
 using System;
 using System.Linq;
 using iGUI;
@@ -21,6 +21,23 @@ namespace Player
 		{
 			foreach (string level in new[] { Scenes.CityIsland, Scenes.SkullIsland, Scenes.AuroraIsland })
 				EngineHost.AddScene(level, () => Flight(level));
+			EngineHost.AddScene("Tilt", Tilt);
+		}
+
+		// The scene "Tilt": the two other tilt controllers, each on a plane model with the parts they look up, the wings'
+		// and tail's placed off the middle so a bank shows in their positions. RigidbodyFlight drives its Rigidbody.
+		static void Tilt()
+		{
+			foreach (Type t in new[] { typeof(RigidbodyFlight), typeof(AccelerometerRoll) })
+			{
+				var model = new GameObject(t.Name);
+				model.transform.position = new Vector3(t == typeof(RigidbodyFlight) ? -10 : 10, 0, 0);
+				model.AddComponent<Rigidbody>().useGravity = false;
+				string[] parts = { "Ctrl_Aileron_L", "Ctrl_Aileron_R", "Ctrl_Elevators", "Ctrl_Rudder", "Propeller", "PropellerBlur" };
+				Vector3[] at = { new Vector3(-4, 0, 0), new Vector3(4, 0, 0), new Vector3(0, 0, -4), new Vector3(0, 1, -4), new Vector3(0, 0, 2), new Vector3(0, 0, 2) };
+				for (int i = 0; i < parts.Length; i++) Part(parts[i], model.transform).transform.localPosition = at[i];
+				model.AddComponent(t);
+			}
 		}
 
 		// Where the goals are, in the order of Goals(level): on the way ahead, over the island and on its slope.

@@ -21,10 +21,11 @@ public class Game
 	/// <summary>
 	/// Clears the state of one flight. collectMode and airplaneNumber are chosen on the title
 	/// screen and read by the next scene, and videoClicked is cleared only by the screens, so
-	/// these are kept.
+	/// these are kept. Time runs again, as quit leaves the pause menu with time stopped.
 	/// </summary>
 	public static void Reset()
 	{
+		Time.timeScale = 1;
 		crashed = false;
 		outOfTime = false;
 		velocity = 0;

@@ -21,6 +21,8 @@ public class SimpleFlight : MonoBehaviour
 	public bool usingTurbo;
 	[HideInInspector]
 	public bool turboMaxed;
+	// Seconds a turbo burst runs; the turbo is then maxed for as long again.
+	private const float turboLength = 3;
 	public AudioClip turboSound;
 	public AudioClip waterContactSound;
 	public AudioClip lavaContactSound;
@@ -418,6 +420,14 @@ public class SimpleFlight : MonoBehaviour
 				targetAccel = 1;
 			}
 		}
+		// Turbo holds the throttle at maxThrottle from useTurboTime for turboLength seconds, then it
+		// is maxed (turbo_Click won't start it) for as long again while the throttle fades.
+		if (usingTurbo || turboMaxed) {
+			usingTurbo = Time.time < useTurboTime + turboLength;
+			turboMaxed = !usingTurbo && Time.time < useTurboTime + 2 * turboLength;
+		}
+		if (usingTurbo)
+			throttle = maxThrottle;
 		// Speed eases toward throttle. It never falls below coast, which is 5 in the air and 0
 		// after ground contact, and never exceeds maxThrottle.
 		velocity = Mathf.Clamp(Mathf.Lerp(velocity, throttle, Time.deltaTime * targetAccel), coast, maxThrottle);

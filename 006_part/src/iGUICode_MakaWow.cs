@@ -481,14 +481,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         if (Time.timeScale == 1)
         {
             Time.timeScale = 0;
-            ((iGUI.iGUIElement)statusText).enabled = true;
-            if (retinaSwitch)
-                ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
-            else
-                ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
-            ((iGUI.iGUIElement)buttonList).enabled = true;
-            ((iGUI.iGUIElement)videoBonus).enabled = true;
-            ((iGUI.iGUIElement)flightContainer).enabled = false;
+            ShowMenu();
         }
         else
         {
@@ -499,6 +492,23 @@ public partial class iGUICode_MakaWow : MonoBehaviour
             ((iGUI.iGUIElement)videoBonus).enabled = false;
             ((iGUI.iGUIElement)flightContainer).enabled = true;
         }
+    }
+
+    /// <summary>
+    /// The pause menu's parts in place of the HUD: the goals collected, the buttons (continue,
+    /// goals, leaders, restart, quit) and the video bonus. Pause shows them, and so does the end
+    /// of a flight (a crash or an empty tank), with time still running.
+    /// </summary>
+    public virtual void ShowMenu()
+    {
+        ((iGUI.iGUIElement)statusText).enabled = true;
+        if (retinaSwitch)
+            ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
+        else
+            ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
+        ((iGUI.iGUIElement)buttonList).enabled = true;
+        ((iGUI.iGUIElement)videoBonus).enabled = true;
+        ((iGUI.iGUIElement)flightContainer).enabled = false;
     }
 
     public virtual void buttonList_Init(iGUI.iGUIListBox caller) => ((iGUI.iGUIElement)caller).enabled = false;
@@ -637,6 +647,15 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         // is the fixed step.
         if (!Game.crashed && flightController.velocity > 5)
             fuel.value = fuel.value - Time.deltaTime;
+        if (fuel.value <= 0)
+            Game.outOfTime = true;
+        // A flight ended by a crash or an empty tank shows the pause menu once (the status text
+        // stays up after it), so restart and quit can be reached.
+        if ((Game.crashed || Game.outOfTime) && !((iGUI.iGUIElement)statusText).enabled)
+            ShowMenu();
+        // The gauge's 0..150 range is the throttle's: it stands at maxThrottle while the turbo
+        // runs and falls as the boost fades.
+        turboGauge.value = flightController.throttle;
     }
 
     public virtual void GameCenterProgress(bool flag) => Debug.Log("Game Center Progress recorded");

@@ -142,20 +142,66 @@ namespace GameTests
 		}
 
 		[Fact]
-		public void RigidbodyFlightAndAccelerometerRollSteerTheObjectTheyArePutOn()
+		public void TurboHoldsTheThrottleAtMaxForItsBurstAndTheGaugeShowsIt()
 		{
-			GameObject Craft(System.Type t)
-			{
-				var g = new GameObject(t.Name, typeof(Rigidbody), t);
-				g.rigidbody.useGravity = false;
-				foreach (string c in new[] { "Ctrl_Aileron_L", "Ctrl_Aileron_R", "Ctrl_Elevators", "Ctrl_Rudder", "Propeller", "PropellerBlur" })
-					new GameObject(c).transform.parent = g.transform;
-				return g;
-			}
-			GameObject body = Craft(typeof(RigidbodyFlight)), roll = Craft(typeof(AccelerometerRoll));
-			Run("tilt 0.5 0 -1;frames 60");
-			Assert.InRange(body.transform.position.z, 0.9f, 1.1f);
-			Assert.InRange(roll.transform.localEulerAngles.z, 300, 320);
+			Enter("freeFlight");
+			Run("frames 60;click turbo;frames 58");
+			Assert.InRange(Plane.velocity, 90, 105);
+			Assert.InRange(Hud.turboGauge.value, 149, 150);
+			Run("frames 180");
+			Assert.InRange(Hud.turboGauge.value, 100, 140);
+		}
+
+		[Fact]
+		public void AfterItsBurstTheTurboIsMaxedForAsLongAgain()
+		{
+			Enter("freeFlight");
+			Run("frames 60;click turbo;frames 200;click turbo");
+			Assert.True(Plane.turboMaxed);
+			Assert.False(Plane.usingTurbo);
+			Run("frames 180;click turbo");
+			Assert.True(Plane.usingTurbo);
+		}
+
+		[Fact]
+		public void AnEmptyTankEndsTheFlight()
+		{
+			Enter("collectMode");
+			Run("frames 60");
+			Hud.fuel.value = 0.5f;
+			Run("frames 60");
+			Assert.True(Game.outOfTime);
+		}
+
+		[Fact]
+		public void AfterACrashThePauseMenuShowsAndItsRestartAndQuitWork()
+		{
+			Enter("freeFlight");
+			Run("frames 60");
+			Heading.position = -Vector3.up;
+			Assert.Contains(" restart\n", Run("frames 3;dump"));
+			Run("click restart;frames 60");
+			Assert.False(Game.crashed);
+			Heading.position = -Vector3.up;
+			Assert.Contains(" play\n", Run("frames 3;click quit;frames 30;dump"));
+		}
+
+		[Fact]
+		public void AFlightAfterQuittingFromThePauseMenuFlies()
+		{
+			Enter("freeFlight");
+			Run("frames 60;click pause;click quit;frames 30");
+			Enter("freeFlight");
+			Run("frames 60");
+			Assert.True(Heading.position.z > 1);
+		}
+
+		[Fact]
+		public void TheTiltSceneSteersRigidbodyFlightAndAccelerometerRoll()
+		{
+			Run("load Tilt;tilt 0.5 0 -1;frames 60");
+			Assert.InRange(GameObject.Find("RigidbodyFlight").transform.position.z, 0.9f, 1.1f);
+			Assert.InRange(GameObject.Find("AccelerometerRoll").transform.localEulerAngles.z, 300, 320);
 		}
 	}
 }
