@@ -69,7 +69,7 @@ public class iGUICode_Example : MonoBehaviour
 	public void report()
 	{
 		Debug.Log("scroll " + scroll.scrollPosition + " slides " + slides.activePanel + " power " + power.value.ToString("0.00") + " gauge " + gauge.value.ToString("0")
-			+ " clock " + clock.time.ToString(@"hh\:mm\:ss") + " loading " + (iGUILoadingHelper.loadingHolder != null) + " box " + (box.image != null ? box.image.name : "none"));
+			+ " clock " + clock.time.ToString(@"hh\:mm\:ss") + " loading " + (iGUILoadingHelper.loadingHolder != null) + " box " + (box.style.normal.background != null ? box.style.normal.background.name : "none"));
 		AudioSource a = sound.audio;
 		Debug.Log("target enabled " + target.enabled + " opacity " + target.opacity.ToString("0.00") + " colour " + target.backgroundColor + " rotation " + target.rotation
 			+ " scale " + target.scale + " rect " + target.rect + " timeScale " + Time.timeScale + " sound " + (a != null && a.isPlaying) + " mute " + (a != null && a.mute));
@@ -113,10 +113,10 @@ namespace Player
 			show.imageDuration = 0.5f; show.imageFadeInTime = show.imageFadeOutTime = 0.2f;
 			var anim = E<iGUIBox>("box").gameObject.AddComponent<iGUITextureAnimation>();
 			anim.images.AddRange(frames);
-			anim.targetField = "image";
+			anim.targetField = "style.normal";
 			anim.framesPerSecond = 2;
 			anim.loopType = iGUITextureAnimationLoopType.Stop;
-			anim.textureChangeCallback = a => Debug.Log("box image " + E<iGUIBox>("box").image.name);
+			anim.textureChangeCallback = a => Debug.Log("box image " + E<iGUIBox>("box").style.normal.background.name);
 			E<iGUICountdown>("countdown").value = 2;
 			iGUIGauge gauge = E<iGUIGauge>("gauge");
 			gauge.background = frames[0]; gauge.needle = frames[1];

@@ -95,6 +95,7 @@ namespace Player
 			var s = ScriptableObject.CreateInstance<GUISkin>();
 			s.name = name;
 			s.customStyles = Enum.GetNames(typeof(iGUIButtonType)).Select(n => new GUIStyle { name = n, alignment = TextAnchor.MiddleCenter }).ToArray();
+			s.horizontalSlider.fixedHeight = 12; // the engine's default skin's
 			return s;
 		}
 	}

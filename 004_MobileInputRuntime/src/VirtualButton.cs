@@ -70,6 +70,8 @@ namespace MobileInputRuntime
 			}
 		}
 
+		void OnDestroy(){ Destroy (); }
+
 		void Destroy(){
 			if (buttons.ContainsKey (buttonName)) {
 				buttons.Remove (buttonName);

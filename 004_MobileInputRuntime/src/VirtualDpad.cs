@@ -76,6 +76,8 @@ namespace MobileInputRuntime
 			}
 		}
 
+		void OnDestroy(){ Destroy (); }
+
 		void Destroy(){
 			if (dpads.ContainsKey (dpadName)) {
 				dpads.Remove (dpadName);
@@ -115,11 +117,13 @@ namespace MobileInputRuntime
 
 		/// <summary>
 		/// Runs before each gesture update; DuringTouching then relights only the elements the
-		/// finger points at this frame.
+		/// finger points at this frame and sets the direction again.
 		/// </summary>
 		void MakeInactive()
 		{
 			DeactivateAllDirections ();
+			direction = SimplifiedDirection.None;
+			directionVector = Vector2.zero;
 		}
 
 		void DuringTouching(Touching touching)
@@ -138,8 +142,7 @@ namespace MobileInputRuntime
 			} else {
 				this.direction = SimplifiedDirection.None;
 			}
-			// None matches no case, so no element lights and directionVector keeps its last value;
-			// MakeInactive resets neither direction nor directionVector.
+			// None matches no case, so no element lights and directionVector stays as MakeInactive left it.
 			switch (direction) {
 
 			case SimplifiedDirection.Down:

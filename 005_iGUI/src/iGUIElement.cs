@@ -101,8 +101,8 @@ namespace iGUI
 		}
 
 		/// <summary>
-		/// Lays the element out in containerRect. The first call runs beforeInit, and while playing
-		/// fires Init and then Enable (the element was enabled before it could be reported).
+		/// Lays the element out in containerRect. The first call runs refreshStyle and beforeInit, and
+		/// while playing fires Init and then Enable (the element was enabled before it could be reported).
 		/// </summary>
 		public void init(iGUIElement container, Rect containerRect)
 		{
@@ -122,6 +122,7 @@ namespace iGUI
 					onCreate();
 					positionAndSize = ps;
 				}
+				refreshStyle();
 				beforeInit();
 			}
 
@@ -330,7 +331,8 @@ namespace iGUI
 		public Rect getAbsoluteRectNonScaled()
 		{
 			Rect r = rect;
-			Vector2 diff = getXYDiff(true);
+			// It moves with its container's scrolling, not its own (a scroll view's getXYDiff(true) takes that off).
+			Vector2 diff = isRectStatic || container == null ? Vector2.zero : container.getXYDiff(false);
 			r.x += diff.x;
 			r.y += diff.y;
 			return r;

@@ -288,7 +288,7 @@ namespace UnityEngine
 		internal static void Record(string kind, Rect r, GUIContent c, GUIStyle s = null)
 		{
 			if (Event.current == null || Event.current.type != EventType.Repaint || r.width == 0 || r.height == 0) return;
-			drawing.Add(new DrawRecord { kind = kind, style = s?.name, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : "" });
+			drawing.Add(new DrawRecord { kind = kind, style = s?.name, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : s?.normal.background != null ? "<" + s.normal.background.name + ">" : "" });
 			if (c != null && !string.IsNullOrEmpty(c.tooltip) && Hit(r)) tooltip = c.tooltip;
 		}
 		static int NewId()
@@ -455,7 +455,7 @@ namespace UnityEngine
 			else if (e.type == EventType.MouseUp && GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
 		}
 		public static void BringWindowToFront(int id) { if (windows.Remove(id)) windows.Add(id); }
-		public static void BringWindowToBack(int id) { }
+		public static void BringWindowToBack(int id) { if (windows.Remove(id)) windows.Insert(0, id); }
 
 		public static void SetNextControlName(string name) => nextControlName = name;
 		public static string GetNameOfFocusedControl() => controlNames.TryGetValue(GUIUtility.keyboardControl, out string n) ? n : "";

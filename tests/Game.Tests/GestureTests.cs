@@ -156,11 +156,18 @@ namespace GameTests
 		}
 
 		[Fact]
-		public void TheDpadGivesTheDirectionOfTheTouchFromItsCentre()
+		public void TheDpadGivesTheDirectionOfTheTouchFromItsCentreAndNoneOnceLetGo()
 		{
 			string s = Run("touch down 0 430 80;frames 1;touch move 0 370 50;touch move 0 400 120;touch up 0 400 120");
-			foreach (string d in new[] { "Right (1.0, 0.0)", "UpLeft (-1.0, 1.0)", "Down (0.0, -1.0)" })
+			foreach (string d in new[] { "Right (1.0, 0.0)", "UpLeft (-1.0, 1.0)", "Down (0.0, -1.0)", "None (0.0, 0.0)" })
 				Assert.Contains("Dpad " + d + "\n", s);
+		}
+
+		[Fact]
+		public void AReloadedSceneGetsItsOwnButtonAndDpad()
+		{
+			Run("load Gestures;frames 2");
+			Assert.True(MobileInputRuntime.VirtualButton.Get("Fire") && MobileInputRuntime.VirtualDpad.Get("Dpad"));
 		}
 
 		[Fact]

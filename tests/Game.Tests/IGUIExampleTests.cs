@@ -12,8 +12,8 @@ namespace GameTests
 		[Fact]
 		public void DraggingSlidersKnobAndSwitchOrPickingFromTheListChangesTheirValues()
 		{
-			string log = Run("frames 3;" + Drag("42 30", "100 30") + Drag("140 58", "140 25") + Drag("235 30", "290 30") + Drag("340 58", "340 25")
-				+ Drag("420 10", "450 30") + Drag("42 90", "90 90") + "click list;tap 336 208;frames 2;send iGUIExample report;dump");
+			string log = Run("frames 3;" + Drag("42 10", "100 10") + Drag("140 58", "140 25") + Drag("235 10", "290 10") + Drag("340 58", "340 25")
+				+ Drag("420 10", "450 30") + Drag("42 74", "90 74") + "click list;tap 336 208;frames 2;send iGUIExample report;dump");
 			Assert.Contains("intH ValueChange 20", log);
 			Assert.Contains("intV ValueChange 20", log);
 			Assert.Contains("floatH ValueChange 1.00", log);
@@ -22,7 +22,7 @@ namespace GameTests
 			Assert.Contains("toggle ValueChange True", log);
 			Assert.Contains("list ValueChange green", log);
 			Assert.Contains("power 0.85 gauge 85", log);
-			Assert.Matches(@"Box \[.*\] box.*\n  Box \[.*\] panel.*\n  Box \[.*\] gradient", log);
+			Assert.Matches(@"Box .* box.*\n  Box .* panel.*\n  Box .* gradient", log);
 		}
 
 		[Fact]
@@ -43,13 +43,26 @@ namespace GameTests
 			Assert.DoesNotContain("scroll (40.0, 20.0)", log); // let go, it coasts on
 			log = Run("click showLoading;frames 2;dump;frames 300;dump;send iGUIExample report");
 			Assert.Contains("showLoading Click True", log);
-			Assert.Matches(@"Label \[.*\] 1-LoadingIndicator", log);
+			Assert.Matches(@"""<loadingSmooth>""\n  Label \[.*\] 1-LoadingIndicator", log);
+			Assert.Contains("Box [168,223 72x12]", log); // half the bar
 			Assert.Contains("loading hidden True", log);
 			Assert.Contains("countdown Complete", log);
 			Assert.Contains("slideShow Complete True", log);
 			Assert.Matches(@"Texture \[.*\] ""<frameA>"" clock", log);
 			Assert.Matches(@"clock 03:00:0[1-9] loading False", log);
 		}
+
+		[Fact]
+		public void AScrolledViewOrSlidePanelIsStillHitWhereItIs()
+		{
+			Run("frames 3;send iGUIExample page 2;frames 2;" + Drag("80 40", "40 20") + Drag("180 15", "110 15") + "frames 60");
+			string log = Run(Drag("40 20", "80 40") + Drag("110 15", "180 15") + "frames 60;send iGUIExample report");
+			Assert.Contains("slides PanelChange 0", log);
+			Assert.Contains("scroll (0.0, 0.0)", log);
+		}
+
+		[Fact]
+		public void TheBoxDrawsTheAnimatedFrames() => Assert.Contains("\"<frameB>\" box", Run("frames 30;dump"));
 
 		[Fact]
 		public void EachActionChangesTheTargetWhenItsButtonIsClicked()

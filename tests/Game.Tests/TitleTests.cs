@@ -82,6 +82,16 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void APassiveWindowGoesBehindTheOthersSoTheBankTakesItsClicks()
+		{
+			Run("click upgrade;click getUpgrade");
+			iGUI.iGUILoadingHelper.showLoading(iGUI.iGUILoading.Indicator, 0.3f);
+			iGUI.iGUILoadingHelper.loadingHolder.passive = true;
+			Assert.DoesNotContain(" closeBank\n", Run("frames 1;click closeBank;frames 1;dump"));
+			iGUI.iGUILoadingHelper.hideLoading();
+		}
+
+		[Fact]
 		public void LikeAndFollowEachGiveCreditsOnceThenOpenTheirPage()
 		{
 			string social = Run("click facebook;click facebook;click twitter;click twitter");
