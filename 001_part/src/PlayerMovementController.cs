@@ -229,6 +229,8 @@ public class PlayerMovementController : MonoBehaviour {
     void StepComplete(AbstractGoTween tween)
     {
         isGrounded = true;
+        // The landing takes the next step itself, so a waiting TakeAStepRoutine would take a second one.
+        StopCoroutine("TakeAStepRoutine");
         TakeAStepImmediately();
     }
 

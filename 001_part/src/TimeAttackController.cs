@@ -81,7 +81,7 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 
 		// This compares against the stored best before submitting, so the label reflects the
 		// previous record.
-		if (SingletonBehaviour<ParseController>.Instance.MaxScoreLocal < score) {
+		if (SingletonBehaviour<ParseController>.Instance.MaxScoreLocal < Mathf.RoundToInt(score)) {
 			iGUICode_TimeAttack.getInstance().newHighScoreLabel.enabled = true;
 		}
 		else {

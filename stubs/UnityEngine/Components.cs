@@ -71,7 +71,8 @@ namespace UnityEngine
 
 	public partial class AudioClip : Object
 	{
-		public float length;
+		// A blank clip stands for a short sound, as no clip in the engine is empty.
+		public float length = 0.5f;
 	}
 
 	public partial class AudioSource : Behaviour
@@ -81,8 +82,8 @@ namespace UnityEngine
 		public bool loop, mute, playOnAwake = true;
 		float playStart = -1;
 		bool paused;
-		// Playing until the clip's length has passed; a clip with no length plays until stopped, a looping one too.
-		public bool isPlaying => playStart >= 0 && !paused && (loop || clip == null || clip.length <= 0 || Time.time - playStart < clip.length / Math.Max(0.01f, Math.Abs(pitch)));
+		// Playing until the clip's length has passed; a looping one, or one with no clip, until stopped.
+		public bool isPlaying => playStart >= 0 && !paused && (loop || clip == null || Time.time - playStart < clip.length / Math.Max(0.01f, Math.Abs(pitch)));
 		void Awake() { if (playOnAwake && clip != null) Play(); }
 		public void Play() { playStart = Time.time; paused = false; EngineHost.log("Audio: play " + (clip != null ? clip.name : "(no clip)") + " on " + name); }
 		public void Stop() { playStart = -1; paused = false; }

@@ -298,7 +298,7 @@ namespace UnityEngine
 
 	public static partial class Random
 	{
-		static System.Random rng = new System.Random(1);
+		static System.Random rng = new System.Random();
 		public static int seed { set => rng = new System.Random(value); }
 		public static float value => (float)rng.NextDouble();
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);

@@ -231,7 +231,17 @@ namespace UnityEngine
 				Vector3 q = o.wRadius > 0 ? o.wCenter : o.Closest(s.wCenter), d = s.wCenter - q;
 				float reach = s.wRadius + Math.Max(o.wRadius, 0), dist = d.magnitude;
 				if (dist > reach) return false;
-				if (dist < 1e-6f) { d = s.wCenter - o.wCenter; if (d.sqrMagnitude < 1e-12f) d = Vector3.up; }
+				if (dist < 1e-6f && o.wRadius <= 0)
+				{
+					// The centre is inside the box: out through the nearest face, by the centre's depth and the radius.
+					Vector3 l = Quaternion.Inverse(o.wRotation) * (s.wCenter - o.wCenter), f = Vector3.zero;
+					int k = 0;
+					for (int i = 1; i < 3; i++) if (o.extents[i] - Math.Abs(l[i]) < o.extents[k] - Math.Abs(l[k])) k = i;
+					f[k] = l[k] < 0 ? -1 : 1;
+					d = o.wRotation * f;
+					dist = Math.Abs(l[k]) - o.extents[k];
+				}
+				if (d.sqrMagnitude < 1e-12f) d = Vector3.up;
 				normal = d.normalized * (flip ? -1 : 1);
 				depth = reach - dist;
 				return true;

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -61,6 +62,13 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void ARoundThatTiesTheBestIsNoNewBest()
+		{
+			PlayerPrefs.SetInt("MaxScoreLocal", 30);
+			Assert.DoesNotContain("newHighScoreLabel", Run("frames 1900;dump"));
+		}
+
+		[Fact]
 		public void AddTimeAddsToTheClock()
 		{
 			Run("frames 60");
@@ -107,6 +115,16 @@ namespace GameTests
 			Run("frames 2;key Right;frames 40");
 			Assert.True(Near(At("Defender2"), new Vector3(2.8f, 0, 6)));
 			Assert.Equal(PlayerState.Idle, Get<PlayerMovementController>("Defender2").state);
+		}
+
+		[Fact]
+		public void TwoArrowPressesHopTwiceAndNoMore()
+		{
+			Run("frames 2;key Up;frames 10;key Up;frames 70");
+			Vector3 a = At("Defender2");
+			Assert.True(Near(a, new Vector3(2, 0, 7.6f), 0.05f));
+			Run("frames 60");
+			Assert.True(Near(a, At("Defender2"), 0.001f));
 		}
 
 		[Fact]
@@ -176,6 +194,20 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void KicksASecondApartEachPlayTheirSound()
+		{
+			Run(string.Concat(Enumerable.Repeat("send Kicker HitBall;frames 60;", 5)) + "send Kicker HitBall;frames 1");
+			Assert.Single(Get<SoundManager>("SoundManager").GetComponents<AudioSource>(), s => s.isPlaying);
+		}
+
+		[Fact]
+		public void AHeaderDownOntoThePitchLeavesTheBallAboveIt()
+		{
+			Run("frames 60;touch down 0 240 166;touch move 0 240 164;touch move 0 240 162;frames 60;send Kicker HitBall;frames 90");
+			Assert.InRange(At("Ball").y, 0, 1);
+		}
+
+		[Fact]
 		public void LowerStiffnessSoftensTheHeaderHelpsTheBallUpAndRefills()
 		{
 			Run("frames 40");
@@ -238,6 +270,18 @@ namespace GameTests
 				if (GameObject.Find("Rain") != null) kept++;
 			}
 			Assert.InRange(kept, 4, 25);
+		}
+
+		[Fact]
+		public void EachLaunchPlaysDifferently()
+		{
+			string Launch()
+			{
+				var p = Process.Start(new ProcessStartInfo("dotnet", "\"" + typeof(Player.Program).Assembly.Location + "\" TimeAttack") { RedirectStandardInput = true, RedirectStandardOutput = true });
+				p.StandardInput.Write("frames 30\ndump\nquit\n");
+				return p.StandardOutput.ReadToEnd();
+			}
+			Assert.NotEqual(Launch(), Launch());
 		}
 
 		[Fact]
