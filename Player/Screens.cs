@@ -65,9 +65,8 @@ namespace Player
 		{
 			FieldInfo f = code.GetField(name);
 			if (f != null && typeof(iGUIElement).IsAssignableFrom(f.FieldType)) return f.FieldType;
-			MethodInfo m = code.GetMethods().FirstOrDefault(x => x.Name.StartsWith(name + "_") && x.GetParameters().Length == 1);
-			if (m != null) return m.GetParameters()[0].ParameterType;
-			throw new ArgumentException("no field or handler names the element " + name);
+			MethodInfo m = code.GetMethods().First(x => x.Name.StartsWith(name + "_") && x.GetParameters().Length == 1);
+			return m.GetParameters()[0].ParameterType;
 		}
 	}
 }

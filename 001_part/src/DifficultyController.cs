@@ -1,5 +1,3 @@
-using UnityEngine;
-
 public class DifficultyController : SingletonBehaviour<DifficultyController>
 {
 	public float difficulty;

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// A singleton that lives on across level loads. A copy that a later scene brings destroys itself, so
 /// the first one stays.

@@ -1,4 +1,3 @@
-using UnityEngine;
 using MobileInputRuntime;
 
 public partial class TennisControl

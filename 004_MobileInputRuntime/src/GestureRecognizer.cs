@@ -183,24 +183,19 @@ namespace MobileInputRuntime
 	[AttributeUsage( AttributeTargets.Class )]
 	public class GestureCategoryAttribute : Attribute
 	{
-		public string name;
 		public GestureCategoryAttribute( EGestureCategory category, string name )
 		{
-			this.name = name;
 		}
 		public GestureCategoryAttribute( string name )
 		{
-			this.name = name;
 		}
 	}
 
 	[AttributeUsage( AttributeTargets.Class )]
 	public class OnlyApplicableForGesturesAttribute : Attribute
 	{
-		public Type[] gestureTypes;
 		public OnlyApplicableForGesturesAttribute( params Type[] gestureTypes )
 		{
-			this.gestureTypes = gestureTypes;
 		}
 	}
 }

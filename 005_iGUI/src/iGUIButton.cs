@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace iGUI
 {
@@ -39,13 +38,6 @@ namespace iGUI
 		{
 			this.type = type;
 			refreshStyle();
-		}
-
-		public override List<string> getEventNames()
-		{
-			base.getEventNames();
-			eventNames.Add("Click");
-			return eventNames;
 		}
 
 		protected override void afterInit()

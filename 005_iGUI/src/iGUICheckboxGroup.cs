@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace iGUI
 {
@@ -29,13 +28,6 @@ namespace iGUI
 		public override void refreshStyle()
 		{
 			style = getCopyStyle(type.ToString(), "toggle");
-		}
-
-		public override List<string> getEventNames()
-		{
-			base.getEventNames();
-			eventNames.Add("ValueChange");
-			return eventNames;
 		}
 
 		protected override void afterInit()

@@ -53,7 +53,6 @@ namespace iGUI
 			{
 				if(items[i] != null)
 				{
-					items[i].baseRect = rect;
 					items[i].isRectStatic = false;
 					items[i].init(this, area);
 				}

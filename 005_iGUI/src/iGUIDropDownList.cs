@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 namespace iGUI
 {
@@ -26,13 +25,6 @@ namespace iGUI
 			base.onCreate();
 			style = getCopyStyle(style, "button");
 			listItemStyle = getCopyStyle(listItemStyle, "ListItem", "button");
-		}
-
-		public override List<string> getEventNames()
-		{
-			base.getEventNames();
-			eventNames.Add("ValueChange");
-			return eventNames;
 		}
 
 		protected override void afterInit()

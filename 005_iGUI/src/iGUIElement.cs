@@ -239,8 +239,7 @@ namespace iGUI
 
 		public void setEnabled(bool enabled)
 		{
-			if(enabled) isDisableAnimRunning = false;
-			else isEnableAnimRunning = false;
+			if(!enabled) isEnableAnimRunning = false;
 			this.enabled = enabled;
 		}
 

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// A numbered zone ("Crash Zone 1") to crash into.
 /// </summary>

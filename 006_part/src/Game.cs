@@ -28,8 +28,6 @@ public class Game
 		Time.timeScale = 1;
 		crashed = false;
 		outOfTime = false;
-		velocity = 0;
-		loadTimer = Time.time;
 		goalsCollected = 0;
 		camera = null;
 		currentHeading = null;

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// A numbered pad ("Landing Pad 3") to touch down on.
 /// </summary>

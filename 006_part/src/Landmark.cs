@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// A named sight of the island to find; its key is its achievement alone, without spaces.
 /// </summary>

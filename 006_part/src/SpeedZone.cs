@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// A numbered zone ("Speed Zone 2") to fly through.
 /// </summary>

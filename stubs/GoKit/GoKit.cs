@@ -42,11 +42,11 @@ public class GoTweenConfig
 	internal float delay;
 	internal Action<AbstractGoTween> onCompleteHandler, onIterationEndHandler;
 
-	GoTweenConfig prop(string name, object end, bool isRelative) { properties.Add(new GoTweenProperty { name = name, end = end, isRelative = isRelative }); return this; }
-	public GoTweenConfig intProp(string name, int end, bool isRelative = false) => prop(name, end, isRelative);
-	public GoTweenConfig floatProp(string name, float end, bool isRelative = false) => prop(name, end, isRelative);
-	public GoTweenConfig vector2Prop(string name, Vector2 end, bool isRelative = false) => prop(name, end, isRelative);
-	public GoTweenConfig vector3Prop(string name, Vector3 end, bool isRelative = false) => prop(name, end, isRelative);
+	GoTweenConfig prop(string name, object end) { properties.Add(new GoTweenProperty { name = name, end = end }); return this; }
+	public GoTweenConfig intProp(string name, int end) => prop(name, end);
+	public GoTweenConfig floatProp(string name, float end, bool isRelative = false) => prop(name, end);
+	public GoTweenConfig vector2Prop(string name, Vector2 end, bool isRelative = false) => prop(name, end);
+	public GoTweenConfig vector3Prop(string name, Vector3 end, bool isRelative = false) => prop(name, end);
 	public GoTweenConfig setEaseType(GoEaseType ease) { easeType = ease; return this; }
 	// -1 iterations runs for ever.
 	public GoTweenConfig setIterations(int count, GoLoopType type) { iterations = count; loopType = type; return this; }
@@ -55,27 +55,24 @@ public class GoTweenConfig
 	public GoTweenConfig onIterationEnd(Action<AbstractGoTween> handler) { onIterationEndHandler = handler; return this; }
 }
 
-// One property or field of the target, tweened from its value when the tween starts to end (or by end, if relative).
+// One property or field of the target, tweened from its value when the tween starts to end.
 class GoTweenProperty
 {
 	public string name;
 	public object end;
-	public bool isRelative;
-	object start, to;
+	object start;
 	MemberInfo member;
 
 	public void prepare(object target)
 	{
 		member = (MemberInfo)target.GetType().GetProperty(name) ?? target.GetType().GetField(name);
 		start = member is PropertyInfo p ? p.GetValue(target) : ((FieldInfo)member).GetValue(target);
-		to = !isRelative ? end : end is int i ? (int)start + i : end is float f ? (float)start + f
-			: end is Vector2 v2 ? (Vector2)start + v2 : (object)((Vector3)start + (Vector3)end);
 	}
 
 	public void set(object target, float t)
 	{
-		object v = to is int i ? Mathf.RoundToInt((int)start + (i - (int)start) * t) : to is float f ? (float)start + (f - (float)start) * t
-			: to is Vector2 v2 ? (Vector2)start + (v2 - (Vector2)start) * t : (object)((Vector3)start + ((Vector3)to - (Vector3)start) * t);
+		object v = end is int i ? Mathf.RoundToInt((int)start + (i - (int)start) * t) : end is float f ? (float)start + (f - (float)start) * t
+			: end is Vector2 v2 ? (Vector2)start + (v2 - (Vector2)start) * t : (object)((Vector3)start + ((Vector3)end - (Vector3)start) * t);
 		if (member is PropertyInfo p) p.SetValue(target, v); else ((FieldInfo)member).SetValue(target, v);
 	}
 }

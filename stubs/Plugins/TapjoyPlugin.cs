@@ -64,9 +64,6 @@ public class TapjoyPlugin
 			Debug.Log("TapjoyPlugin: no handler object for " + method);
 			return;
 		}
-		if (message == null)
-			handler.SendMessage(method);
-		else
-			handler.SendMessage(method, message);
+		handler.SendMessage(method, message);
 	}
 }

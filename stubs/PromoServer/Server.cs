@@ -34,7 +34,6 @@ public class PromoServer
 	static readonly Dictionary<string, (string store, string link)[]> stores = new Dictionary<string, (string, string)[]>
 	{
 		{ "android", new[] { ("google", "market://details?id="), ("amazon", "amzn://apps/android?p=") } },
-		{ "iphone", new[] { ("appstore", "itms-apps://search?bundleId=") } },
 	};
 	const int DismissButtonDelay = 2;
 

@@ -6,24 +6,18 @@ namespace UnityEngine
 	public partial class Camera : Behaviour
 	{
 		public float fieldOfView = 60, nearClipPlane = 0.3f, orthographicSize = 5;
-		public bool orthographic;
-		public Rect rect = new Rect(0, 0, 1, 1);
 		public static Camera main => Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera"));
-		public Rect pixelRect { get => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); set => rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
-		public float pixelWidth => pixelRect.width;
-		public float pixelHeight => pixelRect.height;
-		public float aspect => pixelWidth / pixelHeight;
+		public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
+		public float aspect => pixelRect.width / pixelRect.height;
 
 		public Vector3 WorldToViewportPoint(Vector3 p)
 		{
 			Vector3 l = transform.InverseTransformPoint(p);
-			if (orthographic) return new Vector3(0.5f + l.x / (2 * orthographicSize * aspect), 0.5f + l.y / (2 * orthographicSize), l.z);
 			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad), z = l.z == 0 ? 1e-5f : l.z;
 			return new Vector3(0.5f + l.x / (z * t * aspect) * 0.5f, 0.5f + l.y / (z * t) * 0.5f, l.z);
 		}
 		public Vector3 ViewportToWorldPoint(Vector3 v)
 		{
-			if (orthographic) return transform.TransformPoint(new Vector3((v.x - 0.5f) * 2 * orthographicSize * aspect, (v.y - 0.5f) * 2 * orthographicSize, v.z));
 			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			return transform.TransformPoint(new Vector3((v.x - 0.5f) * 2 * v.z * t * aspect, (v.y - 0.5f) * 2 * v.z * t, v.z));
 		}
@@ -42,7 +36,7 @@ namespace UnityEngine
 	{
 		public Vector3 origin { get; set; }
 		Vector3 dir;
-		public Vector3 direction { get => dir; set => dir = value.normalized; }
+		public Vector3 direction => dir;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
 		public Vector3 GetPoint(float d) => origin + dir * d;
 	}

@@ -1,5 +1,5 @@
 // Engine stand-in: assets and built-in components (textures, audio, renderers, light, particles) and WWW.
-// Nothing is rendered or heard: textures keep their pixels, audio keeps its play state and prints what is played.
+// Nothing is rendered or heard: textures keep their size, audio keeps its play state and prints what is played.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -17,30 +17,21 @@ namespace UnityEngine
 
 	public partial class Texture2D : Texture
 	{
-		Color[] pixels = new Color[0];
-		public TextureFormat format;
 		public Texture2D() : this(2, 2) { }
 		public Texture2D(int w, int h) : this(w, h, TextureFormat.RGBA32, true) { }
-		public Texture2D(int w, int h, TextureFormat f, bool mipmap) { Resize(w, h); format = f; name = ""; }
-		public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
-		public void SetPixels(Color[] c) { Array.Copy(c, pixels, Math.Min(c.Length, pixels.Length)); }
+		public Texture2D(int w, int h, TextureFormat f, bool mipmap) { Resize(w, h); name = ""; }
+		public bool Resize(int w, int h) { width = w; height = h; return true; }
+		public void SetPixels(Color[] c) { }
 		public void Apply() { }
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-		// Reads the size from a PNG or JPEG header; the picture itself stays blank (nothing is drawn here).
+		// Reads the size from a PNG header; the picture itself stays blank (nothing is drawn here).
 		public bool LoadImage(byte[] data)
 		{
-			if (data == null || data.Length < 24) return false;
+			if (data.Length < 24) return false;
 			if (data[0] == 0x89 && data[1] == 'P' && data[2] == 'N' && data[3] == 'G')
 			{
 				Resize(BigEndian(data, 16), BigEndian(data, 20));
 				return true;
-			}
-			for (int i = 2; data[0] == 0xFF && data[1] == 0xD8 && i + 9 < data.Length;)
-			{
-				if (data[i] != 0xFF) return false;
-				int marker = data[i + 1], len = (data[i + 2] << 8) | data[i + 3];
-				if (marker >= 0xC0 && marker <= 0xC2) { Resize((data[i + 7] << 8) | data[i + 8], (data[i + 5] << 8) | data[i + 6]); return true; }
-				i += 2 + len;
 			}
 			return false;
 		}
@@ -50,9 +41,8 @@ namespace UnityEngine
 	public partial class Material : Object
 	{
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		public Shader shader;
 		public Material() { }
-		public Material(Shader s) { shader = s; }
+		public Material(Shader s) { }
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public void SetColor(string n, Color c) => colors[n] = c;
 		public Color GetColor(string n) => colors.TryGetValue(n, out Color c) ? c : Color.white;

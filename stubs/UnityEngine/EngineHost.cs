@@ -16,7 +16,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
-		static readonly List<KeyValuePair<Object, float>> toDestroy = new List<KeyValuePair<Object, float>>();
+		static readonly List<Object> toDestroy = new List<Object>();
 		static readonly List<Behaviour> behaviours = new List<Behaviour>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static string pendingLevel;
@@ -47,7 +47,7 @@ namespace UnityEngine
 		public static GameObject Prefab(string name, Action<GameObject> build)
 		{
 			creatingAsset = true;
-			try { var g = new GameObject(name); build?.Invoke(g); return g; }
+			try { var g = new GameObject(name); build(g); return g; }
 			finally { creatingAsset = false; }
 		}
 
@@ -65,7 +65,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			foreach (GameObject g in GameObject.all.ToArray())
 				if (g.transform.parent == null && !g.keepOnLoad && !g.isAsset) g.DestroyNow();
-			coroutines.RemoveAll(c => c.owner == null || c.owner.destroyed);
+			coroutines.RemoveAll(c => c.owner.destroyed);
 			Application.loadedLevelName = name;
 			Time.timeSinceLevelLoadStart = Time.time;
 			scenes[index].Value();
@@ -125,12 +125,12 @@ namespace UnityEngine
 					if (nowActive) Wake(b);
 					else if (b.enabled && b.awoken) Send(b, "OnDisable");
 				}
-			if (!nowActive) coroutines.RemoveAll(c => c.owner != null && c.owner.gameObject == g);
+			if (!nowActive) coroutines.RemoveAll(c => c.owner.gameObject == g);
 			foreach (Transform t in g.transform.children.ToArray())
 				if (t.gameObject.activeSelf) ActivationChanged(t.gameObject, nowActive);
 		}
 
-		static bool Live(Behaviour b) => !b.destroyed && b.enabled && b.awoken && b.gameObject != null && !b.gameObject.isAsset && b.gameObject.activeInHierarchy;
+		static bool Live(Behaviour b) => !b.destroyed && b.enabled && b.awoken && !b.gameObject.isAsset && b.gameObject.activeInHierarchy;
 
 		static void StartPending()
 		{
@@ -157,19 +157,19 @@ namespace UnityEngine
 		}
 
 		// Calls a message by name, as Unity does: a coroutine method is started as a coroutine.
-		internal static bool Invoke(object target, string name, object arg, bool hasArg)
+		internal static bool Invoke(object target, string name, object arg)
 		{
 			MethodInfo m = FindMethod(target.GetType(), name);
 			if (m == null) return false;
 			var ps = m.GetParameters();
 			object r;
-			try { r = m.Invoke(m.IsStatic ? null : target, ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) }); }
+			try { r = m.Invoke(target, ps.Length == 0 ? null : new[] { arg ?? (ps[0].ParameterType.IsValueType ? Activator.CreateInstance(ps[0].ParameterType) : null) }); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return true; }
 			catch (ArgumentException e) { Debug.LogError("Failed to call function " + name + " of class " + target.GetType().Name + ": " + e.Message); return true; }
 			if (r is IEnumerator e2 && target is MonoBehaviour mb) StartCoroutine(mb, e2, name);
 			return true;
 		}
-		internal static void Send(object target, string name, object arg = null) => Invoke(target, name, arg, arg != null);
+		internal static void Send(object target, string name, object arg = null) => Invoke(target, name, arg);
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
 		{
@@ -194,33 +194,32 @@ namespace UnityEngine
 		{
 			foreach (Coroutine c in coroutines.ToArray())
 			{
-				if (c.done || c.owner == null || c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
+				if (c.done || c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
 				if (ready(c)) Step(c);
 			}
 			coroutines.RemoveAll(c => c.done);
 		}
-		internal static void StopCoroutines(MonoBehaviour owner, object which)
+		internal static void StopCoroutines(MonoBehaviour owner, string name)
 		{
 			foreach (Coroutine c in coroutines)
-				if (c.owner == owner && (which == null || which as string == c.methodName || ReferenceEquals(which, c.routine))) c.done = true;
+				if (c.owner == owner && name == c.methodName) c.done = true;
 		}
 
 		static void RunInvokes()
 		{
 			foreach (Invocation i in invokes.ToArray())
 			{
-				if (i.owner == null || i.owner.destroyed) { invokes.Remove(i); continue; }
+				if (i.owner.destroyed) { invokes.Remove(i); continue; }
 				if (Time.time < i.at) continue;
 				invokes.Remove(i);
 				Send(i.owner, i.method);
 			}
 		}
 
-		internal static void ScheduleDestroy(Object o, float t) => toDestroy.Add(new KeyValuePair<Object, float>(o, Time.time + t));
+		internal static void ScheduleDestroy(Object o) => toDestroy.Add(o);
 		static void RunDestroys()
 		{
-			foreach (var p in toDestroy.ToArray())
-				if (Time.time >= p.Value) { toDestroy.Remove(p); if (p.Key) p.Key.DestroyNow(); }
+			foreach (Object o in toDestroy.ToArray()) { toDestroy.Remove(o); if (o) o.DestroyNow(); }
 		}
 
 		internal static Type FindType(string name)
@@ -229,7 +228,7 @@ namespace UnityEngine
 			{
 				Type[] types;
 				try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-				Type t = types.FirstOrDefault(x => (x.Name == name || x.FullName == name) && typeof(Component).IsAssignableFrom(x));
+				Type t = types.FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
 				if (t != null) return t;
 			}
 			return null;

@@ -7,11 +7,11 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum EventType { MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12 }
-	public enum FocusType { Native, Keyboard, Passive }
+	public enum EventType { MouseDown = 0, MouseUp = 1, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8, Used = 12 }
+	public enum FocusType { Native }
 	public enum TextAnchor { UpperCenter = 1, MiddleCenter = 4 }
-	public enum TextClipping { Overflow, Clip }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum TextClipping { Overflow }
+	public enum ScaleMode { ScaleToFit }
 
 	public struct DrawRecord
 	{
@@ -35,9 +35,9 @@ namespace UnityEngine
 		public char character;
 		public Event() { }
 		public static Event current { get; set; }
-		public Vector2 mousePosition { get => GUI.ToLocal(rawPosition); set => rawPosition = GUI.ToScreen(value); }
+		public Vector2 mousePosition => GUI.ToLocal(rawPosition);
 		public bool isKey => type == EventType.KeyDown || type == EventType.KeyUp;
-		public bool isMouse => type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag || type == EventType.MouseMove;
+		public bool isMouse => type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag;
 		public void Use() { type = EventType.Used; }
 		public EventType GetTypeForControl(int id) => type;
 	}
@@ -50,7 +50,6 @@ namespace UnityEngine
 		public GUIContent() { }
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(Texture image) { this.image = image; }
-		public GUIContent(string text, Texture image, string tooltip) { this.text = text; this.image = image; this.tooltip = tooltip; }
 		internal static GUIContent Of(string t) => new GUIContent(t);
 		internal static GUIContent Of(Texture i) => new GUIContent(i);
 	}
@@ -68,14 +67,9 @@ namespace UnityEngine
 	{
 		public string name { get; set; } = "";
 		public GUIStyleState normal { get; set; } = new GUIStyleState();
-		public GUIStyleState hover { get; set; } = new GUIStyleState();
-		public GUIStyleState active { get; set; } = new GUIStyleState();
-		public GUIStyleState focused { get; set; } = new GUIStyleState();
 		public RectOffset border { get; set; } = new RectOffset();
 		public RectOffset padding { get; set; } = new RectOffset();
-		public RectOffset margin { get; set; } = new RectOffset();
 		public RectOffset overflow { get; set; } = new RectOffset();
-		public Font font { get; set; }
 		public int fontSize { get; set; }
 		public TextAnchor alignment { get; set; }
 		public bool wordWrap { get; set; }
@@ -90,12 +84,11 @@ namespace UnityEngine
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
-			if (other == null) return;
-			name = other.name; font = other.font; fontSize = other.fontSize; alignment = other.alignment;
+			name = other.name; fontSize = other.fontSize; alignment = other.alignment;
 			wordWrap = other.wordWrap; clipping = other.clipping; fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight;
 			stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
-			normal = other.normal.Copy(); hover = other.hover.Copy(); active = other.active.Copy(); focused = other.focused.Copy();
-			border = Copy(other.border); padding = Copy(other.padding); margin = Copy(other.margin); overflow = Copy(other.overflow);
+			normal = other.normal.Copy();
+			border = Copy(other.border); padding = Copy(other.padding); overflow = Copy(other.overflow);
 		}
 		static RectOffset Copy(RectOffset r) => new RectOffset(r.left, r.right, r.top, r.bottom);
 		public static implicit operator GUIStyle(string name) => GUI.skin.GetStyle(name);
@@ -129,16 +122,12 @@ namespace UnityEngine
 			toggle = new GUIStyle { name = "toggle" }, textField = new GUIStyle { name = "textfield" }, textArea = new GUIStyle { name = "textarea", wordWrap = true },
 			window = new GUIStyle { name = "window" }, horizontalSlider = new GUIStyle { name = "horizontalslider" }, horizontalSliderThumb = new GUIStyle { name = "horizontalsliderthumb" },
 			verticalSlider = new GUIStyle { name = "verticalslider" }, verticalSliderThumb = new GUIStyle { name = "verticalsliderthumb" },
-			horizontalScrollbar = new GUIStyle { name = "horizontalscrollbar" }, horizontalScrollbarThumb = new GUIStyle { name = "horizontalscrollbarthumb" },
-			horizontalScrollbarLeftButton = new GUIStyle { name = "horizontalscrollbarleftbutton" }, horizontalScrollbarRightButton = new GUIStyle { name = "horizontalscrollbarrightbutton" },
-			verticalScrollbar = new GUIStyle { name = "verticalscrollbar" }, verticalScrollbarThumb = new GUIStyle { name = "verticalscrollbarthumb" },
-			verticalScrollbarUpButton = new GUIStyle { name = "verticalscrollbarupbutton" }, verticalScrollbarDownButton = new GUIStyle { name = "verticalscrollbardownbutton" },
-			scrollView = new GUIStyle { name = "scrollview" };
+			horizontalScrollbar = new GUIStyle { name = "horizontalscrollbar" },
+			verticalScrollbar = new GUIStyle { name = "verticalscrollbar" };
 		public GUIStyle[] customStyles = new GUIStyle[0];
 		IEnumerable<GUIStyle> All => new[] { box, label, button, toggle, textField, textArea, window, horizontalSlider, horizontalSliderThumb, verticalSlider, verticalSliderThumb,
-			horizontalScrollbar, horizontalScrollbarThumb, horizontalScrollbarLeftButton, horizontalScrollbarRightButton, verticalScrollbar, verticalScrollbarThumb,
-			verticalScrollbarUpButton, verticalScrollbarDownButton, scrollView }.Concat(customStyles ?? new GUIStyle[0]);
-		public GUIStyle FindStyle(string styleName) => All.FirstOrDefault(s => s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase));
+			horizontalScrollbar, verticalScrollbar }.Concat(customStyles);
+		public GUIStyle FindStyle(string styleName) => All.FirstOrDefault(s => string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase));
 		public GUIStyle GetStyle(string styleName)
 		{
 			GUIStyle s = FindStyle(styleName);
@@ -163,7 +152,6 @@ namespace UnityEngine
 		static readonly Dictionary<int, object> states = new Dictionary<int, object>();
 		internal static int nextId;
 		public static int hotControl, keyboardControl;
-		public static int GetControlID(FocusType f) => ++nextId;
 		public static int GetControlID(int hint, FocusType f) => ++nextId;
 		public static object GetStateObject(Type t, int id)
 		{
@@ -195,7 +183,7 @@ namespace UnityEngine
 		static bool Ignored => windowPass && windowDepth == 0;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
-		public static bool enabled = true, changed;
+		public static bool enabled = true;
 		public static int depth;
 		public static string tooltip = "";
 		public delegate void WindowFunction(int id);
@@ -226,7 +214,7 @@ namespace UnityEngine
 		}
 		static void Dispatch(Event e)
 		{
-			if (e.isMouse || e.type == EventType.ScrollWheel)
+			if (e.isMouse)
 			{
 				windowPass = true;
 				GUIUtility.nextId = 0;
@@ -241,7 +229,6 @@ namespace UnityEngine
 			Event.current = e;
 			if (!windowPass) GUIUtility.nextId = 0;
 			controlNames.Clear();
-			if (e.type == EventType.Repaint) tooltip = "";
 			foreach (Behaviour b in EngineHost.LiveBehaviours("OnGUI"))
 			{
 				matrix = Matrix4x4.identity; color = backgroundColor = contentColor = Color.white; enabled = true; skinValue = null; clips.Clear();
@@ -268,19 +255,18 @@ namespace UnityEngine
 		static bool Hit(Rect r)
 		{
 			Event e = Event.current;
-			if (!enabled || e == null || Ignored) return false;
+			if (!enabled || Ignored) return false;
 			if (clips.Count > 0 && !clips.Peek().rect.Contains(e.rawPosition)) return false;
 			return r.Contains(e.mousePosition);
 		}
 		internal static void Record(string kind, Rect r, GUIContent c, GUIStyle s = null)
 		{
-			if (Event.current == null || Event.current.type != EventType.Repaint || r.width == 0 || r.height == 0) return;
+			if (Event.current.type != EventType.Repaint || r.width == 0 || r.height == 0) return;
 			drawing.Add(new DrawRecord { kind = kind, style = s?.name, rect = ScreenRect(r), text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "<" + c.image.name + ">" : s?.normal.background != null ? "<" + s.normal.background.name + ">" : "" });
-			if (c != null && !string.IsNullOrEmpty(c.tooltip) && Hit(r)) tooltip = c.tooltip;
 		}
 		static int NewId()
 		{
-			int id = GUIUtility.GetControlID(FocusType.Passive);
+			int id = ++GUIUtility.nextId;
 			if (nextControlName != null) { controlNames[id] = nextControlName; if (focusRequest == nextControlName) { GUIUtility.keyboardControl = id; focusRequest = null; } nextControlName = null; }
 			return id;
 		}
@@ -315,7 +301,7 @@ namespace UnityEngine
 					{
 						GUIUtility.hotControl = 0;
 						e.Use();
-						if (Hit(r)) { changed = true; return true; }
+						if (Hit(r)) return true;
 					}
 					break;
 				case EventType.Repaint:
@@ -324,8 +310,7 @@ namespace UnityEngine
 			}
 			return false;
 		}
-		public static bool Toggle(Rect r, bool v, string t, GUIStyle s) => Toggle(r, v, GUIContent.Of(t), s);
-		public static bool Toggle(Rect r, bool v, GUIContent c, GUIStyle s) => Clickable(NewId(), r, new GUIContent((v ? "[x] " : "[ ] ") + c.text, c.image, c.tooltip), "Toggle") ? !v : v;
+		public static bool Toggle(Rect r, bool v, string t, GUIStyle s) => Clickable(NewId(), r, GUIContent.Of((v ? "[x] " : "[ ] ") + t), "Toggle") ? !v : v;
 
 		public static string TextField(Rect r, string t, GUIStyle s) => TextField(r, t, -1, s);
 		public static string TextField(Rect r, string t, int maxLength, GUIStyle s) => Text(r, t, maxLength, false, "TextField");
@@ -352,7 +337,7 @@ namespace UnityEngine
 					else if (e.keyCode == KeyCode.Backspace) { if (t.Length > 0) t = t.Substring(0, t.Length - 1); }
 					if (e.character >= ' ' || (multiline && e.character == '\n')) t += e.character;
 					if (maxLength >= 0 && t.Length > maxLength) t = t.Substring(0, maxLength);
-					if (t != before || e.keyCode == KeyCode.Backspace || e.character >= ' ') { editor.text = t; editor.MoveTextEnd(); changed |= t != before; e.Use(); }
+					if (t != before || e.keyCode == KeyCode.Backspace || e.character >= ' ') { editor.text = t; editor.MoveTextEnd(); e.Use(); }
 					break;
 				case EventType.Repaint:
 					Record(kind, r, GUIContent.Of(t));
@@ -372,10 +357,10 @@ namespace UnityEngine
 			switch (e.type)
 			{
 				case EventType.MouseDown:
-					if (Hit(r)) { GUIUtility.hotControl = id; v = At(); changed = true; e.Use(); }
+					if (Hit(r)) { GUIUtility.hotControl = id; v = At(); e.Use(); }
 					break;
 				case EventType.MouseDrag:
-					if (GUIUtility.hotControl == id) { v = At(); changed = true; e.Use(); }
+					if (GUIUtility.hotControl == id) { v = At(); e.Use(); }
 					break;
 				case EventType.MouseUp:
 					if (GUIUtility.hotControl == id) { GUIUtility.hotControl = 0; e.Use(); }
@@ -387,8 +372,7 @@ namespace UnityEngine
 			return v;
 		}
 
-		public static void BeginGroup(Rect r) => BeginGroup(r, GUIContent.none, GUIStyle.none);
-		public static void BeginGroup(Rect r, GUIContent c, GUIStyle s) { Record("Group", r, c); PushClip(r, r.position); }
+		public static void BeginGroup(Rect r) { Record("Group", r, GUIContent.none); PushClip(r, r.position); }
 		public static void EndGroup() { if (clips.Count > 0) clips.Pop(); }
 		static void PushClip(Rect local, Vector2 origin)
 		{
@@ -399,15 +383,8 @@ namespace UnityEngine
 		}
 
 		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view) => BeginScrollView(r, scroll, view, false, false);
-		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV) => BeginScrollView(r, scroll, view, alwaysH, alwaysV, skin.horizontalScrollbar, skin.verticalScrollbar);
-		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV, GUIStyle h, GUIStyle v)
+		public static Vector2 BeginScrollView(Rect r, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV)
 		{
-			Event e = Event.current;
-			if (e.type == EventType.ScrollWheel && Hit(r) && !Ignored)
-			{
-				scroll.y = Mathf.Clamp(scroll.y + e.delta.y * 20, 0, Math.Max(0, view.height - r.height));
-				e.Use();
-			}
 			scroll = new Vector2(Mathf.Clamp(scroll.x, 0, Math.Max(0, view.width - r.width)), Mathf.Clamp(scroll.y, 0, Math.Max(0, view.height - r.height)));
 			Record("ScrollView", r, null);
 			PushClip(r, r.position - scroll - view.position);
@@ -449,7 +426,7 @@ namespace UnityEngine
 		public static void FocusControl(string name)
 		{
 			int id = controlNames.FirstOrDefault(p => p.Value == name).Key;
-			if (id != 0) GUIUtility.keyboardControl = id; else if (string.IsNullOrEmpty(name)) GUIUtility.keyboardControl = 0; else focusRequest = name;
+			if (id != 0) GUIUtility.keyboardControl = id; else focusRequest = name;
 		}
 	}
 
@@ -459,7 +436,7 @@ namespace UnityEngine
 	{
 		public string text;
 		public bool active, done;
-		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false, bool alert = false, string textPlaceholder = "") =>
+		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type = TouchScreenKeyboardType.Default, bool autocorrection = true, bool multiline = false, bool secure = false) =>
 			new TouchScreenKeyboard { text = text };
 	}
 }

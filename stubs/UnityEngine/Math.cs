@@ -50,7 +50,6 @@ namespace UnityEngine
 		public void Normalize() { this = normalized; }
 		public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		public static float Angle(Vector3 a, Vector3 b) { float d = a.magnitude * b.magnitude; return d < 1e-10f ? 0 : Mathf.Acos(Mathf.Clamp(Dot(a, b) / d, -1, 1)) * Mathf.Rad2Deg; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -99,7 +98,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Wrap(ex * Mathf.Rad2Deg), Wrap(ey * Mathf.Rad2Deg), Wrap(ez * Mathf.Rad2Deg));
 			}
-			set { this = Euler(value); }
 		}
 		static float Wrap(float a) { a %= 360; return a < 0 ? a + 360 : a; }
 
@@ -122,19 +120,11 @@ namespace UnityEngine
 			float wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
-		public static Quaternion FromToRotation(Vector3 from, Vector3 to)
-		{
-			Vector3 c = Vector3.Cross(from, to);
-			float an = Vector3.Angle(from, to);
-			if (c.sqrMagnitude < 1e-10f) c = Math.Abs(from.x) < 0.9f ? Vector3.Cross(from, Vector3.right) : Vector3.Cross(from, Vector3.up);
-			return AngleAxis(an, c);
-		}
-		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
-		public static Quaternion LookRotation(Vector3 forward, Vector3 up)
+		public static Quaternion LookRotation(Vector3 forward)
 		{
 			Vector3 f = forward.normalized;
 			if (f.sqrMagnitude < 1e-10f) return identity;
-			Vector3 r = Vector3.Cross(up, f).normalized;
+			Vector3 r = Vector3.Cross(Vector3.up, f).normalized;
 			if (r.sqrMagnitude < 1e-10f) r = Vector3.Cross(Vector3.forward, f).normalized;
 			Vector3 u = Vector3.Cross(f, r);
 			float m00 = r.x, m01 = u.x, m02 = f.x, m10 = r.y, m11 = u.y, m12 = f.y, m20 = r.z, m21 = u.z, m22 = f.z;
@@ -216,10 +206,10 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get => x; set { width += x - value; x = value; } }
-		public float yMin { get => y; set { height += y - value; y = value; } }
-		public float xMax { get => x + width; set => width = value - x; }
-		public float yMax { get => y + height; set => height = value - y; }
+		public float xMin => x;
+		public float yMin => y;
+		public float xMax => x + width;
+		public float yMax => y + height;
 		public Vector2 position { get => new Vector2(x, y); set { x = value.x; y = value.y; } }
 		public Vector2 center { get => new Vector2(x + width / 2, y + height / 2); set { x = value.x - width / 2; y = value.y - height / 2; } }
 		public bool Contains(Vector2 p) => p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
@@ -269,7 +259,6 @@ namespace UnityEngine
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Tan(float f) => (float)Math.Tan(f);
 		public static float Asin(float f) => (float)Math.Asin(f);
-		public static float Acos(float f) => (float)Math.Acos(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Abs(float f) => Math.Abs(f);

@@ -28,38 +28,24 @@ namespace UnityEngine
 		public override int GetHashCode() => id;
 		public override string ToString() => name + " (" + GetType().Name + ")";
 
-		public static void Destroy(Object o) => Destroy(o, 0);
-		public static void Destroy(Object o, float t) { if (o) EngineHost.ScheduleDestroy(o, t); }
+		public static void Destroy(Object o) { if (o) EngineHost.ScheduleDestroy(o); }
 		public static void DestroyImmediate(Object o) { if (o) o.DestroyNow(); }
-		public static void DontDestroyOnLoad(Object o)
-		{
-			GameObject g = o as GameObject ?? (o as Component)?.gameObject;
-			if (g != null) g.transform.root.gameObject.keepOnLoad = true;
-		}
+		public static void DontDestroyOnLoad(Object o) => ((GameObject)o).transform.root.gameObject.keepOnLoad = true;
 		internal virtual void DestroyNow() { destroyed = true; }
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			Object o = Instantiate(original);
-			Transform t = o is GameObject g ? g.transform : (o as Component)?.transform;
-			if (t != null) { t.position = position; t.rotation = rotation; }
+			GameObject o = ((GameObject)original).Clone();
+			o.transform.position = position; o.transform.rotation = rotation;
 			return o;
 		}
-		public static Object Instantiate(Object original)
-		{
-			if (original is GameObject g) return g.Clone();
-			if (original is Component c) { GameObject copy = c.gameObject.Clone(); return copy.GetComponent(c.GetType()); }
-			var o = (Object)Activator.CreateInstance(original.GetType(), true);
-			foreach (FieldInfo f in AllFields(original.GetType())) f.SetValue(o, f.GetValue(original));
-			o.destroyed = false;
-			return o;
-		}
+		public static Object Instantiate(Object original) => ((GameObject)original).Clone();
 		internal static IEnumerable<FieldInfo> AllFields(Type t)
 		{
 			for (; t != null && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (f.Name != nameof(id)) yield return f;
+					yield return f;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
@@ -126,11 +112,7 @@ namespace UnityEngine
 			return c;
 		}
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-		public Component AddComponent(string typeName)
-		{
-			Type t = EngineHost.FindType(typeName);
-			return t == null ? null : AddComponent(t);
-		}
+		public Component AddComponent(string typeName) => AddComponent(EngineHost.FindType(typeName));
 		public Component AddComponent(Type t)
 		{
 			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -143,7 +125,7 @@ namespace UnityEngine
 		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
 		public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 		public Component[] GetComponents(Type t) => components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
+		public T[] GetComponentsInChildren<T>() => transform.GetComponentsInChildren<T>();
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public Collider collider => GetComponent<Collider>();
@@ -153,13 +135,12 @@ namespace UnityEngine
 		public Light light => GetComponent<Light>();
 		public ParticleSystem particleSystem => GetComponent<ParticleSystem>();
 
-		public void SendMessage(string method) => SendMessage(method, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string method, object value) => SendMessage(method, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string method, object value, SendMessageOptions options)
 		{
 			bool any = false;
 			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) any |= EngineHost.Invoke(c, method, value, true);
+				if (c is MonoBehaviour && !c.destroyed) any |= EngineHost.Invoke(c, method, value);
 			if (!any && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + method + " has no receiver!");
 		}
@@ -176,14 +157,14 @@ namespace UnityEngine
 
 		public static GameObject Find(string path)
 		{
-			string[] parts = path.Trim('/').Split('/');
+			string[] parts = path.Split('/');
 			foreach (GameObject g in all)
 			{
 				if (g.destroyed || g.isAsset || !g.activeInHierarchy || g.name != parts[parts.Length - 1]) continue;
 				Transform t = g.transform;
 				bool ok = true;
 				for (int i = parts.Length - 2; i >= 0 && ok; i--) { t = t.parent; ok = t != null && t.name == parts[i]; }
-				if (ok && (!path.StartsWith("/") || t.parent == null)) return g;
+				if (ok) return g;
 			}
 			return null;
 		}
@@ -331,8 +312,6 @@ namespace UnityEngine
 		public static ScriptableObject CreateInstance(Type t) { var s = (ScriptableObject)Activator.CreateInstance(t, true); EngineHost.Send(s, "OnEnable"); return s; }
 	}
 
-	public enum Space { World, Self }
-
 	public partial class Transform : Component, IEnumerable
 	{
 		internal readonly List<Transform> children = new List<Transform>();
@@ -344,15 +323,14 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get => parentValue;
-			set => SetParent(value, true);
-		}
-		public void SetParent(Transform p, bool worldPositionStays)
-		{
-			Vector3 pos = position; Quaternion rot = rotation;
-			bool was = gameObject.activeInHierarchy;
-			SetParentRaw(p);
-			if (worldPositionStays) { position = pos; rotation = rot; }
-			if (was != gameObject.activeInHierarchy) EngineHost.ActivationChanged(gameObject, !was);
+			set
+			{
+				Vector3 pos = position; Quaternion rot = rotation;
+				bool was = gameObject.activeInHierarchy;
+				SetParentRaw(value);
+				position = pos; rotation = rot;
+				if (was != gameObject.activeInHierarchy) EngineHost.ActivationChanged(gameObject, !was);
+			}
 		}
 		internal void SetParentRaw(Transform p)
 		{
@@ -365,17 +343,8 @@ namespace UnityEngine
 		public int GetChildCount() => children.Count;
 		public Transform GetChild(int i) => children[i];
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-		public Transform Find(string path)
-		{
-			Transform t = this;
-			foreach (string part in path.Split('/'))
-			{
-				t = t.children.FirstOrDefault(c => c.name == part);
-				if (t == null) return null;
-			}
-			return t;
-		}
-		public Transform FindChild(string path) => Find(path);
+		public Transform Find(string name) => children.FirstOrDefault(c => c.name == name);
+		public Transform FindChild(string name) => Find(name);
 
 		public Vector3 position
 		{
@@ -387,12 +356,12 @@ namespace UnityEngine
 			get => parentValue == null ? localRotation : parentValue.rotation * localRotation;
 			set => localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value;
 		}
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
 		public Vector3 lossyScale => parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale);
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-		public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
+		public Vector3 right => rotation * Vector3.right;
+		public Vector3 up => rotation * Vector3.up;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -404,17 +373,9 @@ namespace UnityEngine
 		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 		public Vector3 InverseTransformDirection(float x, float y, float z) => InverseTransformDirection(new Vector3(x, y, z));
 
-		public void Translate(Vector3 t) => Translate(t, Space.Self);
-		public void Translate(Vector3 t, Space s) => position += s == Space.Self ? TransformDirection(t) : t;
-		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-		public void Rotate(Vector3 e, Space s)
-		{
-			Quaternion q = Quaternion.Euler(e);
-			if (s == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
-		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-		public void LookAt(Vector3 p, Vector3 up) { if ((p - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(p - position, up); }
+		public void Translate(Vector3 t) => position += TransformDirection(t);
+		public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
+		public void LookAt(Transform target) { if ((target.position - position).sqrMagnitude > 1e-10f) rotation = Quaternion.LookRotation(target.position - position); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false)

@@ -125,7 +125,7 @@ namespace UnityEngine
 	public partial class Rigidbody
 	{
 		internal Vector3 pendingVelocity;
-		public Vector3 position { get => transform.position; set => transform.position = value; }
+		public Vector3 position => transform.position;
 		public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
 		public void AddForce(Vector3 f, ForceMode mode) =>
 			pendingVelocity += mode == ForceMode.Force ? f / mass * Time.fixedDeltaTime : mode == ForceMode.Acceleration ? f * Time.fixedDeltaTime : f;

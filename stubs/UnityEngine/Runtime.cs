@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -37,23 +36,21 @@ namespace UnityEngine
 	public partial struct AccelerationEvent
 	{
 		public Vector3 acceleration { get; set; }
-		public float deltaTime { get; set; }
 	}
 
 	public static partial class Input
 	{
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), releaseNext = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), releaseNext = new HashSet<KeyCode>();
 		static readonly bool[] mouse = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
 		static readonly List<Touch> touchList = new List<Touch>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static float lastTapTime = -10; static Vector2 lastTapPos; static int lastTapCount;
 		public static Vector3 mousePosition { get; private set; }
 		public static Vector3 acceleration { get; private set; } = new Vector3(0, 0, -1);
-		public static bool simulateMouseWithTouches = true;
 		public static int touchCount => touchList.Count;
 		public static Touch GetTouch(int i) => touchList[i];
 		public static int accelerationEventCount => 1;
-		public static AccelerationEvent GetAccelerationEvent(int i) => new AccelerationEvent { acceleration = acceleration, deltaTime = Time.deltaTime };
+		public static AccelerationEvent GetAccelerationEvent(int i) => new AccelerationEvent { acceleration = acceleration };
 		public static bool GetMouseButton(int b) => mouse[b];
 		public static bool GetMouseButtonDown(int b) => mouseDown[b];
 		public static bool GetMouseButtonUp(int b) => mouseUp[b];
@@ -69,7 +66,7 @@ namespace UnityEngine
 
 		public static KeyCode KeyCodeOf(string name)
 		{
-			name = name.Trim().ToLowerInvariant();
+			name = name.ToLowerInvariant();
 			switch (name)
 			{
 				case "up": return KeyCode.UpArrow;
@@ -113,28 +110,28 @@ namespace UnityEngine
 			}
 			if (phase == TouchPhase.Ended) { lastTapTime = Time.realtimeSinceStartup; lastTapPos = p; }
 			if (i >= 0) touchList[i] = t; else touchList.Add(t);
-			if (simulateMouseWithTouches && id == touchList[0].fingerId)
-				HostMouse(guiPosition, phase == TouchPhase.Began ? true : phase == TouchPhase.Ended || phase == TouchPhase.Canceled ? false : (bool?)null);
+			if (id == touchList[0].fingerId)
+				HostMouse(guiPosition, phase == TouchPhase.Began ? true : phase == TouchPhase.Ended ? false : (bool?)null);
 		}
 
 		internal static void BeginFrame()
 		{
 			foreach (KeyCode k in releaseNext.Except(down).ToArray())
 			{
-				held.Remove(k); up.Add(k); releaseNext.Remove(k);
+				held.Remove(k); releaseNext.Remove(k);
 				GUI.Queue(EventType.KeyUp, Vector2.zero, Vector2.zero, k, '\0');
 			}
 		}
 		internal static void EndFrame()
 		{
-			down.Clear(); up.Clear();
+			down.Clear();
 			Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
-			touchList.RemoveAll(t => t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled);
+			touchList.RemoveAll(t => t.phase == TouchPhase.Ended);
 			for (int i = 0; i < touchList.Count; i++) { Touch t = touchList[i]; t.phase = TouchPhase.Stationary; t.deltaPosition = Vector2.zero; touchList[i] = t; }
 		}
 		internal static void ResetState()
 		{
-			held.Clear(); down.Clear(); up.Clear(); releaseNext.Clear(); touchList.Clear(); axes.Clear();
+			held.Clear(); down.Clear(); releaseNext.Clear(); touchList.Clear(); axes.Clear();
 			Array.Clear(mouse, 0, 3); Array.Clear(mouseDown, 0, 3); Array.Clear(mouseUp, 0, 3);
 			mousePosition = Vector3.zero; acceleration = new Vector3(0, 0, -1); lastTapTime = -10;
 		}
@@ -146,7 +143,7 @@ namespace UnityEngine
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = LandscapeLeft }
+	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, Landscape = LandscapeLeft }
 	public static partial class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static partial class Screen
@@ -155,7 +152,6 @@ namespace UnityEngine
 		public static float dpi = 0;
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
 		public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
-		public static bool lockCursor;
 	}
 
 	public enum RuntimePlatform
@@ -198,31 +194,21 @@ namespace UnityEngine
 			{
 				string[] p = line.Split('\t');
 				if (p.Length != 3) continue;
-				string key = Unescape(p[1]), v = Unescape(p[2]);
-				d[key] = p[0] == "i" ? int.Parse(v) : p[0] == "f" ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : (object)v;
+				d[p[1]] = p[0] == "i" ? int.Parse(p[2]) : (object)p[2];
 			}
 			return d;
-		}
-		static string Escape(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n");
-		static string Unescape(string s)
-		{
-			var b = new StringBuilder();
-			for (int i = 0; i < s.Length; i++)
-				if (s[i] == '\\' && i + 1 < s.Length) { i++; b.Append(s[i] == 't' ? '\t' : s[i] == 'n' ? '\n' : s[i]); }
-				else b.Append(s[i]);
-			return b.ToString();
 		}
 		public static void Save()
 		{
 			Directory.CreateDirectory(Folder);
-			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + Escape(p.Key) + "\t" +
-				Escape(p.Value is float f ? f.ToString(System.Globalization.CultureInfo.InvariantCulture) : p.Value.ToString())));
+			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "i" : "s") + "\t" + p.Key + "\t" +
+				p.Value));
 		}
 		static void Set(string key, object v) { Values[key] = v; Save(); }
 		public static void SetInt(string key, int v) => Set(key, v);
 		public static void SetString(string key, string v) => Set(key, v ?? "");
 		public static int GetInt(string key, int def = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : def;
-		public static string GetString(string key, string def = "") => Values.TryGetValue(key, out object v) && v is string s ? s : def;
+		public static string GetString(string key) => Values.TryGetValue(key, out object v) && v is string s ? s : "";
 		public static bool HasKey(string key) => Values.ContainsKey(key);
 	}
 
@@ -235,9 +221,6 @@ namespace UnityEngine
 		public static Object Load(string path, Type type)
 		{
 			if (assets.TryGetValue(path, out Object o) && type.IsInstanceOfType(o)) return o;
-			if (type == typeof(Object)) type = typeof(Texture2D);
-			if (type == typeof(GameObject)) return EngineHost.Prefab(System.IO.Path.GetFileName(path), null);
-			if (type.IsAbstract || typeof(Component).IsAssignableFrom(type)) return null;
 			var a = typeof(ScriptableObject).IsAssignableFrom(type) ? ScriptableObject.CreateInstance(type) : (Object)Activator.CreateInstance(type, true);
 			a.name = System.IO.Path.GetFileName(path);
 			return a;

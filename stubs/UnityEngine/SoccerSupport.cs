@@ -1,6 +1,5 @@
-// Engine stand-in: the joint data the soccer players' rigs are built from (no joint physics is simulated), and a
-// material's float properties.
-using System.Collections.Generic;
+// Engine stand-in: the joint data the soccer players' rigs are built from (no joint physics is simulated), and
+// Material.SetFloat, which keeps nothing (nothing is drawn).
 
 namespace UnityEngine
 {
@@ -13,7 +12,6 @@ namespace UnityEngine
 
 	public partial class Material
 	{
-		readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-		public void SetFloat(string n, float v) => floats[n] = v;
+		public void SetFloat(string n, float v) { }
 	}
 }
