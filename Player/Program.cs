@@ -4,7 +4,6 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using iGUI;
 using UnityEngine;
 
@@ -91,8 +90,8 @@ namespace Player
 		// text that isn't one goes as it is.
 		static object Arg(GameObject g, string message, string text)
 		{
-			Type t = g.GetComponents<MonoBehaviour>().SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				.FirstOrDefault(m => m.Name == message && m.GetParameters().Length == 1)?.GetParameters()[0].ParameterType;
+			Type t = g.GetComponents<MonoBehaviour>().Select(c => EngineHost.FindMethod(c.GetType(), message))
+				.FirstOrDefault(m => m != null && m.GetParameters().Length == 1)?.GetParameters()[0].ParameterType;
 			try { return t != null && t.IsPrimitive ? Convert.ChangeType(text, t, CultureInfo.InvariantCulture) : text; }
 			catch (Exception e) when (e is FormatException || e is OverflowException) { return text; }
 		}

@@ -147,7 +147,7 @@ namespace UnityEngine
 		internal static IEnumerable<Behaviour> LiveBehaviours(string message) =>
 			behaviours.ToArray().Where(b => Live(b) && FindMethod(b.GetType(), message) != null);
 
-		internal static MethodInfo FindMethod(Type t, string name)
+		public static MethodInfo FindMethod(Type t, string name)
 		{
 			if (methods.TryGetValue((t, name), out MethodInfo m)) return m;
 			for (Type c = t; c != null && m == null; c = c.BaseType)
