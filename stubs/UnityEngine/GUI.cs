@@ -11,7 +11,7 @@ namespace UnityEngine
 	public enum FocusType { Native }
 	public enum TextAnchor { UpperCenter = 1, MiddleCenter = 4 }
 	public enum TextClipping { Overflow }
-	public enum ScaleMode { ScaleToFit }
+	public enum ScaleMode { ScaleToFit = 2 }
 
 	public struct DrawRecord
 	{

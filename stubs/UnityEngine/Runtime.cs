@@ -143,7 +143,7 @@ namespace UnityEngine
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276
 	}
 
-	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, Landscape = LandscapeLeft }
+	public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown, LandscapeLeft, LandscapeRight, Landscape = LandscapeLeft }
 	public static partial class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static partial class Screen
