@@ -176,13 +176,14 @@ public class PlayerMovementController : MonoBehaviour {
         }
         // A jump is a single hop, taken as a direction task of one step, and movement then stops.
         remainingNumberOfSteps = 1;
-        Move(direction, distanceMultiplier, bumpHeight, bumpDuration);
+        Move(horizontalDirection, distanceMultiplier, bumpHeight, bumpDuration);
     }
 
     public void GoIdle()
     {
         state = PlayerState.Idle;
         idleStartPosition = currentPosition;
+        remainingNumberOfSteps = 0;
         // Only an object named exactly "Defender" keeps hopping while idle. Any other object
         // stands still.
         if (name == "Defender")
@@ -208,6 +209,7 @@ public class PlayerMovementController : MonoBehaviour {
         semiStepDistanceSqr *= semiStepDistanceSqr;
 
         this.direction = direction;
+        isTakingExactStep = false;
         this.movementSpeed = movementSpeed;
         this.bumpHeight = bumpHeight;
         this.bumpDuration = bumpDuration;
@@ -328,7 +330,7 @@ public class PlayerMovementController : MonoBehaviour {
                     remainingNumberOfSteps--;
                     Step();
                 }
-                else
+                else if (name == "Defender")
                 {
                     TakeIdleStep();
                 }

@@ -149,6 +149,17 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void ANewTargetDuringTheLastExactHopIsStillWalkedTo()
+		{
+			Run("frames 1");
+			var mover = Get<PlayerMovementController>("Defender2");
+			mover.GoToTargetExact(new Vector3(2, 0, 6.1f));
+			mover.GoToTarget(new Vector3(2, 0, 8));
+			Run("frames 300");
+			Assert.True(Near(At("Defender2"), new Vector3(2, 0, 8), 0.115f));
+		}
+
+		[Fact]
 		public void GoToTargetInTimeMovesAtLeastAtSpeedSix()
 		{
 			Run("frames 1");
@@ -173,17 +184,28 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void AJumpWithAHeadingLandsOnThePitch()
+		{
+			Run("frames 1");
+			Get<PlayerMovementController>("Defender2").Jump(new Vector3(1, 1, 0));
+			Run("frames 60");
+			Assert.Equal(0, At("Defender2").y, 3);
+		}
+
+		[Fact]
 		public void OnlyTheDefenderNamedDefenderKeepsHoppingWhenIdle()
 		{
 			Run("frames 1");
 			Get<PlayerMovementController>("Defender").GoIdle();
+			Get<PlayerMovementController>("Defender2").GoToDirection(Vector3.forward);
+			Run("frames 5");
 			Get<PlayerMovementController>("Defender2").GoIdle();
 			Run("frames 120");
 			Vector3 a = At("Defender");
 			Run("frames 120");
 			Assert.False(Near(a, At("Defender"), 0.001f));
 			Assert.InRange((At("Defender") - new Vector3(-2, 0, 6)).magnitude, 0, 2.5f);
-			Assert.True(Near(At("Defender2"), new Vector3(2, 0, 6), 0.001f));
+			Assert.True(Near(At("Defender2"), new Vector3(2, 0, 6.8f)));
 		}
 
 		[Fact]
