@@ -90,7 +90,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		// Truncated to whole seconds; the close button compares against this value plus
 		// dismissButtonDelay.
 		timeWhenStarted = (int)Time.time;
-		Screen.sleepTimeout = 5;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		deltaY = 0;
 		// isFullScreen is still false here, so the start height is always half the screen until
 		// changePromoType or the expand button changes it.
@@ -510,8 +510,8 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 					UnityScript.Lang.Array catArray = ((UnityScript.Lang.Array)(categoryValue));
 					UnityScript.Lang.UnityRuntimeServices.Update(keyIterator, key);
 					// Width is rounded down and 1 is added, so the buttons overlap slightly
-					// instead of leaving a gap. An empty category divides by zero here.
-					float buttonWidth = (int)(Screen.width / (catArray.Count)) + 1;
+					// instead of leaving a gap. An empty category leaves its line empty.
+					float buttonWidth = (int)(Screen.width / Mathf.Max(catArray.Count, 1)) + 1;
 					var buttonInc = 0;
 					IEnumerator itemIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(catArray);
 					while (itemIterator.MoveNext()) {
