@@ -48,10 +48,9 @@ namespace MobileInputRuntime {
 					for( j = 0; j < bufferCount; j++) {
 						finalFlickVelocity += velocityBuffer.Get(j);
 					}
-					// If the buffer is empty, for example a touch that only ever went Began then
-					// Ended, this divides by zero. The resulting NaN magnitude fails the
-					// comparison below, so the flick is recognized.
-					finalFlickVelocity /= (float)bufferCount;
+					// An empty buffer, for example a touch that only ever went Began then Ended,
+					// leaves the sum zero, so the flick fails the comparison below.
+					finalFlickVelocity /= Mathf.Max(1f, bufferCount);
 
 					if( minVelocity.pixels > finalFlickVelocity.magnitude) {
 						FireFailed();

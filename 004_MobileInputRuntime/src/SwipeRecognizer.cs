@@ -64,9 +64,8 @@ namespace MobileInputRuntime {
 					for( j = 0; j < bufferCount; j++) {
 						finalFlickVelocity += velocityBuffer.Get(j);
 					}
-					// Division by zero yields NaN if the buffer is empty, which then propagates
-					// into the averaged velocity below.
-					finalFlickVelocity /= (float)bufferCount;
+					// An empty buffer leaves the recent-frame average zero.
+					finalFlickVelocity /= Mathf.Max(1f, bufferCount);
 
 					// Blends the whole-gesture average with the recent-frame average; for example
 					// a whole-gesture average of (400,0) px/s and a recent average of (800,0) give

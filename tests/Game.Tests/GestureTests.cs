@@ -1,4 +1,5 @@
 using System.Linq;
+using MobileInputRuntime;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,16 @@ namespace GameTests
 		public void AFastShortMoveIsAFlick()
 		{
 			Assert.Contains("Flick Left velocity (-600.0, 0.0)", Run(Stroke(0, 300, 250, 270, 250, 3)));
+		}
+
+		[Fact]
+		public void InEightDirectionsATouchWithNoMoveFramesIsNoFlickAndSwipesItsWay()
+		{
+			var input = GameObject.Find("MobileInput");
+			input.GetComponent<FlickRecognizer>().type = input.GetComponent<SwipeRecognizer>().type = SwipeRecognizerType.Eight_Direction;
+			string s = Run("touch down 0 100 250;touch up 0 300 250;frames 60");
+			Assert.DoesNotContain("Flick", s);
+			Assert.Contains("Swipe Right\n", s);
 		}
 
 		[Fact]
