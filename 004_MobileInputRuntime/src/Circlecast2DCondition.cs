@@ -52,8 +52,10 @@ namespace MobileInputRuntime
             for (int i = 0; i < count; i++)
             {
                 // Example: a radius of 0.2 inches is converted to 2D world units. The cameras are
-                // tried in order and the first match wins.
-                Collider2D hit = Physics2D.OverlapCircle(cameras[i].ScreenToWorldPoint(gesture.position).ToVec2XY(), radius.worldUnit2D, layerMask);
+                // tried in order and the first match wins; the target, when among the overlaps,
+                // is the hit, else the first overlap.
+                Collider2D[] hits = Physics2D.OverlapCircleAll(cameras[i].ScreenToWorldPoint(gesture.position).ToVec2XY(), radius.worldUnit2D, layerMask);
+                Collider2D hit = System.Array.IndexOf(hits, targetCollider) >= 0 ? targetCollider : hits.Length > 0 ? hits[0] : null;
                 
                 if (hit != null)
                 {

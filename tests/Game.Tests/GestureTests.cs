@@ -123,6 +123,15 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void A2DConditionPassesForItsTargetAmongOverlappingColliders()
+		{
+			new GameObject("Disc").AddComponent<Collider2D>();
+			var coin = new GameObject("Coin").AddComponent<Collider2D>();
+			MobileInput.On<Tap>().Where(new Circlecast2DCondition(coin)).Call(t => Debug.Log("Tap on 2D " + t.target.name));
+			Assert.Contains("Tap on 2D Coin", Run("tap 240 250"));
+		}
+
+		[Fact]
 		public void FingerIdAndNotOrAndConditionsPickTheirTaps()
 		{
 			string finger1 = Run("touch down 1 50 50;touch up 1 50 50");
