@@ -81,6 +81,7 @@ namespace MobileInputRuntime {
 		private void Update() {
 			MobileInput.realtimeSinceStartup = Time.realtimeSinceStartup;
 			MobileInput.gametimeSinceStartup += Time.deltaTime;
+			CheckScreenResolution();
 
             // Touches that ended last frame are removed only now, so recognizers get exactly one
             // frame to see the Ended or Canceled phase.
