@@ -86,7 +86,7 @@ namespace MobileInputRuntime
 			float currentStep = 0f;
 			int timeIndex = 0;
 			
-			Vector2 temp = Vector2.zero;
+			Vector2 temp = resampledPoints[0];
 			for( int i = 1; i < resolution; i++ )
 			{
 				currentStep += stepMultiplier;

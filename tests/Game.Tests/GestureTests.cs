@@ -103,10 +103,10 @@ namespace GameTests
 		public void DrawnShapesAreRecognizedByName()
 		{
 			string v = Run("touch down 0 100 100;" + string.Concat(Enumerable.Range(1, 20).Select(i => $"touch move 0 {100 + 5 * i} {(i <= 10 ? 100 + 10 * i : 300 - 10 * i)};")) + "touch up 0 200 100");
-			Assert.Matches(@"Shape V, similarity 0\.[6-9]", v);
+			Assert.Contains("Shape V, similarity 1.00", v);
 			string circle = Run("touch down 0 340 160;" + string.Concat(Enumerable.Range(1, 20).Select(i =>
 				$"touch move 0 {240 + 100 * System.Math.Cos(i * System.Math.PI / 10):F0} {160 + 100 * System.Math.Sin(i * System.Math.PI / 10):F0};")) + "touch up 0 340 160");
-			Assert.Matches(@"Shape Circle, similarity 0\.[6-9]", circle);
+			Assert.Contains("Shape Circle, similarity 1.00", circle);
 			Assert.DoesNotContain("Shape", Run(Stroke(0, 100, 250, 200, 250, 5)));
 		}
 
