@@ -1,5 +1,5 @@
-// The touch-gesture library's example scene "Gestures": MobileInput with every recognizer, a VirtualStick, a
-// VirtualButton and a VirtualDpad drawn by HUDOnGUI, an EasySubscribe, and GestureLog printing what each reports.
+// The touch-gesture library's example scene "Gestures": MobileInput with every recognizer, a VirtualStick, two
+// VirtualButtons and a VirtualDpad drawn by HUDOnGUI, an EasySubscribe, and GestureLog printing what each reports.
 // Positions printed are screen points (y up), as the library reports them; player commands take GUI points (y down).
 using System.Linq;
 using MobileInputRuntime;
@@ -46,6 +46,11 @@ namespace Player
 			g.button = Control(root, "Button").AddComponent<VirtualButton>();
 			g.button.buttonName = "Fire";
 			g.button.hudElement = Hud(g.button.gameObject, "FireButton", new Rect(400, 20, 60, 60));
+			// A button pressed where it is, held until its finger lifts.
+			g.hold = Control(root, "Hold").AddComponent<VirtualButton>();
+			g.hold.buttonName = "Hold";
+			g.hold.needsPressedOver = g.hold.remainActiveUntilLiftOff = true;
+			g.hold.hudElement = Hud(g.hold.gameObject, "HoldButton", new Rect(320, 20, 60, 60));
 			g.dpad = Control(root, "Dpad").AddComponent<VirtualDpad>();
 			g.dpad.dpadName = "Dpad";
 			g.dpad.right = Hud(g.dpad.gameObject, "DpadRight", new Rect(415, 225, 30, 30));
@@ -98,7 +103,7 @@ namespace Player
 	{
 		public Collider box;
 		public VirtualStick stick;
-		public VirtualButton button;
+		public VirtualButton button, hold;
 		public VirtualDpad dpad;
 		public static readonly Rect corner = new Rect(0, 220, 100, 100);
 		public static readonly CircleArea middle = new CircleArea(new Vector2(240, 160), 30);
@@ -136,6 +141,8 @@ namespace Player
 			button.OnDown += () => { pressedFrames = 0; Debug.Log("Button " + button.buttonName + " down"); };
 			button.DuringPressed += () => pressedFrames++;
 			button.OnUp += () => Debug.Log("Button " + button.buttonName + " up, pressed " + pressedFrames + " frames");
+			hold.OnDown += () => Debug.Log("Button Hold down");
+			hold.OnUp += () => Debug.Log("Button Hold up");
 		}
 
 		void LateUpdate()

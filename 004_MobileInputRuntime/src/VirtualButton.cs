@@ -111,10 +111,13 @@ namespace MobileInputRuntime
 		void TouchStartedOverButton(Touching touching){
 			if (remainActiveUntilLiftOff) {
 				hudElement.isActive = true;
-				MobileInput.OnEnd<Touching> ()
+				// An end subscription outlives its touch, so it removes itself once the finger lifts.
+				SubscriptionBase end = null;
+				end = MobileInput.OnEnd<Touching> ()
 					.WithFingerId (touching.touch.fingerId)
 					.Call ((e) => {
 						hudElement.isActive = false;
+						end.Unsubscribe ();
 					});
 			} else {
 				// Otherwise the button lights only while this same finger stays over its rect.

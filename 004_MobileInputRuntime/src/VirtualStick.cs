@@ -138,9 +138,11 @@ namespace MobileInputRuntime
 					.WithFingerId (touching.touch.fingerId)
 					.Call (DuringTouching);
 
-			MobileInput.OnEnd<Touching> ()
+			// An end subscription outlives its touch, so it removes itself once the finger lifts.
+			SubscriptionBase end = null;
+			end = MobileInput.OnEnd<Touching> ()
 				.WithFingerId (touching.touch.fingerId)
-				.Call (TouchingEnd);
+				.Call (TouchingEnd).Call (e => end.Unsubscribe ());
 		}
 
 		void TouchingEnd(Touching touching)

@@ -180,6 +180,15 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void AHoldButtonIsLetGoOnlyByTheFingerHoldingIt()
+		{
+			Run("touch down 0 350 270;touch up 0 350 270");
+			string s = Run("touch down 1 350 270;tap 240 250");
+			Assert.Contains("Button Hold down", s);
+			Assert.DoesNotContain("Button Hold up", s);
+		}
+
+		[Fact]
 		public void AReloadedSceneGetsItsOwnButtonAndDpad()
 		{
 			Run("load Gestures;frames 2");
