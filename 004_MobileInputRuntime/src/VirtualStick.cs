@@ -85,11 +85,7 @@ namespace MobileInputRuntime
 			}
 		}
 
-		void OnDestroy(){
-			if (sticks.ContainsKey (stickName)) {
-				sticks.Remove (stickName);
-			}
-		}
+		void OnDestroy(){ Destroy (); }
 
 		void Update(){
 			if (!Application.isPlaying) {
