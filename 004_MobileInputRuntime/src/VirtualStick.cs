@@ -155,7 +155,7 @@ namespace MobileInputRuntime
 			thumb.isActive = true;
 
 			// With maxLimit 100 px and dead zone 20 px, a touch 150 px right gives scale 100,
-			// thumb offset (100,0) and value (1.25,0); at 50 px, value is (0.625,0).
+			// thumb offset (100,0) and value (1,0); at 50 px, value is (0.375,0).
 			Vector2 touchingPosition = touching.position - background.inputSpaceCenter;
 			scale = touchingPosition.magnitude;
 			// A zero offset cannot be normalised, so value is zero.
@@ -174,7 +174,7 @@ namespace MobileInputRuntime
 				touchingPosition *= scale;
 
 				if (scale > deadZoneRadius.fastPixels) {
-					value = touchingPosition / (maxLimitRadius.fastPixels - deadZoneRadius.fastPixels);
+					value = touchingPosition / scale * (scale - deadZoneRadius.fastPixels) / (maxLimitRadius.fastPixels - deadZoneRadius.fastPixels);
 				} else {
 					value = Vector2.zero;
 				}

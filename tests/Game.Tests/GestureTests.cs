@@ -163,6 +163,15 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void TheStickValueRunsFromItsDeadZoneToOneAtFullTravel()
+		{
+			GameObject.Find("Stick").GetComponent<VirtualStick>().deadZoneRadius.fastPixels = 8;
+			string s = Run("touch down 0 60 260;touch move 0 76 260;touch move 0 120 260");
+			Assert.Contains("Stick (0.3, 0.0) Right\n", s);
+			Assert.Contains("Stick (1.0, 0.0) Right\n", s);
+		}
+
+		[Fact]
 		public void TheButtonIsDownPressedThenUp()
 		{
 			string s = Run("touch down 0 430 270;frames 3;touch up 0 430 270");
