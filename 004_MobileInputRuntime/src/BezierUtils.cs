@@ -46,9 +46,9 @@ namespace MobileInputRuntime
 			// (1,1).
 			Vector2 tangent = (point1 - point0 + point3 - point2) * 0.5f;
 			float frac = tangent.magnitude;
-			// The result has length smoothness; identical points make the magnitude zero and the
-			// division produces NaN.
-			return tangent / frac * smoothness;
+			// The result has length smoothness; identical points make the magnitude zero and give
+			// no tangent.
+			return frac > 0 ? tangent / frac * smoothness : Vector2.zero;
 		}
 	}
 }

@@ -66,7 +66,7 @@ namespace MobileInputRuntime
 
             if (DoesCrossTwoDirection)
             {
-                if (xDividedByY < 0.5f)
+                if (xDividedByY <= 0.5f)
                 {
                     if (vec.y > 0f)
                     {
