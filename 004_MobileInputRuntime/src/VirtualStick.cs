@@ -85,11 +85,7 @@ namespace MobileInputRuntime
 			}
 		}
 
-		void OnDestroy(){
-			if (sticks.ContainsKey (stickName)) {
-				sticks.Remove (stickName);
-			}
-		}
+		void OnDestroy(){ Destroy (); }
 
 		void Update(){
 			if (!Application.isPlaying) {
@@ -138,9 +134,11 @@ namespace MobileInputRuntime
 					.WithFingerId (touching.touch.fingerId)
 					.Call (DuringTouching);
 
-			MobileInput.OnEnd<Touching> ()
+			// An end subscription outlives its touch, so it removes itself once the finger lifts.
+			SubscriptionBase end = null;
+			end = MobileInput.OnEnd<Touching> ()
 				.WithFingerId (touching.touch.fingerId)
-				.Call (TouchingEnd);
+				.Call (TouchingEnd).Call (e => end.Unsubscribe ());
 		}
 
 		void TouchingEnd(Touching touching)
@@ -157,7 +155,7 @@ namespace MobileInputRuntime
 			thumb.isActive = true;
 
 			// With maxLimit 100 px and dead zone 20 px, a touch 150 px right gives scale 100,
-			// thumb offset (100,0) and value (1.25,0); at 50 px, value is (0.625,0).
+			// thumb offset (100,0) and value (1,0); at 50 px, value is (0.375,0).
 			Vector2 touchingPosition = touching.position - background.inputSpaceCenter;
 			scale = touchingPosition.magnitude;
 			// A zero offset cannot be normalised, so value is zero.
@@ -176,7 +174,7 @@ namespace MobileInputRuntime
 				touchingPosition *= scale;
 
 				if (scale > deadZoneRadius.fastPixels) {
-					value = touchingPosition / (maxLimitRadius.fastPixels - deadZoneRadius.fastPixels);
+					value = touchingPosition / scale * (scale - deadZoneRadius.fastPixels) / (maxLimitRadius.fastPixels - deadZoneRadius.fastPixels);
 				} else {
 					value = Vector2.zero;
 				}

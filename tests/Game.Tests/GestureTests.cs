@@ -1,4 +1,5 @@
 using System.Linq;
+using MobileInputRuntime;
 using UnityEngine;
 using Xunit;
 
@@ -55,6 +56,16 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void InEightDirectionsATouchWithNoMoveFramesIsNoFlickAndSwipesItsWay()
+		{
+			var input = GameObject.Find("MobileInput");
+			input.GetComponent<FlickRecognizer>().type = input.GetComponent<SwipeRecognizer>().type = SwipeRecognizerType.Eight_Direction;
+			string s = Run("touch down 0 100 250;touch up 0 300 250;frames 60");
+			Assert.DoesNotContain("Flick", s);
+			Assert.Contains("Swipe Right\n", s);
+		}
+
+		[Fact]
 		public void AFastLongMoveIsASwipeInItsDirection()
 		{
 			Assert.Contains("Swipe Up\n", Run(Stroke(0, 240, 250, 240, 150, 5)));
@@ -92,10 +103,10 @@ namespace GameTests
 		public void DrawnShapesAreRecognizedByName()
 		{
 			string v = Run("touch down 0 100 100;" + string.Concat(Enumerable.Range(1, 20).Select(i => $"touch move 0 {100 + 5 * i} {(i <= 10 ? 100 + 10 * i : 300 - 10 * i)};")) + "touch up 0 200 100");
-			Assert.Matches(@"Shape V, similarity 0\.[6-9]", v);
+			Assert.Contains("Shape V, similarity 1.00", v);
 			string circle = Run("touch down 0 340 160;" + string.Concat(Enumerable.Range(1, 20).Select(i =>
 				$"touch move 0 {240 + 100 * System.Math.Cos(i * System.Math.PI / 10):F0} {160 + 100 * System.Math.Sin(i * System.Math.PI / 10):F0};")) + "touch up 0 340 160");
-			Assert.Matches(@"Shape Circle, similarity 0\.[6-9]", circle);
+			Assert.Contains("Shape Circle, similarity 1.00", circle);
 			Assert.DoesNotContain("Shape", Run(Stroke(0, 100, 250, 200, 250, 5)));
 		}
 
@@ -109,6 +120,15 @@ namespace GameTests
 			Assert.Contains("Tap in rect (x:0, y:220, width:100, height:100)", corner);
 			Assert.Contains("Tap in circle area", middle);
 			Assert.DoesNotContain("Tap in", box + ball + none);
+		}
+
+		[Fact]
+		public void A2DConditionPassesForItsTargetAmongOverlappingColliders()
+		{
+			new GameObject("Disc").AddComponent<Collider2D>();
+			var coin = new GameObject("Coin").AddComponent<Collider2D>();
+			MobileInput.On<Tap>().Where(new Circlecast2DCondition(coin)).Call(t => Debug.Log("Tap on 2D " + t.target.name));
+			Assert.Contains("Tap on 2D Coin", Run("tap 240 250"));
 		}
 
 		[Fact]
@@ -143,6 +163,15 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void TheStickValueRunsFromItsDeadZoneToOneAtFullTravel()
+		{
+			GameObject.Find("Stick").GetComponent<VirtualStick>().deadZoneRadius.fastPixels = 8;
+			string s = Run("touch down 0 60 260;touch move 0 76 260;touch move 0 120 260");
+			Assert.Contains("Stick (0.3, 0.0) Right\n", s);
+			Assert.Contains("Stick (1.0, 0.0) Right\n", s);
+		}
+
+		[Fact]
 		public void TheButtonIsDownPressedThenUp()
 		{
 			string s = Run("touch down 0 430 270;frames 3;touch up 0 430 270");
@@ -157,6 +186,15 @@ namespace GameTests
 			string s = Run("touch down 0 430 80;frames 1;touch move 0 370 50;touch move 0 400 120;touch up 0 400 120");
 			foreach (string d in new[] { "Right (1.0, 0.0)", "UpLeft (-1.0, 1.0)", "Down (0.0, -1.0)", "None (0.0, 0.0)" })
 				Assert.Contains("Dpad " + d + "\n", s);
+		}
+
+		[Fact]
+		public void AHoldButtonIsLetGoOnlyByTheFingerHoldingIt()
+		{
+			Run("touch down 0 350 270;touch up 0 350 270");
+			string s = Run("touch down 1 350 270;tap 240 250");
+			Assert.Contains("Button Hold down", s);
+			Assert.DoesNotContain("Button Hold up", s);
 		}
 
 		[Fact]
