@@ -92,6 +92,7 @@ public class RigidbodyFlight : MonoBehaviour
         // Pitch relative to the calibrated offset: 90 degrees of difference maps to the full (45
         // minus damping) range.
         euler.x = Mathf.Lerp(euler.x, (WrapAngle(myPitch) - WrapAngle(pitchOffset)) / 90 * -1 * (45 - collisionDamping), 0.1F);
+        thisTransform.localRotation = Quaternion.Euler(euler);
         thisRigidbody.angularVelocity = new Vector3(accel.x * Time.deltaTime, 0, accel.y * Time.deltaTime);
         // Sets the speed to one unit per second along the nose every step, overriding collision
         // response.

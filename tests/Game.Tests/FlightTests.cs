@@ -202,6 +202,10 @@ namespace GameTests
 			Run("load Tilt;tilt 0.5 0 -1;frames 60");
 			Assert.InRange(GameObject.Find("RigidbodyFlight").transform.position.z, 0.9f, 1.1f);
 			Assert.InRange(GameObject.Find("AccelerometerRoll").transform.localEulerAngles.z, 300, 320);
+			Run("tilt 0 0.5 -0.866;frames 60");
+			Vector3 bankAndPitch = GameObject.Find("RigidbodyFlight").transform.localEulerAngles;
+			Assert.InRange(bankAndPitch.z, 20, 23);
+			Assert.InRange(bankAndPitch.x, 345, 348);
 		}
 	}
 }
