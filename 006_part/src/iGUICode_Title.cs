@@ -1097,7 +1097,7 @@ public class iGUICode_Title : MonoBehaviour
 		}
 		else{
 			skullIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
-			skullIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
+			skullIslandAccount.label.text = "Account: "+string.Format("{0:#,###,###.##}", Prefs.GetInt("Credits"));
 		}
 		if(Prefs.GetBool("AuroraIsland")){
 			auroraIslandCost.enabled = false;
@@ -1105,7 +1105,7 @@ public class iGUICode_Title : MonoBehaviour
 		}
 		else{
 			auroraIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
-			auroraIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
+			auroraIslandAccount.label.text = "Account: "+string.Format("{0:#,###,###.##}", Prefs.GetInt("Credits"));
 		}
 	}
 	
@@ -1302,6 +1302,7 @@ public class iGUICode_Title : MonoBehaviour
 	
 	public virtual void resetAchievements_Click(iGUIButton caller)
 	{
+		EtceteraAndroidManager.alertButtonClickedEvent -= resetAlertCallback;
 		EtceteraAndroidManager.alertButtonClickedEvent += resetAlertCallback;
 		EtceteraAndroid.showAlert( "Reset Goals?", "Are you sure?", "Yes", "No" );
 
