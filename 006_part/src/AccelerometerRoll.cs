@@ -93,7 +93,7 @@ public class AccelerometerRoll : MonoBehaviour
         Vector3 rudderAngles = rudder.localEulerAngles;
         rudderAngles.y = -accel.x * 60;
         rudder.localEulerAngles = rudderAngles;
-        euler.x = thisTransform.localRotation.x;
+        euler.x = thisTransform.localEulerAngles.x;
         euler.y = 0;
         // With a rate of deltaTime times 100, any frame of 10 ms or longer clamps the factor to 1
         // and the bank jumps straight to the target.
