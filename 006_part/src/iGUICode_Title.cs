@@ -1097,7 +1097,7 @@ public class iGUICode_Title : MonoBehaviour
 		}
 		else{
 			skullIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
-			skullIslandAccount.label.text = "Account: "+string.Format("{0:#,###,###.##}", Prefs.GetInt("Credits"));
+			skullIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[2]);
 		}
 		if(Prefs.GetBool("AuroraIsland")){
 			auroraIslandCost.enabled = false;
@@ -1105,7 +1105,7 @@ public class iGUICode_Title : MonoBehaviour
 		}
 		else{
 			auroraIslandCost.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
-			auroraIslandAccount.label.text = "Account: "+string.Format("{0:#,###,###.##}", Prefs.GetInt("Credits"));
+			auroraIslandAccount.label.text = "Cost: "+string.Format("{0:#,###,###.##}", levelPrices[1]);
 		}
 	}
 	

@@ -78,8 +78,8 @@ namespace GameTests
 			string levels = Run("click facebook;click twitter;click play;click freeFlight;dump");
 			Assert.Contains("\"Cost: 60,000\" skullIslandCost", levels);
 			Assert.Contains("\"Cost: 40,000\" auroraIslandCost", levels);
-			Assert.Contains("\"Account: 50,000\" skullIslandAccount", levels);
-			Assert.Contains("\"Account: 50,000\" auroraIslandAccount", levels);
+			Assert.Contains("\"Cost: 60,000\" skullIslandAccount", levels);
+			Assert.Contains("\"Cost: 40,000\" auroraIslandAccount", levels);
 			Assert.Contains(" closeBank\n", Run("click playSkullIsland;frames 1;dump"));
 			Run("click closeBank;click playAuroraIsland");
 			Assert.Equal(10000, Credits);
