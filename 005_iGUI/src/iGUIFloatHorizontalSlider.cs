@@ -234,7 +234,7 @@ namespace iGUI
 		{
 			beforeDraw ();
 			
-			if(isPicked == false)
+			if(isPicked == false && readOnly == false)
 			{
 				// A touch that begins inside the track claims the drag globally, so other sliders
 				// ignore touch input until it ends.

@@ -205,7 +205,7 @@ namespace iGUI
 		{
 			beforeDraw ();
 			
-			if(isPicked == false)
+			if(isPicked == false && readOnly == false)
 			{
 				if(iGUIRoot.hasTouch
 					&& iGUIRoot.touch.phase == TouchPhase.Began)

@@ -233,8 +233,8 @@ namespace iGUI
 
             Rect absSliderRect;
 
-            //When not picked and the mouse hovers the slider area, then allow it to be picked.
-            if (!isPicked)
+            //When not picked, not read-only and the mouse hovers the slider area, then allow it to be picked.
+            if (!isPicked && !readOnly)
             {
                 if (iGUIRoot.hasTouch &&
                     iGUIRoot.touch.phase == TouchPhase.Began)

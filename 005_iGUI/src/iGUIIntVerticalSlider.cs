@@ -282,7 +282,7 @@ public class iGUIIntVerticalSlider : iGUIElement {
 	{
 		beforeDraw(); // Executes iGUIElement bootstrap things
 		
-		if(!isPicked)
+		if(!isPicked && !readOnly)
 		{	
 			if(iGUIRoot.hasTouch && iGUIRoot.touch.phase == TouchPhase.Began)
 			{

@@ -220,7 +220,7 @@ namespace iGUI
 			beforeDraw();
 			
 			/* Picked */
-			if (!isPicked)
+			if (!isPicked && !readOnly)
 			{
 				// A touch start only picks the switch when it lands on the slider part, and
 				// records it as the dragged element so other elements ignore the touch.

@@ -1,3 +1,5 @@
+using iGUI;
+using UnityEngine;
 using Xunit;
 
 namespace GameTests
@@ -23,6 +25,18 @@ namespace GameTests
 			Assert.Contains("list ValueChange green", log);
 			Assert.Contains("power 0.85 gauge 85", log);
 			Assert.Matches(@"Box .* box.*\n  Box .* panel.*\n  Box .* gradient", log);
+		}
+
+		[Fact]
+		public void ReadOnlySlidersLeaveTheDragToOthers()
+		{
+			foreach (string s in new[] { "intH", "intV", "floatH", "floatV", "toggle" })
+			{
+				var c = GameObject.Find(s).GetComponent<iGUIElement>();
+				c.GetType().GetField("readOnly").SetValue(c, true);
+			}
+			Assert.Contains("knob ValueChange 85", Run("frames 3;" + Drag("42 10", "100 10") + Drag("140 58", "140 25") + Drag("235 10", "290 10")
+				+ Drag("340 58", "340 25") + Drag("42 74", "90 74") + Drag("420 10", "450 30")));
 		}
 
 		[Fact]
