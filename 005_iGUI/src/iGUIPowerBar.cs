@@ -58,6 +58,25 @@ namespace iGUI {
 			barStyle.normal.background = barTexture;
 		}
 		
+		public override void updatePosition (Vector2 newPosition)
+		{
+			base.updatePosition (newPosition);
+			updatePositionDiff(animPositionDiff, true);
+		}
+		
+		/// <summary>
+		/// Called by iGUI when position changes due to animation: the bar moves with the box.
+		/// </summary>
+		public override void updatePositionDiff (Vector2 animPositionDiff, bool selfCalling = false)
+		{
+			if(!selfCalling) {
+				base.updatePositionDiff (animPositionDiff);
+			}
+			barRect.x += animPositionDiff.x;
+			barRect.y += animPositionDiff.y;
+			topAtMaxValue += animPositionDiff.y;
+		}
+		
 		internal override void draw()
 		{
 			beforeDraw ();

@@ -105,7 +105,7 @@ namespace iGUI {
 		{
 			base.updatePosition (newPosition);
 			// Passes selfCalling so the base position diff is not applied a second time; only
-			// barRect is shifted.
+			// barRect and bottomY are shifted.
 			updatePositionDiff(animPositionDiff, true);
 		}
 		
@@ -114,13 +114,14 @@ namespace iGUI {
 		/// </summary>
 		public override void updatePositionDiff (Vector2 animPositionDiff, bool selfCalling = false)
 		{
-			// The base handles the element's own rect; barRect is shifted here since refreshRect
-			// does not run on animation.
+			// The base handles the element's own rect; barRect and bottomY are shifted here since
+			// refreshRect does not run on animation.
 			if(!selfCalling) {
 				base.updatePositionDiff (animPositionDiff);
 			}
 			barRect.x += animPositionDiff.x;
 			barRect.y += animPositionDiff.y;
+			bottomY += animPositionDiff.y;
 		}
 		
 		/// <summary>

@@ -79,6 +79,19 @@ namespace GameTests
 		public void TheBoxDrawsTheAnimatedFrames() => Assert.Contains("\"<frameB>\" box", Run("frames 30;dump"));
 
 		[Fact]
+		public void AMovedBarTakesItsFillAlong()
+		{
+			Run("frames 3;send iGUIExample page 2;click showLoading;frames 2");
+			iGUIProgressBar bar = iGUILoadingHelper.progressBar;
+			bar.isVertical = true; bar.minFillSize = 0; bar.refreshRect();
+			bar.setPosition(Vector2.zero);
+			GameObject.Find("power").GetComponent<iGUIPowerBar>().setPosition(new Vector2(292, 100));
+			string log = Run("frames 1;dump");
+			Assert.Contains("Box [0,6 144x6]", log);
+			Assert.Contains("Box [292,100 88x56] power\n  Box [292,100 88x56] power", log);
+		}
+
+		[Fact]
 		public void EachActionChangesTheTargetWhenItsButtonIsClicked()
 		{
 			string R(string clicks) => Run("click " + clicks.Replace(" ", ";click ") + ";send iGUIExample report");
