@@ -99,17 +99,18 @@ namespace iGUI
 			UnityEngine.Object[] objs = UnityEngine.Object.FindObjectsOfType(typeof(AudioSource));
 			foreach (AudioSource obj in objs)
 			{
-				// Values under 0.06 count as silence; sources are muted instead of scaled, keeping
-				// their own volumes for restore.
+				// Values under 0.06 count as silence; sources are muted, and scaled to that level
+				// too, so unmuting rescales them from it to the new level.
 				if (volume < 0.06f)
 				{
 					obj.mute = true;
+					obj.audio.volume = obj.audio.volume / lastVolume * volume;
 				}
 				else if (lastVolume < 0.06f)
 				{
-					// Coming back from mute only unmutes; volumes were never scaled down, so no
-					// rescale is needed.
+					// Coming back from mute unmutes and rescales from the muted level.
 					obj.mute = false;
+					obj.audio.volume = obj.audio.volume / lastVolume * volume;
 				}
 				else
 				{

@@ -40,6 +40,15 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void AVolumeSliderMovedBackFromMuteSetsTheNewLevel()
+		{
+			var slider = GameObject.Find("floatH").GetComponent<iGUIFloatHorizontalSlider>();
+			slider.onValueChange = new iGUIAction[] { slider.gameObject.AddComponent<iGUISoundVolumeAction>() };
+			Run("frames 3;" + Drag("282 10", "200 10") + Drag("231 10", "258 10"));
+			Assert.Equal(slider.value, GameObject.Find("sound").audio.volume, 3);
+		}
+
+		[Fact]
 		public void TypingFillsTheFieldsWithFocusEnterAndBlur()
 		{
 			string log = Run("frames 3;click text;key h;key i;key Return;frames 2;click number;key Backspace;key Backspace;key Backspace;key Backspace;key 4;key .;key 5;key Return;frames 2");
