@@ -88,6 +88,17 @@ namespace GameTests
 		public void TheBoxDrawsTheAnimatedFrames() => Assert.Contains("\"<frameB>\" box", Run("frames 30;dump"));
 
 		[Fact]
+		public void APausingAnimationCompletesItsCycleOnce()
+		{
+			var anim = GameObject.Find("box").GetComponent<iGUITextureAnimation>();
+			anim.loopType = iGUITextureAnimationLoopType.Pause;
+			int cycles = 0;
+			anim.cycleCompleteCallback = a => cycles++;
+			Run("frames 90");
+			Assert.Equal(1, cycles);
+		}
+
+		[Fact]
 		public void AMovedBarTakesItsFillAlong()
 		{
 			Run("frames 3;send iGUIExample page 2;click showLoading;frames 2");
