@@ -33,7 +33,9 @@ namespace iGUI{
 						// "7".
 						strValue = value.ToString();
 					}
-					else strValue = originalStrValue;
+					// Text that more digits may still bring into range ("1" on the way to "15" with
+					// min 10) is kept and value waits; text they only take further out rolls back.
+					else if(outValue < 0 ? outValue < min : outValue > max) strValue = originalStrValue;
 				}else{
 					strValue = originalStrValue;
 				}

@@ -364,14 +364,16 @@ namespace iGUI{
 			}
 			else if(!allowDecimals){
 				int i;
-				// "1,234" parses to 1234. Out-of-range or unparsable text reverts.
+				// "1,234" parses to 1234. Unparsable text reverts. Out-of-range text that more digits
+				// may still bring into range ("1" on the way to "15" with minValue 10) is kept and
+				// value waits; text they only take further out reverts.
 				if(int.TryParse(unFormatStr(strValue).Replace(",",""), out i)){
 					if(i >= minValue && i <= maxValue){
 						newValue = i;
 						
 						strValue = formatStr(this.newValue.ToString(this.format));
 					}
-					else{
+					else if(i < 0 ? i < minValue : i > maxValue){
 						strValue = this.originalStrValue;
 					}
 				}
@@ -391,7 +393,7 @@ namespace iGUI{
 						if(f >= minValue && f <= maxValue){
 							newValue = f;
 						}
-						else{
+						else if(f < 0 ? f < minValue : f > maxValue){
 							strValue = this.originalStrValue;
 						}
 					}

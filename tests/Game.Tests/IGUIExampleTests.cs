@@ -54,6 +54,8 @@ namespace GameTests
 			string log = Run("frames 3;click text;key h;key i;key Return;frames 2;click number;key Backspace;key Backspace;key Backspace;key Backspace;key 4;key .;key 5;key Return;frames 2");
 			Assert.Contains("text Focus \ntext ValueChange h\ntext ValueChange hi\ntext EnterKey hi\ntext Blur hi\nnumber Focus 0\n", log);
 			Assert.Contains("number ValueChange 4\nnumber ValueChange 4.5\nnumber EnterKey 4.5\nnumber Blur 4.5\n", log);
+			GameObject.Find("number").GetComponent<iGUINumberField>().minValue = 10;
+			Assert.Contains("number ValueChange 25\n", Run("click number;key Backspace;key Backspace;key Backspace;key Backspace;key 2;key 5;key Return;frames 2"));
 		}
 
 		[Fact]
