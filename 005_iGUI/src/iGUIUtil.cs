@@ -135,7 +135,7 @@ public class iGUIUtil{
                     {
                         offset = new Vector2(evt.mousePosition.x - thumbPos.x, evt.mousePosition.y - thumbPos.y);
 
-                        // Otherwise I set the offset as an static value that means the pivot point of the thumb
+                        // Otherwise I set the offset to the centre of the thumb, its pivot point,
                         // and also change the current value of the slider based on the variables
 					
                     }
@@ -143,9 +143,11 @@ public class iGUIUtil{
                     {
                         //the mouse is placed on the center of the thumb
 						
-                        offset = new Vector2(7, 7);
+                        offset = new Vector2(thumbWidth / 2, thumbHeight / 2);
                         value.x = (evt.mousePosition.x - rect.x - offset.x + thumbWidth / 2 - bgStyle.padding.left) / scaleX + min.x;
                         value.y = (evt.mousePosition.y - rect.y - offset.y + thumbHeight / 2 - bgStyle.padding.top) / scaleY + min.y;
+                        value.x = Mathf.Clamp(value.x, min.x, max.x);
+                        value.y = Mathf.Clamp(value.y, min.y, max.y);
 
                     }
                     // Consumes the click so no other control under the same rect handles it.
