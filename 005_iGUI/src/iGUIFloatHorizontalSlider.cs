@@ -169,6 +169,7 @@ namespace iGUI
 			{
 				hasLabel = false;
 				sliderRect = rect;
+				labelRect = new Rect();
 			}
 						
 			initActions(onDragStart);

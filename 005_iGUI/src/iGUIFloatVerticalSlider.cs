@@ -154,6 +154,7 @@ namespace iGUI
 			{
 				hasLabel = false;
 				sliderRect = rect;
+				labelRect = new Rect();
 			}
 						
 			initActions(onDragStart);

@@ -156,7 +156,7 @@ namespace iGUI
                 sliderRect.width -= newWidth;
                 sliderRect.x += newWidth;
             }
-            else { hasLabel = false; sliderRect = rect; }
+            else { hasLabel = false; sliderRect = rect; labelRect = new Rect(); }
 
             initActions(onDragStart);
             initActions(onDragEnd);

@@ -473,6 +473,7 @@ public class iGUIIntVerticalSlider : iGUIElement {
 		{
 			hasLabel = false;
 			sliderRect = rect;
+			labelRect = new Rect();
 		}
 		initActions(onDragStart);
 		initActions(onDragEnd);

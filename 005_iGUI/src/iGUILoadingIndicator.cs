@@ -98,13 +98,13 @@ namespace iGUI{
 					if(isStepped){
 						if((Time.realtimeSinceStartup) > stepTimer){
 							if(rotateDirection == iGUIRotateDirection.CounterClockWise){
-								indicatorRotation-= 360 / rotationSteps;
+								indicatorRotation-= 360f / rotationSteps;
 								// Steps are timed on real time. With speed 1 and 18 steps the wait
 								// is 1 / 18 ≈ 0.056 s, which makes one full turn per second.
 								stepTimer = Time.realtimeSinceStartup + 1f / (rotationSpeed * rotationSteps);
 							}
 							else{
-								indicatorRotation+= 360 / rotationSteps;
+								indicatorRotation+= 360f / rotationSteps;
 								stepTimer = Time.realtimeSinceStartup + 1f / (rotationSpeed * rotationSteps);
 							}
 						}
@@ -136,7 +136,7 @@ namespace iGUI{
 				}
 				
 				// Undoes the rotation with the same pivot, so the label and children draw upright.
-				if (isRotate) GUIUtility.RotateAroundPivot(-indicatorRotation, scaledCenter - xyDiff);
+				if (isRotate && iGUIElement.e.type == EventType.Repaint) GUIUtility.RotateAroundPivot(-indicatorRotation, scaledCenter - xyDiff);
 			}
 
 			if(iGUIRoot.isTouchDevice || root._isBuildTargetTouchDevice){

@@ -225,7 +225,7 @@ namespace iGUI
 
 			// Close enough to a page edge (under 4 units): lock onto it, enable only that panel,
 			// and fire the change notification once per new page.
-			if(velocity.x<10 && Mathf.Abs(activePanel*panelWidth-scrollPosition.x)<4)
+			if(Mathf.Abs(velocity.x)<10 && Mathf.Abs(activePanel*panelWidth-scrollPosition.x)<4)
 			{
 				scrollPosition.x=activePanel*panelWidth;
 				for(var i=0; i<itemCount;i++)

@@ -171,6 +171,7 @@ namespace iGUI
 			{
 				hasLabel = false;
 				sliderRect = rect;
+				labelRect = new Rect();
 				if (onOffStyle.fixedWidth > 0)
 				{
 					sliderRect.width = onOffStyle.fixedWidth;
