@@ -169,6 +169,7 @@ namespace iGUI
 			{
 				hasLabel = false;
 				sliderRect = rect;
+				labelRect = new Rect();
 			}
 						
 			initActions(onDragStart);
@@ -234,7 +235,7 @@ namespace iGUI
 		{
 			beforeDraw ();
 			
-			if(isPicked == false)
+			if(isPicked == false && readOnly == false)
 			{
 				// A touch that begins inside the track claims the drag globally, so other sliders
 				// ignore touch input until it ends.

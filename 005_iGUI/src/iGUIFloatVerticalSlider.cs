@@ -154,6 +154,7 @@ namespace iGUI
 			{
 				hasLabel = false;
 				sliderRect = rect;
+				labelRect = new Rect();
 			}
 						
 			initActions(onDragStart);
@@ -205,7 +206,7 @@ namespace iGUI
 		{
 			beforeDraw ();
 			
-			if(isPicked == false)
+			if(isPicked == false && readOnly == false)
 			{
 				if(iGUIRoot.hasTouch
 					&& iGUIRoot.touch.phase == TouchPhase.Began)

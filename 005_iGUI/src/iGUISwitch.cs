@@ -171,6 +171,7 @@ namespace iGUI
 			{
 				hasLabel = false;
 				sliderRect = rect;
+				labelRect = new Rect();
 				if (onOffStyle.fixedWidth > 0)
 				{
 					sliderRect.width = onOffStyle.fixedWidth;
@@ -220,7 +221,7 @@ namespace iGUI
 			beforeDraw();
 			
 			/* Picked */
-			if (!isPicked)
+			if (!isPicked && !readOnly)
 			{
 				// A touch start only picks the switch when it lands on the slider part, and
 				// records it as the dragged element so other elements ignore the touch.

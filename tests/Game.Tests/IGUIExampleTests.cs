@@ -1,3 +1,5 @@
+using iGUI;
+using UnityEngine;
 using Xunit;
 
 namespace GameTests
@@ -26,11 +28,34 @@ namespace GameTests
 		}
 
 		[Fact]
+		public void ReadOnlySlidersLeaveTheDragToOthers()
+		{
+			foreach (string s in new[] { "intH", "intV", "floatH", "floatV", "toggle" })
+			{
+				var c = GameObject.Find(s).GetComponent<iGUIElement>();
+				c.GetType().GetField("readOnly").SetValue(c, true);
+			}
+			Assert.Contains("knob ValueChange 85", Run("frames 3;" + Drag("42 10", "100 10") + Drag("140 58", "140 25") + Drag("235 10", "290 10")
+				+ Drag("340 58", "340 25") + Drag("42 74", "90 74") + Drag("420 10", "450 30")));
+		}
+
+		[Fact]
+		public void AVolumeSliderMovedBackFromMuteSetsTheNewLevel()
+		{
+			var slider = GameObject.Find("floatH").GetComponent<iGUIFloatHorizontalSlider>();
+			slider.onValueChange = new iGUIAction[] { slider.gameObject.AddComponent<iGUISoundVolumeAction>() };
+			Run("frames 3;" + Drag("282 10", "200 10") + Drag("231 10", "258 10"));
+			Assert.Equal(slider.value, GameObject.Find("sound").audio.volume, 3);
+		}
+
+		[Fact]
 		public void TypingFillsTheFieldsWithFocusEnterAndBlur()
 		{
 			string log = Run("frames 3;click text;key h;key i;key Return;frames 2;click number;key Backspace;key Backspace;key Backspace;key Backspace;key 4;key .;key 5;key Return;frames 2");
 			Assert.Contains("text Focus \ntext ValueChange h\ntext ValueChange hi\ntext EnterKey hi\ntext Blur hi\nnumber Focus 0\n", log);
 			Assert.Contains("number ValueChange 4\nnumber ValueChange 4.5\nnumber EnterKey 4.5\nnumber Blur 4.5\n", log);
+			GameObject.Find("number").GetComponent<iGUINumberField>().minValue = 10;
+			Assert.Contains("number ValueChange 25\n", Run("click number;key Backspace;key Backspace;key Backspace;key Backspace;key 2;key 5;key Return;frames 2"));
 		}
 
 		[Fact]
@@ -63,6 +88,30 @@ namespace GameTests
 
 		[Fact]
 		public void TheBoxDrawsTheAnimatedFrames() => Assert.Contains("\"<frameB>\" box", Run("frames 30;dump"));
+
+		[Fact]
+		public void APausingAnimationCompletesItsCycleOnce()
+		{
+			var anim = GameObject.Find("box").GetComponent<iGUITextureAnimation>();
+			anim.loopType = iGUITextureAnimationLoopType.Pause;
+			int cycles = 0;
+			anim.cycleCompleteCallback = a => cycles++;
+			Run("frames 90");
+			Assert.Equal(1, cycles);
+		}
+
+		[Fact]
+		public void AMovedBarTakesItsFillAlong()
+		{
+			Run("frames 3;send iGUIExample page 2;click showLoading;frames 2");
+			iGUIProgressBar bar = iGUILoadingHelper.progressBar;
+			bar.isVertical = true; bar.minFillSize = 0; bar.refreshRect();
+			bar.setPosition(Vector2.zero);
+			GameObject.Find("power").GetComponent<iGUIPowerBar>().setPosition(new Vector2(292, 100));
+			string log = Run("frames 1;dump");
+			Assert.Contains("Box [0,6 144x6]", log);
+			Assert.Contains("Box [292,100 88x56] power\n  Box [292,100 88x56] power", log);
+		}
 
 		[Fact]
 		public void EachActionChangesTheTargetWhenItsButtonIsClicked()
