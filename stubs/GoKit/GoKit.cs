@@ -1,5 +1,5 @@
 // Stands in for GoKit's tween classes (Go, GoTween, GoTweenConfig, the ease types, Transform.scaleTo); its enums
-// are in 004_MobileInputRuntime/src/Go.cs. As in GoKit, a hidden object that lives across level loads runs the
+// are in Game/Go.cs. As in GoKit, a hidden object that lives across level loads runs the
 // tweens each frame in scaled time, setting each named public property or field of the target by reflection.
 using System;
 using System.Collections.Generic;
