@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One component of type T per scene, reached as Instance (001) or instance (004). Awake registers it,
-/// so it is null before then and again once the object is gone.
+/// One component of type T per scene, reached as Instance (or instance, as the touch library reads it).
+/// Awake registers it, so it is null before then and again once the object is gone.
 /// </summary>
 public class SingletonBehaviour<T> : MonoBehaviour where T : SingletonBehaviour<T>
 {
