@@ -15,7 +15,7 @@ public partial class TennisControl : MonoBehaviour
 	void Start()
 	{
 		MobileInput.OnBegin<Touching>()
-			.Over((int)touchSphereLayer, new Camera[] {})
+			.Over(touchSphereLayer)
 			.Do += TouchingPlayerControlBegin;
 	}
 	
@@ -25,7 +25,7 @@ public partial class TennisControl : MonoBehaviour
 
 		// Move and end handlers are bound to this touch's fingerId.
 		MobileInput.During<Touching>()
-			.Over((int)touchSphereLayer, new Camera[] {})
+			.Over(touchSphereLayer)
 			.WithFingerId(touching.touch.fingerId)
 			.Do += TouchingPlayerControl;
 
