@@ -31,10 +31,10 @@ public class ShootStiffnessControl : SingletonBehaviour<ShootStiffnessControl>
             // bounciness and no helper force. For example, 0.5 gives b = 0.5 and a bounciness of
             // 0.25 with the defaults.
             float newBounciness = Mathf.Clamp(m_stiffness, 0f, 1f);
-            for (int i = materials.Length, j = 0; j < i; j++)
+            for (int i = 0; i < materials.Length; i++)
             {
                 float b = Mathf.Lerp(minBounciness, maxBounciness, newBounciness);
-                materials[j].bounciness = b * b;
+                materials[i].bounciness = b * b;
             }
             // At stiffness 0 the upward help is 6, and it falls to none at 1.
             HelperUpForce = new Vector3(0, Mathf.Lerp(maxHelperUpForce, 0f, newBounciness), 0);
