@@ -64,7 +64,7 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 		}
 
 		// CeilToInt shows 0.2 s left as 1.
-		iGUICode_TimeAttack.getInstance().countdown.label.text = (Utils.ToTimeString(Mathf.CeilToInt(remainingTime)));
+		iGUICode_TimeAttack.getInstance().countdown.label.text = Utils.ToTimeString(Mathf.CeilToInt(remainingTime));
 		
 	}
 
@@ -103,11 +103,11 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 		
 		iGUICode_InGame.getInstance().pauseButton.passive = true;
 
-		var eveyplayParameters = new System.Collections.Generic.Dictionary<string, object>();
-		eveyplayParameters.Add("Game Name", "Header World Soccer");
-		eveyplayParameters.Add("Score", displayedScore);
+		var everyplayParameters = new System.Collections.Generic.Dictionary<string, object>();
+		everyplayParameters.Add("Game Name", "Header World Soccer");
+		everyplayParameters.Add("Score", displayedScore);
 
-		SingletonBehaviour<EveryplayController>.Instance.stopRecording(eveyplayParameters);
+		SingletonBehaviour<EveryplayController>.Instance.stopRecording(everyplayParameters);
 	}
 
 	void ScoreSubmitted(System.Threading.Tasks.Task task) {
