@@ -15,6 +15,6 @@ public class RealPlayer : MonoBehaviour
 		ball.gravityScale = 2.5f;
 		ball.rigidbody.velocity = velocity;
 		ball.rigidbody.angularVelocity = angularVelocity;
-		SingletonBehaviour<SoundManager>.Instance.Play("kick", 1.3f, 0.8f);
+		SoundManager.Instance.Play("kick", 1.3f, 0.8f);
 	}
 }

@@ -27,7 +27,7 @@ public class SoundManager : LanlemexSingletonBehaviour<SoundManager>
 	{
 		// Sources are built only while no instance exists yet, so a duplicate object adds no
 		// sources or map entries.
-		if(SingletonBehaviour<SoundManager>.Instance == null)
+		if(Instance == null)
 		{
 			InitRoutine();
 		}

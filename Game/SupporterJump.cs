@@ -41,7 +41,7 @@ public class SupporterJump : MonoBehaviour
 	/// </summary>
 	IEnumerator Start()
 	{
-		SingletonBehaviour<GoalDetector>.Instance.OnGoalScored += HandleOnGoalScored;
+		GoalDetector.Instance.OnGoalScored += HandleOnGoalScored;
 
 		yield return null;
 		yield return null;

@@ -30,8 +30,8 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 	}
 
 	void Start() {
-		SingletonBehaviour<GoalDetector>.Instance.OnGoalScored += GoalScored;
-		SingletonBehaviour<DifficultyController>.Instance.setDifficulty(0);
+		GoalDetector.Instance.OnGoalScored += GoalScored;
+		DifficultyController.Instance.setDifficulty(0);
 	}
 
 	/// <summary>
@@ -81,7 +81,7 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 
 		// This compares against the stored best before submitting, so the label reflects the
 		// previous record.
-		if (SingletonBehaviour<ParseController>.Instance.MaxScoreLocal < Mathf.RoundToInt(score)) {
+		if (ParseController.Instance.MaxScoreLocal < Mathf.RoundToInt(score)) {
 			iGUICode_TimeAttack.getInstance().newHighScoreLabel.enabled = true;
 		}
 		else {
@@ -89,10 +89,10 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 		}
 
 		iGUICode_TimeAttack.getInstance().scoreLabel.label.text = Mathf.RoundToInt(score).ToString();
-		iGUICode_TimeAttack.getInstance().bestScoreLabel.label.text = SingletonBehaviour<ParseController>.Instance.MaxScoreLocal.ToString();
+		iGUICode_TimeAttack.getInstance().bestScoreLabel.label.text = ParseController.Instance.MaxScoreLocal.ToString();
 
 		// The flag is true only when a submit started. ScoreSubmitted clears it.
-		if (SingletonBehaviour<ParseController>.Instance.submitTimeAttackScore(Mathf.RoundToInt(score), ScoreSubmitted)) {
+		if (ParseController.Instance.submitTimeAttackScore(Mathf.RoundToInt(score), ScoreSubmitted)) {
 			isSubmittingScore = true;
 		}
 		else {
@@ -107,7 +107,7 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 		everyplayParameters.Add("Game Name", "Header World Soccer");
 		everyplayParameters.Add("Score", displayedScore);
 
-		SingletonBehaviour<EveryplayController>.Instance.stopRecording(everyplayParameters);
+		EveryplayController.Instance.stopRecording(everyplayParameters);
 	}
 
 	void ScoreSubmitted(System.Threading.Tasks.Task task) {
@@ -127,7 +127,7 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 		                   .setEaseType(GoEaseType.QuadOut));
 
 		// Difficulty is score / 1000, so 1500 points gives 1.5.
-		SingletonBehaviour<DifficultyController>.Instance.setDifficulty(score / 1000);
+		DifficultyController.Instance.setDifficulty(score / 1000);
 	}
 
 	public void AddTime(float timeToAdd) {
@@ -147,9 +147,9 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 
 	private IEnumerator waitForKeeperDisable(int dt)
 	{
-		SingletonBehaviour<GoalkeeperLookAtController>.Instance.enabled = false;
+		GoalkeeperLookAtController.Instance.enabled = false;
 		yield return new WaitForSeconds(dt);
-		SingletonBehaviour<GoalkeeperLookAtController>.Instance.enabled = true;
+		GoalkeeperLookAtController.Instance.enabled = true;
 		GameObject.Find("GoalKeeper").GetComponent<KeeperAI>().isKeeperDisabled = false;
 	}
 
@@ -162,22 +162,22 @@ public class TimeAttackController : SingletonBehaviour<TimeAttackController>
 		private IEnumerator waitForFlyDefender(int dt)
 		{
 
-				for (int i = 0; i < SingletonBehaviour<LevelDataLoader>.Instance.defenders.Length; i ++) {
+				for (int i = 0; i < LevelDataLoader.Instance.defenders.Length; i ++) {
 						// Heads become kinematic so physics leaves them alone while shrunk.
-						SingletonBehaviour<LevelDataLoader>.Instance.defenders[i].transform.FindChild ("Head").rigidbody.isKinematic = true;
+						LevelDataLoader.Instance.defenders[i].transform.FindChild ("Head").rigidbody.isKinematic = true;
 			           	 
-						SingletonBehaviour<LevelDataLoader>.Instance.defenders[i].transform.scaleTo (1f, new Vector3 (0.7f, 0.7f, 0.7f), false);
+						LevelDataLoader.Instance.defenders[i].transform.scaleTo (1f, new Vector3 (0.7f, 0.7f, 0.7f), false);
 				}
 				yield return new WaitForSeconds (dt);
 
-				for (int i = 0; i < SingletonBehaviour<LevelDataLoader>.Instance.defenders.Length; i ++) {
-						SingletonBehaviour<LevelDataLoader>.Instance.defenders[i].transform.scaleTo (1f, new Vector3 (1f, 1f, 1f), false);
+				for (int i = 0; i < LevelDataLoader.Instance.defenders.Length; i ++) {
+						LevelDataLoader.Instance.defenders[i].transform.scaleTo (1f, new Vector3 (1f, 1f, 1f), false);
 				}
 				// Matches the 1 s scale-back before the heads are made physical again.
 				yield return new WaitForSeconds (1f);
 
-				for (int i = 0; i < SingletonBehaviour<LevelDataLoader>.Instance.defenders.Length; i ++) {
-						SingletonBehaviour<LevelDataLoader>.Instance.defenders[i].transform.FindChild ("Head").rigidbody.isKinematic = false;
+				for (int i = 0; i < LevelDataLoader.Instance.defenders.Length; i ++) {
+						LevelDataLoader.Instance.defenders[i].transform.FindChild ("Head").rigidbody.isKinematic = false;
 				}
 		}
 
