@@ -31,7 +31,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	private float marginPressure;
 	private float deltaY;
 	private float startTime;
-	private bool izSkrollin = false;
+	private bool isScrolling = false;
 	private float windowPad=0;
 	private Rect createdWindow;
 	private Rect windowRect;
@@ -741,17 +741,17 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			var pos = Input.mousePosition;
 			// The first frame of a drag takes the current position as its start, so the drag does
 			// not jump.
-			if (!didUpdatePreMS) {
-				msPosPrev = Input.mousePosition;
-				didUpdatePreMS = true;
+			if (!hasPreviousMousePos) {
+				previousMousePos = Input.mousePosition;
+				hasPreviousMousePos = true;
 				shouldCancelTouches = false;
 			}
-			masterDeltaY = pos.y - msPosPrev.y;
-			msPosPrev = pos;
+			masterDeltaY = pos.y - previousMousePos.y;
+			previousMousePos = pos;
 		} else if (Input.GetMouseButtonUp(0)) {
 			// Kept until the next press: this frame's OnGUI, after Update, still sees the release.
 		} else {
-			didUpdatePreMS = false;
+			hasPreviousMousePos = false;
 			if (Input.touchCount > 0) {
 				Touch touch = Input.GetTouch(0);
 				if (touch.phase == TouchPhase.Moved) {
@@ -764,7 +764,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		if ((Mathf.Abs(masterDeltaY) > 0)) {
 			// Swiping
 			shouldCancelTouches = true;
-			izSkrollin = true;
+			isScrolling = true;
 			deltaY = masterDeltaY * touchSpeed * -1 * resistance;
 			// The clamp allows overscroll up to scrollMargin past each end, and marginPressure
 			// then springs it back.
@@ -772,7 +772,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			startTime = Time.time;
 		} else {
 			// Coasting
-			izSkrollin = false;
+			isScrolling = false;
 			// Lerp with growing t: the coasting speed reaches zero about 1/coastSpeed seconds
 			// after the last drag.
 			deltaY = Mathf.Lerp(deltaY, 0, (Time.time - startTime) * coastSpeed) * resistance;
@@ -780,7 +780,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		}
 	}
 	
-	private Vector3 msPosPrev;
-	private bool didUpdatePreMS;
+	private Vector3 previousMousePos;
+	private bool hasPreviousMousePos;
 	
 }
