@@ -167,7 +167,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	/// Builds the catalogue URL from bundle id, platform and, when one is known, the Android store.
 	/// additionalParameters is appended after a trailing "&amp;" and is not escaped.
 	/// </summary>
-	public virtual string getPromoURLWithAddParamters ( string additionalParameters  ){
+	public virtual string getPromoURLWithAddParameters ( string additionalParameters  ){
 		bool usesBPP = true;
 		string bundleID = ApplicationBundleId;
 		// The placeholder id counts as unset and is sent as an empty KBundleID.
@@ -199,7 +199,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	public virtual void Start (){
 		promoFails = 0;
 		// promoFails is reset so this load gets its one retry.
-		StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParamters(string.Empty)));
+		StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParameters(string.Empty)));
 	}
 	
 	public virtual void printArray ( UnityScript.Lang.Array theObject  ){
@@ -635,7 +635,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			theRows = null;
 			theMenu = null;
 			showCloseButton = false;
-			StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParamters(parameters)));
+			StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParameters(parameters)));
 		}
 		handlingClick = false;
 	}
