@@ -203,7 +203,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	}
 	
 	public virtual void printArray ( UnityScript.Lang.Array theObject  ){
-		promoLog(RuntimeServices.op_Addition("theObject : ", ((object)theObject).GetType()));
+		promoLog(RuntimeServices.op_Addition("theObject : ", theObject.GetType()));
 		printArray(theObject, "theObject");
 	}
 	
@@ -259,7 +259,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		var www = new WWW(promoURL);
 		yield return www;
 		if ((www.isDone && string.IsNullOrEmpty(www.error))) {
-			Hashtable jsonResp = ((Hashtable)(null));
+			Hashtable jsonResp = null;
 			try {
 				jsonResp = JSONUtils.ParseJSON(www.text);
 			} catch (Exception e) {
@@ -275,20 +275,18 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 						doDestroy();
 					} else {
 						if (jsonResp.ContainsKey("apps")) {
-							var appsValue = jsonResp["apps"];
-							theRows = ((UnityScript.Lang.Array)(appsValue));
+							theRows = (UnityScript.Lang.Array)jsonResp["apps"];
 						}
 						if (jsonResp.ContainsKey("menu")) {
-							var menuValue = jsonResp["menu"];
-							theMenu = ((Hashtable)(menuValue));
+							theMenu = (Hashtable)jsonResp["menu"];
 						}
 						if (jsonResp.ContainsKey("NumberOfHalfSizedRows")) {
-							numberOfHalfRows = ((int)(RuntimeServices.UnboxInt32(jsonResp["NumberOfHalfSizedRows"])));
+							numberOfHalfRows = RuntimeServices.UnboxInt32(jsonResp["NumberOfHalfSizedRows"]);
 						} else {
 							numberOfHalfRows = 0;
 						}
 						if (jsonResp.ContainsKey("dismissButtonDelay")) {
-							dismissButtonDelay = ((int)(RuntimeServices.UnboxInt32(jsonResp["dismissButtonDelay"])));
+							dismissButtonDelay = RuntimeServices.UnboxInt32(jsonResp["dismissButtonDelay"]);
 						} else {
 							dismissButtonDelay = 0;
 						}
@@ -296,8 +294,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 						// A store sent by the server replaces the current one and is saved, so
 						// later launches request the same store.
 						if ((!object.Equals(tmpStore, string.Empty) && !object.Equals(android_store, tmpStore))) {
-							var storeValue = tmpStore;
-							android_store = ((string)(storeValue));
+							android_store = (string)tmpStore;
 							PlayerPrefs.SetString(android_store_ppkey, android_store);
 						}
 						promoLog("Cross Promotion Loaded.");
@@ -333,7 +330,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		if (RuntimeServices.ToBool(attemptedToLoad[imagePath])) {
 			yield break;
 		}
-		attemptedToLoad[imagePath] = (bool)true;
+		attemptedToLoad[imagePath] = true;
 		var www = new WWW(imagePath);
 		yield return www;
 		if ((www.isDone && string.IsNullOrEmpty(www.error))) {
@@ -402,7 +399,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		windowRect = new Rect(transitionXeffect, transitionYeffect, Screen.width, thePromoHeight);
 		Rect windowRectMainPromo = GUI.Window(11, windowRect, createMainPromoWindow, string.Empty);
 		GUI.BringWindowToFront(11);
-		Rect windowRectClose = new Rect((((float)transitionXeffect) + windowRect.width) - closeButtonWH, (float)(transitionYeffect + 0), closeButtonWH, closeButtonWH);
+		Rect windowRectClose = new Rect((transitionXeffect + windowRect.width) - closeButtonWH, transitionYeffect, closeButtonWH, closeButtonWH);
 		Rect windowRectCloseReturn = GUI.Window(12, windowRectClose, CreateCloseButtonWindow, string.Empty);
 		GUI.BringWindowToFront(12);
 		if (!isFullScreen) {
@@ -506,8 +503,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			while (keyIterator.MoveNext()) {
 				object key = keyIterator.Current;
 				if (!(RuntimeServices.EqualityOperator(key, null) || RuntimeServices.EqualityOperator(theMenu, null))) {
-					var categoryValue = theMenu[key];
-					UnityScript.Lang.Array catArray = ((UnityScript.Lang.Array)(categoryValue));
+					UnityScript.Lang.Array catArray = (UnityScript.Lang.Array)theMenu[key];
 					UnityScript.Lang.UnityRuntimeServices.Update(keyIterator, key);
 					// Width is rounded down and 1 is added, so the buttons overlap slightly
 					// instead of leaving a gap. An empty category leaves its line empty.
