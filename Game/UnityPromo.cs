@@ -397,16 +397,16 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		// The transition offsets move all three windows together, so sliding transitions carry the
 		// close and expand buttons along.
 		windowRect = new Rect(transitionXeffect, transitionYeffect, Screen.width, thePromoHeight);
-		Rect windowRectMainPromo = GUI.Window(11, windowRect, createMainPromoWindow, string.Empty);
+		GUI.Window(11, windowRect, createMainPromoWindow, string.Empty);
 		GUI.BringWindowToFront(11);
 		Rect windowRectClose = new Rect((transitionXeffect + windowRect.width) - closeButtonWH, transitionYeffect, closeButtonWH, closeButtonWH);
-		Rect windowRectCloseReturn = GUI.Window(12, windowRectClose, CreateCloseButtonWindow, string.Empty);
+		GUI.Window(12, windowRectClose, CreateCloseButtonWindow, string.Empty);
 		GUI.BringWindowToFront(12);
 		if (!isFullScreen) {
 			int expandButtonChoiceWH = (int)(expandButtonWH * 1.4f);
 			// Centred on the bottom edge of the promo, half inside and half outside it.
-			Rect windowRectx = new Rect(transitionXeffect + windowRect.width / 2 - expandButtonChoiceWH / 2, (transitionYeffect + windowRect.height) - expandButtonChoiceWH / 2, expandButtonChoiceWH, expandButtonChoiceWH);
-			Rect windowRectExpand = GUI.Window(13, windowRectx, CreateExpandButtonWindow, string.Empty);
+			Rect windowRectExpand = new Rect(transitionXeffect + windowRect.width / 2 - expandButtonChoiceWH / 2, (transitionYeffect + windowRect.height) - expandButtonChoiceWH / 2, expandButtonChoiceWH, expandButtonChoiceWH);
+			GUI.Window(13, windowRectExpand, CreateExpandButtonWindow, string.Empty);
 			GUI.BringWindowToFront(13);
 		}
 	}
@@ -479,8 +479,6 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 				if (!(scrollMin >= windowRect.height)) scrollMin = windowRect.height + 10;
 				scrollVector = 0;
 			}
-			GUIStyle scrollStyle = new GUIStyle();
-			Vector2 scrollPos= new Vector2((windowRect.x + windowRect.width) - 13, windowRect.y - scrollVector / (scrollMin / (windowRect.height - 25)));
 			CreateGroupWindow(1);
 		}
 	}
@@ -545,7 +543,6 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		int rowWidth = (int)(Screen.width - windowPad * 2);
 		rowsRect = new Rect(windowPad, scrollVector, rowWidth, windowRect.height + scrollMin);
 		GUI.BeginGroup(rowsRect);
-		GUIStyle groupStyle = new GUIStyle();
 		int inc = 0;
 		int half_inc = 0;
 		int mainMenuHeight = createMainMenu();
