@@ -414,7 +414,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	public virtual int getMenuHeight (){
 		// One menu line per menu key, each menuHeight tall. menuHeight is set to half a row once
 		// the first content arrives.
-		return RuntimeServices.EqualityOperator(theMenu, null) ? 0: ((int)(menuHeight * theMenu.Count));
+		return theMenu == null ? 0: ((int)(menuHeight * theMenu.Count));
 	}
 	
 	public virtual void CreateCloseButtonWindow ( int windowID  ){
@@ -445,11 +445,11 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		var rectY = 0;
 		var rectWidth = (int)windowRect.width;
 		var rectHeight = (int)windowRect.height;
-		var isLoading = (RuntimeServices.EqualityOperator(theMenu, null) && RuntimeServices.EqualityOperator(theRows, null));
+		var isLoading = (theMenu == null && theRows == null);
 		Render_Colored_Rectangle(rectX, rectY, rectWidth, rectHeight, isLoading);
 		// Loading state: both theMenu and theRows are null. This is true before the first response
 		// and after each category click clears them.
-		if ((RuntimeServices.EqualityOperator(theMenu, null) && RuntimeServices.EqualityOperator(theRows, null))) {
+		if ((theMenu == null && theRows == null)) {
 			scrollMin = 0;
 			scrollVector = 0;
 			Rect loadLabelRect = new Rect(0, windowRect.height / 2 - 32, windowRect.width, 65);
@@ -496,11 +496,11 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	public virtual int createMainMenu (){
 		var menuInc = 0;
 		int result;
-		if (!RuntimeServices.EqualityOperator(theMenu, null)) {
+		if (theMenu != null) {
 			IEnumerator keyIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(theMenu.Keys);
 			while (keyIterator.MoveNext()) {
 				object key = keyIterator.Current;
-				if (!(RuntimeServices.EqualityOperator(key, null) || RuntimeServices.EqualityOperator(theMenu, null))) {
+				if (!(key == null || theMenu == null)) {
 					UnityScript.Lang.Array catArray = (UnityScript.Lang.Array)theMenu[key];
 					UnityScript.Lang.UnityRuntimeServices.Update(keyIterator, key);
 					// Width is rounded down and 1 is added, so the buttons overlap slightly
@@ -546,7 +546,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		int inc = 0;
 		int half_inc = 0;
 		int mainMenuHeight = createMainMenu();
-		if ((RuntimeServices.EqualityOperator(theRows, null) || theRows.Count <= 0)) {
+		if ((theRows == null || theRows.Count <= 0)) {
 			GUI.EndGroup();
 			return;
 		}
