@@ -168,7 +168,6 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	/// additionalParameters is appended after a trailing "&amp;" and is not escaped.
 	/// </summary>
 	public virtual string getPromoURLWithAddParameters ( string additionalParameters  ){
-		bool usesBPP = true;
 		string bundleID = ApplicationBundleId;
 		// The placeholder id counts as unset and is sent as an empty KBundleID.
 		if (((bundleID ==  string.Empty) || (bundleID ==  "com.company.appname"))) {
@@ -176,9 +175,8 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			Debug.LogError( "Application Bundle ID should not be empty!!");
 		}
 		string platFormStr = platformString();
-		// test_android is compared with usesBPP, which is always true, so in the editor the
-		// Android path is taken only when test_android is set.
-		if (((platFormStr ==  "android") || ((platFormStr ==  "editor") && (test_android == usesBPP)))) {
+		// In the editor the Android path is taken only when test_android is set.
+		if (((platFormStr ==  "android") || ((platFormStr ==  "editor") && test_android))) {
 			platFormStr =  "android";
 			// The store is chosen once and then kept: a value saved in PlayerPrefs wins over
 			// default_android_market.
