@@ -31,7 +31,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	private float marginPressure;
 	private float deltaY;
 	private float startTime;
-	private bool izSkrollin = false;
+	private bool isScrolling = false;
 	private float windowPad=0;
 	private Rect createdWindow;
 	private Rect windowRect;
@@ -167,8 +167,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	/// Builds the catalogue URL from bundle id, platform and, when one is known, the Android store.
 	/// additionalParameters is appended after a trailing "&amp;" and is not escaped.
 	/// </summary>
-	public virtual string getPromoURLWithAddParamters ( string additionalParameters  ){
-		bool usesBPP = true;
+	public virtual string getPromoURLWithAddParameters ( string additionalParameters  ){
 		string bundleID = ApplicationBundleId;
 		// The placeholder id counts as unset and is sent as an empty KBundleID.
 		if (((bundleID ==  string.Empty) || (bundleID ==  "com.company.appname"))) {
@@ -176,9 +175,8 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			Debug.LogError( "Application Bundle ID should not be empty!!");
 		}
 		string platFormStr = platformString();
-		// test_android is compared with usesBPP, which is always true, so in the editor the
-		// Android path is taken only when test_android is set.
-		if (((platFormStr ==  "android") || ((platFormStr ==  "editor") && (test_android == usesBPP)))) {
+		// In the editor the Android path is taken only when test_android is set.
+		if (((platFormStr ==  "android") || ((platFormStr ==  "editor") && test_android))) {
 			platFormStr =  "android";
 			// The store is chosen once and then kept: a value saved in PlayerPrefs wins over
 			// default_android_market.
@@ -199,11 +197,11 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	public virtual void Start (){
 		promoFails = 0;
 		// promoFails is reset so this load gets its one retry.
-		StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParamters(string.Empty)));
+		StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParameters(string.Empty)));
 	}
 	
 	public virtual void printArray ( UnityScript.Lang.Array theObject  ){
-		promoLog(RuntimeServices.op_Addition("theObject : ", ((object)theObject).GetType()));
+		promoLog(RuntimeServices.op_Addition("theObject : ", theObject.GetType()));
 		printArray(theObject, "theObject");
 	}
 	
@@ -259,7 +257,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		var www = new WWW(promoURL);
 		yield return www;
 		if ((www.isDone && string.IsNullOrEmpty(www.error))) {
-			Hashtable jsonResp = ((Hashtable)(null));
+			Hashtable jsonResp = null;
 			try {
 				jsonResp = JSONUtils.ParseJSON(www.text);
 			} catch (Exception e) {
@@ -275,20 +273,18 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 						doDestroy();
 					} else {
 						if (jsonResp.ContainsKey("apps")) {
-							var appsValue = jsonResp["apps"];
-							theRows = ((UnityScript.Lang.Array)(appsValue));
+							theRows = (UnityScript.Lang.Array)jsonResp["apps"];
 						}
 						if (jsonResp.ContainsKey("menu")) {
-							var menuValue = jsonResp["menu"];
-							theMenu = ((Hashtable)(menuValue));
+							theMenu = (Hashtable)jsonResp["menu"];
 						}
 						if (jsonResp.ContainsKey("NumberOfHalfSizedRows")) {
-							numberOfHalfRows = ((int)(RuntimeServices.UnboxInt32(jsonResp["NumberOfHalfSizedRows"])));
+							numberOfHalfRows = RuntimeServices.UnboxInt32(jsonResp["NumberOfHalfSizedRows"]);
 						} else {
 							numberOfHalfRows = 0;
 						}
 						if (jsonResp.ContainsKey("dismissButtonDelay")) {
-							dismissButtonDelay = ((int)(RuntimeServices.UnboxInt32(jsonResp["dismissButtonDelay"])));
+							dismissButtonDelay = RuntimeServices.UnboxInt32(jsonResp["dismissButtonDelay"]);
 						} else {
 							dismissButtonDelay = 0;
 						}
@@ -296,8 +292,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 						// A store sent by the server replaces the current one and is saved, so
 						// later launches request the same store.
 						if ((!object.Equals(tmpStore, string.Empty) && !object.Equals(android_store, tmpStore))) {
-							var storeValue = tmpStore;
-							android_store = ((string)(storeValue));
+							android_store = (string)tmpStore;
 							PlayerPrefs.SetString(android_store_ppkey, android_store);
 						}
 						promoLog("Cross Promotion Loaded.");
@@ -333,7 +328,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		if (RuntimeServices.ToBool(attemptedToLoad[imagePath])) {
 			yield break;
 		}
-		attemptedToLoad[imagePath] = (bool)true;
+		attemptedToLoad[imagePath] = true;
 		var www = new WWW(imagePath);
 		yield return www;
 		if ((www.isDone && string.IsNullOrEmpty(www.error))) {
@@ -400,16 +395,16 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		// The transition offsets move all three windows together, so sliding transitions carry the
 		// close and expand buttons along.
 		windowRect = new Rect(transitionXeffect, transitionYeffect, Screen.width, thePromoHeight);
-		Rect windowRectMainPromo = GUI.Window(11, windowRect, createMainPromoWindow, string.Empty);
+		GUI.Window(11, windowRect, createMainPromoWindow, string.Empty);
 		GUI.BringWindowToFront(11);
-		Rect windowRectClose = new Rect((((float)transitionXeffect) + windowRect.width) - closeButtonWH, (float)(transitionYeffect + 0), closeButtonWH, closeButtonWH);
-		Rect windowRectCloseReturn = GUI.Window(12, windowRectClose, CreateCloseButtonWindow, string.Empty);
+		Rect windowRectClose = new Rect((transitionXeffect + windowRect.width) - closeButtonWH, transitionYeffect, closeButtonWH, closeButtonWH);
+		GUI.Window(12, windowRectClose, CreateCloseButtonWindow, string.Empty);
 		GUI.BringWindowToFront(12);
 		if (!isFullScreen) {
 			int expandButtonChoiceWH = (int)(expandButtonWH * 1.4f);
 			// Centred on the bottom edge of the promo, half inside and half outside it.
-			Rect windowRectx = new Rect(transitionXeffect + windowRect.width / 2 - expandButtonChoiceWH / 2, (transitionYeffect + windowRect.height) - expandButtonChoiceWH / 2, expandButtonChoiceWH, expandButtonChoiceWH);
-			Rect windowRectExpand = GUI.Window(13, windowRectx, CreateExpandButtonWindow, string.Empty);
+			Rect windowRectExpand = new Rect(transitionXeffect + windowRect.width / 2 - expandButtonChoiceWH / 2, (transitionYeffect + windowRect.height) - expandButtonChoiceWH / 2, expandButtonChoiceWH, expandButtonChoiceWH);
+			GUI.Window(13, windowRectExpand, CreateExpandButtonWindow, string.Empty);
 			GUI.BringWindowToFront(13);
 		}
 	}
@@ -417,7 +412,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	public virtual int getMenuHeight (){
 		// One menu line per menu key, each menuHeight tall. menuHeight is set to half a row once
 		// the first content arrives.
-		return RuntimeServices.EqualityOperator(theMenu, null) ? 0: ((int)(menuHeight * theMenu.Count));
+		return theMenu == null ? 0: ((int)(menuHeight * theMenu.Count));
 	}
 	
 	public virtual void CreateCloseButtonWindow ( int windowID  ){
@@ -448,11 +443,11 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		var rectY = 0;
 		var rectWidth = (int)windowRect.width;
 		var rectHeight = (int)windowRect.height;
-		var isLoading = (RuntimeServices.EqualityOperator(theMenu, null) && RuntimeServices.EqualityOperator(theRows, null));
+		var isLoading = (theMenu == null && theRows == null);
 		Render_Colored_Rectangle(rectX, rectY, rectWidth, rectHeight, isLoading);
 		// Loading state: both theMenu and theRows are null. This is true before the first response
 		// and after each category click clears them.
-		if ((RuntimeServices.EqualityOperator(theMenu, null) && RuntimeServices.EqualityOperator(theRows, null))) {
+		if ((theMenu == null && theRows == null)) {
 			scrollMin = 0;
 			scrollVector = 0;
 			Rect loadLabelRect = new Rect(0, windowRect.height / 2 - 32, windowRect.width, 65);
@@ -482,8 +477,6 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 				if (!(scrollMin >= windowRect.height)) scrollMin = windowRect.height + 10;
 				scrollVector = 0;
 			}
-			GUIStyle scrollStyle = new GUIStyle();
-			Vector2 scrollPos= new Vector2((windowRect.x + windowRect.width) - 13, windowRect.y - scrollVector / (scrollMin / (windowRect.height - 25)));
 			CreateGroupWindow(1);
 		}
 	}
@@ -501,13 +494,12 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 	public virtual int createMainMenu (){
 		var menuInc = 0;
 		int result;
-		if (!RuntimeServices.EqualityOperator(theMenu, null)) {
+		if (theMenu != null) {
 			IEnumerator keyIterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(theMenu.Keys);
 			while (keyIterator.MoveNext()) {
 				object key = keyIterator.Current;
-				if (!(RuntimeServices.EqualityOperator(key, null) || RuntimeServices.EqualityOperator(theMenu, null))) {
-					var categoryValue = theMenu[key];
-					UnityScript.Lang.Array catArray = ((UnityScript.Lang.Array)(categoryValue));
+				if (!(key == null || theMenu == null)) {
+					UnityScript.Lang.Array catArray = (UnityScript.Lang.Array)theMenu[key];
 					UnityScript.Lang.UnityRuntimeServices.Update(keyIterator, key);
 					// Width is rounded down and 1 is added, so the buttons overlap slightly
 					// instead of leaving a gap. An empty category leaves its line empty.
@@ -549,11 +541,10 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		int rowWidth = (int)(Screen.width - windowPad * 2);
 		rowsRect = new Rect(windowPad, scrollVector, rowWidth, windowRect.height + scrollMin);
 		GUI.BeginGroup(rowsRect);
-		GUIStyle groupStyle = new GUIStyle();
 		int inc = 0;
 		int half_inc = 0;
 		int mainMenuHeight = createMainMenu();
-		if ((RuntimeServices.EqualityOperator(theRows, null) || theRows.Count <= 0)) {
+		if ((theRows == null || theRows.Count <= 0)) {
 			GUI.EndGroup();
 			return;
 		}
@@ -635,7 +626,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			theRows = null;
 			theMenu = null;
 			showCloseButton = false;
-			StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParamters(parameters)));
+			StartCoroutine_Auto(loadPromoJSON(getPromoURLWithAddParameters(parameters)));
 		}
 		handlingClick = false;
 	}
@@ -741,17 +732,17 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			var pos = Input.mousePosition;
 			// The first frame of a drag takes the current position as its start, so the drag does
 			// not jump.
-			if (!didUpdatePreMS) {
-				msPosPrev = Input.mousePosition;
-				didUpdatePreMS = true;
+			if (!hasPreviousMousePos) {
+				previousMousePos = Input.mousePosition;
+				hasPreviousMousePos = true;
 				shouldCancelTouches = false;
 			}
-			masterDeltaY = pos.y - msPosPrev.y;
-			msPosPrev = pos;
+			masterDeltaY = pos.y - previousMousePos.y;
+			previousMousePos = pos;
 		} else if (Input.GetMouseButtonUp(0)) {
 			// Kept until the next press: this frame's OnGUI, after Update, still sees the release.
 		} else {
-			didUpdatePreMS = false;
+			hasPreviousMousePos = false;
 			if (Input.touchCount > 0) {
 				Touch touch = Input.GetTouch(0);
 				if (touch.phase == TouchPhase.Moved) {
@@ -764,7 +755,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		if ((Mathf.Abs(masterDeltaY) > 0)) {
 			// Swiping
 			shouldCancelTouches = true;
-			izSkrollin = true;
+			isScrolling = true;
 			deltaY = masterDeltaY * touchSpeed * -1 * resistance;
 			// The clamp allows overscroll up to scrollMargin past each end, and marginPressure
 			// then springs it back.
@@ -772,7 +763,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 			startTime = Time.time;
 		} else {
 			// Coasting
-			izSkrollin = false;
+			isScrolling = false;
 			// Lerp with growing t: the coasting speed reaches zero about 1/coastSpeed seconds
 			// after the last drag.
 			deltaY = Mathf.Lerp(deltaY, 0, (Time.time - startTime) * coastSpeed) * resistance;
@@ -780,7 +771,7 @@ public class UnityPromo : UnityEngine.MonoBehaviour{
 		}
 	}
 	
-	private Vector3 msPosPrev;
-	private bool didUpdatePreMS;
+	private Vector3 previousMousePos;
+	private bool hasPreviousMousePos;
 	
 }
