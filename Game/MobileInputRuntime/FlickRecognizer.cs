@@ -37,9 +37,9 @@ namespace MobileInputRuntime {
 				// recognize only on touch ended    
 				if( _touch.phase == TouchPhase.Ended) {
 					
-					ah.touch = _touch;
+					gesture.touch = _touch;
 					// The reported position is where the touch started, not where it was lifted.
-					ah.position = _touch.startPosition;
+					gesture.position = _touch.startPosition;
 
 					// compute final flick velocity by averaging several frames
 					Vector2 finalFlickVelocity = Vector2.zero;
@@ -56,7 +56,7 @@ namespace MobileInputRuntime {
 						FireFailed();
 					} else {
 
-						ah.flickVelocity = finalFlickVelocity;
+						gesture.flickVelocity = finalFlickVelocity;
 
 						// the flicks direction depends on the swipe type  
 						switch( type) {
@@ -65,9 +65,9 @@ namespace MobileInputRuntime {
 						case SwipeRecognizerType.Horizontal:
 							if( Mathf.Abs( finalFlickVelocity.x) > Mathf.Abs( finalFlickVelocity.y)) {
 								if( finalFlickVelocity.x > 0) {
-									ah.direction = SimplifiedDirection.Right;
+									gesture.direction = SimplifiedDirection.Right;
 								} else {
-									ah.direction = SimplifiedDirection.Left;
+									gesture.direction = SimplifiedDirection.Left;
 								}
 								FireRecognized();
 							} else {
@@ -78,9 +78,9 @@ namespace MobileInputRuntime {
 						case SwipeRecognizerType.Vertical:
 							if( Mathf.Abs( finalFlickVelocity.y) > Mathf.Abs( finalFlickVelocity.x)) {
 								if( finalFlickVelocity.y > 0) {
-									ah.direction = SimplifiedDirection.Up;
+									gesture.direction = SimplifiedDirection.Up;
 								} else {
-									ah.direction = SimplifiedDirection.Down;
+									gesture.direction = SimplifiedDirection.Down;
 								}
 								FireRecognized();
 							} else {
@@ -94,16 +94,16 @@ namespace MobileInputRuntime {
 							// diagonal.
 							if( Mathf.Abs( finalFlickVelocity.y) > Mathf.Abs( finalFlickVelocity.x) * 2f) {
 								if( finalFlickVelocity.y > 0) {
-									ah.direction = SimplifiedDirection.Up;
+									gesture.direction = SimplifiedDirection.Up;
 								} else {
-									ah.direction = SimplifiedDirection.Down;
+									gesture.direction = SimplifiedDirection.Down;
 								}
 								FireRecognized();
 							} else if( Mathf.Abs( finalFlickVelocity.x) > Mathf.Abs( finalFlickVelocity.y) * 2f) {
 								if( finalFlickVelocity.x > 0) {
-									ah.direction = SimplifiedDirection.Right;
+									gesture.direction = SimplifiedDirection.Right;
 								} else {
-									ah.direction = SimplifiedDirection.Left;
+									gesture.direction = SimplifiedDirection.Left;
 								}
 								FireRecognized();
 							} else {
@@ -112,7 +112,7 @@ namespace MobileInputRuntime {
 							break; 
 						
 						case SwipeRecognizerType.Eight_Direction:
-							ah.direction = finalFlickVelocity.GetSimplifiedDirection8();
+							gesture.direction = finalFlickVelocity.GetSimplifiedDirection8();
 							FireRecognized();
 							break;
 						}

@@ -62,7 +62,6 @@ namespace MobileInputRuntime
 		public event Action<T> OnRecognized = delegate { };
 
 		protected T gesture = Activator.CreateInstance<T>();
-		protected T ah { get { return gesture; } }
 
 		protected override void Awake()
 		{

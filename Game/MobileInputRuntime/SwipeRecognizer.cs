@@ -37,8 +37,8 @@ namespace MobileInputRuntime {
 				// recognize only on touch ended    
 				if( _touch.phase == TouchPhase.Ended) {
 
-					ah.touch = _touch;
-					ah.position = _touch.startPosition;
+					gesture.touch = _touch;
+					gesture.position = _touch.startPosition;
 					
 					Vector2 result = _touch.totalDisplacement;
 					float magnitude = result.magnitude;
@@ -77,8 +77,8 @@ namespace MobileInputRuntime {
 						continue;
 					}
 					
-					ah.avgVelocity = velocity;
-					ah.flickVelocity = finalFlickVelocity;
+					gesture.avgVelocity = velocity;
+					gesture.flickVelocity = finalFlickVelocity;
 
 					// the swipes direction depends on the swipe type  
 					switch( type) {
@@ -87,8 +87,8 @@ namespace MobileInputRuntime {
 						case SwipeRecognizerType.Horizontal:
 							if( Mathf.Abs( velocity.x) > Mathf.Abs( velocity.y)) {
 								if( velocity.x > 0) {
-									ah.direction = SimplifiedDirection.Right;
-								} else ah.direction = SimplifiedDirection.Left;
+									gesture.direction = SimplifiedDirection.Right;
+								} else gesture.direction = SimplifiedDirection.Left;
 								FireRecognized();
 							} else FireFailed();
 							break;
@@ -96,8 +96,8 @@ namespace MobileInputRuntime {
 						case SwipeRecognizerType.Vertical:
 							if( Mathf.Abs( velocity.y) > Mathf.Abs( velocity.x)) {
 								if( velocity.y > 0) {
-									ah.direction = SimplifiedDirection.Up;
-								} else ah.direction = SimplifiedDirection.Down;
+									gesture.direction = SimplifiedDirection.Up;
+								} else gesture.direction = SimplifiedDirection.Down;
 								FireRecognized();
 							} else FireFailed();
 							break;
@@ -105,19 +105,19 @@ namespace MobileInputRuntime {
 						case SwipeRecognizerType.Four_Direction:
 							if( Mathf.Abs( velocity.y) > Mathf.Abs( velocity.x) * 2f) {
 								if( velocity.y > 0) {
-									ah.direction = SimplifiedDirection.Up;
-								} else ah.direction = SimplifiedDirection.Down;
+									gesture.direction = SimplifiedDirection.Up;
+								} else gesture.direction = SimplifiedDirection.Down;
 								FireRecognized();
 							} else if( Mathf.Abs( velocity.x) > Mathf.Abs( velocity.y) * 2f) {
 								if( velocity.x > 0) {
-									ah.direction = SimplifiedDirection.Right;
-								} else ah.direction = SimplifiedDirection.Left;
+									gesture.direction = SimplifiedDirection.Right;
+								} else gesture.direction = SimplifiedDirection.Left;
 								FireRecognized();
 							} else FireFailed();
 							break; 
 						
 						case SwipeRecognizerType.Eight_Direction:
-							ah.direction = velocity.GetSimplifiedDirection8();
+							gesture.direction = velocity.GetSimplifiedDirection8();
 							FireRecognized();
 							break;
 						}

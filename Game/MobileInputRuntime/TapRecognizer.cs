@@ -37,12 +37,12 @@ namespace MobileInputRuntime {
 				if( touch.totalMovement.x < maxMovement.pixels && touch.totalMovement.y < maxMovement.pixels && touch.timeElapsed < maxDeltaTime) {
 					// Reports the midpoint of start and lift positions for a recognized tap, but
 					// the lift position for a failed one.
-					ah.position = (touch.startPosition + touch.position) * 0.5f;
-					ah.touch = touch;
+					gesture.position = (touch.startPosition + touch.position) * 0.5f;
+					gesture.touch = touch;
 					FireRecognized();
 				} else {
-					ah.position = touch.position;
-					ah.touch = touch;
+					gesture.position = touch.position;
+					gesture.touch = touch;
 					FireFailed();
 				}
 			}   
