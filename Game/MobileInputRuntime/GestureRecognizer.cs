@@ -147,12 +147,6 @@ namespace MobileInputRuntime
 		Accelerometer
 	}
 
-	public static class GestureCategory
-	{
-		public const EGestureCategory Core = EGestureCategory.Core;
-		public const EGestureCategory Accelerometer = EGestureCategory.Accelerometer;
-	}
-
 	public static class GESTURE_CATEGORY_NAMES
 	{
 		public const string SINGLE_TOUCH = "Single Touch";

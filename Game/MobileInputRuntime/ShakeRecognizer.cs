@@ -9,7 +9,7 @@ namespace MobileInputRuntime
     /// Counts strong accelerometer impacts that alternate in direction. It fires once enough
     /// arrive, each within shakeMaxDeltaTime of the last.
     /// </summary>
-    [GestureCategory(GestureCategory.Accelerometer, "Accelerometer")]
+    [GestureCategory(EGestureCategory.Accelerometer, "Accelerometer")]
     [GestureDescription("Observes accelerometer values of the mobile device and fires event when a shake with the given properties is recognized.")]
     public class ShakeRecognizer : DiscreteGestureRecognizer<Shake>
     {

@@ -5,7 +5,7 @@ using MobileInputRuntime;
 namespace MobileInputRuntime
 {
     [GestureOrder(GestureOrder.Touching)]
-    [GestureCategory(GestureCategory.Core, "Core")]
+    [GestureCategory(EGestureCategory.Core, "Core")]
     [GestureDescription("Core gesture class for handling touches in a standartized, event based manner. Starts when a touch is started and fires until the touch is lifted.")]
     public class TouchingRecognizer : ContinousGestureRecognizer<Touching>
     {
