@@ -78,13 +78,13 @@ namespace MobileInputRuntime
 					List<Stroke> strokes = new List<Stroke>();
 
 					bool isEligable = true;
-					foreach( int nonNegativeIndex in combination )
+					foreach( int signedIndex in combination )
 					{
-						if( nonNegativeIndex > 0 )
-							strokes.Add( strokesList[nonNegativeIndex - 1] );
+						if( signedIndex > 0 )
+							strokes.Add( strokesList[signedIndex - 1] );
 						else
 						{
-							int index = -nonNegativeIndex - 1;
+							int index = -signedIndex - 1;
 							// A reversed stroke is only allowed when its template has an inverse;
 							// otherwise the whole permutation is skipped.
 							if( uniDirectionalStrokes[index] == null )

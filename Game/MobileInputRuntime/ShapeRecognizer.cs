@@ -87,9 +87,9 @@ namespace MobileInputRuntime
 							Shape shape = shapes[shapeIndex];
 							
 							int possibleStrokeSeriesCount = shape.possibleStrokeSeries.Length;
-							for( int strokeIndex = 0; strokeIndex < possibleStrokeSeriesCount; strokeIndex++ )
+							for( int seriesIndex = 0; seriesIndex < possibleStrokeSeriesCount; seriesIndex++ )
 							{
-								StrokeSeries strokeSeries = shape.possibleStrokeSeries[strokeIndex];
+								StrokeSeries strokeSeries = shape.possibleStrokeSeries[seriesIndex];
 
 								// A series waits at most two seconds between strokes before its
 								// partial progress is dropped.
@@ -123,14 +123,14 @@ namespace MobileInputRuntime
 									}
 									else
 									{
-										float angleDelta2 = Mathf.Abs( MobileInputUtils.GetNormalizedAngleDegree( angle - strokeSeries.firstStrokeAngle ) );
-										if( angleDelta2 > shape.multiStrokeAngleErrorThreshold )
+										float angleDelta = Mathf.Abs( MobileInputUtils.GetNormalizedAngleDegree( angle - strokeSeries.firstStrokeAngle ) );
+										if( angleDelta > shape.multiStrokeAngleErrorThreshold )
 										{
 											strokeSeries.ResetProgress();
 											continue;
 										}
 										else
-											strokeSeries.totalDistance += ( angleDelta2 / 30f ) * 0.3f;
+											strokeSeries.totalDistance += ( angleDelta / 30f ) * 0.3f;
 									}
 
 									float scaleError = 0f;
@@ -235,8 +235,8 @@ namespace MobileInputRuntime
 								Shape shape = shapes[shapeIndex];
 								
 								int possibleStrokeSeriesCount = shape.possibleStrokeSeries.Length;
-								for( int strokeIndex = 0; strokeIndex < possibleStrokeSeriesCount; strokeIndex++ )
-									shape.possibleStrokeSeries[strokeIndex].ResetProgress();
+								for( int seriesIndex = 0; seriesIndex < possibleStrokeSeriesCount; seriesIndex++ )
+									shape.possibleStrokeSeries[seriesIndex].ResetProgress();
 							}
 						}
 

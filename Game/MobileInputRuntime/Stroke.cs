@@ -86,7 +86,7 @@ namespace MobileInputRuntime
 			float currentStep = 0f;
 			int timeIndex = 0;
 			
-			Vector2 temp = resampledPoints[0];
+			Vector2 pointSum = resampledPoints[0];
 			for( int i = 1; i < resolution; i++ )
 			{
 				currentStep += stepMultiplier;
@@ -107,12 +107,12 @@ namespace MobileInputRuntime
 				float lerp = ( currentStep - times[timeIndex - 1] ) / timePeriod;
 
 				Vector2 newPoint = Vector2.Lerp( rawPointsList[timeIndex - 1], rawPointsList[timeIndex], lerp );
-				temp += newPoint;
+				pointSum += newPoint;
 				resampledPoints[i] = newPoint;
 			
 			}
 
-			centroid = temp / resolution;
+			centroid = pointSum / resolution;
 
 			// Find resampled points relative to 0, 0
 			for( int i = 0; i < resolution; i++ )
