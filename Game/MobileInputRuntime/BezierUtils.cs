@@ -45,10 +45,10 @@ namespace MobileInputRuntime
 			// Averages the two segment vectors. Example: (0,0) to (2,0) and (2,0) to (2,2) give
 			// (1,1).
 			Vector2 tangent = (point1 - point0 + point3 - point2) * 0.5f;
-			float frac = tangent.magnitude;
+			float magnitude = tangent.magnitude;
 			// The result has length smoothness; identical points make the magnitude zero and give
 			// no tangent.
-			return frac > 0 ? tangent / frac * smoothness : Vector2.zero;
+			return magnitude > 0 ? tangent / magnitude * smoothness : Vector2.zero;
 		}
 	}
 }

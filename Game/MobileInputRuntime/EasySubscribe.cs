@@ -87,14 +87,14 @@ namespace MobileInputRuntime {
 				
 				// The type name must resolve through Type.GetType, otherwise MakeGenericMethod
 				// fails. The static method is invoked with a null target.
-				object genericMethod = m.MakeGenericMethod( Type.GetType( gestureTypeName)).Invoke( null, neededObjectForInvoke);// we need a null - reference.
+				object newSubscription = m.MakeGenericMethod( Type.GetType( gestureTypeName)).Invoke( null, neededObjectForInvoke);// we need a null - reference.
 				
 				// add conditions
-				genericMethod = genericMethod.GetType().GetMethod("Where").Invoke( genericMethod, new object[]{ new AndCondition(GetConditions())});
+				newSubscription = newSubscription.GetType().GetMethod("Where").Invoke( newSubscription, new object[]{ new AndCondition(GetConditions())});
 				
-				genericMethod.GetType().GetMethod("SendMessage", new Type[]{typeof(string), typeof(GameObject[])}).Invoke( genericMethod, 
+				newSubscription.GetType().GetMethod("SendMessage", new Type[]{typeof(string), typeof(GameObject[])}).Invoke( newSubscription, 
 				        new object[] { methodName, targetObjects});
-				subscription = genericMethod as SubscriptionBase;
+				subscription = newSubscription as SubscriptionBase;
 			}
 			
 		}

@@ -58,13 +58,13 @@ namespace MobileInputRuntime
             // Left or Right; NaN fails both comparisons and also ends up Left or Right.
             float xDividedByY = Mathf.Abs(vec.x / vec.y);
 
-            bool DoesCrossTwoDirection = true;
+            bool isNearAxis = true;
             if (0.5f < xDividedByY && xDividedByY < 2)
             {
-                DoesCrossTwoDirection = false;
+                isNearAxis = false;
             }
 
-            if (DoesCrossTwoDirection)
+            if (isNearAxis)
             {
                 if (xDividedByY <= 0.5f)
                 {
