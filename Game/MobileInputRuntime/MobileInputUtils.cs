@@ -157,7 +157,7 @@ namespace MobileInputRuntime
 			Vector2 sum = Vector2.zero;
 			for( int i = 0; i < MobileInput.touchCount; i++ )
 				sum += MobileInput.touches[i].position;
-			return sum / (float) MobileInput.touchCount;
+			return sum / MobileInput.touchCount;
 		}
 
 		/// <summary>

@@ -31,7 +31,7 @@ namespace MobileInputRuntime
 					// Averages the pairwise differences between consecutive touches' total
 					// displacements; near zero means all fingers moved together. With two touches
 					// this is just the difference of the two displacements.
-					totalDistanceBetweenTouches /= (float)( touchCount - 1 );
+					totalDistanceBetweenTouches /= touchCount - 1;
 
 					// Only the first touch's displacement is checked against the minimum; the
 					// others are held close to it by the tolerance test.

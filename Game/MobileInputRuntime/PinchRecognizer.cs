@@ -98,7 +98,7 @@ namespace MobileInputRuntime
 				avgPosition += MobileInput.touches[i].position;
 			}
 			avgPosition += MobileInput.touches[MobileInput.touchCount - 1].position;
-			avgPosition /= (float) MobileInput.touchCount;
+			avgPosition /= MobileInput.touchCount;
 
 			return distance;
 		}

@@ -189,7 +189,7 @@ namespace MobileInputRuntime
 
 										// The final score is the mean per stroke of shape error
 										// plus the angle, scale and position penalties.
-										currentError = strokeSeries.totalDistance / (float) strokeSeries.recognizedStrokeCount;
+										currentError = strokeSeries.totalDistance / strokeSeries.recognizedStrokeCount;
 
 										if( currentError < minError )
 										{

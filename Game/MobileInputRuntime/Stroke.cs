@@ -82,7 +82,7 @@ namespace MobileInputRuntime
 			resampledPoints = new Vector2[resolution];
 			resampledPoints[0] = rawPointsList[0];
 			
-			float stepMultiplier = 1.0f / (float) ( resolution - 1 );
+			float stepMultiplier = 1.0f / ( resolution - 1 );
 			float currentStep = 0f;
 			int timeIndex = 0;
 			
@@ -194,7 +194,7 @@ namespace MobileInputRuntime
 			for( int i = 0; i < count; i++ )
 				totalDistance += ( resampledPoints[i] - stroke.resampledPoints[i] ).sqrMagnitude;
 
-			totalDistance = totalDistance / (float) count;
+			totalDistance = totalDistance / count;
 
 			// Sometimes, result can be even less than 0.01, so always amplify it to get a clear minimum
 			totalDistance *= 15;
