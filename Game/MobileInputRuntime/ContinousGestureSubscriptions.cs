@@ -25,9 +25,7 @@ namespace MobileInputRuntime
         {
             // The "as" cast gives null on a missing or mismatched recognizer, and the subclass
             // constructor then throws when it hooks an event.
-            ContinousGestureRecognizer<T> recognizerFound = GestureRecognizer.GetRecognizerForGestureWithName<T>(recognizerName) as ContinousGestureRecognizer<T>;
-            
-            subscribedRecognizer = recognizerFound;
+            subscribedRecognizer = GestureRecognizer.GetRecognizerForGestureWithName<T>(recognizerName) as ContinousGestureRecognizer<T>;
         }
         
         /// <summary>

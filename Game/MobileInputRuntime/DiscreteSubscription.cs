@@ -22,9 +22,7 @@ namespace MobileInputRuntime
         {
             // If no recognizer has this name, or it is not a DiscreteGestureRecognizer<T>, the
             // "as" cast gives null and the next line throws.
-            DiscreteGestureRecognizer<T> recognizerFound = GestureRecognizer.GetRecognizerForGestureWithName<T>(recognizerName) as DiscreteGestureRecognizer<T>;
-            
-            subscribedRecognizer = recognizerFound;
+            subscribedRecognizer = GestureRecognizer.GetRecognizerForGestureWithName<T>(recognizerName) as DiscreteGestureRecognizer<T>;
             subscribedRecognizer.OnRecognized += GestureRecognized;
         }
 
