@@ -7,6 +7,6 @@ namespace MobileInputRuntime
         /// <summary>
         /// Shape library from which to check input against.
         /// </summary>
-        public Shape[] shapes; // Shape library from which to check input against.
+        public Shape[] shapes;
     }
 }
