@@ -62,7 +62,6 @@ namespace MobileInputRuntime
 		public event Action<T> OnRecognized = delegate { };
 
 		protected T gesture = Activator.CreateInstance<T>();
-		protected T ah { get { return gesture; } }
 
 		protected override void Awake()
 		{
@@ -146,12 +145,6 @@ namespace MobileInputRuntime
 		Core,
 		SingleTouch,
 		Accelerometer
-	}
-
-	public static class GestureCategory
-	{
-		public const EGestureCategory Core = EGestureCategory.Core;
-		public const EGestureCategory Accelerometer = EGestureCategory.Accelerometer;
 	}
 
 	public static class GESTURE_CATEGORY_NAMES

@@ -82,11 +82,11 @@ namespace MobileInputRuntime
 			resampledPoints = new Vector2[resolution];
 			resampledPoints[0] = rawPointsList[0];
 			
-			float stepMultiplier = 1.0f / (float) ( resolution - 1 );
+			float stepMultiplier = 1.0f / ( resolution - 1 );
 			float currentStep = 0f;
 			int timeIndex = 0;
 			
-			Vector2 temp = resampledPoints[0];
+			Vector2 pointSum = resampledPoints[0];
 			for( int i = 1; i < resolution; i++ )
 			{
 				currentStep += stepMultiplier;
@@ -107,12 +107,12 @@ namespace MobileInputRuntime
 				float lerp = ( currentStep - times[timeIndex - 1] ) / timePeriod;
 
 				Vector2 newPoint = Vector2.Lerp( rawPointsList[timeIndex - 1], rawPointsList[timeIndex], lerp );
-				temp += newPoint;
+				pointSum += newPoint;
 				resampledPoints[i] = newPoint;
 			
 			}
 
-			centroid = temp / resolution;
+			centroid = pointSum / resolution;
 
 			// Find resampled points relative to 0, 0
 			for( int i = 0; i < resolution; i++ )
@@ -194,7 +194,7 @@ namespace MobileInputRuntime
 			for( int i = 0; i < count; i++ )
 				totalDistance += ( resampledPoints[i] - stroke.resampledPoints[i] ).sqrMagnitude;
 
-			totalDistance = totalDistance / (float) count;
+			totalDistance = totalDistance / count;
 
 			// Sometimes, result can be even less than 0.01, so always amplify it to get a clear minimum
 			totalDistance *= 15;

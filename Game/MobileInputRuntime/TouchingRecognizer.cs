@@ -5,7 +5,7 @@ using MobileInputRuntime;
 namespace MobileInputRuntime
 {
     [GestureOrder(GestureOrder.Touching)]
-    [GestureCategory(GestureCategory.Core, "Core")]
+    [GestureCategory(EGestureCategory.Core, "Core")]
     [GestureDescription("Core gesture class for handling touches in a standartized, event based manner. Starts when a touch is started and fires until the touch is lifted.")]
     public class TouchingRecognizer : ContinousGestureRecognizer<Touching>
     {
@@ -58,13 +58,13 @@ namespace MobileInputRuntime
             // Left or Right; NaN fails both comparisons and also ends up Left or Right.
             float xDividedByY = Mathf.Abs(vec.x / vec.y);
 
-            bool DoesCrossTwoDirection = true;
+            bool isNearAxis = true;
             if (0.5f < xDividedByY && xDividedByY < 2)
             {
-                DoesCrossTwoDirection = false;
+                isNearAxis = false;
             }
 
-            if (DoesCrossTwoDirection)
+            if (isNearAxis)
             {
                 if (xDividedByY <= 0.5f)
                 {
