@@ -151,7 +151,7 @@ namespace iGUI
 				{
 					// With width 200 and labelWidth 0.4, the label takes 80 px and the slider
 					// starts 80 px to the right.
-					labelWidth2 = (float)(rect.width)*(float)(labelWidth);
+					labelWidth2 = rect.width*labelWidth;
 				}
 				
 				int labelWidth3 = Mathf.RoundToInt(labelWidth2);
@@ -159,7 +159,7 @@ namespace iGUI
 				labelRect.width = labelWidth3;
 				
 				// Centres a label of iGUIRoot.labelHeight vertically on the element's row.
-				labelRect.y -= (float)(iGUIRoot.labelHeight - labelRect.height)*(float)0.5f; 
+				labelRect.y -= (iGUIRoot.labelHeight - labelRect.height)*0.5f; 
 				labelRect.height = iGUIRoot.labelHeight;
 				
 				sliderRect.width -= labelWidth3;
@@ -184,8 +184,8 @@ namespace iGUI
 			Rect absoluteRect = getAbsoluteRect();
 			// The label width is in unscaled pixels, so it is multiplied by dpiScale to match the
 			// absolute rect used for hit tests.
-			absoluteRect.x += (float)(labelRect.width)*(float)(root.dpiScale);
-			absoluteRect.width -= (float)(labelRect.width)*(float)(root.dpiScale);	
+			absoluteRect.x += labelRect.width*root.dpiScale;
+			absoluteRect.width -= labelRect.width*root.dpiScale;	
 			
 			return absoluteRect;
 		}

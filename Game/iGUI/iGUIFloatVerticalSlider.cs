@@ -136,7 +136,7 @@ namespace iGUI
 				float labelHeight2 = labelHeight; // relative height, if labelHeight<=1f
 				if(labelHeight <= 1f)
 				{
-					labelHeight2 = (float)(rect.height)*(float)(labelHeight);
+					labelHeight2 = rect.height*labelHeight;
 				}
 				
 				// Truncates rather than rounds, unlike the horizontal slider: 0.3 of 90 px gives
@@ -440,8 +440,8 @@ namespace iGUI
 			Rect absoluteRect = getAbsoluteRect();
 			// The label height is in unscaled pixels, so it is multiplied by dpiScale to match the
 			// absolute rect.
-			absoluteRect.y += (float)(labelRect.height)*(float)(root.dpiScale);
-			absoluteRect.height -= (float)(labelRect.height)*(float)(root.dpiScale);	
+			absoluteRect.y += labelRect.height*root.dpiScale;
+			absoluteRect.height -= labelRect.height*root.dpiScale;	
 			
 			return absoluteRect;
 		}

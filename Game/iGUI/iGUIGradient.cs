@@ -95,11 +95,11 @@ Gradient.
 			{
 				// Black to white: distance 1 gives 3, a 100-row band gives 100/512, and average
 				// 0.5 gives 0.75. That is about 0.44, so offsets mostly round to zero.
-				graininess=(findGraininess(findDistance(startColor,endColor)))*((float)calculatedSharpness/512f)*((findAverage(startColor,endColor)+1f)*0.5f);
+				graininess=(findGraininess(findDistance(startColor,endColor)))*(calculatedSharpness/512f)*((findAverage(startColor,endColor)+1f)*0.5f);
 			}
 			// Centres the band on position: with H 100, position 0.5 and band 100, top is 0 and
 			// bottom is 100.
-			int top=Mathf.RoundToInt(position*(float)H-((float)calculatedSharpness/2f));
+			int top=Mathf.RoundToInt(position*H-(calculatedSharpness/2f));
 			int bottom=top+calculatedSharpness;
 			
 			if(H<1)
@@ -139,7 +139,7 @@ Gradient.
 			
 			for(int h=top;h<bottom;h++)
 			{
-				if(h>-1&&h<H)column[h]=Color.Lerp(endColor,startColor,(float)(h-top)/(float)calculatedSharpness);
+				if(h>-1&&h<H)column[h]=Color.Lerp(endColor,startColor,(float)(h-top)/calculatedSharpness);
 			}
 			
 			//Adding graininess colorspace (it's for colo space value smoother )

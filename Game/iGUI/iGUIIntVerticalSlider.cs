@@ -319,7 +319,7 @@ public class iGUIIntVerticalSlider : iGUIElement {
 			GUI.Label(labelRect, label, labelStyle);
 		// Unity's vertical slider takes top value before bottom value, so passing max then min
 		// puts max at the top of the track.
-		newFloatValue = GUI.VerticalSlider(sliderRect, (float)sliderValue, (float)max, (float)min, sliderStyle, thumbStyle);
+		newFloatValue = GUI.VerticalSlider(sliderRect, sliderValue, max, min, sliderStyle, thumbStyle);
 		// Read-only controls, and on touch devices any control other than the dragged one, still
 		// draw the slider but skip rounding, clamping and events, so the drawn value snaps back to
 		// sliderValue next pass.

@@ -47,7 +47,7 @@ namespace iGUI
 					iGUIElement result = new_go.GetComponent<iGUIElement>();
 					iGUISmartObject smart_object = new_go.GetComponent<iGUISmartObject>();
 					
-					if(!!smart_object)
+					if(smart_object)
 					{
 						smart_object.variableName = "_noname_";
 						// The smart object's code component is added to the copy by its type name,
@@ -247,7 +247,7 @@ namespace iGUI
 					iGUIElement result = new_go.GetComponent<iGUIElement>();
 					iGUISmartObject smart_object = new_go.GetComponent<iGUISmartObject>();
 					
-					if(!!smart_object)
+					if(smart_object)
 					{
 						smart_object.variableName = "_noname_";
 						smart_object.codeComponent = new_go.AddComponent(smart_object.codeTypeName);

@@ -158,7 +158,7 @@ namespace iGUI
 		
 		private T _addElement<T>() where T : iGUIElement {
 			GameObject go = new GameObject();
-			T element = (T)go.AddComponent<T>();
+			T element = go.AddComponent<T>();
 			element.onCreate();
 			element.transform.parent = this.transform;
 			element.name = this.transform.GetChildCount().ToString() +"-"+ element.GetType().ToString().Replace("iGUI","").Replace(".","");
@@ -652,8 +652,8 @@ namespace iGUI
 		{
 			Rect _rect = rect;
 			
-			_rect.x = (int)padding.left;
-			_rect.y = (int)padding.top;
+			_rect.x = padding.left;
+			_rect.y = padding.top;
 			_rect.width -= padding.left + padding.right;
 			_rect.height -= padding.top + padding.bottom;
 			
@@ -764,7 +764,7 @@ namespace iGUI
 		/// <summary>
 		/// Returns the child order for the specified (absolute) position within its containing area. Returns -1 if the position is not inside the scrollview.
 		/// </summary>		
-		public override System.Int32 positionToChildOrder(Vector2 position) {
+		public override int positionToChildOrder(Vector2 position) {
 			Rect absRect = getAbsoluteRect();
 			int order = -1;
 			if(absRect.Contains(position)) {

@@ -93,7 +93,7 @@ namespace iGUI{
                 // pixels. For example, with width 300 and labelWidth 0.4, the label gets 120 px
                 // and the box gets 180 px starting 120 px right.
                 if(labelWidth <= 1){
-                    labelWidthTmp = (float) rect.width * labelWidth;
+                    labelWidthTmp = rect.width * labelWidth;
                 }
                 // Rounded so that label and box split on whole pixels.
                 int tmp = Mathf.RoundToInt(labelWidthTmp);

@@ -360,7 +360,7 @@ namespace iGUI
             {
                 // The padding follows the style's top border. Example: border.top 24 gives tpd =
                 // RoundToInt(4.8) = 5 and padding (5,5,24,5). The style must be fetched first.
-                int tpd = Mathf.RoundToInt((float)style.border.top / 5f);
+                int tpd = Mathf.RoundToInt(style.border.top / 5f);
                 padding = new RectOffset(tpd, tpd, style.border.top, tpd);
             }
         }
