@@ -171,7 +171,7 @@ namespace iGUI
 				// gesture then steps one page, but never past the first or last panel.
 				if(isPicked)
 				{
-					if(GestureManager.gestureId==2)
+					if(GestureManager.gestureId==GestureManager.SwipeLeft)
 					{
 						if(activePanel+1!=itemCount)
 						{
@@ -179,7 +179,7 @@ namespace iGUI
 							isPicked = false;
 							iGUIRoot._draggedElement=null;
 						}
-					}else if(GestureManager.gestureId==1)
+					}else if(GestureManager.gestureId==GestureManager.SwipeRight)
 					{
 						if(activePanel!=0)
 						{
