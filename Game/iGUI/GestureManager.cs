@@ -94,15 +94,15 @@ namespace iGUI {
 					m_velocityVector = Vector2.zero;
 				}
 				
-				int i2 = 1;
+				int id = 1;
 				// The index counts from 1 in list order, so init must add recognisers in the same
 				// order as the SwipeRight to SingleTap constants.
 				foreach(GestureRecognitor recognitor in recognitors) {
 					if(recognitor.validateGesture()) {
-						m_gestureId = i2;
+						m_gestureId = id;
 						break;
 					}
-					i2++;
+					id++;
 				}
 				
 				// Clearing on end or cancel leaves the buffer empty, so the next touch must begin

@@ -437,10 +437,10 @@ namespace iGUI
         /// </summary>
         private Rect getAbsoluteSliderRect()
         {
-            Rect getSliderRect = getAbsoluteRect();
-            getSliderRect.x += labelRect.width * root.dpiScale;
-            getSliderRect.width -= labelRect.width * root.dpiScale;
-            return getSliderRect;
+            Rect absoluteRect = getAbsoluteRect();
+            absoluteRect.x += labelRect.width * root.dpiScale;
+            absoluteRect.width -= labelRect.width * root.dpiScale;
+            return absoluteRect;
         }
     }
 }

@@ -286,8 +286,8 @@ public class iGUIIntVerticalSlider : iGUIElement {
 		{	
 			if(iGUIRoot.hasTouch && iGUIRoot.touch.phase == TouchPhase.Began)
 			{
-				Rect sliderRect = getAbsoluteSliderRect();
-				if(sliderRect.Contains(iGUIRoot.mousePositionGUI2D))
+				Rect absSliderRect = getAbsoluteSliderRect();
+				if(absSliderRect.Contains(iGUIRoot.mousePositionGUI2D))
 				{
 					iGUIRoot._draggedElement = this;
 					isPicked = true;
@@ -301,8 +301,8 @@ public class iGUIIntVerticalSlider : iGUIElement {
 			}
 			if(!isPicked && (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1)))
 			{
-				Rect sliderRect = getAbsoluteSliderRect();
-				if(sliderRect.Contains(iGUIRoot.mousePositionGUI2D))
+				Rect absSliderRect = getAbsoluteSliderRect();
+				if(absSliderRect.Contains(iGUIRoot.mousePositionGUI2D))
 				{
 					isPicked = true;
 					executeEvent("DragStart");

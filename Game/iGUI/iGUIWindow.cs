@@ -248,13 +248,13 @@ namespace iGUI
         /// </summary>
         public iGUIElement addSmartObjectSilent(string smartObjectName)
         {
-            GameObject sewel = SmartObjectLoader.getSmartObject(smartObjectName);
+            GameObject template = SmartObjectLoader.getSmartObject(smartObjectName);
 
-            if(sewel != null)
+            if(template != null)
             {
                 try
                 {
-                    GameObject newElementObject = (GameObject)Instantiate(sewel);
+                    GameObject newElementObject = (GameObject)Instantiate(template);
                     newElementObject.transform.parent = this.transform;
 
                     iGUIElement newElement = newElementObject.GetComponent<iGUIElement>();
