@@ -248,13 +248,13 @@ namespace iGUI
         /// </summary>
         public iGUIElement addSmartObjectSilent(string smartObjectName)
         {
-            GameObject sewel = SmartObjectLoader.getSmartObject(smartObjectName);
+            GameObject template = SmartObjectLoader.getSmartObject(smartObjectName);
 
-            if(sewel != null)
+            if(template != null)
             {
                 try
                 {
-                    GameObject newElementObject = (GameObject)Instantiate(sewel);
+                    GameObject newElementObject = (GameObject)Instantiate(template);
                     newElementObject.transform.parent = this.transform;
 
                     iGUIElement newElement = newElementObject.GetComponent<iGUIElement>();
@@ -360,7 +360,7 @@ namespace iGUI
             {
                 // The padding follows the style's top border. Example: border.top 24 gives tpd =
                 // RoundToInt(4.8) = 5 and padding (5,5,24,5). The style must be fetched first.
-                int tpd = Mathf.RoundToInt((float)style.border.top / 5f);
+                int tpd = Mathf.RoundToInt(style.border.top / 5f);
                 padding = new RectOffset(tpd, tpd, style.border.top, tpd);
             }
         }
