@@ -70,7 +70,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
     [HideInInspector]
     public iGUI.iGUIContainer goalsContainer;
     [HideInInspector]
-    public iGUI.iGUIButton backGaols;
+    public iGUI.iGUIButton backGoals;
     [HideInInspector]
     public iGUI.iGUIListBox goalsList;
     [HideInInspector]

@@ -39,7 +39,7 @@ public class iGUICode_Title : MonoBehaviour
 	[HideInInspector]
 	public iGUIContainer airplaneContainer;
 	[HideInInspector]
-	public iGUIButton selectPlane;
+	public iGUIButton selectAirplane;
 	[HideInInspector]
 	public iGUIImage nextPlane;
 	[HideInInspector]
@@ -131,11 +131,11 @@ public class iGUICode_Title : MonoBehaviour
 	[HideInInspector]
 	public iGUIContainer goalsContainer;
 	[HideInInspector]
-	public iGUIButton backGaols;
+	public iGUIButton backGoals;
 	[HideInInspector]
-	public iGUIButton CityIslandGoals;
+	public iGUIButton cityIslandGoals;
 	[HideInInspector]
-	public iGUIButton SkullIslandGoals;
+	public iGUIButton skullIslandGoals;
 	[HideInInspector]
 	public iGUIContainer cityIslandGoalsContainer;
 	[HideInInspector]
