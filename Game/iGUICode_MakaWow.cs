@@ -120,9 +120,9 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         // The name was built as "counter-description-achievement", so a valid goal button splits
         // into exactly three parts. A description or achievement that itself contains "-" gives
         // more parts, and then the description box is left unchanged.
-        var description = ((UnityEngine.Object)caller).name.Split(new char[] { "-"[0] });
-        if (((Array)description).Length == 3)
-            goalDescription.setValue(description[1]);
+        var nameParts = caller.name.Split(new char[] { "-"[0] });
+        if (nameParts.Length == 3)
+            goalDescription.setValue(nameParts[1]);
     }
 
     public virtual void PopulateGoalsList()
@@ -144,9 +144,9 @@ public partial class iGUICode_MakaWow : MonoBehaviour
             if (landmark.renderer != null)
             {
                 button = (iGUI.iGUIButton)goalsList.addElement("iGUIButton");
-                ((UnityEngine.Object)button).name = counter + "-" + landmark.description + "-" + landmark.achievement.Replace(" ", string.Empty);
-                ((iGUI.iGUIElement)button).setVariableName("goalButton");
-                ((iGUI.iGUIElement)button).label.text = landmark.achievement;
+                button.name = counter + "-" + landmark.description + "-" + landmark.achievement.Replace(" ", string.Empty);
+                button.setVariableName("goalButton");
+                button.label.text = landmark.achievement;
                 // A stored true shows the plain Button style; anything else shows Margin_Right.
                 // This is how collected and uncollected goals look different.
                 if (Prefs.GetBool(landmark.achievement.Replace(" ", string.Empty)))
@@ -171,9 +171,9 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                 if (landingPads[j].renderer != null && landingPads[j].achievement.Replace("Landing Pad ", string.Empty) == i + string.Empty)
                 {
                     button = (iGUI.iGUIButton)goalsList.addElement("iGUIButton");
-                    ((UnityEngine.Object)button).name = counter + "-" + landingPads[j].description + "-" + landingPads[j].achievement.Replace(" ", string.Empty);
-                    ((iGUI.iGUIElement)button).setVariableName("goalButton");
-                    ((iGUI.iGUIElement)button).label.text = landingPads[j].achievement;
+                    button.name = counter + "-" + landingPads[j].description + "-" + landingPads[j].achievement.Replace(" ", string.Empty);
+                    button.setVariableName("goalButton");
+                    button.label.text = landingPads[j].achievement;
                     // Landing pad, speed zone and crash zone progress is stored under the level
                     // name plus the achievement without spaces. Landmark keys above use no level
                     // prefix.
@@ -195,9 +195,9 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                 if (speedZones[l].renderer != null && speedZones[l].achievement.Replace("Speed Zone ", string.Empty) == k + string.Empty)
                 {
                     button = (iGUI.iGUIButton)goalsList.addElement("iGUIButton");
-                    ((UnityEngine.Object)button).name = counter + "-" + speedZones[l].description + "-" + speedZones[l].achievement.Replace(" ", string.Empty);
-                    ((iGUI.iGUIElement)button).setVariableName("goalButton");
-                    ((iGUI.iGUIElement)button).label.text = speedZones[l].achievement;
+                    button.name = counter + "-" + speedZones[l].description + "-" + speedZones[l].achievement.Replace(" ", string.Empty);
+                    button.setVariableName("goalButton");
+                    button.label.text = speedZones[l].achievement;
                     if (Prefs.GetBool(Application.loadedLevelName + speedZones[l].achievement.Replace(" ", string.Empty)))
                         button.setType(iGUI.iGUIButtonType.Button);
                     else
@@ -216,9 +216,9 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                 if (crashZones[n].renderer != null && crashZones[n].achievement.Replace("Crash Zone ", string.Empty) == m + string.Empty)
                 {
                     button = (iGUI.iGUIButton)goalsList.addElement("iGUIButton");
-                    ((UnityEngine.Object)button).name = counter + "-" + crashZones[n].description + "-" + crashZones[n].achievement.Replace(" ", string.Empty);
-                    ((iGUI.iGUIElement)button).setVariableName("goalButton");
-                    ((iGUI.iGUIElement)button).label.text = crashZones[n].achievement;
+                    button.name = counter + "-" + crashZones[n].description + "-" + crashZones[n].achievement.Replace(" ", string.Empty);
+                    button.setVariableName("goalButton");
+                    button.label.text = crashZones[n].achievement;
                     if (Prefs.GetBool(Application.loadedLevelName + crashZones[n].achievement.Replace(" ", string.Empty)))
                         button.setType(iGUI.iGUIButtonType.Button);
                     else
@@ -235,66 +235,66 @@ public partial class iGUICode_MakaWow : MonoBehaviour
 
     public virtual void backGoals_Click(iGUI.iGUIButton caller)
     {
-        ((iGUI.iGUIElement)goalsContainer).enabled = false;
-        ((iGUI.iGUIElement)buttonList).enabled = true;
-        ((iGUI.iGUIElement)videoBonus).enabled = true;
+        goalsContainer.enabled = false;
+        buttonList.enabled = true;
+        videoBonus.enabled = true;
         CrossFlurry.LogEvent("GPBackGoalsClick", false);
     }
 
-    public virtual void backGoals_Enable(iGUI.iGUIButton caller) => ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+    public virtual void backGoals_Enable(iGUI.iGUIButton caller) => caller.setHeight(PixelCorrect.Y(92, 320));
 
     public virtual void gpsIcon_Init(iGUI.iGUIImage caller)
     {
         // The GPS icon shows only when the GPS option is saved as on.
         if (Prefs.GetBool("GPS"))
-            ((iGUI.iGUIElement)caller).enabled = true;
+            caller.enabled = true;
         else
-            ((iGUI.iGUIElement)caller).enabled = false;
+            caller.enabled = false;
     }
 
     public virtual void gpsIcon_Click(iGUI.iGUIImage caller)
     {
-        ((iGUI.iGUIElement)gps).enabled = true;
+        gps.enabled = true;
         CrossFlurry.LogEvent("GPSClick", false);
     }
 
-    public virtual void gps_Click(iGUI.iGUIImage caller) => ((iGUI.iGUIElement)caller).enabled = false;
+    public virtual void gps_Click(iGUI.iGUIImage caller) => caller.enabled = false;
 
     public virtual void helpPanel_Init(iGUI.iGUITabPanel caller)
     {
-        ((iGUI.iGUIElement)caller).enabled = false;
-        ((iGUI.iGUIElement)close).enabled = false;
+        caller.enabled = false;
+        close.enabled = false;
     }
 
     public virtual void landmarksText_Init(iGUI.iGUILabel caller)
     {
-        ((iGUI.iGUIElement)caller).label.text = "These are the\nIsland's most\ninteresting\nnooks & crannies!\nSome of these\nmight be difficult\nto find. Do your\nbest and try to\nfind them all!";
-        ((iGUI.iGUIElement)caller).setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
+        caller.label.text = "These are the\nIsland's most\ninteresting\nnooks & crannies!\nSome of these\nmight be difficult\nto find. Do your\nbest and try to\nfind them all!";
+        caller.setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
     }
 
     public virtual void landingPadsText_Init(iGUI.iGUILabel caller)
     {
-        ((iGUI.iGUIElement)caller).label.text = "Landing Pads are\nscattered about\nthe island to test\nyour touch & go\nskills. Gently\ntouch down and\nquickly pull\nback up!";
-        ((iGUI.iGUIElement)caller).setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
+        caller.label.text = "Landing Pads are\nscattered about\nthe island to test\nyour touch & go\nskills. Gently\ntouch down and\nquickly pull\nback up!";
+        caller.setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
     }
 
     public virtual void speedZonesText_Init(iGUI.iGUILabel caller)
     {
-        ((iGUI.iGUIElement)caller).label.text = "Fly through these\nzones after\nactivating your\nturbo boost! Be\ncareful though\nsome of them are\nin tight spots!";
-        ((iGUI.iGUIElement)caller).setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
+        caller.label.text = "Fly through these\nzones after\nactivating your\nturbo boost! Be\ncareful though\nsome of them are\nin tight spots!";
+        caller.setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
     }
 
     public virtual void crashZonesText_Init(iGUI.iGUILabel caller)
     {
-        ((iGUI.iGUIElement)caller).label.text = "These are the\ntrickiest to\ncollect. In order\nto gather Crash\nZones you must\ncrash your plane\nand bounce it off\nthe ground into\nthe Crash Zone!\nGood luck!";
-        ((iGUI.iGUIElement)caller).setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
+        caller.label.text = "These are the\ntrickiest to\ncollect. In order\nto gather Crash\nZones you must\ncrash your plane\nand bounce it off\nthe ground into\nthe Crash Zone!\nGood luck!";
+        caller.setPositionAndSize(new Rect(0, 0.5f, 0.15f, 0.8f));
     }
 
     public virtual void close_Click(iGUI.iGUIImage caller)
     {
-        ((iGUI.iGUIElement)helpPanel).enabled = false;
-        ((iGUI.iGUIElement)close).enabled = false;
-        ((iGUI.iGUIElement)flightContainer).enabled = true;
+        helpPanel.enabled = false;
+        close.enabled = false;
+        flightContainer.enabled = true;
         // Closing help while time is frozen goes through Pause(), which resumes flight and hides
         // the pause menu. Closing help therefore always ends in flying, even when help was opened
         // from the pause menu.
@@ -305,15 +305,15 @@ public partial class iGUICode_MakaWow : MonoBehaviour
 
     public virtual void help_Click(iGUI.iGUIImage caller)
     {
-        ((iGUI.iGUIElement)helpPanel).enabled = true;
-        ((iGUI.iGUIElement)close).enabled = true;
-        ((iGUI.iGUIElement)flightContainer).enabled = false;
+        helpPanel.enabled = true;
+        close.enabled = true;
+        flightContainer.enabled = false;
         // When flight is running, opening help freezes time. When opened from the pause menu, time
         // is already frozen, and only the status text is hidden.
         if (Time.timeScale == 1)
             Time.timeScale = 0;
         else
-            ((iGUI.iGUIElement)statusText).enabled = false;
+            statusText.enabled = false;
         CrossFlurry.LogEvent("HelpClick", false);
     }
 
@@ -325,8 +325,8 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         // matches brake_Enable and the OnGUI re-size.
         caller.style.fixedWidth = PixelCorrect.X(92, 480);
         caller.style.fixedHeight = PixelCorrect.Y(92, 320);
-        ((iGUI.iGUIElement)caller).setWidth(PixelCorrect.X(92, 480));
-        ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+        caller.setWidth(PixelCorrect.X(92, 480));
+        caller.setHeight(PixelCorrect.Y(92, 320));
     }
 
     public virtual void brake_Enable(iGUI.iGUIButton caller)
@@ -335,8 +335,8 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         caller.style.stretchHeight = true;
         caller.style.fixedWidth = PixelCorrect.X(92, 480);
         caller.style.fixedHeight = PixelCorrect.Y(92, 320);
-        ((iGUI.iGUIElement)caller).setWidth(PixelCorrect.X(92, 480));
-        ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+        caller.setWidth(PixelCorrect.X(92, 480));
+        caller.setHeight(PixelCorrect.Y(92, 320));
     }
 
     public virtual void brake_Click(iGUI.iGUIButton caller)
@@ -367,7 +367,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         // at 215 or more the retina skin. The brake is re-sized here after the skin change.
         if (!retinaSwitch)
         {
-            if ((double)Screen.dpi < 215.0)
+            if (Screen.dpi < 215)
                 root1.setSkin(guiSkinLow);
             else
                 root1.setSkin(guiSkinRetina);
@@ -375,8 +375,8 @@ public partial class iGUICode_MakaWow : MonoBehaviour
             brake.style.stretchHeight = true;
             brake.style.fixedWidth = PixelCorrect.X(92, 480);
             brake.style.fixedHeight = PixelCorrect.Y(92, 320);
-            ((iGUI.iGUIElement)brake).setWidth(PixelCorrect.X(92, 480));
-            ((iGUI.iGUIElement)brake).setHeight(PixelCorrect.Y(92, 320));
+            brake.setWidth(PixelCorrect.X(92, 480));
+            brake.setHeight(PixelCorrect.Y(92, 320));
             retinaSwitch = true;
         }
 
@@ -387,7 +387,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
             camera = Game.camera.camera;
         else
             return;
-        if (((iGUI.iGUIElement)gps).enabled && !Game.crashed && !Game.outOfTime)
+        if (gps.enabled && !Game.crashed && !Game.outOfTime)
         {
             // Each goal array is found once and then cached. Goals created after the first map
             // draw never appear on it.
@@ -423,7 +423,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                     // (240, 240) on a 480x320 layout. For example, targ.x = 40 and targ.z = -80
                     // land at (230, 220) before scaling. Only points inside mapRect are drawn.
                     if (mapRect.Contains(new Vector2(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320))))
-                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), (float)PixelCorrect.X(10, 480), (float)PixelCorrect.X(10, 480)), landmarkBlip);
+                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), PixelCorrect.X(10, 480), PixelCorrect.X(10, 480)), landmarkBlip);
                 }
 
             index = 0;
@@ -433,7 +433,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                     targ = camera.WorldToScreenPoint(landingPads[index].transform.position);
                     targ = camera.transform.InverseTransformDirection(Game.currentHeading.transform.position.x - landingPads[index].transform.position.x, 0, Game.currentHeading.transform.position.z - landingPads[index].transform.position.z);
                     if (mapRect.Contains(new Vector2(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320))))
-                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), (float)PixelCorrect.X(10, 480), (float)PixelCorrect.X(10, 480)), landingPadBlip);
+                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), PixelCorrect.X(10, 480), PixelCorrect.X(10, 480)), landingPadBlip);
                 }
 
             index = 0;
@@ -443,7 +443,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                     targ = camera.WorldToScreenPoint(speedZones[index].transform.position);
                     targ = camera.transform.InverseTransformDirection(Game.currentHeading.transform.position.x - speedZones[index].transform.position.x, 0, Game.currentHeading.transform.position.z - speedZones[index].transform.position.z);
                     if (mapRect.Contains(new Vector2(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320))))
-                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), (float)PixelCorrect.X(10, 480), (float)PixelCorrect.X(10, 480)), speedZoneBlip);
+                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), PixelCorrect.X(10, 480), PixelCorrect.X(10, 480)), speedZoneBlip);
                 }
 
             index = 0;
@@ -453,7 +453,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
                     targ = camera.WorldToScreenPoint(crashZones[index].transform.position);
                     targ = camera.transform.InverseTransformDirection(Game.currentHeading.transform.position.x - crashZones[index].transform.position.x, 0, Game.currentHeading.transform.position.z - crashZones[index].transform.position.z);
                     if (mapRect.Contains(new Vector2(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320))))
-                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), (float)PixelCorrect.X(10, 480), (float)PixelCorrect.X(10, 480)), crashZoneBlip);
+                        GUI.DrawTexture(new Rect(camera.pixelRect.x + PixelCorrect.X((int)(240 - targ.x / 4), 480) - PixelCorrect.X(5, 480), camera.pixelRect.y + PixelCorrect.Y((int)(240 + targ.z / 4), 320) - PixelCorrect.Y(5, 320), PixelCorrect.X(10, 480), PixelCorrect.X(10, 480)), crashZoneBlip);
                 }
         }
     }
@@ -486,11 +486,11 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         else
         {
             Time.timeScale = 1;
-            ((iGUI.iGUIElement)statusText).label.text = string.Empty;
-            ((iGUI.iGUIElement)statusText).enabled = false;
-            ((iGUI.iGUIElement)buttonList).enabled = false;
-            ((iGUI.iGUIElement)videoBonus).enabled = false;
-            ((iGUI.iGUIElement)flightContainer).enabled = true;
+            statusText.label.text = string.Empty;
+            statusText.enabled = false;
+            buttonList.enabled = false;
+            videoBonus.enabled = false;
+            flightContainer.enabled = true;
         }
     }
 
@@ -501,19 +501,19 @@ public partial class iGUICode_MakaWow : MonoBehaviour
     /// </summary>
     public virtual void ShowMenu()
     {
-        ((iGUI.iGUIElement)statusText).enabled = true;
+        statusText.enabled = true;
         if (retinaSwitch)
-            ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
+            statusText.label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
         else
-            ((iGUI.iGUIElement)statusText).label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
-        ((iGUI.iGUIElement)buttonList).enabled = true;
-        ((iGUI.iGUIElement)videoBonus).enabled = true;
-        ((iGUI.iGUIElement)flightContainer).enabled = false;
+            statusText.label.text = "PAUSED You have collected " + Game.goalsCollected + " - Goals this flight!";
+        buttonList.enabled = true;
+        videoBonus.enabled = true;
+        flightContainer.enabled = false;
     }
 
-    public virtual void buttonList_Init(iGUI.iGUIListBox caller) => ((iGUI.iGUIElement)caller).enabled = false;
+    public virtual void buttonList_Init(iGUI.iGUIListBox caller) => caller.enabled = false;
 
-    public virtual void videoBonus_Init(iGUI.iGUIButton caller) => ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+    public virtual void videoBonus_Init(iGUI.iGUIButton caller) => caller.setHeight(PixelCorrect.Y(92, 320));
 
     public virtual void videoBonus_Click(iGUI.iGUIButton caller)
     {
@@ -536,19 +536,19 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         }
     }
 
-    public virtual void leaders_Enable(iGUI.iGUIButton caller) => ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+    public virtual void leaders_Enable(iGUI.iGUIButton caller) => caller.setHeight(PixelCorrect.Y(92, 320));
 
     public virtual void leaders_Click(iGUI.iGUIButton caller) => CrossLeaderboard.Show("CityIslandSpeedCollectors");
 
-    public virtual void goals_Enable(iGUI.iGUIButton caller) => ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+    public virtual void goals_Enable(iGUI.iGUIButton caller) => caller.setHeight(PixelCorrect.Y(92, 320));
 
     public virtual void goals_Click(iGUI.iGUIButton caller)
     {
-        ((iGUI.iGUIElement)buttonList).enabled = false;
-        ((iGUI.iGUIElement)videoBonus).enabled = false;
+        buttonList.enabled = false;
+        videoBonus.enabled = false;
         // The list is rebuilt on every open, so collected goals show their current style.
         PopulateGoalsList();
-        ((iGUI.iGUIElement)goalsContainer).enabled = true;
+        goalsContainer.enabled = true;
     }
 
     public virtual void HandleAuthentication(bool flag) => Social.ShowAchievementsUI();
@@ -565,7 +565,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         Application.LoadLevel(Scenes.Title);
     }
 
-    public virtual void quit_Enable(iGUI.iGUIButton caller) => ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+    public virtual void quit_Enable(iGUI.iGUIButton caller) => caller.setHeight(PixelCorrect.Y(92, 320));
 
     public virtual void fuel_Init(iGUI.iGUIProgressBar caller)
     {
@@ -587,24 +587,24 @@ public partial class iGUICode_MakaWow : MonoBehaviour
 
     public virtual void restart_Click(iGUI.iGUIButton caller) => StartCoroutine_Auto(ReloadPlane());
 
-    public virtual void restart_Enable(iGUI.iGUIButton caller) => ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
+    public virtual void restart_Enable(iGUI.iGUIButton caller) => caller.setHeight(PixelCorrect.Y(92, 320));
 
     public virtual void statusText_Init(iGUI.iGUIButton caller)
     {
-        ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
-        ((iGUI.iGUIElement)caller).label.text = "GET READY";
+        caller.setHeight(PixelCorrect.Y(92, 320));
+        caller.label.text = "GET READY";
     }
 
     public virtual void statusText_Enable(iGUI.iGUIButton caller)
     {
-        ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(92, 320));
-        ((iGUI.iGUIElement)caller).label.text = "GET READY";
+        caller.setHeight(PixelCorrect.Y(92, 320));
+        caller.label.text = "GET READY";
     }
 
     public virtual void turbo_Enable(iGUI.iGUIButton caller)
     {
-        ((iGUI.iGUIElement)caller).setWidth(PixelCorrect.X(92, 480));
-        ((iGUI.iGUIElement)caller).setHeight(PixelCorrect.Y(200, 320));
+        caller.setWidth(PixelCorrect.X(92, 480));
+        caller.setHeight(PixelCorrect.Y(200, 320));
     }
 
     public virtual void turbo_Click(iGUI.iGUIButton caller)
@@ -631,9 +631,9 @@ public partial class iGUICode_MakaWow : MonoBehaviour
             return;
         Resources.UnloadUnusedAssets();
         Game.loadTimer = Time.time;
-        GameObject gameObject = GameObject.Find("Sun");
+        GameObject sun = GameObject.Find("Sun");
         for (var i = 0; i < 32; i++)
-            gameObject.light.cullingMask |= 1 << i;
+            sun.light.cullingMask |= 1 << i;
     }
 
     public virtual void FixedUpdate()
@@ -651,7 +651,7 @@ public partial class iGUICode_MakaWow : MonoBehaviour
             Game.outOfTime = true;
         // A flight ended by a crash or an empty tank shows the pause menu once (the status text
         // stays up after it), so restart and quit can be reached.
-        if ((Game.crashed || Game.outOfTime) && !((iGUI.iGUIElement)statusText).enabled)
+        if ((Game.crashed || Game.outOfTime) && !statusText.enabled)
             ShowMenu();
         // The gauge's 0..150 range is the throttle's: it stands at maxThrottle while the turbo
         // runs and falls as the boost fades.
