@@ -87,8 +87,8 @@ public partial class iGUICode_MakaWow : MonoBehaviour
         Resources.UnloadUnusedAssets();
         // getInstance returns the most recently awakened copy of this screen.
         instance = this;
-        // A value of -1 is Unity's never-sleep setting, which keeps the screen on during flight.
-        Screen.sleepTimeout = -1;
+        // The screen is kept on during flight.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // Game state is reset before any GUI init handler reads it.
         Game.Reset();
         iGUI.iGUIButton.maxPositionDiffSqr = 1500;

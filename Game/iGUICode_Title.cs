@@ -178,10 +178,6 @@ public class iGUICode_Title : MonoBehaviour
 	
 	private bool retinaSwitch;
 	
-	public iGUICode_Title()
-	{
-	}
-	
 	public virtual void Awake()
 	{
 		Resources.UnloadUnusedAssets();
@@ -307,8 +303,7 @@ public class iGUICode_Title : MonoBehaviour
 	
 	public virtual void goalButton_Click(iGUIButton caller)
 	{
-		string[] goalDescriptions = new string[2];
-		goalDescriptions = caller.name.Split("-"[0]);
+		string[] goalDescriptions = caller.name.Split("-"[0]);
 		
 		if(goalDescriptions.Length == 2){
 			Transform parentTransform = caller.transform.parent.parent;
@@ -1339,8 +1334,6 @@ public class iGUICode_Title : MonoBehaviour
 	
 	public virtual void soundCheckbox_Init(iGUICheckboxGroup caller)
 	{
-		var firstTime = true;
-		
 		if(PlayerPrefs.HasKey("Music"))
 			caller.values[0] = PlayerPrefs.GetInt("Music")==1;
 		else
@@ -1351,19 +1344,17 @@ public class iGUICode_Title : MonoBehaviour
 		else
 			caller.values[1] = true;
 
-		PlayerPrefs.SetInt("Music", caller.values[0]==firstTime? 1:0);
-		PlayerPrefs.SetInt("SoundFX", caller.values[1]==firstTime? 1:0);
+		PlayerPrefs.SetInt("Music", caller.values[0] ? 1 : 0);
+		PlayerPrefs.SetInt("SoundFX", caller.values[1] ? 1 : 0);
 
 	}
 	
 	public virtual void soundCheckbox_ValueChange(iGUICheckboxGroup caller)
 	{
-		var firstTime = true;
-		
 		CrossFlurry.LogEvent("SoundCheckboxValueChangeMusic-"+caller.values[0]+"SoundFX-"+caller.values[1],false);
 		
-		PlayerPrefs.SetInt("Music", caller.values[0]==firstTime? 1:0);
-		PlayerPrefs.SetInt("SoundFX", caller.values[1]==firstTime? 1:0);
+		PlayerPrefs.SetInt("Music", caller.values[0] ? 1 : 0);
+		PlayerPrefs.SetInt("SoundFX", caller.values[1] ? 1 : 0);
 
 	}
 	
