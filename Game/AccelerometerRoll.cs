@@ -100,8 +100,4 @@ public class AccelerometerRoll : MonoBehaviour
         euler.z = Mathf.Lerp(euler.z, -accel.x * 90, Time.deltaTime * 100);
         thisTransform.localRotation = Quaternion.Lerp(thisTransform.localRotation, Quaternion.Euler(euler), Time.deltaTime * 10);
     }
-
-    public virtual void Main()
-    {
-    }
 }

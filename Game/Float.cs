@@ -74,8 +74,4 @@ public class Float : MonoBehaviour
             randomForceTime = Time.time;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

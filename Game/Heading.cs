@@ -37,8 +37,4 @@ public class Heading : MonoBehaviour
     {
         thisRigidbody = rigidbody;
     }
-
-    public virtual void Main()
-    {
-    }
 }

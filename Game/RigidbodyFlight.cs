@@ -124,8 +124,4 @@ public class RigidbodyFlight : MonoBehaviour
     {
         return 180 - angleToWrap;
     }
-
-    public virtual void Main()
-    {
-    }
 }

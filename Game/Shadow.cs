@@ -27,8 +27,4 @@ public class Shadow : MonoBehaviour
     {
         thisTransform = transform;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -542,8 +542,4 @@ public class SimpleFlight : MonoBehaviour
 		return 180 - angleToWrap;
 	}
 
-	public virtual void Main() 
-	{
-	}
-
 }

@@ -1421,10 +1421,5 @@ public class iGUICode_Title : MonoBehaviour
 	{
 		caller.enabled = false;
 	}
-
-	public virtual void Main()
-	{
-
-	}
 	
 }
