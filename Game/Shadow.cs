@@ -11,7 +11,7 @@ public class Shadow : MonoBehaviour
     {
         // Keeps searching by name each frame until the airplane numbered Game.airplaneNumber
         // exists.
-        if (airplane == null && (bool)GameObject.Find("Airplane" + Game.airplaneNumber))
+        if (airplane == null && GameObject.Find("Airplane" + Game.airplaneNumber))
         {
             airplane = GameObject.Find("Airplane" + Game.airplaneNumber).transform;
         }

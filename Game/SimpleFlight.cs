@@ -104,7 +104,6 @@ public class SimpleFlight : MonoBehaviour
 			myPitch = Mathf.Atan2(Input.acceleration.y, -Input.acceleration.z) * 57.29578f;
 		}
 		pitchOffset = myPitch;
-		return;
 	}
 
 	/// <summary>
@@ -309,7 +308,7 @@ public class SimpleFlight : MonoBehaviour
 				surfaceContact.audio.Stop();
 			}
 		} else {
-			surfaceContact.audio.clip = null as AudioClip;
+			surfaceContact.audio.clip = null;
 		}
 		// Probes above, to each side and behind. Any hit counts as a crash, because every ray uses
 		// the same layer mask as ground contact.
@@ -328,7 +327,7 @@ public class SimpleFlight : MonoBehaviour
 		// The forward probe grows with speed: at velocity 100 with a 0.02 fixed step it reaches 1
 		// + 8 = 9 units, so fast flight sees obstacles before passing through them.
 		Physics.Raycast(thisTransform.position, thisTransform.forward * velocity, out hit, 1 + velocity * Time.fixedDeltaTime * 4, aircraftMask);
-		if (!(hit.transform == null) && !Game.crashed) {
+		if (hit.transform != null && !Game.crashed) {
 			Crash(hit);
 		}
 		Physics.Raycast(thisTransform.position - thisTransform.forward, -thisTransform.forward, out hit, 2, aircraftMask);
@@ -436,14 +435,14 @@ public class SimpleFlight : MonoBehaviour
 		// Seconds left of a one-second window after the last ground contact. It is floored at zero
 		// and scaled to degrees, so a contact 0.5 s ago gives 45. That reduces the 90-degree
 		// visual pitch and roll range to 45, damping the tilt while touching the ground.
-		float crashTimer = collidingTimer + 1 - Time.time;
-		if (!(crashTimer >= 0)) {
-			crashTimer = 0;
+		float collisionDamping = collidingTimer + 1 - Time.time;
+		if (!(collisionDamping >= 0)) {
+			collisionDamping = 0;
 		}
-		crashTimer *= 90;
-		euler.x = Mathf.Lerp(euler.x, (myPitch/90 * (90-crashTimer)) * 0.2f, Time.deltaTime * 100);
+		collisionDamping *= 90;
+		euler.x = Mathf.Lerp(euler.x, (myPitch/90 * (90-collisionDamping)) * 0.2f, Time.deltaTime * 100);
 		euler.y = 0;
-		euler.z = Mathf.Lerp(euler.z, -accel.x * (90-crashTimer), Time.deltaTime * 100);
+		euler.z = Mathf.Lerp(euler.z, -accel.x * (90-collisionDamping), Time.deltaTime * 100);
 		thisTransform.localRotation = Quaternion.Lerp(thisTransform.localRotation, Quaternion.Euler(euler), Time.deltaTime * 10);
 		// Throttle decays toward idle every frame, so any boost fades by itself.
 		throttle = Mathf.Lerp(throttle, idle, Time.deltaTime);
@@ -459,27 +458,23 @@ public class SimpleFlight : MonoBehaviour
 		// and leaving above 6300 jumps to -3700. The parent (heading) is moved, not this
 		// transform, because the heading carries the flight position.
 		if (thisTransform.parent.position.z < -3700) {
-			int changedPos = 6300;
 			Vector3 pos = thisTransform.parent.position;
-			pos.z = changedPos;
+			pos.z = 6300;
 			thisTransform.parent.position = pos;
 		}
 		if (thisTransform.parent.position.z > 6300) {
-			int changedPos = -3700;
 			Vector3 pos = thisTransform.parent.position;
-			pos.z = changedPos;
+			pos.z = -3700;
 			thisTransform.parent.position = pos;
 		}
 		if (thisTransform.parent.position.x < -3700) {
-			int changedPos = 6300;
 			Vector3 pos = thisTransform.parent.position;
-			pos.x = changedPos;
+			pos.x = 6300;
 			thisTransform.parent.position = pos;
 		}
 		if (thisTransform.parent.position.x > 6300) {
-			int changedPos = -3700;
 			Vector3 pos = thisTransform.parent.position;
-			pos.x = changedPos;
+			pos.x = -3700;
 			thisTransform.parent.position = pos;
 		}
 	}
@@ -526,7 +521,7 @@ public class SimpleFlight : MonoBehaviour
 		cameras[0].transform.parent = thisTransform.parent;
 		Game.camera = cameras[cameraIndex];
 		this.turboAudio = thisTransform.Find("TurboAudio");
-		(cameras[1]).SetActive(false);
+		cameras[1].SetActive(false);
 		// Strips the instantiation suffix from the parent name.
 		thisTransform.parent.gameObject.name =  transform.parent.gameObject.name.Replace("(Clone)", string.Empty);
 		//Store the number of this airplane, taken from its object name, in a static variable of the game script
