@@ -3,17 +3,18 @@ using IndexValue = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
 using System;
 using System.Collections.Generic;
 using pb = PlayerIOClient.Internal;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
 	public abstract partial class identifier117
 	{
-		public partial class LoadRawMessage : identifier1045
+		public partial class LoadRawMessage : IMessage
 		{
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				// Fields are handled in whatever order they arrive. Unknown field numbers are
 				// skipped, so replies that carry extra fields still decode. A known field number
@@ -23,7 +24,7 @@ namespace PlayerIOClient.Internal
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								// The list is created only when the first entry arrives. A reply
 								// with no entries leaves innerList null rather than empty. If this
@@ -34,7 +35,7 @@ namespace PlayerIOClient.Internal
 								innerList.Add(reader.ReadMessage<Codec.ObjectOperation>(new Codec.ObjectOperation())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(1, "ObjectIds");
+								throw new WrongWireTypeException(1, "ObjectIds");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -62,7 +63,7 @@ namespace PlayerIOClient.Internal
 					// dropped from the wire without error.
 					foreach (Codec.ObjectOperation val in innerList)
 						if (val != null)
-							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -71,7 +72,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class ObjectOperation : identifier1045
+		public partial class ObjectOperation : IMessage
 		{
 			/// <summary>
 			/// The field initializer boxes a fresh 0, and no caller can hold that same reference.
@@ -101,11 +102,11 @@ namespace PlayerIOClient.Internal
 			/// Table is written only when non-null, and each non-null key gets its own tag 2. A
 			/// null or empty Keys list writes nothing, so on decode Keys stays null.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (Table != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				
@@ -114,29 +115,29 @@ namespace PlayerIOClient.Internal
 					foreach (String val in Keys)
 						if (val != null)
 						{
-							writer.WriteTag(2, identifier1049.LengthDelimited);
+							writer.WriteTag(2, WireType.LengthDelimited);
 							writer.WriteString(val);
 						}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 								Table = (string) reader.ReadString();
 							else 
-								throw new identifier1064.identifier1065(1, "Table");
+								throw new WrongWireTypeException(1, "Table");
 							break;
 						case 2:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedKeys==null)
 									storedKeys = new System.Collections.Generic.List<String>();
@@ -145,7 +146,7 @@ namespace PlayerIOClient.Internal
 								storedKeys.Add(reader.ReadString()); 
 							}
 							else 
-								throw new identifier1064.identifier1065(2, "Keys");
+								throw new WrongWireTypeException(2, "Keys");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -168,13 +169,13 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if (Table != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Table);
 
 				if (Keys != null && Keys.Count > 0)
 				{
 					foreach (String val in Keys)
 						if (val != null)
-							size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(val);
+							size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(val);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -183,7 +184,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class SaveMessages : identifier1045
+		public partial class SaveMessages : IMessage
 		{
 			/// <summary>
 			/// The same reference-keyed size cache as in the other messages applies here.
@@ -205,37 +206,37 @@ namespace PlayerIOClient.Internal
 			/// Each non-null object is written under its own tag 1. Null entries are dropped,
 			/// matching CalculateSize.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (Objects != null && Objects.Count > 0)
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
 						{
-							writer.WriteTag(1, identifier1049.LengthDelimited);
+							writer.WriteTag(1, WireType.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedObjects==null)
 									storedObjects = new System.Collections.Generic.List<Codec.ObjectMessage>();
 								storedObjects.Add(reader.ReadMessage<Codec.ObjectMessage>(new Codec.ObjectMessage())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(1, "Objects");
+								throw new WrongWireTypeException(1, "Objects");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -260,7 +261,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
-							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -268,7 +269,7 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public partial class ObjectsMessage : identifier1045
+		public partial class ObjectsMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -286,37 +287,37 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// The encoding is identical to SaveMessages: repeated tag 1, one per non-null object.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (Objects != null && Objects.Count > 0)
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
 						{
-							writer.WriteTag(1, identifier1049.LengthDelimited);
+							writer.WriteTag(1, WireType.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedObjects==null)
 									storedObjects = new System.Collections.Generic.List<Codec.ObjectMessage>();
 								storedObjects.Add(reader.ReadMessage<Codec.ObjectMessage>(new Codec.ObjectMessage())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(1, "Objects");
+								throw new WrongWireTypeException(1, "Objects");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -336,7 +337,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (Codec.ObjectMessage val in Objects)
 						if (val != null)
-							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -397,7 +398,7 @@ namespace PlayerIOClient.Internal
 					onSuccess(result);
 			}
 		}
-		public partial class DbDeleteMessage : identifier1045
+		public partial class DbDeleteMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -415,37 +416,37 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// A null or empty ObjectIds sends no fields.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (ObjectIds != null && ObjectIds.Count > 0)
 				{
 					foreach (Codec.ObjectOperation val in ObjectIds)
 						if (val != null)
 						{
-							writer.WriteTag(1, identifier1049.LengthDelimited);
+							writer.WriteTag(1, WireType.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedObjectIds==null)
 									storedObjectIds = new System.Collections.Generic.List<Codec.ObjectOperation>();
 								storedObjectIds.Add(reader.ReadMessage<Codec.ObjectOperation>(new Codec.ObjectOperation())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(1, "ObjectIds");
+								throw new WrongWireTypeException(1, "ObjectIds");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -465,7 +466,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (Codec.ObjectOperation val in ObjectIds)
 						if (val != null)
-							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -473,12 +474,12 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public partial class EmptyMessage : identifier1045
+		public partial class EmptyMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
 			
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 			}
 			
@@ -486,10 +487,10 @@ namespace PlayerIOClient.Internal
 			/// Every incoming field is skipped, so whatever the server puts in this reply is
 			/// consumed and ignored without error.
 			/// </summary>
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
@@ -551,7 +552,7 @@ namespace PlayerIOClient.Internal
 					onSuccess();
 			}
 		}
-		public partial class DbVersionMessage : identifier1045
+		public partial class DbVersionMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -570,37 +571,37 @@ namespace PlayerIOClient.Internal
 			/// Each non-null version string is written under its own tag 1, so the list order on
 			/// the wire follows the list order here.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (Versions != null && Versions.Count > 0)
 				{
 					foreach (String val in Versions)
 						if (val != null)
 						{
-							writer.WriteTag(1, identifier1049.LengthDelimited);
+							writer.WriteTag(1, WireType.LengthDelimited);
 							writer.WriteString(val);
 						}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedVersions==null)
 									storedVersions = new System.Collections.Generic.List<String>();
 								storedVersions.Add(reader.ReadString()); 
 							}
 							else 
-								throw new identifier1064.identifier1065(1, "Versions");
+								throw new WrongWireTypeException(1, "Versions");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -620,7 +621,7 @@ namespace PlayerIOClient.Internal
 				{
 					foreach (String val in Versions)
 						if (val != null)
-							size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(val);
+							size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(val);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -676,7 +677,7 @@ namespace PlayerIOClient.Internal
 					onSuccess(result);
 			}
 		}
-		public partial class DbSaveChangesMessage : identifier1045
+		public partial class DbSaveChangesMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -710,11 +711,11 @@ namespace PlayerIOClient.Internal
 			/// written at all. On decode they keep the default, so a round trip still gives equal
 			/// values.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (LockType != (LockType) 0)
 				{
-					writer.WriteTag(1, identifier1049.Varint);
+					writer.WriteTag(1, WireType.Varint);
 					writer.WriteInt32((int) LockType);
 				}
 				
@@ -723,22 +724,22 @@ namespace PlayerIOClient.Internal
 					foreach (Codec.ObjectChangesMessage val in Changesets)
 						if (val != null)
 						{
-							writer.WriteTag(2, identifier1049.LengthDelimited);
+							writer.WriteTag(2, WireType.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 				
 				if (CreateIfMissing != (Boolean) false)
 				{
-					writer.WriteTag(3, identifier1049.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteBool(CreateIfMissing);
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
@@ -748,28 +749,28 @@ namespace PlayerIOClient.Internal
 							// Any int is accepted and cast to LockType, including numbers with no
 							// named enum member. A later occurrence of the field overwrites an
 							// earlier one.
-							if (format == identifier1049.Varint)
+							if (format == WireType.Varint)
 								LockType = (LockType) reader.ReadInt32();
 							else 
-								throw new identifier1064.identifier1065(1, "LockType");
+								throw new WrongWireTypeException(1, "LockType");
 							break;
 						case 2:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedChangesets==null)
 									storedChangesets = new System.Collections.Generic.List<Codec.ObjectChangesMessage>();
 								storedChangesets.Add(reader.ReadMessage<Codec.ObjectChangesMessage>(new Codec.ObjectChangesMessage())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(2, "Changesets");
+								throw new WrongWireTypeException(2, "Changesets");
 							break;
 						case 3:
 							// As with the other scalars, the last CreateIfMissing on the wire
 							// wins.
-							if (format == identifier1049.Varint)
+							if (format == WireType.Varint)
 								CreateIfMissing = (Boolean) reader.ReadBool();
 							else 
-								throw new identifier1064.identifier1065(3, "CreateIfMissing");
+								throw new WrongWireTypeException(3, "CreateIfMissing");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -789,24 +790,24 @@ namespace PlayerIOClient.Internal
 				// plus one value byte. Under protobuf varint rules a negative value takes ten
 				// value bytes.
 				if (LockType != (LockType) 0)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size((int) LockType);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size((int) LockType);
 
 				if (Changesets != null && Changesets.Count > 0)
 				{
 					foreach (Codec.ObjectChangesMessage val in Changesets)
 						if (val != null)
-							size += identifier1070.GetTagSize(2) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(2) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 				
 				if (CreateIfMissing != (Boolean) false)
-					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize((Boolean) CreateIfMissing);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize((Boolean) CreateIfMissing);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
 				return size;
 			}
 		}
-		public partial class ObjectChangesMessage : identifier1045
+		public partial class ObjectChangesMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -853,23 +854,23 @@ namespace PlayerIOClient.Internal
 			/// Table, Key and OnlyIfVersion are each written only when non-null. Changes repeats
 			/// tag 4 per non-null entry, and FullOverwrite is written only when true.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (Table != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				
 				if (Key != null)
 				{
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(Key);
 				}
 				
 				if (OnlyIfVersion != null)
 				{
-					writer.WriteTag(3, identifier1049.LengthDelimited);
+					writer.WriteTag(3, WireType.LengthDelimited);
 					writer.WriteString(OnlyIfVersion);
 				}
 				
@@ -878,14 +879,14 @@ namespace PlayerIOClient.Internal
 					foreach (Codec.PropertyChangeMessage val in Changes)
 						if (val != null)
 						{
-							writer.WriteTag(4, identifier1049.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
 				
 				if (FullOverwrite != (Boolean) false)
 				{
-					writer.WriteTag(5, identifier1049.Varint);
+					writer.WriteTag(5, WireType.Varint);
 					writer.WriteBool(FullOverwrite);
 				}
 			}
@@ -894,48 +895,48 @@ namespace PlayerIOClient.Internal
 			/// For Table, Key and OnlyIfVersion the last occurrence wins; Changes entries are
 			/// appended.
 			/// </summary>
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 								Table = (string) reader.ReadString();
 							else 
-								throw new identifier1064.identifier1065(1, "Table");
+								throw new WrongWireTypeException(1, "Table");
 							break;
 						case 2:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 								Key = (string) reader.ReadString();
 							else 
-								throw new identifier1064.identifier1065(2, "Key");
+								throw new WrongWireTypeException(2, "Key");
 							break;
 						case 3:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 								OnlyIfVersion = (string) reader.ReadString();
 							else 
-								throw new identifier1064.identifier1065(3, "OnlyIfVersion");
+								throw new WrongWireTypeException(3, "OnlyIfVersion");
 							break;
 						case 4:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedChanges==null)
 									storedChanges = new System.Collections.Generic.List<Codec.PropertyChangeMessage>();
 								storedChanges.Add(reader.ReadMessage<Codec.PropertyChangeMessage>(new Codec.PropertyChangeMessage())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(4, "Changes");
+								throw new WrongWireTypeException(4, "Changes");
 							break;
 						case 5:
-							if (format == identifier1049.Varint)
+							if (format == WireType.Varint)
 								FullOverwrite = (Boolean) reader.ReadBool();
 							else 
-								throw new identifier1064.identifier1065(5, "FullOverwrite");
+								throw new WrongWireTypeException(5, "FullOverwrite");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -952,31 +953,31 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if (Table != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Table);
 				
 				if (Key != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Key);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Key);
 				
 				if (OnlyIfVersion != null)
-					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(OnlyIfVersion);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(OnlyIfVersion);
 
 				if (Changes != null && Changes.Count > 0)
 				{
 					foreach (Codec.PropertyChangeMessage val in Changes)
 						if (val != null)
-							size += identifier1070.GetTagSize(4) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(4) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 				
 				// A true bool adds one tag byte plus one value byte, 2 bytes in all.
 				if (FullOverwrite != (Boolean) false)
-					size += identifier1070.GetTagSize(5) + identifier1070.GetBoolSize((Boolean) FullOverwrite);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetBoolSize((Boolean) FullOverwrite);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
 				return size;
 			}
 		}
-		public partial class DbLookupIndexMessage : identifier1045
+		public partial class DbLookupIndexMessage : IMessage
 		{
 			private object cachedSizeId = 0;
 			private int cachedSize = 0;
@@ -1015,17 +1016,17 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// IndexValue repeats tag 3 once per non-null entry, in list order.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if (Table != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				
 				if (Index != null)
 				{
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(Index);
 				}
 				
@@ -1034,7 +1035,7 @@ namespace PlayerIOClient.Internal
 					foreach (Codec.PropertyValueMessage val in IndexValue)
 						if (val != null)
 						{
-							writer.WriteTag(3, identifier1049.LengthDelimited);
+							writer.WriteTag(3, WireType.LengthDelimited);
 							writer.WriteMessage(val, sizeCacheId);
 						}
 				}
@@ -1043,34 +1044,34 @@ namespace PlayerIOClient.Internal
 				// unset value.
 				if (Limit != (Int32) 0)
 				{
-					writer.WriteTag(4, identifier1049.Varint);
+					writer.WriteTag(4, WireType.Varint);
 					writer.WriteInt32(Limit);
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int field;
-				identifier1049 format;
+				WireType format;
 
 				while (reader.ReadHeader(out field, out format))
 				{
 					switch (field)
 					{
 						case 1:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 								Table = (string) reader.ReadString();
 							else 
-								throw new identifier1064.identifier1065(1, "Table");
+								throw new WrongWireTypeException(1, "Table");
 							break;
 						case 2:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 								Index = (string) reader.ReadString();
 							else 
-								throw new identifier1064.identifier1065(2, "Index");
+								throw new WrongWireTypeException(2, "Index");
 							break;
 						case 3:
-							if (format == identifier1049.LengthDelimited)
+							if (format == WireType.LengthDelimited)
 							{
 								if (storedIndexValue==null)
 									storedIndexValue = new System.Collections.Generic.List<Codec.PropertyValueMessage>();
@@ -1079,13 +1080,13 @@ namespace PlayerIOClient.Internal
 								storedIndexValue.Add(reader.ReadMessage<Codec.PropertyValueMessage>(new Codec.PropertyValueMessage())); 
 							}
 							else 
-								throw new identifier1064.identifier1065(3, "IndexValue");
+								throw new WrongWireTypeException(3, "IndexValue");
 							break;
 						case 4:
-							if (format == identifier1049.Varint)
+							if (format == WireType.Varint)
 								Limit = (Int32) reader.ReadInt32();
 							else 
-								throw new identifier1064.identifier1065(4, "Limit");
+								throw new WrongWireTypeException(4, "Limit");
 							break;
 						default:
 							reader.Skip(field, format);
@@ -1102,22 +1103,22 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if (Table != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Table);
 				
 				if (Index != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Index);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Index);
 
 				if (IndexValue != null && IndexValue.Count > 0)
 				{
 					foreach (Codec.PropertyValueMessage val in IndexValue)
 						if (val != null)
-							size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(val, sizeCacheId);
+							size += MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(val, sizeCacheId);
 				}
 				
 				// With protobuf varints, Limit 100 adds one tag byte plus one value byte, while
 				// Limit 300 needs two value bytes.
 				if (Limit != (Int32) 0)
-					size += identifier1070.GetTagSize(4) + identifier1070.GetInt32Size((Int32) Limit);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetInt32Size((Int32) Limit);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;

@@ -24,7 +24,7 @@ namespace PlayerIOClient.Internal
 
         public override TOut Call<TIn, TOut, TErr>(int method, TIn args)
         {
-            var writer = new identifier1071();
+            var writer = new MessageWriter();
             args.Serialize(writer, new object());
             var request = new HttpRequestMessage(HttpMethod.Post, Endpoint + "/api/" + method) { Content = new ByteArrayContent(writer.ToArray()) };
             if (Token != null)
@@ -45,7 +45,7 @@ namespace PlayerIOClient.Internal
             if (!response.IsSuccessStatusCode)
             {
                 var error = new identifier117.identifier617();
-                error.Deserialize(new identifier1069(body.ToArray()));
+                error.Deserialize(new MessageReader(body.ToArray()));
                 var e = Error<TErr>(error.identifier618, error.identifier619);
                 if (e is PlayerIORegistrationError r)
                 {
@@ -57,7 +57,7 @@ namespace PlayerIOClient.Internal
                 throw (TErr)e;
             }
             var output = new TOut();
-            output.Deserialize(new identifier1069(body.ToArray()));
+            output.Deserialize(new MessageReader(body.ToArray()));
             return output;
         }
 

@@ -3,6 +3,7 @@ using BigDBObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
 using PlayerObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
 using IndexValue = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
@@ -11,7 +12,7 @@ namespace PlayerIOClient.Internal
 		/// Request for one page of results. Both fields are unsigned, so negative values cannot be
 		/// expressed, and a value of 0 is never sent.
 		/// </summary>
-		public class GetPageInput : identifier1045
+		public class GetPageInput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -33,13 +34,13 @@ namespace PlayerIOClient.Internal
 			/// checks here must match those in CalculateSize, or the computed size will not equal
 			/// the bytes written.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				if (Page != 0) {
-					writer.WriteTag(1, identifier1049.Varint);
+					writer.WriteTag(1, WireType.Varint);
 					writer.WriteUInt32(Page);
 				}
 				if (PageSize != 0) {
-					writer.WriteTag(2, identifier1049.Varint);
+					writer.WriteTag(2, WireType.Varint);
 					writer.WriteUInt32(PageSize);
 				}
 			}
@@ -49,25 +50,25 @@ namespace PlayerIOClient.Internal
 			/// senders can add fields without breaking this reader. A known id with the wrong wire
 			/// type throws instead. If an id repeats, the last value wins.
 			/// </summary>
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == identifier1049.Varint) {
+						if (wireType == WireType.Varint) {
 							Page = reader.ReadUInt32();
 						}
 						else {
-							throw new identifier1064.identifier1065(1, "Page");
+							throw new WrongWireTypeException(1, "Page");
 						}
 					break;
 					case 2:
-						if (wireType == identifier1049.Varint) {
+						if (wireType == WireType.Varint) {
 							PageSize = reader.ReadUInt32();
 						}
 						else {
-							throw new identifier1064.identifier1065(2, "PageSize");
+							throw new WrongWireTypeException(2, "PageSize");
 						}
 					break;
 					default:
@@ -87,10 +88,10 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (Page != 0) {
-					size += identifier1070.GetTagSize(1) + identifier1070.GetUInt32Size(Page);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetUInt32Size(Page);
 				}
 				if (PageSize != 0) {
-					size += identifier1070.GetTagSize(2) + identifier1070.GetUInt32Size(PageSize);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetUInt32Size(PageSize);
 				}
 				// The token is stored only after the full sum is computed, so a cached size is
 				// always a complete one.
@@ -119,7 +120,7 @@ namespace PlayerIOClient.Internal
 		/// and Index are written only when non-null, and the lists only when they hold non-null
 		/// elements.
 		/// </summary>
-		public class GetIndexKeysInput : identifier1045
+		public class GetIndexKeysInput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -154,13 +155,13 @@ namespace PlayerIOClient.Internal
 				set { _Limit = value; }
 			}
 			
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				if (Table != null) {
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				if (Index != null) {
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(Index);
 				}
 				// Each element gets its own tag 3, in list order, and null elements are skipped,
@@ -169,7 +170,7 @@ namespace PlayerIOClient.Internal
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							writer.WriteTag(3, identifier1049.LengthDelimited);
+							writer.WriteTag(3, WireType.LengthDelimited);
 							// The same token goes to nested messages here and in CalculateSize, so
 							// sizes cached during one pass stay consistent for that pass.
 							writer.WriteMessage(message, sizeCacheId);
@@ -179,14 +180,14 @@ namespace PlayerIOClient.Internal
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							writer.WriteTag(4, identifier1049.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
 				}
 				// A Limit of 0 is omitted, so it cannot be sent as an explicit value.
 				if (Limit != 0) {
-					writer.WriteTag(5, identifier1049.Varint);
+					writer.WriteTag(5, WireType.Varint);
 					writer.WriteInt32(Limit);
 				}
 			}
@@ -196,51 +197,51 @@ namespace PlayerIOClient.Internal
 			/// Deserializing into an instance that already holds values adds to those lists instead
 			/// of replacing them.
 			/// </summary>
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							Table = reader.ReadString();
 						}
 						else {
-							throw new identifier1064.identifier1065(1, "Table");
+							throw new WrongWireTypeException(1, "Table");
 						}
 					break;
 					case 2:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							Index = reader.ReadString();
 						}
 						else {
-							throw new identifier1064.identifier1065(2, "Index");
+							throw new WrongWireTypeException(2, "Index");
 						}
 					break;
 					case 3:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							if (StartIndexValue == null) StartIndexValue = new List<IndexValue>();
 							StartIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new identifier1064.identifier1065(3, "StartIndexValue");
+							throw new WrongWireTypeException(3, "StartIndexValue");
 						}
 					break;
 					case 4:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							if (StopIndexValue == null) StopIndexValue = new List<IndexValue>();
 							StopIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new identifier1064.identifier1065(4, "StopIndexValue");
+							throw new WrongWireTypeException(4, "StopIndexValue");
 						}
 					break;
 					case 5:
-						if (wireType == identifier1049.Varint) {
+						if (wireType == WireType.Varint) {
 							Limit = reader.ReadInt32();
 						}
 						else {
-							throw new identifier1064.identifier1065(5, "Limit");
+							throw new WrongWireTypeException(5, "Limit");
 						}
 					break;
 					default:
@@ -258,27 +259,27 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (Table != null) {
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Table);
 				}
 				if (Index != null) {
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Index);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Index);
 				}
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(message, sizeCacheId);
+							size += MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							size += identifier1070.GetTagSize(4) + identifier1070.GetMessageSize(message, sizeCacheId);
+							size += MessageSizer.GetTagSize(4) + MessageSizer.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
 				if (Limit != 0) {
-					size += identifier1070.GetTagSize(5) + identifier1070.GetInt32Size(Limit);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetInt32Size(Limit);
 				}
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -289,7 +290,7 @@ namespace PlayerIOClient.Internal
 		/// <summary>
 		/// Reply holding the matching objects under repeated field 1.
 		/// </summary>
-		public class GetIndexKeysOutput : identifier1045
+		public class GetIndexKeysOutput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -300,11 +301,11 @@ namespace PlayerIOClient.Internal
 				set { _Objects = value; }
 			}
 			
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				if (Objects != null && Objects.Count > 0) {
 					foreach (BigDBObject message in Objects) {
 						if (message != null) {
-							writer.WriteTag(1, identifier1049.LengthDelimited);
+							writer.WriteTag(1, WireType.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
@@ -315,18 +316,18 @@ namespace PlayerIOClient.Internal
 			/// Objects stays null when the reply carries no objects, so callers must handle null as
 			/// well as an empty list.
 			/// </summary>
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							if (Objects == null) Objects = new List<BigDBObject>();
 							Objects.Add(reader.ReadMessage(new BigDBObject()));
 						}
 						else {
-							throw new identifier1064.identifier1065(1, "Objects");
+							throw new WrongWireTypeException(1, "Objects");
 						}
 					break;
 					default:
@@ -341,7 +342,7 @@ namespace PlayerIOClient.Internal
 				if (Objects != null && Objects.Count > 0) {
 					foreach (BigDBObject message in Objects) {
 						if (message != null) {
-							size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(message, sizeCacheId);
+							size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
@@ -412,7 +413,7 @@ namespace PlayerIOClient.Internal
 		/// Same field numbers and encoding as GetIndexKeysInput, without Limit. Fields 1 to 4 must
 		/// keep these numbers and wire types for the two requests to stay consistent.
 		/// </summary>
-		public class DeleteIndexRangeInput : identifier1045
+		public class DeleteIndexRangeInput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -441,19 +442,19 @@ namespace PlayerIOClient.Internal
 				set { _StopIndexValue = value; }
 			}
 			
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				if (Table != null) {
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(Table);
 				}
 				if (Index != null) {
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(Index);
 				}
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							writer.WriteTag(3, identifier1049.LengthDelimited);
+							writer.WriteTag(3, WireType.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
@@ -461,50 +462,50 @@ namespace PlayerIOClient.Internal
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							writer.WriteTag(4, identifier1049.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteMessage(message, sizeCacheId);
 						}
 					}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							Table = reader.ReadString();
 						}
 						else {
-							throw new identifier1064.identifier1065(1, "Table");
+							throw new WrongWireTypeException(1, "Table");
 						}
 					break;
 					case 2:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							Index = reader.ReadString();
 						}
 						else {
-							throw new identifier1064.identifier1065(2, "Index");
+							throw new WrongWireTypeException(2, "Index");
 						}
 					break;
 					case 3:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							if (StartIndexValue == null) StartIndexValue = new List<IndexValue>();
 							StartIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new identifier1064.identifier1065(3, "StartIndexValue");
+							throw new WrongWireTypeException(3, "StartIndexValue");
 						}
 					break;
 					case 4:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							if (StopIndexValue == null) StopIndexValue = new List<IndexValue>();
 							StopIndexValue.Add(reader.ReadMessage(new IndexValue()));
 						}
 						else {
-							throw new identifier1064.identifier1065(4, "StopIndexValue");
+							throw new WrongWireTypeException(4, "StopIndexValue");
 						}
 					break;
 					default:
@@ -517,22 +518,22 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (Table != null) {
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Table);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Table);
 				}
 				if (Index != null) {
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Index);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Index);
 				}
 				if (StartIndexValue != null && StartIndexValue.Count > 0) {
 					foreach (IndexValue message in StartIndexValue) {
 						if (message != null) {
-							size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(message, sizeCacheId);
+							size += MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
 					foreach (IndexValue message in StopIndexValue) {
 						if (message != null) {
-							size += identifier1070.GetTagSize(4) + identifier1070.GetMessageSize(message, sizeCacheId);
+							size += MessageSizer.GetTagSize(4) + MessageSizer.GetMessageSize(message, sizeCacheId);
 						}
 					}
 				}
@@ -546,7 +547,7 @@ namespace PlayerIOClient.Internal
 		/// The reply has no fields. Its arrival alone signals success, and any fields present are
 		/// skipped.
 		/// </summary>
-		public class DeleteIndexRangeOutput : identifier1045
+		public class DeleteIndexRangeOutput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -554,12 +555,12 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// Writes nothing, which matches CalculateSize always returning 0.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					default:
@@ -630,17 +631,17 @@ namespace PlayerIOClient.Internal
 		/// The request has no fields. It serializes to zero bytes, and any incoming fields are
 		/// skipped.
 		/// </summary>
-		public class LoadMyPlayerObjectInput : identifier1045
+		public class LoadMyPlayerObjectInput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
 			
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					default:
@@ -661,7 +662,7 @@ namespace PlayerIOClient.Internal
 		/// <summary>
 		/// Reply carrying the signed-in player's object in field 1, or nothing.
 		/// </summary>
-		public class LoadMyPlayerObjectOutput : identifier1045
+		public class LoadMyPlayerObjectOutput : IMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -675,26 +676,26 @@ namespace PlayerIOClient.Internal
 			/// <summary>
 			/// A null PlayerObject writes nothing, and the receiver then sees null again.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				if (PlayerObject != null) {
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteMessage(PlayerObject, sizeCacheId);
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldId;
-				identifier1049 wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldId, out wireType))
 				switch (fieldId) {
 					case 1:
-						if (wireType == identifier1049.LengthDelimited) {
+						if (wireType == WireType.LengthDelimited) {
 							// A repeated field 1 replaces the earlier object instead of merging
 							// with it.
 							PlayerObject = reader.ReadMessage(new BigDBObject());
 						}
 						else {
-							throw new identifier1064.identifier1065(1, "PlayerObject");
+							throw new WrongWireTypeException(1, "PlayerObject");
 						}
 					break;
 					default:
@@ -707,7 +708,7 @@ namespace PlayerIOClient.Internal
 				if (cachedSizeId == sizeCacheId) return cachedSize;
 				int size = 0;
 				if (PlayerObject != null) {
-					size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(PlayerObject, sizeCacheId);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(PlayerObject, sizeCacheId);
 				}
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -760,7 +761,7 @@ namespace PlayerIOClient.Internal
         /// One page of history entries under repeated field 1. Entries stays null when the page is
         /// empty.
         /// </summary>
-        public class GetHistoryResponse : identifier1045
+        public class GetHistoryResponse : IMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -772,7 +773,7 @@ namespace PlayerIOClient.Internal
                 set { _Entries = value; }
             }
 
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (Entries != null && Entries.Count > 0)
                 {
@@ -780,31 +781,31 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            writer.WriteTag(1, identifier1049.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(message, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldId;
-                identifier1049 wireType;
+                WireType wireType;
                 // Entries are appended in wire order. Reusing an instance with existing entries
                 // adds to them.
                 while (reader.ReadHeader(out fieldId, out wireType))
                     switch (fieldId)
                     {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited)
+                            if (wireType == WireType.LengthDelimited)
                             {
                                 if (Entries == null) Entries = new List<HistoryEntry>();
                                 Entries.Add(reader.ReadMessage(new HistoryEntry()));
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "Entries");
+                                throw new WrongWireTypeException(1, "Entries");
                             }
                             break;
                         default:
@@ -827,7 +828,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(message, sizeCacheId);
+                            size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(message, sizeCacheId);
                         }
                     }
                 }
@@ -841,7 +842,7 @@ namespace PlayerIOClient.Internal
         /// One currency history record. Numeric fields equal to 0 and null strings are omitted, so
         /// after a round trip they read back as 0 and null.
         /// </summary>
-        public class HistoryEntry : identifier1045
+        public class HistoryEntry : IMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -895,25 +896,25 @@ namespace PlayerIOClient.Internal
                 set { _ProviderPrice = value; }
             }
 
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 // An Amount of 0 is not sent and reads back as 0. This is indistinguishable from
                 // an absent amount.
                 if (Amount != 0)
                 {
-                    writer.WriteTag(1, identifier1049.Varint);
+                    writer.WriteTag(1, WireType.Varint);
                     writer.WriteInt32(Amount);
                 }
                 if (Type != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(Type);
                 }
                 // Timestamp is written as a 64-bit varint only when non-zero. A zero timestamp
                 // reads back as 0.
                 if (Timestamp != 0L)
                 {
-                    writer.WriteTag(3, identifier1049.Varint);
+                    writer.WriteTag(3, WireType.Varint);
                     writer.WriteInt64(Timestamp);
                 }
                 // Each key gets its own tag 4 in list order. Null keys are dropped, and an empty
@@ -924,72 +925,72 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(message);
                         }
                     }
                 }
                 if (Reason != null)
                 {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     writer.WriteString(Reason);
                 }
                 if (ProviderTransactionId != null)
                 {
-                    writer.WriteTag(6, identifier1049.LengthDelimited);
+                    writer.WriteTag(6, WireType.LengthDelimited);
                     writer.WriteString(ProviderTransactionId);
                 }
                 if (ProviderPrice != null)
                 {
-                    writer.WriteTag(7, identifier1049.LengthDelimited);
+                    writer.WriteTag(7, WireType.LengthDelimited);
                     writer.WriteString(ProviderPrice);
                 }
             }
 
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldId;
-                identifier1049 wireType;
+                WireType wireType;
                 // Fields may arrive in any order. Scalar fields keep the last value seen, while
                 // ItemKeys accumulates.
                 while (reader.ReadHeader(out fieldId, out wireType))
                     switch (fieldId)
                     {
                         case 1:
-                            if (wireType == identifier1049.Varint)
+                            if (wireType == WireType.Varint)
                             {
                                 Amount = reader.ReadInt32();
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "Amount");
+                                throw new WrongWireTypeException(1, "Amount");
                             }
                             break;
 
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited)
+                            if (wireType == WireType.LengthDelimited)
                             {
                                 Type = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "Type");
+                                throw new WrongWireTypeException(2, "Type");
                             }
                             break;
 
                         case 3:
-                            if (wireType == identifier1049.Varint)
+                            if (wireType == WireType.Varint)
                             {
                                 Timestamp = reader.ReadInt64();
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(3, "Timestamp");
+                                throw new WrongWireTypeException(3, "Timestamp");
                             }
                             break;
 
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited)
+                            if (wireType == WireType.LengthDelimited)
                             {
                                 // The list is created on the first key, so a record without keys
                                 // keeps ItemKeys null.
@@ -998,40 +999,40 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(4, "ItemKeys");
+                                throw new WrongWireTypeException(4, "ItemKeys");
                             }
                             break;
 
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited)
+                            if (wireType == WireType.LengthDelimited)
                             {
                                 Reason = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(5, "Reason");
+                                throw new WrongWireTypeException(5, "Reason");
                             }
                             break;
 
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited)
+                            if (wireType == WireType.LengthDelimited)
                             {
                                 ProviderTransactionId = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(6, "ProviderTransactionId");
+                                throw new WrongWireTypeException(6, "ProviderTransactionId");
                             }
                             break;
 
                         case 7:
-                            if (wireType == identifier1049.LengthDelimited)
+                            if (wireType == WireType.LengthDelimited)
                             {
                                 ProviderPrice = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(7, "ProviderPrice");
+                                throw new WrongWireTypeException(7, "ProviderPrice");
                             }
                             break;
                         default:
@@ -1050,17 +1051,17 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (Amount != 0)
                 {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(Amount);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(Amount);
                 }
                 if (Type != null)
                 {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(Type);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Type);
                 }
                 // The 0L test must match the one in Serialize, or the predicted size and the bytes
                 // written diverge.
                 if (Timestamp != 0L)
                 {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetInt64Size(Timestamp);
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt64Size(Timestamp);
                 }
                 if (ItemKeys != null && ItemKeys.Count > 0)
                 {
@@ -1068,21 +1069,21 @@ namespace PlayerIOClient.Internal
                     {
                         if (message != null)
                         {
-                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(message);
+                            size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(message);
                         }
                     }
                 }
                 if (Reason != null)
                 {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(Reason);
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(Reason);
                 }
                 if (ProviderTransactionId != null)
                 {
-                    size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(ProviderTransactionId);
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(ProviderTransactionId);
                 }
                 if (ProviderPrice != null)
                 {
-                    size += identifier1070.GetTagSize(7) + identifier1070.GetStringSize(ProviderPrice);
+                    size += MessageSizer.GetTagSize(7) + MessageSizer.GetStringSize(ProviderPrice);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

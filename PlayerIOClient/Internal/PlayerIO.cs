@@ -1,9 +1,6 @@
 using PlayerIO = PlayerIOClient.Internal.identifier117;
-using AbstractMessage = PlayerIOClient.Internal.identifier1045;
-using MessageWriter = PlayerIOClient.Internal.identifier1071;
-using MessageReader = PlayerIOClient.Internal.identifier1069;
-using MessageSizer = PlayerIOClient.Internal.identifier1070;
-using WireType = PlayerIOClient.Internal.identifier1049;
+using AbstractMessage = PlayerIOClient.Internal.IMessage;
+using WireType = Google.Protobuf.WireFormat.WireType;
 using Converter = PlayerIOClient.Internal.identifier117.identifier29;
 using System;
 
@@ -90,7 +87,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "RoomType");
+								throw new WrongWireTypeException(1, "RoomType");
 							}
 							break;
 						case 2:
@@ -105,7 +102,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "SearchCriteria");
+								throw new WrongWireTypeException(2, "SearchCriteria");
 							}
 							break;
 						case 3:
@@ -115,7 +112,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "ResultLimit");
+								throw new WrongWireTypeException(3, "ResultLimit");
 							}
 							break;
 						case 4:
@@ -125,7 +122,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(4, "ResultOffset");
+								throw new WrongWireTypeException(4, "ResultOffset");
 							}
 							break;
 						case 5:
@@ -135,7 +132,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(5, "OnlyDevRooms");
+								throw new WrongWireTypeException(5, "OnlyDevRooms");
 							}
 							break;
 						// Unknown field numbers are skipped, so a sender that adds new fields does
@@ -258,7 +255,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "Rooms");
+								throw new WrongWireTypeException(1, "Rooms");
 							}
 							break;
 						default:
@@ -363,7 +360,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "Id");
+								throw new WrongWireTypeException(1, "Id");
 							}
 							break;
 						case 2:
@@ -373,7 +370,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "RoomType");
+								throw new WrongWireTypeException(2, "RoomType");
 							}
 							break;
 						case 3:
@@ -383,7 +380,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "OnlineUsers");
+								throw new WrongWireTypeException(3, "OnlineUsers");
 							}
 							break;
 						case 4:
@@ -394,7 +391,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(4, "RoomData");
+								throw new WrongWireTypeException(4, "RoomData");
 							}
 							break;
 						default:
@@ -581,7 +578,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "ExtendedRoomId");
+								throw new WrongWireTypeException(1, "ExtendedRoomId");
 							}
 							break;
 						case 2:
@@ -591,7 +588,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "NewPlayerCount");
+								throw new WrongWireTypeException(2, "NewPlayerCount");
 							}
 							break;
 						case 3:
@@ -601,7 +598,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "Closed");
+								throw new WrongWireTypeException(3, "Closed");
 							}
 							break;
 						default:
@@ -823,7 +820,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "Source");
+								throw new WrongWireTypeException(1, "Source");
 							}
 							break;
 						case 2:
@@ -833,7 +830,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "Error");
+								throw new WrongWireTypeException(2, "Error");
 							}
 							break;
 						case 3:
@@ -843,7 +840,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "Details");
+								throw new WrongWireTypeException(3, "Details");
 							}
 							break;
 						case 4:
@@ -853,7 +850,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(4, "Stacktrace");
+								throw new WrongWireTypeException(4, "Stacktrace");
 							}
 							break;
 						case 5:
@@ -864,7 +861,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(5, "ExtraData");
+								throw new WrongWireTypeException(5, "ExtraData");
 							}
 							break;
 						default:
@@ -1086,7 +1083,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "ExtendedRoomId");
+								throw new WrongWireTypeException(1, "ExtendedRoomId");
 							}
 							break;
 						case 2:
@@ -1096,7 +1093,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "Visible");
+								throw new WrongWireTypeException(2, "Visible");
 							}
 							break;
 						case 3:
@@ -1107,7 +1104,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "RoomData");
+								throw new WrongWireTypeException(3, "RoomData");
 							}
 							break;
 						default:

@@ -3,6 +3,7 @@ using AchievementGetMessage = PlayerIOClient.Internal.identifier117.request_achi
 using AchievementGetOutput = PlayerIOClient.Internal.identifier117.response_achievement_progress;
 using System;
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient
 {
@@ -10,7 +11,7 @@ namespace PlayerIOClient
     {
         public abstract partial class identifier117
         {
-            public partial class response_achievement_progress : identifier1045
+            public partial class response_achievement_progress : IMessage
             {
                 public int CalculateSize(object sizeCacheId)
                 {
@@ -27,13 +28,13 @@ namespace PlayerIOClient
                         // The nested size is counted with the same sizeCacheId, so one pass caches
                         // sizes all the way down and a later lookup in the same pass is served
                         // from the cache.
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(Achievement, sizeCacheId);
                     }
                     // A false CompletedNow adds nothing, matching Serialize, which omits it. The
                     // two conditions must stay identical.
                     if (CompletedNow != false)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -41,7 +42,7 @@ namespace PlayerIOClient
                 }
             }
 
-            public class AchievementChangeMessage : identifier1045
+            public class AchievementChangeMessage : IMessage
             {
                 /// <summary>
                 /// Start as null and 0 and hold only the last computed size together with the id it
@@ -64,20 +65,20 @@ namespace PlayerIOClient
                     set { _ProgressDelta = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     // Only null is tested, so a null id writes no field while an empty string is
                     // still written as field 1.
                     if (AchievementId != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
                     // A zero delta is omitted, so the receiver cannot tell "delta 0" from "delta
                     // not set". Both read back as 0.
                     if (ProgressDelta != 0)
                     {
-                        writer.WriteTag(2, identifier1049.Varint);
+                        writer.WriteTag(2, WireType.Varint);
                         writer.WriteInt32(ProgressDelta);
                     }
                 }
@@ -87,10 +88,10 @@ namespace PlayerIOClient
                 /// If one repeats, the later value overwrites the earlier, and a property absent
                 /// from the input keeps whatever value the object already had.
                 /// </summary>
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
@@ -99,16 +100,16 @@ namespace PlayerIOClient
                                 // A known field number with the wrong wire type throws instead of
                                 // being skipped. Changing a field's wire type breaks decoding
                                 // rather than dropping the value quietly.
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     AchievementId = reader.ReadString();
                                 else
-                                    throw new identifier1064.identifier1065(1, "AchievementId");
+                                    throw new WrongWireTypeException(1, "AchievementId");
                                 break;
                             case 2: // 2
-                                if (wiretype == identifier1049.Varint)
+                                if (wiretype == WireType.Varint)
                                     ProgressDelta = reader.ReadInt32();
                                 else
-                                    throw new identifier1064.identifier1065(2, "ProgressDelta");
+                                    throw new WrongWireTypeException(2, "ProgressDelta");
                                 break;
                             // Unknown field numbers are skipped, so fields this reader does not
                             // know can be added by the sender without breaking it.
@@ -129,11 +130,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (AchievementId != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(AchievementId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(AchievementId);
                     }
                     if (ProgressDelta != 0)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(ProgressDelta);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(ProgressDelta);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -271,7 +272,7 @@ namespace PlayerIOClient
                 }
             }
 
-            public class AchievementSetMessage : identifier1045
+            public class AchievementSetMessage : IMessage
             {
 
                 object cachedSizeId;
@@ -297,41 +298,41 @@ namespace PlayerIOClient
                     set { _Progress = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (AchievementId != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
                     // Progress 0 is not written, so setting progress to zero and leaving it unset
                     // look the same to the receiver.
                     if (Progress != 0)
                     {
-                        writer.WriteTag(2, identifier1049.Varint);
+                        writer.WriteTag(2, WireType.Varint);
                         writer.WriteInt32(Progress);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     AchievementId = reader.ReadString();
                                 else
-                                    throw new identifier1064.identifier1065(1, "AchievementId");
+                                    throw new WrongWireTypeException(1, "AchievementId");
                                 break;
                             case 2: // 2
-                                if (wiretype == identifier1049.Varint)
+                                if (wiretype == WireType.Varint)
                                     Progress = reader.ReadInt32();
                                 else
-                                    throw new identifier1064.identifier1065(2, "Progress");
+                                    throw new WrongWireTypeException(2, "Progress");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -345,11 +346,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (AchievementId != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(AchievementId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(AchievementId);
                     }
                     if (Progress != 0)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(Progress);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(Progress);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -361,7 +362,7 @@ namespace PlayerIOClient
             /// Response of AchievementSet, laid out like the change and show outputs: the
             /// achievement in field 1 and the CompletedNow flag in field 2.
             /// </summary>
-            public class AchievementSetOutput : identifier1045
+            public class AchievementSetOutput : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -386,41 +387,41 @@ namespace PlayerIOClient
                     set { _CompletedNow = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (Achievement != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         // The id is passed on to the nested message. It must be the id used in the
                         // sizing pass for the nested cached size to apply.
                         writer.WriteMessage(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        writer.WriteTag(2, identifier1049.Varint);
+                        writer.WriteTag(2, WireType.Varint);
                         writer.WriteBool(CompletedNow);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
                                 else
-                                    throw new identifier1064.identifier1065(1, "Achievement");
+                                    throw new WrongWireTypeException(1, "Achievement");
                                 break;
                             case 2: // 2
-                                if (wiretype == identifier1049.Varint)
+                                if (wiretype == WireType.Varint)
                                     CompletedNow = reader.ReadBool();
                                 else
-                                    throw new identifier1064.identifier1065(2, "CompletedNow");
+                                    throw new WrongWireTypeException(2, "CompletedNow");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -434,11 +435,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (Achievement != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -500,7 +501,7 @@ namespace PlayerIOClient
             /// <summary>
             /// Request body for AchievementShow, carrying only the achievement id.
             /// </summary>
-            public class AchievementShowMessage : identifier1045
+            public class AchievementShowMessage : IMessage
             {
 
                 object cachedSizeId;
@@ -516,28 +517,28 @@ namespace PlayerIOClient
                     set { _AchievementId = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (AchievementId != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     AchievementId = reader.ReadString();
                                 else
-                                    throw new identifier1064.identifier1065(1, "AchievementId");
+                                    throw new WrongWireTypeException(1, "AchievementId");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -551,7 +552,7 @@ namespace PlayerIOClient
                     int size = 0;
                     if (AchievementId != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(AchievementId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(AchievementId);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -611,20 +612,20 @@ namespace PlayerIOClient
             /// <summary>
             /// Carries no fields. Serialize writes nothing and the size is always 0.
             /// </summary>
-            public class AchievementsGetStateMessage : identifier1045
+            public class AchievementsGetStateMessage : IMessage
             {
 
                 object cachedSizeId;
                 int cachedSize;
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     // Every field in incoming data falls to the default case and is skipped.
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
@@ -696,7 +697,7 @@ namespace PlayerIOClient
             /// Request body for AchievementGroupMember. Each segment name is written as its own
             /// field 1 entry, and order is kept on both sides.
             /// </summary>
-            public class AchievementGroupMemberMessage : identifier1045
+            public class AchievementGroupMemberMessage : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -708,7 +709,7 @@ namespace PlayerIOClient
                     set { _Segments = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     // A null or empty list writes nothing. The receiver then leaves Segments null,
                     // so an empty list comes back as null.
@@ -722,23 +723,23 @@ namespace PlayerIOClient
                             // and read back as ["a", "b"]. CalculateSize skips the same elements.
                             if (element != null)
                             {
-                                writer.WriteTag(1, identifier1049.LengthDelimited);
+                                writer.WriteTag(1, WireType.LengthDelimited);
                                 writer.WriteString(element);
                             }
                         }
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                 {
                                     // The list is created only on the first entry. An object that
                                     // already holds a list gets new entries appended to it rather
@@ -748,7 +749,7 @@ namespace PlayerIOClient
                                     Segments.Add(reader.ReadString());
                                 }
                                 else
-                                    throw new identifier1064.identifier1065(1, "Segments");
+                                    throw new WrongWireTypeException(1, "Segments");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -767,7 +768,7 @@ namespace PlayerIOClient
                         {
                             if (element != null)
                             {
-                                size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(element);
+                                size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(element);
                             }
                         }
                     }
@@ -834,7 +835,7 @@ namespace PlayerIOClient
             /// Request body for InvitationActOn: the inviting user's id in field 1 and the
             /// invitation channel in field 2.
             /// </summary>
-            public class InvitationActOnMessage : identifier1045
+            public class InvitationActOnMessage : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -859,41 +860,41 @@ namespace PlayerIOClient
                     set { _InvitationChannel = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (InvitingUserId != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteString(InvitingUserId);
                     }
                     // The two strings are independent, and either one being null only leaves that
                     // field out.
                     if (InvitationChannel != null)
                     {
-                        writer.WriteTag(2, identifier1049.LengthDelimited);
+                        writer.WriteTag(2, WireType.LengthDelimited);
                         writer.WriteString(InvitationChannel);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     InvitingUserId = reader.ReadString();
                                 else
-                                    throw new identifier1064.identifier1065(1, "InvitingUserId");
+                                    throw new WrongWireTypeException(1, "InvitingUserId");
                                 break;
                             case 2: // 2
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     InvitationChannel = reader.ReadString();
                                 else
-                                    throw new identifier1064.identifier1065(2, "InvitationChannel");
+                                    throw new WrongWireTypeException(2, "InvitationChannel");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -907,11 +908,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (InvitingUserId != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(InvitingUserId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(InvitingUserId);
                     }
                     if (InvitationChannel != null)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(InvitationChannel);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(InvitationChannel);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -922,19 +923,19 @@ namespace PlayerIOClient
             /// <summary>
             /// Response of InvitationActOn with no fields, so its size is always 0.
             /// </summary>
-            public class InvitationActOnOutput : identifier1045
+            public class InvitationActOnOutput : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         // Every field is skipped without looking at its number, so no wire type is
@@ -1011,7 +1012,7 @@ namespace PlayerIOClient
             /// Wraps a single PlayerState in field 1, with the same layout as
             /// AchievementGroupOutput.
             /// </summary>
-            public class AchievementsGetStateOutput : identifier1045
+            public class AchievementsGetStateOutput : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -1026,28 +1027,28 @@ namespace PlayerIOClient
                     set { _State = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (State != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteMessage(State, sizeCacheId);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     State = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.PlayerState());
                                 else
-                                    throw new identifier1064.identifier1065(1, "State");
+                                    throw new WrongWireTypeException(1, "State");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1061,7 +1062,7 @@ namespace PlayerIOClient
                     int size = 0;
                     if (State != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(State, sizeCacheId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(State, sizeCacheId);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1069,7 +1070,7 @@ namespace PlayerIOClient
                 }
             }
 
-            public class AchievementGroupOutput : identifier1045
+            public class AchievementGroupOutput : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -1084,28 +1085,28 @@ namespace PlayerIOClient
                     set { _State = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (State != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteMessage(State, sizeCacheId);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     State = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.PlayerState());
                                 else
-                                    throw new identifier1064.identifier1065(1, "State");
+                                    throw new WrongWireTypeException(1, "State");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1119,7 +1120,7 @@ namespace PlayerIOClient
                     int size = 0;
                     if (State != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(State, sizeCacheId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(State, sizeCacheId);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1131,7 +1132,7 @@ namespace PlayerIOClient
             /// Response of AchievementChange, with the achievement in field 1 and CompletedNow in
             /// field 2. A false flag is never written.
             /// </summary>
-            public class AchievementChangeOutput : identifier1045
+            public class AchievementChangeOutput : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -1156,39 +1157,39 @@ namespace PlayerIOClient
                     set { _CompletedNow = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (Achievement != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteMessage(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        writer.WriteTag(2, identifier1049.Varint);
+                        writer.WriteTag(2, WireType.Varint);
                         writer.WriteBool(CompletedNow);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
                                 else
-                                    throw new identifier1064.identifier1065(1, "Achievement");
+                                    throw new WrongWireTypeException(1, "Achievement");
                                 break;
                             case 2: // 2
-                                if (wiretype == identifier1049.Varint)
+                                if (wiretype == WireType.Varint)
                                     CompletedNow = reader.ReadBool();
                                 else
-                                    throw new identifier1064.identifier1065(2, "CompletedNow");
+                                    throw new WrongWireTypeException(2, "CompletedNow");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1202,11 +1203,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (Achievement != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1218,7 +1219,7 @@ namespace PlayerIOClient
             /// Response of AchievementShow, with the same two fields as the other achievement
             /// outputs.
             /// </summary>
-            public class AchievementShowOutput : identifier1045
+            public class AchievementShowOutput : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;
@@ -1243,39 +1244,39 @@ namespace PlayerIOClient
                     set { _CompletedNow = value; }
                 }
 
-                public void Serialize(identifier1071 writer, object sizeCacheId)
+                public void Serialize(MessageWriter writer, object sizeCacheId)
                 {
                     if (Achievement != null)
                     {
-                        writer.WriteTag(1, identifier1049.LengthDelimited);
+                        writer.WriteTag(1, WireType.LengthDelimited);
                         writer.WriteMessage(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        writer.WriteTag(2, identifier1049.Varint);
+                        writer.WriteTag(2, WireType.Varint);
                         writer.WriteBool(CompletedNow);
                     }
                 }
 
-                public void Deserialize(identifier1069 reader)
+                public void Deserialize(MessageReader reader)
                 {
                     int wire;
-                    identifier1049 wiretype;
+                    WireType wiretype;
                     while (reader.ReadHeader(out wire, out wiretype))
                     {
                         switch (wire)
                         {
                             case 1: // 1
-                                if (wiretype == identifier1049.LengthDelimited)
+                                if (wiretype == WireType.LengthDelimited)
                                     Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
                                 else
-                                    throw new identifier1064.identifier1065(1, "Achievement");
+                                    throw new WrongWireTypeException(1, "Achievement");
                                 break;
                             case 2: // 2
-                                if (wiretype == identifier1049.Varint)
+                                if (wiretype == WireType.Varint)
                                     CompletedNow = reader.ReadBool();
                                 else
-                                    throw new identifier1064.identifier1065(2, "CompletedNow");
+                                    throw new WrongWireTypeException(2, "CompletedNow");
                                 break;
                             default: reader.Skip(wire, wiretype); break;
                         }
@@ -1289,11 +1290,11 @@ namespace PlayerIOClient
                     int size = 0;
                     if (Achievement != null)
                     {
-                        size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(Achievement, sizeCacheId);
+                        size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(Achievement, sizeCacheId);
                     }
                     if (CompletedNow != false)
                     {
-                        size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(CompletedNow);
+                        size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(CompletedNow);
                     }
                     this.cachedSizeId = sizeCacheId;
                     this.cachedSize = size;
@@ -1301,7 +1302,7 @@ namespace PlayerIOClient
                 }
             }
 
-            public partial class AddEventsArgs : identifier1045
+            public partial class AddEventsArgs : IMessage
             {
                 object cachedSizeId;
                 int cachedSize;

@@ -1,9 +1,8 @@
 using Channel = PlayerIOClient.Internal.identifier117;
-using IMessage = PlayerIOClient.Internal.identifier1045;
-using ProtoWriter = PlayerIOClient.Internal.identifier1071;
-using ProtoReader = PlayerIOClient.Internal.identifier1069;
-using ProtoSize = PlayerIOClient.Internal.identifier1070;
-using WireType = PlayerIOClient.Internal.identifier1049;
+using ProtoWriter = PlayerIOClient.Internal.MessageWriter;
+using ProtoReader = PlayerIOClient.Internal.MessageReader;
+using ProtoSize = PlayerIOClient.Internal.MessageSizer;
+using WireType = Google.Protobuf.WireFormat.WireType;
 using System;
 using System.Collections.Generic;
 
@@ -146,7 +145,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // A known field number arriving with an unexpected wire type is
                                 // treated as an error instead of being skipped.
-                                throw new identifier1064.identifier1065(1, "RequestIds");
+                                throw new WrongWireTypeException(1, "RequestIds");
                             }
                             break;
 
@@ -252,7 +251,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "Requests");
+                                throw new WrongWireTypeException(1, "Requests");
                             }
                             break;
                         case 2:
@@ -263,7 +262,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "MoreRequestsWaiting");
+                                throw new WrongWireTypeException(2, "MoreRequestsWaiting");
                             }
                             break;
 
@@ -392,7 +391,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "LastVersion");
+                                throw new WrongWireTypeException(1, "LastVersion");
                             }
                             break;
 
@@ -480,7 +479,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "Version");
+                                throw new WrongWireTypeException(1, "Version");
                             }
                             break;
                         case 2:
@@ -494,7 +493,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "Achievements");
+                                throw new WrongWireTypeException(2, "Achievements");
                             }
                             break;
 
@@ -643,7 +642,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "Identifier");
+                                throw new WrongWireTypeException(1, "Identifier");
                             }
                             break;
                         case 2:
@@ -653,7 +652,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "Title");
+                                throw new WrongWireTypeException(2, "Title");
                             }
                             break;
                         case 3:
@@ -663,7 +662,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(3, "Description");
+                                throw new WrongWireTypeException(3, "Description");
                             }
                             break;
                         case 4:
@@ -673,7 +672,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(4, "ImageUrl");
+                                throw new WrongWireTypeException(4, "ImageUrl");
                             }
                             break;
                         case 5:
@@ -686,7 +685,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(5, "ProgressGoal");
+                                throw new WrongWireTypeException(5, "ProgressGoal");
                             }
                             break;
                         case 6:
@@ -696,7 +695,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(6, "Progress");
+                                throw new WrongWireTypeException(6, "Progress");
                             }
                             break;
                         case 7:
@@ -708,7 +707,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(7, "LastUpdated");
+                                throw new WrongWireTypeException(7, "LastUpdated");
                             }
                             break;
 
@@ -858,7 +857,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "UserIds");
+                                throw new WrongWireTypeException(1, "UserIds");
                             }
                             break;
 
@@ -942,7 +941,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "UserAchievements");
+                                throw new WrongWireTypeException(1, "UserAchievements");
                             }
                             break;
 
@@ -1034,7 +1033,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "UserId");
+                                throw new WrongWireTypeException(1, "UserId");
                             }
                             break;
                         case 2:
@@ -1048,7 +1047,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "Achievements");
+                                throw new WrongWireTypeException(2, "Achievements");
                             }
                             break;
 
@@ -1185,7 +1184,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "AchievementId");
+                                throw new WrongWireTypeException(1, "AchievementId");
                             }
                             break;
                         case 2:
@@ -1195,7 +1194,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "Progress");
+                                throw new WrongWireTypeException(2, "Progress");
                             }
                             break;
 
@@ -1282,7 +1281,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(1, "Achievement");
+                                throw new WrongWireTypeException(1, "Achievement");
                             }
                             break;
                         case 2:
@@ -1292,7 +1291,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1064.identifier1065(2, "CompletedNow");
+                                throw new WrongWireTypeException(2, "CompletedNow");
                             }
                             break;
 

@@ -1,8 +1,8 @@
 using PlayerIOSerializer = PlayerIOClient.Internal.identifier117;
-using PlayerIOWriter = PlayerIOClient.Internal.identifier1071;
-using PlayerIOReader = PlayerIOClient.Internal.identifier1069;
-using PlayerIOSize = PlayerIOClient.Internal.identifier1070;
-using WireType = PlayerIOClient.Internal.identifier1049;
+using PlayerIOWriter = PlayerIOClient.Internal.MessageWriter;
+using PlayerIOReader = PlayerIOClient.Internal.MessageReader;
+using PlayerIOSize = PlayerIOClient.Internal.MessageSizer;
+using WireType = Google.Protobuf.WireFormat.WireType;
 using ObjectId = PlayerIOClient.Internal.identifier117.ObjectOperation;
 using PlayerObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
 using PropertyValueType = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
@@ -18,7 +18,7 @@ namespace PlayerIOClient.Internal {
 
 		
 
-		public partial class LoadPlayerObjectCallCallerArguments : PlayerIOClient.Internal.identifier1045 {
+		public partial class LoadPlayerObjectCallCallerArguments : PlayerIOClient.Internal.IMessage {
 
 			public void Deserialize(PlayerIOReader reader) {
 				
@@ -33,7 +33,7 @@ namespace PlayerIOClient.Internal {
 								if(Objects == null) Objects = new List<PropertyValue>();
 Objects.Add(reader.ReadMessage<PropertyValue>(new PropertyValue()));
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "Objects"); }
+							} else {throw new WrongWireTypeException(1, "Objects"); }
 
 							
 						
@@ -42,7 +42,7 @@ Objects.Add(reader.ReadMessage<PropertyValue>(new PropertyValue()));
 							if(wType == WireType.Varint) {
 								LoadExisting = reader.ReadBool();
 								continue;
-							} else {throw new identifier1064.identifier1065(2, "LoadExisting"); }
+							} else {throw new WrongWireTypeException(2, "LoadExisting"); }
 
 							
 
@@ -87,7 +87,7 @@ valueSize += PlayerIOSize.GetTagSize(1) + PlayerIOSize.GetMessageSize(val, sizeC
 		/// Stored-object record sent to the server. Table and Key are each written only when
 		/// non-null, and every non-null entry in Properties goes out as its own tag-3 field.
 		/// </summary>
-		public class PropertyValue : PlayerIOClient.Internal.identifier1045 {
+		public class PropertyValue : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 private string mTable;
@@ -174,7 +174,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 								// wins.
 								Table = reader.ReadString();
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "Table"); }
+							} else {throw new WrongWireTypeException(1, "Table"); }
 
 							
 						
@@ -183,7 +183,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								Key = reader.ReadString();
 								continue;
-							} else {throw new identifier1064.identifier1065(2, "Key"); }
+							} else {throw new WrongWireTypeException(2, "Key"); }
 
 							
 						
@@ -195,7 +195,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 								if(Properties == null) Properties = new List<PropertyDefinition>();
 Properties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()));
 								continue;
-							} else {throw new identifier1064.identifier1065(3, "Properties"); }
+							} else {throw new WrongWireTypeException(3, "Properties"); }
 
 							
 
@@ -243,7 +243,7 @@ valueSize += PlayerIOSize.GetTagSize(3) + PlayerIOSize.GetMessageSize(val, sizeC
 		/// One named property. Value is a nested PropertyValueType message and is left out when
 		/// null.
 		/// </summary>
-		public class PropertyChangeMessage : PlayerIOClient.Internal.identifier1045 {
+		public class PropertyChangeMessage : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 private string mName;
@@ -291,7 +291,7 @@ public string Name {
 							if(wType == WireType.LengthDelimited) {
 								Name = reader.ReadString();
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "Name"); }
+							} else {throw new WrongWireTypeException(1, "Name"); }
 
 							
 						
@@ -300,7 +300,7 @@ public string Name {
 							if(wType == WireType.LengthDelimited) {
 								Value = reader.ReadMessage<PropertyValueType>(new PropertyValueType());
 								continue;
-							} else {throw new identifier1064.identifier1065(2, "Value"); }
+							} else {throw new WrongWireTypeException(2, "Value"); }
 
 							
 
@@ -343,7 +343,7 @@ public string Name {
 		/// an absent field. For example, ValueType Null with every other field at its default
 		/// serializes to 0 bytes.
 		/// </summary>
-		public class PropertyValueMessage : PlayerIOClient.Internal.identifier1045 {
+		public class PropertyValueMessage : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 /// <summary>
@@ -537,7 +537,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 								// named ValueType member is kept unchanged.
 								ValueType = (ValueType) reader.ReadInt32();
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "ValueType"); }
+							} else {throw new WrongWireTypeException(1, "ValueType"); }
 
 							
 						
@@ -546,7 +546,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								String = reader.ReadString();
 								continue;
-							} else {throw new identifier1064.identifier1065(2, "String"); }
+							} else {throw new WrongWireTypeException(2, "String"); }
 
 							
 						
@@ -555,7 +555,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								Int = reader.ReadInt32();
 								continue;
-							} else {throw new identifier1064.identifier1065(3, "Int"); }
+							} else {throw new WrongWireTypeException(3, "Int"); }
 
 							
 						
@@ -564,7 +564,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								UInt = reader.ReadUInt32();
 								continue;
-							} else {throw new identifier1064.identifier1065(4, "UInt"); }
+							} else {throw new WrongWireTypeException(4, "UInt"); }
 
 							
 						
@@ -573,7 +573,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								Long = reader.ReadInt64();
 								continue;
-							} else {throw new identifier1064.identifier1065(5, "Long"); }
+							} else {throw new WrongWireTypeException(5, "Long"); }
 
 							
 						
@@ -582,7 +582,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								Bool = reader.ReadBool();
 								continue;
-							} else {throw new identifier1064.identifier1065(6, "Bool"); }
+							} else {throw new WrongWireTypeException(6, "Bool"); }
 
 							
 						
@@ -591,7 +591,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Fixed32) {
 								Float = reader.ReadFloat();
 								continue;
-							} else {throw new identifier1064.identifier1065(7, "Float"); }
+							} else {throw new WrongWireTypeException(7, "Float"); }
 
 							
 						
@@ -600,7 +600,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Fixed64) {
 								Double = reader.ReadDouble();
 								continue;
-							} else {throw new identifier1064.identifier1065(8, "Double"); }
+							} else {throw new WrongWireTypeException(8, "Double"); }
 
 							
 						
@@ -609,7 +609,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								ByteArray = reader.ReadBytes();
 								continue;
-							} else {throw new identifier1064.identifier1065(9, "ByteArray"); }
+							} else {throw new WrongWireTypeException(9, "ByteArray"); }
 
 							
 						
@@ -618,7 +618,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 							if(wType == WireType.Varint) {
 								DateTime = reader.ReadInt64();
 								continue;
-							} else {throw new identifier1064.identifier1065(10, "DateTime"); }
+							} else {throw new WrongWireTypeException(10, "DateTime"); }
 
 							
 						
@@ -628,7 +628,7 @@ writer.WriteTag(12, WireType.LengthDelimited);
 								if(ArrayProperties == null) ArrayProperties = new List<ArrayValue>();
 ArrayProperties.Add(reader.ReadMessage<ArrayValue>(new ArrayValue()));
 								continue;
-							} else {throw new identifier1064.identifier1065(11, "ArrayProperties"); }
+							} else {throw new WrongWireTypeException(11, "ArrayProperties"); }
 
 							
 						
@@ -638,7 +638,7 @@ ArrayProperties.Add(reader.ReadMessage<ArrayValue>(new ArrayValue()));
 								if(ObjectProperties == null) ObjectProperties = new List<PropertyDefinition>();
 ObjectProperties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()));
 								continue;
-							} else {throw new identifier1064.identifier1065(12, "ObjectProperties"); }
+							} else {throw new WrongWireTypeException(12, "ObjectProperties"); }
 
 							
 
@@ -713,7 +713,7 @@ valueSize += PlayerIOSize.GetTagSize(12) + PlayerIOSize.GetMessageSize(val, size
 		/// One array element. An Index of 0 is not written and reads back as 0, so element 0
 		/// carries only its Value on the wire.
 		/// </summary>
-		public class ArrayValue : PlayerIOClient.Internal.identifier1045 {
+		public class ArrayValue : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 private int mIndex;
@@ -762,7 +762,7 @@ public int Index {
 							if(wType == WireType.Varint) {
 								Index = reader.ReadInt32();
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "Index"); }
+							} else {throw new WrongWireTypeException(1, "Index"); }
 
 							
 						
@@ -771,7 +771,7 @@ public int Index {
 							if(wType == WireType.LengthDelimited) {
 								Value = reader.ReadMessage<PropertyValueType>(new PropertyValueType());
 								continue;
-							} else {throw new identifier1064.identifier1065(2, "Value"); }
+							} else {throw new WrongWireTypeException(2, "Value"); }
 
 							
 
@@ -811,7 +811,7 @@ public int Index {
 		/// <summary>
 		/// Reply to the call. Objects keeps the order in which tag-1 entries arrive.
 		/// </summary>
-		public class LoadPlayerObjectCallCallerResult : PlayerIOClient.Internal.identifier1045 {
+		public class LoadPlayerObjectCallCallerResult : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 private System.Collections.Generic.List<PlayerObject> mObjects;
@@ -851,7 +851,7 @@ writer.WriteTag(1, WireType.LengthDelimited);
 								if(Objects == null) Objects = new List<PlayerObject>();
 Objects.Add(reader.ReadMessage<PlayerObject>(new PlayerObject()));
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "Objects"); }
+							} else {throw new WrongWireTypeException(1, "Objects"); }
 
 							
 
@@ -889,7 +889,7 @@ valueSize += PlayerIOSize.GetTagSize(1) + PlayerIOSize.GetMessageSize(val, sizeC
 		/// A stored object as the server returns it. A Creator of 0 is not written and reads back
 		/// as 0.
 		/// </summary>
-		public class ObjectMessage : PlayerIOClient.Internal.identifier1045 {
+		public class ObjectMessage : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 private string mKey;
@@ -964,7 +964,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								Key = reader.ReadString();
 								continue;
-							} else {throw new identifier1064.identifier1065(1, "Key"); }
+							} else {throw new WrongWireTypeException(1, "Key"); }
 
 							
 						
@@ -973,7 +973,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 							if(wType == WireType.LengthDelimited) {
 								Version = reader.ReadString();
 								continue;
-							} else {throw new identifier1064.identifier1065(2, "Version"); }
+							} else {throw new WrongWireTypeException(2, "Version"); }
 
 							
 						
@@ -983,7 +983,7 @@ writer.WriteTag(3, WireType.LengthDelimited);
 								if(Properties == null) Properties = new List<PropertyDefinition>();
 Properties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()));
 								continue;
-							} else {throw new identifier1064.identifier1065(3, "Properties"); }
+							} else {throw new WrongWireTypeException(3, "Properties"); }
 
 							
 						
@@ -992,7 +992,7 @@ Properties.Add(reader.ReadMessage<PropertyDefinition>(new PropertyDefinition()))
 							if(wType == WireType.Varint) {
 								Creator = reader.ReadUInt32();
 								continue;
-							} else {throw new identifier1064.identifier1065(4, "Creator"); }
+							} else {throw new WrongWireTypeException(4, "Creator"); }
 
 							
 
@@ -1091,7 +1091,7 @@ valueSize += PlayerIOSize.GetTagSize(3) + PlayerIOSize.GetMessageSize(val, sizeC
 
 
 
-		public partial class LoadRawMessage : PlayerIOClient.Internal.identifier1045 {
+		public partial class LoadRawMessage : PlayerIOClient.Internal.IMessage {
 			
 #region Members
 internal System.Collections.Generic.List<ObjectId> innerList;

@@ -1,17 +1,18 @@
 using ServiceChannel = PlayerIOClient.Internal.identifier117;
+using WireType = Google.Protobuf.WireFormat.WireType;
 namespace PlayerIOClient.Internal {
 public abstract partial class identifier117 {
 	#region Messages
-	public partial class AddEventsArgs : identifier1045 {
+	public partial class AddEventsArgs : IMessage {
 		public System.Collections.Generic.List<ServiceChannel.EventEntry> Events { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			// Null entries are skipped here and in CalculateSize alike. Both loops must skip the
 			// same entries, or the length written for this message will not match its bytes.
 			if (Events != null && Events.Count > 0) {
 				foreach (var message in Events) {
 					if (message != null) {
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						// The same sizeCacheId is passed down to the nested entry. The length
 						// written for it then matches the size CalculateSize cached for that entry
 						// during this pass.
@@ -20,16 +21,16 @@ public abstract partial class identifier117 {
 				}
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
 						// A known tag with an unexpected wire type throws instead of being
 						// skipped. Unknown tags fall through to Skip, so fields this class does
 						// not know are tolerated.
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							// The list is created only when the first entry arrives. A message
 							// with no entries therefore leaves Events null rather than empty, and
 							// readers must allow for that.
@@ -37,7 +38,7 @@ public abstract partial class identifier117 {
 							// Each occurrence of tag 1 appends a newly constructed entry. Entries
 							// never share state, and their order follows the wire order.
 							Events.Add(reader.ReadMessage<ServiceChannel.EventEntry>(new ServiceChannel.EventEntry()));
-						} else throw new identifier1064.identifier1065(tindex, "Events");
+						} else throw new WrongWireTypeException(tindex, "Events");
 						break;
 					}
 					default: {
@@ -56,7 +57,7 @@ public abstract partial class identifier117 {
 			if (Events != null && Events.Count > 0) {
 				foreach (var message in Events) {
 					if (message != null) {
-						size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(message, sizeCacheId);
+						size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(message, sizeCacheId);
 					}
 				}
 			}
@@ -70,38 +71,38 @@ public abstract partial class identifier117 {
 	/// One analytics event. Each field is optional on the wire: a null type and a zero value are
 	/// omitted.
 	/// </summary>
-	public class EventEntry : identifier1045 {
+	public class EventEntry : IMessage {
 		public string EventType { get; set; }
 		public int Value { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			// A null EventType is omitted and reads back as null.
 			if (EventType != null) {
-				writer.WriteTag(1, identifier1049.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(EventType);
 			}
 			// A zero Value is not written at all. Deserialize leaves Value at its default of 0
 			// when tag 2 is absent, so zero still round-trips.
 			if (Value != 0) {
-				writer.WriteTag(2, identifier1049.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteInt32(Value);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							EventType = reader.ReadString();
-						} else throw new identifier1064.identifier1065(tindex, "EventType");
+						} else throw new WrongWireTypeException(tindex, "EventType");
 						break;
 					}
 					case 2: {
-						if (wt == identifier1049.Varint) {
+						if (wt == WireType.Varint) {
 							Value = reader.ReadInt32();
-						} else throw new identifier1064.identifier1065(tindex, "Value");
+						} else throw new WrongWireTypeException(tindex, "Value");
 						break;
 					}
 					default: {
@@ -120,10 +121,10 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (EventType != null) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(EventType);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(EventType);
 			}
 			if (Value != 0) {
-				size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(Value);
+				size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(Value);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -137,12 +138,12 @@ public abstract partial class identifier117 {
 	/// <summary>
 	/// Empty response: Deserialize consumes and skips every field, and CalculateSize is always 0.
 	/// </summary>
-	public class AddEventsOutput : identifier1045 {
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+	public class AddEventsOutput : IMessage {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					default: {
@@ -203,36 +204,36 @@ public abstract partial class identifier117 {
 	/// Tag 1 carries the currency name and tag 2 the amount. An amount of 0 is not sent, and a null
 	/// currency is omitted.
 	/// </summary>
-	public class VirtualCurrencyAddArgs : identifier1045 {
+	public class VirtualCurrencyAddArgs : IMessage {
 		public string Currency { get; set; }
 		public int Amount { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (Currency != null) {
-				writer.WriteTag(1, identifier1049.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(Currency);
 			}
 			// Negative amounts are written too, since only exact zero is skipped.
 			if (Amount != 0) {
-				writer.WriteTag(2, identifier1049.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteInt32(Amount);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							Currency = reader.ReadString();
-						} else throw new identifier1064.identifier1065(tindex, "Currency");
+						} else throw new WrongWireTypeException(tindex, "Currency");
 						break;
 					}
 					case 2: {
-						if (wt == identifier1049.Varint) {
+						if (wt == WireType.Varint) {
 							Amount = reader.ReadInt32();
-						} else throw new identifier1064.identifier1065(tindex, "Amount");
+						} else throw new WrongWireTypeException(tindex, "Amount");
 						break;
 					}
 					default: {
@@ -246,10 +247,10 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (Currency != null) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(Currency);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Currency);
 			}
 			if (Amount != 0) {
-				size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(Amount);
+				size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(Amount);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -260,12 +261,12 @@ public abstract partial class identifier117 {
 		private int cachedSize;
 	}
 
-	public class VirtualCurrencyAddOutput : identifier1045 {
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+	public class VirtualCurrencyAddOutput : IMessage {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					default: {
@@ -317,12 +318,12 @@ public abstract partial class identifier117 {
 	/// <summary>
 	/// Request with no fields. Serialize writes nothing and the size is always 0.
 	/// </summary>
-	public class VirtualCurrencyGetArgs : identifier1045 {
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+	public class VirtualCurrencyGetArgs : IMessage {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					default: {
@@ -343,12 +344,12 @@ public abstract partial class identifier117 {
 		private int cachedSize;
 	}
 
-	public class VirtualCurrencyGetOutput : identifier1045 {
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+	public class VirtualCurrencyGetOutput : IMessage {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					default: {
@@ -390,12 +391,12 @@ public abstract partial class identifier117 {
 		}
 	}
 
-	public class VirtualCurrencyListArgs : identifier1045 {
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+	public class VirtualCurrencyListArgs : IMessage {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					default: {
@@ -416,12 +417,12 @@ public abstract partial class identifier117 {
 		private int cachedSize;
 	}
 
-	public class VirtualCurrencyListOutput : identifier1045 {
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+	public class VirtualCurrencyListOutput : IMessage {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					default: {
@@ -462,35 +463,35 @@ public abstract partial class identifier117 {
 		}
 	}
 
-	public class ProgressGetMultipleArgs : identifier1045 {
+	public class ProgressGetMultipleArgs : IMessage {
 		public System.Collections.Generic.List<string> UserIds { get; set; }
 		#region Serialization
 		/// <summary>
 		/// Null ids are dropped on write. If the list contains nulls, the server receives fewer ids
 		/// than the list holds.
 		/// </summary>
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (UserIds != null && UserIds.Count > 0) {
 				foreach (var message in UserIds) {
 					if (message != null) {
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteString(message);
 					}
 				}
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							// The list is created lazily, so a message with no ids leaves UserIds
 							// null.
 							if (UserIds == null) UserIds = new System.Collections.Generic.List<string>();
 							UserIds.Add(reader.ReadString());
-						} else throw new identifier1064.identifier1065(tindex, "UserIds");
+						} else throw new WrongWireTypeException(tindex, "UserIds");
 						break;
 					}
 					default: {
@@ -506,7 +507,7 @@ public abstract partial class identifier117 {
 			if (UserIds != null && UserIds.Count > 0) {
 				foreach (var message in UserIds) {
 					if (message != null) {
-						size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(message);
+						size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(message);
 					}
 				}
 			}
@@ -519,29 +520,29 @@ public abstract partial class identifier117 {
 		private int cachedSize;
 	}
 
-	public class ProgressGetMultipleOutput : identifier1045 {
+	public class ProgressGetMultipleOutput : IMessage {
 		public System.Collections.Generic.List<ServiceChannel.OneScoreValue> OneScores { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (OneScores != null && OneScores.Count > 0) {
 				foreach (var message in OneScores) {
 					if (message != null) {
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteMessage(message, sizeCacheId);
 					}
 				}
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							if (OneScores == null) OneScores = new System.Collections.Generic.List<ServiceChannel.OneScoreValue>();
 							OneScores.Add(reader.ReadMessage<ServiceChannel.OneScoreValue>(new ServiceChannel.OneScoreValue()));
-						} else throw new identifier1064.identifier1065(tindex, "OneScores");
+						} else throw new WrongWireTypeException(tindex, "OneScores");
 						break;
 					}
 					default: {
@@ -557,7 +558,7 @@ public abstract partial class identifier117 {
 			if (OneScores != null && OneScores.Count > 0) {
 				foreach (var message in OneScores) {
 					if (message != null) {
-						size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(message, sizeCacheId);
+						size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(message, sizeCacheId);
 					}
 				}
 			}
@@ -573,59 +574,59 @@ public abstract partial class identifier117 {
 	/// Tags 1, 2 and 4 hold the id, score and rank, and tag 3 a fixed-size float. Null or zero
 	/// fields are omitted and read back as null or 0.
 	/// </summary>
-	public class OneScoreValue : identifier1045 {
+	public class OneScoreValue : IMessage {
 		public string UserId { get; set; }
 		public int Score { get; set; }
 		public float Percentile { get; set; }
 		public int TopRank { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (UserId != null) {
-				writer.WriteTag(1, identifier1049.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(UserId);
 			}
 			if (Score != 0) {
-				writer.WriteTag(2, identifier1049.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteInt32(Score);
 			}
 			// Negative zero compares equal to 0F, so it is not written and reads back as positive
 			// zero. NaN compares unequal, so it is written.
 			if (Percentile != 0F) {
-				writer.WriteTag(3, identifier1049.Fixed32);
+				writer.WriteTag(3, WireType.Fixed32);
 				writer.WriteFloat(Percentile);
 			}
 			if (TopRank != 0) {
-				writer.WriteTag(4, identifier1049.Varint);
+				writer.WriteTag(4, WireType.Varint);
 				writer.WriteInt32(TopRank);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							UserId = reader.ReadString();
-						} else throw new identifier1064.identifier1065(tindex, "UserId");
+						} else throw new WrongWireTypeException(tindex, "UserId");
 						break;
 					}
 					case 2: {
-						if (wt == identifier1049.Varint) {
+						if (wt == WireType.Varint) {
 							Score = reader.ReadInt32();
-						} else throw new identifier1064.identifier1065(tindex, "Score");
+						} else throw new WrongWireTypeException(tindex, "Score");
 						break;
 					}
 					case 3: {
-						if (wt == identifier1049.Fixed32) {
+						if (wt == WireType.Fixed32) {
 							Percentile = reader.ReadFloat();
-						} else throw new identifier1064.identifier1065(tindex, "Percentile");
+						} else throw new WrongWireTypeException(tindex, "Percentile");
 						break;
 					}
 					case 4: {
-						if (wt == identifier1049.Varint) {
+						if (wt == WireType.Varint) {
 							TopRank = reader.ReadInt32();
-						} else throw new identifier1064.identifier1065(tindex, "TopRank");
+						} else throw new WrongWireTypeException(tindex, "TopRank");
 						break;
 					}
 					default: {
@@ -639,17 +640,17 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (UserId != null) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(UserId);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(UserId);
 			}
 			if (Score != 0) {
-				size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(Score);
+				size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(Score);
 			}
 			// This must use the same test as Serialize, or a skipped float would still be counted.
 			if (Percentile != 0F) {
-				size += identifier1070.GetTagSize(3) + identifier1070.GetFloatSize(Percentile);
+				size += MessageSizer.GetTagSize(3) + MessageSizer.GetFloatSize(Percentile);
 			}
 			if (TopRank != 0) {
-				size += identifier1070.GetTagSize(4) + identifier1070.GetInt32Size(TopRank);
+				size += MessageSizer.GetTagSize(4) + MessageSizer.GetInt32Size(TopRank);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -696,25 +697,25 @@ public abstract partial class identifier117 {
 		}
 	}
 
-	public class ProgressSaveArgs : identifier1045 {
+	public class ProgressSaveArgs : IMessage {
 		public int Score { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			// A score of 0 is omitted and reads back as 0.
 			if (Score != 0) {
-				writer.WriteTag(1, identifier1049.Varint);
+				writer.WriteTag(1, WireType.Varint);
 				writer.WriteInt32(Score);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.Varint) {
+						if (wt == WireType.Varint) {
 							Score = reader.ReadInt32();
-						} else throw new identifier1064.identifier1065(tindex, "Score");
+						} else throw new WrongWireTypeException(tindex, "Score");
 						break;
 					}
 					default: {
@@ -728,7 +729,7 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (Score != 0) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(Score);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(Score);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -739,26 +740,26 @@ public abstract partial class identifier117 {
 		private int cachedSize;
 	}
 
-	public class ProgressSaveOutput : identifier1045 {
+	public class ProgressSaveOutput : IMessage {
 		public ServiceChannel.OneScoreValue OneScore { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (OneScore != null) {
-				writer.WriteTag(1, identifier1049.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteMessage(OneScore, sizeCacheId);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							// A second OneScore field in the input replaces the first rather than
 							// merging with it.
 							OneScore = reader.ReadMessage<ServiceChannel.OneScoreValue>(new ServiceChannel.OneScoreValue());
-						} else throw new identifier1064.identifier1065(tindex, "OneScore");
+						} else throw new WrongWireTypeException(tindex, "OneScore");
 						break;
 					}
 					default: {
@@ -772,7 +773,7 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (OneScore != null) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(OneScore, sizeCacheId);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(OneScore, sizeCacheId);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -817,24 +818,24 @@ public abstract partial class identifier117 {
 	/// <summary>
 	/// Same layout as ProgressSaveArgs: one Score under tag 1, and 0 is not sent.
 	/// </summary>
-	public class ProgressSaveLowestArgs : identifier1045 {
+	public class ProgressSaveLowestArgs : IMessage {
 		public int Score { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (Score != 0) {
-				writer.WriteTag(1, identifier1049.Varint);
+				writer.WriteTag(1, WireType.Varint);
 				writer.WriteInt32(Score);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.Varint) {
+						if (wt == WireType.Varint) {
 							Score = reader.ReadInt32();
-						} else throw new identifier1064.identifier1065(tindex, "Score");
+						} else throw new WrongWireTypeException(tindex, "Score");
 						break;
 					}
 					default: {
@@ -848,7 +849,7 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (Score != 0) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(Score);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(Score);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -859,24 +860,24 @@ public abstract partial class identifier117 {
 		private int cachedSize;
 	}
 
-	public class ProgressSaveLowestOutput : identifier1045 {
+	public class ProgressSaveLowestOutput : IMessage {
 		public ServiceChannel.OneScoreValue OneScore { get; set; }
 		#region Serialization
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 			if (OneScore != null) {
-				writer.WriteTag(1, identifier1049.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteMessage(OneScore, sizeCacheId);
 			}
 		}
-		public void Deserialize(identifier1069 reader) {
+		public void Deserialize(MessageReader reader) {
 			int tindex;
-			identifier1049 wt;
+			WireType wt;
 			while (reader.ReadHeader(out tindex, out wt)) {
 				switch (tindex) {
 					case 1: {
-						if (wt == identifier1049.LengthDelimited) {
+						if (wt == WireType.LengthDelimited) {
 							OneScore = reader.ReadMessage<ServiceChannel.OneScoreValue>(new ServiceChannel.OneScoreValue());
-						} else throw new identifier1064.identifier1065(tindex, "OneScore");
+						} else throw new WrongWireTypeException(tindex, "OneScore");
 						break;
 					}
 					default: {
@@ -890,7 +891,7 @@ public abstract partial class identifier117 {
 			if (cachedSizeId == sizeCacheId) return cachedSize;
 			int size = 0;
 			if (OneScore != null) {
-				size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(OneScore, sizeCacheId);
+				size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(OneScore, sizeCacheId);
 			}
 			cachedSizeId = sizeCacheId;
 			cachedSize = size;
@@ -933,13 +934,13 @@ public abstract partial class identifier117 {
 		}
 	}
 
-	public partial class identifier579 : identifier1045 {
+	public partial class identifier579 : IMessage {
 		private object cachedSizeId;
 		private int cachedSize;
 		/// <summary>
 		/// Writes nothing. The size cache fields are kept so the class matches the other messages.
 		/// </summary>
-		public void Serialize(identifier1071 writer, object sizeCacheId) {
+		public void Serialize(MessageWriter writer, object sizeCacheId) {
 		}
 	}
 	#endregion

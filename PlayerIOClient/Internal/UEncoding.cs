@@ -1,9 +1,9 @@
 using UEncoding = PlayerIOClient.Internal.identifier117;
-using IUMessage = PlayerIOClient.Internal.identifier1045;
-using UCodedOutputStream = PlayerIOClient.Internal.identifier1071;
-using UCodedInputStream = PlayerIOClient.Internal.identifier1069;
-using UCodedSize = PlayerIOClient.Internal.identifier1070;
-using UWireType = PlayerIOClient.Internal.identifier1049;
+using IUMessage = PlayerIOClient.Internal.IMessage;
+using UCodedOutputStream = PlayerIOClient.Internal.MessageWriter;
+using UCodedInputStream = PlayerIOClient.Internal.MessageReader;
+using UCodedSize = PlayerIOClient.Internal.MessageSizer;
+using UWireType = Google.Protobuf.WireFormat.WireType;
 using KeyValueConverter = PlayerIOClient.Internal.identifier117.identifier29;
 namespace PlayerIOClient.Internal
 {
@@ -87,7 +87,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -95,7 +95,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomType = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "RoomType");
+								throw new WrongWireTypeException(2, "RoomType");
 							break;
 						}
 						case 3:
@@ -103,7 +103,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Visible = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "Visible");
+								throw new WrongWireTypeException(3, "Visible");
 							break;
 						}
 						case 4:
@@ -113,7 +113,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new identifier1064.identifier1065(4, "RoomData");
+								throw new WrongWireTypeException(4, "RoomData");
 							break;
 						}
 						case 5:
@@ -121,7 +121,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(5, "IsDevRoom");
+								throw new WrongWireTypeException(5, "IsDevRoom");
 							break;
 						}
 					}
@@ -221,7 +221,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 					}
@@ -409,7 +409,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -417,7 +417,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new identifier1064.identifier1065(2, "JoinData");
+								throw new WrongWireTypeException(2, "JoinData");
 							break;
 						}
 						case 3:
@@ -425,7 +425,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "IsDevRoom");
+								throw new WrongWireTypeException(3, "IsDevRoom");
 							break;
 						}
 					}
@@ -523,7 +523,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								JoinKey = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "JoinKey");
+								throw new WrongWireTypeException(1, "JoinKey");
 							break;
 						}
 						case 2:
@@ -531,7 +531,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (Endpoints == null) Endpoints = new System.Collections.Generic.List<UEncoding.PlayerIOAddress>(); Endpoints.Add(reader.ReadMessage(new UEncoding.PlayerIOAddress()));}
 							else
-								throw new identifier1064.identifier1065(2, "Endpoints");
+								throw new WrongWireTypeException(2, "Endpoints");
 							break;
 						}
 					}
@@ -618,7 +618,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								Address = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "Address");
+								throw new WrongWireTypeException(1, "Address");
 							break;
 						}
 						case 2:
@@ -627,7 +627,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Port = reader.ReadInt32();
 							else
-								throw new identifier1064.identifier1065(2, "Port");
+								throw new WrongWireTypeException(2, "Port");
 							break;
 						}
 					}
@@ -832,7 +832,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -840,7 +840,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomType = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "RoomType");
+								throw new WrongWireTypeException(2, "RoomType");
 							break;
 						}
 						case 3:
@@ -848,7 +848,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Visible = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "Visible");
+								throw new WrongWireTypeException(3, "Visible");
 							break;
 						}
 						case 4:
@@ -856,7 +856,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new identifier1064.identifier1065(4, "RoomData");
+								throw new WrongWireTypeException(4, "RoomData");
 							break;
 						}
 						case 5:
@@ -864,7 +864,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
 							else
-								throw new identifier1064.identifier1065(5, "JoinData");
+								throw new WrongWireTypeException(5, "JoinData");
 							break;
 						}
 						case 6:
@@ -872,7 +872,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(6, "IsDevRoom");
+								throw new WrongWireTypeException(6, "IsDevRoom");
 							break;
 						}
 					}
@@ -998,7 +998,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -1006,7 +1006,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								JoinKey = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "JoinKey");
+								throw new WrongWireTypeException(2, "JoinKey");
 							break;
 						}
 						case 3:
@@ -1014,7 +1014,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (Endpoints == null) Endpoints = new System.Collections.Generic.List<UEncoding.PlayerIOAddress>(); Endpoints.Add(reader.ReadMessage(new UEncoding.PlayerIOAddress()));}
 							else
-								throw new identifier1064.identifier1065(3, "Endpoints");
+								throw new WrongWireTypeException(3, "Endpoints");
 							break;
 						}
 					}

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
@@ -6,7 +7,7 @@ namespace PlayerIOClient.Internal {
         /// Login request by Steam session ticket. Same layout as the access-token request, with the
         /// Steam app id as field 2 and the session ticket as field 3.
         /// </summary>
-        public class identifier668 : identifier1045 {
+        public class identifier668 : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -75,17 +76,17 @@ namespace PlayerIOClient.Internal {
             /// list, null entry) must also appear in CalculateSize; otherwise the computed size and
             /// the bytes written disagree.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if ((identifier669 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier669);
                 }
                 if ((identifier670 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier670);
                 }
                 if ((identifier671 != null)) {
-                    writer.WriteTag(3, identifier1049.LengthDelimited);
+                    writer.WriteTag(3, WireType.LengthDelimited);
                     writer.WriteString(identifier671);
                 }
                 // A null or empty list writes nothing. Null entries are dropped, so a list with
@@ -94,14 +95,14 @@ namespace PlayerIOClient.Internal {
                             && (0 < identifier672.Count))) {
                     foreach (string segment in identifier672) {
                         if ((segment != null)) {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
                     
                 }
                 if ((identifier673 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     writer.WriteString(identifier673);
                 }
                 if (((identifier674 != null) 
@@ -110,7 +111,7 @@ namespace PlayerIOClient.Internal {
                     // to the same pass.
                     foreach (identifier129 info in identifier674) {
                         if ((info != null)) {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
                         }
                     }
@@ -122,37 +123,37 @@ namespace PlayerIOClient.Internal {
             /// Unknown numbers are skipped, and a known number with the wrong wire type throws,
             /// naming the field. If a single string field appears twice, the later value wins.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier669 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "GameId");
+                                throw new WrongWireTypeException(1, "GameId");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier670 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "SteamAppId");
+                                throw new WrongWireTypeException(2, "SteamAppId");
                             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier671 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(3, "SteamSessionTicket");
+                                throw new WrongWireTypeException(3, "SteamSessionTicket");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // The list exists only once an entry has been read, so no field-4
                                 // records leaves it null, not empty. Reading into an object that
                                 // already has a list appends to it.
@@ -162,19 +163,19 @@ namespace PlayerIOClient.Internal {
                                 identifier672.Add(reader.ReadString());
                             }
                             else {
-                                throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                throw new WrongWireTypeException(4, "PlayerInsightSegments");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier673 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(5, "ClientAPI");
+                                throw new WrongWireTypeException(5, "ClientAPI");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 if ((identifier674 == null)) {
                                     identifier674 = new System.Collections.Generic.List<identifier129>();
                                 }
@@ -182,7 +183,7 @@ namespace PlayerIOClient.Internal {
                                 identifier674.Add(reader.ReadMessage<identifier129>(new identifier129()));
                             }
                             else {
-                                throw new identifier1064.identifier1065(6, "ClientInfo");
+                                throw new WrongWireTypeException(6, "ClientInfo");
                             }
                             break;
                         default:
@@ -203,13 +204,13 @@ namespace PlayerIOClient.Internal {
                 int size;
                 size = 0;
                 if ((identifier669 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier669);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier669);
                 }
                 if ((identifier670 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier670);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier670);
                 }
                 if ((identifier671 != null)) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier671);
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier671);
                 }
                 if (((identifier672 != null) 
                             && (0 < identifier672.Count))) {
@@ -217,13 +218,13 @@ namespace PlayerIOClient.Internal {
                     // the null entry adds nothing.
                     foreach (string segment in identifier672) {
                         if ((segment != null)) {
-                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+                            size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
                         }
                     }
                     
                 }
                 if ((identifier673 != null)) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier673);
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier673);
                 }
                 if (((identifier674 != null) 
                             && (0 < identifier674.Count))) {
@@ -231,7 +232,7 @@ namespace PlayerIOClient.Internal {
                         if ((info != null)) {
                             // Uses the same sizeCacheId, so the child's cache lines up with this
                             // pass.
-                            size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+                            size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
                         }
                     }
                     

@@ -1,36 +1,38 @@
+using WireType = Google.Protobuf.WireFormat.WireType;
+
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
-        public partial class identifier644 : identifier1045 {
+        public partial class identifier644 : IMessage {
             
             /// <summary>
             /// Reads fields until the reader reports no more headers. A known field number with the
             /// wrong wire type throws, naming the field. Unknown field numbers are skipped, so
             /// extra fields from the other side do not break reading.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier645 = reader.ReadString();
             } else {
-                throw new identifier1064.identifier1065(1, "GameId");
+                throw new WrongWireTypeException(1, "GameId");
             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 identifier646 = reader.ReadInt32();
             } else {
-                throw new identifier1064.identifier1065(2, "Width");
+                throw new WrongWireTypeException(2, "Width");
             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 identifier647 = reader.ReadInt32();
             } else {
-                throw new identifier1064.identifier1065(3, "Height");
+                throw new WrongWireTypeException(3, "Height");
             }
                             break;
                         default:
@@ -51,15 +53,15 @@ namespace PlayerIOClient.Internal {
                 int size;
                 size = 0;
                 if ((identifier645 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier645);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier645);
                 }
                 // Zero is never written, so Width 0 adds nothing. Example: with only GameId set,
                 // the size is GetTagSize(1) + GetStringSize(GameId).
                 if ((identifier646 != 0)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(identifier646);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(identifier646);
                 }
                 if ((identifier647 != 0)) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetInt32Size(identifier647);
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt32Size(identifier647);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

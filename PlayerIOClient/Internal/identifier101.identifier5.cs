@@ -1,10 +1,12 @@
+using WireType = Google.Protobuf.WireFormat.WireType;
+
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
         /// <summary>
         /// Response to the captcha request: two optional strings, the key as field 1 and the image
         /// URL as field 2.
         /// </summary>
-        public class identifier648 : identifier1045 {
+        public class identifier648 : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string captchaKey;
@@ -33,13 +35,13 @@ namespace PlayerIOClient.Internal {
             /// tag. These conditions must match CalculateSize, or the computed size will not match
             /// the bytes written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if ((identifier649 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier649);
                 }
                 if ((identifier650 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier650);
                 }
             }
@@ -48,25 +50,25 @@ namespace PlayerIOClient.Internal {
             /// Both fields expect a length-delimited value; any other wire type throws. If a field
             /// appears twice on the wire, the later value overwrites the earlier one.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier649 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "CaptchaKey");
+                                throw new WrongWireTypeException(1, "CaptchaKey");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier650 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "CaptchaImageUrl");
+                                throw new WrongWireTypeException(2, "CaptchaImageUrl");
                             }
                             break;
                         default:
@@ -87,10 +89,10 @@ namespace PlayerIOClient.Internal {
                 int size;
                 size = 0;
                 if ((identifier649 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier649);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier649);
                 }
                 if ((identifier650 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier650);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier650);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

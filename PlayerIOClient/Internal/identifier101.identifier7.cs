@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
@@ -6,7 +7,7 @@ namespace PlayerIOClient.Internal {
         /// Login request by access token. Fields 1–3 and 5 are single strings. Fields 4 and 6 are
         /// repeated, with one tag written per entry.
         /// </summary>
-        public class identifier652 : identifier1045 {
+        public class identifier652 : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -75,17 +76,17 @@ namespace PlayerIOClient.Internal {
             /// empty list, null entry) is repeated in CalculateSize; if the two differ, the
             /// computed size will not match the bytes written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if ((identifier653 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier653);
                 }
                 if ((identifier654 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier654);
                 }
                 if ((identifier655 != null)) {
-                    writer.WriteTag(3, identifier1049.LengthDelimited);
+                    writer.WriteTag(3, WireType.LengthDelimited);
                     writer.WriteString(identifier655);
                 }
                 // A null or empty list writes nothing. Null entries are dropped, so a list of
@@ -94,14 +95,14 @@ namespace PlayerIOClient.Internal {
                             && (0 < identifier656.Count))) {
                     foreach (string segment in identifier656) {
                         if ((segment != null)) {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
                     
                 }
                 if ((identifier657 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     writer.WriteString(identifier657);
                 }
                 if (((identifier658 != null) 
@@ -110,7 +111,7 @@ namespace PlayerIOClient.Internal {
                     // belong to this pass.
                     foreach (identifier129 info in identifier658) {
                         if ((info != null)) {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
                         }
                     }
@@ -122,37 +123,37 @@ namespace PlayerIOClient.Internal {
             /// Unknown field numbers are skipped. A known number with the wrong wire type throws,
             /// naming the field.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier653 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "GameId");
+                                throw new WrongWireTypeException(1, "GameId");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier654 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "AccessToken");
+                                throw new WrongWireTypeException(2, "AccessToken");
                             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier655 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(3, "PartnerId");
+                                throw new WrongWireTypeException(3, "PartnerId");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // The list is created on the first entry, so a message with no
                                 // field-4 records reads back with a null list rather than an empty
                                 // one. Entries are appended, so reading into an object that
@@ -163,19 +164,19 @@ namespace PlayerIOClient.Internal {
                                 identifier656.Add(reader.ReadString());
                             }
                             else {
-                                throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                throw new WrongWireTypeException(4, "PlayerInsightSegments");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier657 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(5, "ClientAPI");
+                                throw new WrongWireTypeException(5, "ClientAPI");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 if ((identifier658 == null)) {
                                     identifier658 = new System.Collections.Generic.List<identifier129>();
                                 }
@@ -183,7 +184,7 @@ namespace PlayerIOClient.Internal {
                                 identifier658.Add(reader.ReadMessage<identifier129>(new identifier129()));
                             }
                             else {
-                                throw new identifier1064.identifier1065(6, "ClientInfo");
+                                throw new WrongWireTypeException(6, "ClientInfo");
                             }
                             break;
                         default:
@@ -204,13 +205,13 @@ namespace PlayerIOClient.Internal {
                 int size;
                 size = 0;
                 if ((identifier653 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier653);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier653);
                 }
                 if ((identifier654 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier654);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier654);
                 }
                 if ((identifier655 != null)) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier655);
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier655);
                 }
                 // Example: segments ["a", null, "b"] add two GetTagSize(4) plus the string sizes
                 // of "a" and "b".
@@ -218,13 +219,13 @@ namespace PlayerIOClient.Internal {
                             && (0 < identifier656.Count))) {
                     foreach (string segment in identifier656) {
                         if ((segment != null)) {
-                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+                            size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
                         }
                     }
                     
                 }
                 if ((identifier657 != null)) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier657);
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier657);
                 }
                 if (((identifier658 != null) 
                             && (0 < identifier658.Count))) {
@@ -232,7 +233,7 @@ namespace PlayerIOClient.Internal {
                         if ((info != null)) {
                             // The child size uses the same sizeCacheId, so each child caches
                             // against the same pass.
-                            size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+                            size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
                         }
                     }
                     

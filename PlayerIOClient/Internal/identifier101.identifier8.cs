@@ -1,10 +1,12 @@
+using WireType = Google.Protobuf.WireFormat.WireType;
+
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
         /// <summary>
         /// Login response. Fields 1, 2, 4, 5 and 6 are strings, field 3 is a bool and field 7 is a
         /// nested message.
         /// </summary>
-        public class identifier659 : identifier1045 {
+        public class identifier659 : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string token;
@@ -82,35 +84,35 @@ namespace PlayerIOClient.Internal {
             /// Each field is written only when set. CalculateSize applies the same conditions, so
             /// the size matches what is written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if ((identifier660 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier660);
                 }
                 if ((identifier661 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier661);
                 }
                 // Only true is written. False is left out and reads back as the default false.
                 if (identifier662) {
-                    writer.WriteTag(3, identifier1049.Varint);
+                    writer.WriteTag(3, WireType.Varint);
                     writer.WriteBool(identifier662);
                 }
                 if ((identifier663 != null)) {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
+                    writer.WriteTag(4, WireType.LengthDelimited);
                     writer.WriteString(identifier663);
                 }
                 if ((identifier664 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     writer.WriteString(identifier664);
                 }
                 if ((identifier665 != null)) {
-                    writer.WriteTag(6, identifier1049.LengthDelimited);
+                    writer.WriteTag(6, WireType.LengthDelimited);
                     writer.WriteString(identifier665);
                 }
                 // The nested message shares sizeCacheId with this one.
                 if ((identifier666 != null)) {
-                    writer.WriteTag(7, identifier1049.LengthDelimited);
+                    writer.WriteTag(7, WireType.LengthDelimited);
                     writer.WriteMessage(identifier666, sizeCacheId);
                 }
             }
@@ -119,68 +121,68 @@ namespace PlayerIOClient.Internal {
             /// Unknown numbers are skipped, and a known number with an unexpected wire type throws,
             /// naming the field. If a single field appears twice, the last value read is kept.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier660 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "Token");
+                                throw new WrongWireTypeException(1, "Token");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier661 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "UserId");
+                                throw new WrongWireTypeException(2, "UserId");
                             }
                             break;
                         case 3:
                             // The bool is carried as a varint.
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 identifier662 = reader.ReadBool();
                             }
                             else {
-                                throw new identifier1064.identifier1065(3, "ShowBranding");
+                                throw new WrongWireTypeException(3, "ShowBranding");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier663 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                                throw new WrongWireTypeException(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier664 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(5, "FacebookUserId");
+                                throw new WrongWireTypeException(5, "FacebookUserId");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 identifier665 = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(6, "PartnerId");
+                                throw new WrongWireTypeException(6, "PartnerId");
                             }
                             break;
                         case 7:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // A fresh nested instance is read each time, replacing any earlier
                                 // one.
                                 identifier666 = reader.ReadMessage<identifier139>(new identifier139());
                             }
                             else {
-                                throw new identifier1064.identifier1065(7, "PlayerInsightState");
+                                throw new WrongWireTypeException(7, "PlayerInsightState");
                             }
                             break;
                         default:
@@ -201,28 +203,28 @@ namespace PlayerIOClient.Internal {
                 int size;
                 size = 0;
                 if ((identifier660 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier660);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier660);
                 }
                 if ((identifier661 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier661);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier661);
                 }
                 // This mirrors the write, so false contributes nothing. Example: with only Token
                 // and ShowBranding true set, the size is GetTagSize(1) + GetStringSize(token) +
                 // GetTagSize(3) + GetBoolSize(true).
                 if (identifier662) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier662);
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier662);
                 }
                 if ((identifier663 != null)) {
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier663);
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier663);
                 }
                 if ((identifier664 != null)) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier664);
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier664);
                 }
                 if ((identifier665 != null)) {
-                    size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(identifier665);
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(identifier665);
                 }
                 if ((identifier666 != null)) {
-                    size += identifier1070.GetTagSize(7) + identifier1070.GetMessageSize(identifier666, sizeCacheId);
+                    size += MessageSizer.GetTagSize(7) + MessageSizer.GetMessageSize(identifier666, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

@@ -3,41 +3,30 @@ using Google.Protobuf;
 
 namespace PlayerIOClient.Internal
 {
-	// The message runtime the slices call: one interface, writer, reader, sizes, wire type and
-	// exception. Tags, varints and lengths are left to Google.Protobuf.
-	public interface identifier1045
+	// The message runtime the messages call: one interface, a writer, a reader, sizes and the
+	// wrong-wire-type exception. Tags, varints, lengths and wire types are Google.Protobuf's.
+	public interface IMessage
 	{
-		void Serialize(identifier1071 writer, object sizeCacheId);
-		void Deserialize(identifier1069 reader);
+		void Serialize(MessageWriter writer, object sizeCacheId);
+		void Deserialize(MessageReader reader);
 		int CalculateSize(object sizeCacheId);
 	}
 
-	public enum identifier1049
+	public class WrongWireTypeException : System.Exception
 	{
-		Varint = 0,
-		Fixed64 = 1,
-		LengthDelimited = 2,
-		Fixed32 = 5
+		public WrongWireTypeException(int field, string name) : base("Wrong wire type for field " + field + " (" + name + ")") { }
 	}
 
-	public static class identifier1064
-	{
-		public class identifier1065 : System.Exception
-		{
-			public identifier1065(int field, string name) : base("Wrong wire type for field " + field + " (" + name + ")") { }
-		}
-	}
-
-	public class identifier1071
+	public class MessageWriter
 	{
 		private readonly MemoryStream stream = new MemoryStream();
 		private readonly CodedOutputStream output;
 
-		public identifier1071() { output = new CodedOutputStream(stream, true); }
+		public MessageWriter() { output = new CodedOutputStream(stream, true); }
 
 		public byte[] ToArray() { output.Flush(); return stream.ToArray(); }
 
-		public void WriteTag(int field, identifier1049 type) { output.WriteTag(field, (WireFormat.WireType)type); }
+		public void WriteTag(int field, WireFormat.WireType type) { output.WriteTag(field, type); }
 		public void WriteString(string value) { output.WriteString(value); }
 		public void WriteBool(bool value) { output.WriteBool(value); }
 		public void WriteInt32(int value) { output.WriteInt32(value); }
@@ -47,24 +36,24 @@ namespace PlayerIOClient.Internal
 		public void WriteDouble(double value) { output.WriteDouble(value); }
 		public void WriteBytes(byte[] value) { output.WriteBytes(ByteString.CopyFrom(value)); }
 
-		public void WriteMessage(identifier1045 message, object sizeCacheId)
+		public void WriteMessage(IMessage message, object sizeCacheId)
 		{
 			output.WriteLength(message.CalculateSize(sizeCacheId));
 			message.Serialize(this, sizeCacheId);
 		}
 	}
 
-	public class identifier1069
+	public class MessageReader
 	{
 		private readonly CodedInputStream input;
 
-		public identifier1069(byte[] data) { input = new CodedInputStream(data); }
+		public MessageReader(byte[] data) { input = new CodedInputStream(data); }
 
-		public bool ReadHeader(out int field, out identifier1049 type)
+		public bool ReadHeader(out int field, out WireFormat.WireType type)
 		{
 			uint tag = input.ReadTag();
 			field = WireFormat.GetTagFieldNumber(tag);
-			type = (identifier1049)WireFormat.GetTagWireType(tag);
+			type = WireFormat.GetTagWireType(tag);
 			return tag != 0;
 		}
 
@@ -77,16 +66,16 @@ namespace PlayerIOClient.Internal
 		public double ReadDouble() { return input.ReadDouble(); }
 		public byte[] ReadBytes() { return input.ReadBytes().ToByteArray(); }
 
-		public T ReadMessage<T>(T message) where T : identifier1045
+		public T ReadMessage<T>(T message) where T : IMessage
 		{
-			message.Deserialize(new identifier1069(ReadBytes()));
+			message.Deserialize(new MessageReader(ReadBytes()));
 			return message;
 		}
 
-		public void Skip(int field, identifier1049 type) { input.SkipLastField(); }
+		public void Skip(int field, WireFormat.WireType type) { input.SkipLastField(); }
 	}
 
-	public static class identifier1070
+	public static class MessageSizer
 	{
 		public static int GetTagSize(int field) { return CodedOutputStream.ComputeTagSize(field); }
 		public static int GetStringSize(string value) { return CodedOutputStream.ComputeStringSize(value); }
@@ -98,7 +87,7 @@ namespace PlayerIOClient.Internal
 		public static int GetDoubleSize(double value) { return 8; }
 		public static int GetBytesSize(byte[] value) { return CodedOutputStream.ComputeLengthSize(value.Length) + value.Length; }
 
-		public static int GetMessageSize(identifier1045 message, object sizeCacheId)
+		public static int GetMessageSize(IMessage message, object sizeCacheId)
 		{
 			int size = message.CalculateSize(sizeCacheId);
 			return CodedOutputStream.ComputeLengthSize(size) + size;

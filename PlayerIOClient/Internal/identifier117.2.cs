@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
@@ -6,7 +7,7 @@ namespace PlayerIOClient.Internal
     {
 
         // Authentication request
-        public class identifier146 : identifier1045
+        public class identifier146 : IMessage
         {
             /// <summary>
             /// Wire layout: 1 game id, 2 connection id, 3 repeated authentication arguments, 4
@@ -84,16 +85,16 @@ namespace PlayerIOClient.Internal
             /// Writes in ascending field order. Null strings and null or empty lists are left out,
             /// so the reader gets them as null. An empty string is still written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier147 != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier147);
                 }
                 if (identifier148 != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier148);
                 }
                 // One field 3 entry for each non-null argument. A list of four with one null
@@ -104,7 +105,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (argument != null)
                         {
-                            writer.WriteTag(3, identifier1049.LengthDelimited);
+                            writer.WriteTag(3, WireType.LengthDelimited);
                             writer.WriteMessage(argument, sizeCacheId);
                         }
                     }
@@ -115,7 +116,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (segment != null)
                         {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
@@ -123,7 +124,7 @@ namespace PlayerIOClient.Internal
                 // Written only when set, even as an empty string.
                 if (identifier151 != null)
                 {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     writer.WriteString(identifier151);
                 }
                 if (identifier152 != null && identifier152.Count > 0)
@@ -132,7 +133,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (info != null)
                         {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
                         }
                     }
@@ -143,7 +144,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (playCode != null)
                         {
-                            writer.WriteTag(7, identifier1049.LengthDelimited);
+                            writer.WriteTag(7, WireType.LengthDelimited);
                             writer.WriteString(playCode);
                         }
                     }
@@ -152,44 +153,44 @@ namespace PlayerIOClient.Internal
 
             /// <summary>
             /// Repeated fields append to the lists already present and create them on the first
-            /// element. Wrong wire types throw identifier1065 with the field number and name.
+            /// element. Wrong wire types throw WrongWireTypeException with the field number and name.
             /// Unknown numbers are skipped.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier147 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "GameId");
+                                    throw new WrongWireTypeException(1, "GameId");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier148 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "ConnectionId");
+                                    throw new WrongWireTypeException(2, "ConnectionId");
                                 }
                                 break;
                             }
                         case 3:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     // The list is created only when field 3 first appears. Without
                                     // any arguments on the wire, identifier149 stays as it was.
@@ -201,13 +202,13 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(3, "AuthenticationArguments");
+                                    throw new WrongWireTypeException(3, "AuthenticationArguments");
                                 }
                                 break;
                             }
                         case 4:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     if (identifier150 == null)
                                     {
@@ -217,25 +218,25 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                    throw new WrongWireTypeException(4, "PlayerInsightSegments");
                                 }
                                 break;
                             }
                         case 5:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier151 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(5, "ClientAPI");
+                                    throw new WrongWireTypeException(5, "ClientAPI");
                                 }
                                 break;
                             }
                         case 6:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     if (identifier152 == null)
                                     {
@@ -245,13 +246,13 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(6, "ClientInfo");
+                                    throw new WrongWireTypeException(6, "ClientInfo");
                                 }
                                 break;
                             }
                         case 7:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     if (identifier153 == null)
                                     {
@@ -261,7 +262,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(7, "PlayCodes");
+                                    throw new WrongWireTypeException(7, "PlayCodes");
                                 }
                                 break;
                             }
@@ -292,11 +293,11 @@ namespace PlayerIOClient.Internal
                 var number = 0;
                 if (identifier147 != null)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier147));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier147));
                 }
                 if (identifier148 != null)
                 {
-                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier148));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier148));
                 }
                 if (identifier149 != null && identifier149.Count > 0)
                 {
@@ -304,7 +305,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (argument != null)
                         {
-                            number += (identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(argument, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(argument, sizeCacheId));
                         }
                     }
                 }
@@ -314,13 +315,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (segment != null)
                         {
-                            number += (identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment));
+                            number += (MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment));
                         }
                     }
                 }
                 if (identifier151 != null)
                 {
-                    number += (identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier151));
+                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier151));
                 }
                 if (identifier152 != null && identifier152.Count > 0)
                 {
@@ -328,7 +329,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (info != null)
                         {
-                            number += (identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId));
                         }
                     }
                 }
@@ -340,7 +341,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (playCode != null)
                         {
-                            number += (identifier1070.GetTagSize(7) + identifier1070.GetStringSize(playCode));
+                            number += (MessageSizer.GetTagSize(7) + MessageSizer.GetStringSize(playCode));
                         }
                     }
                 }
@@ -352,7 +353,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class CreateRoomArgs : identifier1045
+        public partial class CreateRoomArgs : IMessage
         {
             /// <summary>
             /// Holder of two strings, two flags and an argument list. The accessors store and

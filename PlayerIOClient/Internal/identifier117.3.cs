@@ -5,21 +5,22 @@ using System.Text;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using System.Security.Authentication;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
 	public abstract partial class identifier117
 	{
 		// Nested Types
-		public partial class identifier579 : identifier1045
+		public partial class identifier579 : IMessage
 		{
 			// Methods
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				// This message has no known fields, so every field read is skipped. Extra fields
 				// from the other side are therefore accepted, not rejected.
 				int fieldNumber;
-				identifier1049 wireType;
+				WireType wireType;
 				while(reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					reader.Skip(fieldNumber, wireType);
@@ -45,7 +46,7 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public class identifier580 : identifier1045
+		public class identifier580 : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -64,30 +65,30 @@ namespace PlayerIOClient.Internal
 			}
 			
 			// Methods
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				// A null score writes no bytes. On reading, the property then stays null rather
 				// than holding an empty message.
 				if(identifier581 != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteMessage(identifier581, sizeCacheId);
 				}
 			}
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int fieldNumber;
-				identifier1049 wireType;
+				WireType wireType;
 				while(reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					if(fieldNumber == 1)
 					{
 						// A field 1 with any wire type other than length-delimited throws instead
 						// of being skipped, so a type mismatch fails loudly.
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier581 = reader.ReadMessage<identifier117.OneScoreValue>(new identifier117.OneScoreValue());
 						else
-							throw new identifier1064.identifier1065(1, "OneScore");
+							throw new WrongWireTypeException(1, "OneScore");
 					}
 					else
 						reader.Skip(fieldNumber, wireType);
@@ -103,7 +104,7 @@ namespace PlayerIOClient.Internal
 					// This condition must match the one in Serialize. If it did not, the length
 					// prefix written for this message by its parent would disagree with the bytes
 					// that follow.
-					size += identifier1070.GetTagSize(1) + identifier1070.GetMessageSize(identifier581, sizeCacheId);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(identifier581, sizeCacheId);
 				}
 				this.cachedSizeId = sizeCacheId;
 				this.cachedSize = size;
@@ -159,7 +160,7 @@ namespace PlayerIOClient.Internal
 		/// Request for method 400, built by identifier597. Fields 1 to 6 are written in ascending
 		/// order.
 		/// </summary>
-		public class identifier583 : identifier1045
+		public class identifier583 : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -228,21 +229,21 @@ namespace PlayerIOClient.Internal
 			}
 			
 			// Methods
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if(identifier584 != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier584);
 				}
 				if(identifier585 != null)
 				{
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier585);
 				}
 				if(identifier586 != null)
 				{
-					writer.WriteTag(3, identifier1049.LengthDelimited);
+					writer.WriteTag(3, WireType.LengthDelimited);
 					writer.WriteString(identifier586);
 				}
 				// Each list element is written as its own field 4 entry. Null elements are
@@ -254,14 +255,14 @@ namespace PlayerIOClient.Internal
 					{
 						if(segment != null)
 						{
-							writer.WriteTag(4, identifier1049.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteString(segment);
 						}
 					}
 				}
 				if(identifier588 != null)
 				{
-					writer.WriteTag(5, identifier1049.LengthDelimited);
+					writer.WriteTag(5, WireType.LengthDelimited);
 					writer.WriteString(identifier588);
 				}
 				// Same rule as field 4: one field 6 entry per non-null element, each carrying its
@@ -272,40 +273,40 @@ namespace PlayerIOClient.Internal
 					{
 						if(info != null)
 						{
-							writer.WriteTag(6, identifier1049.LengthDelimited);
+							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(info, sizeCacheId);
 						}
 					}
 				}
 			}
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int fieldNumber;
-				identifier1049 wireType;
+				WireType wireType;
 				while(reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					switch(fieldNumber)
 					{
 					case 1:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier584 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(1, "GameId");
+							throw new WrongWireTypeException(1, "GameId");
 						break;
 					case 2:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier585 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(2, "UsernameOrEmail");
+							throw new WrongWireTypeException(2, "UsernameOrEmail");
 						break;
 					case 3:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier586 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(3, "Password");
+							throw new WrongWireTypeException(3, "Password");
 						break;
 					case 4:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 						{
 							// The list is created only when the first entry arrives. A request
 							// with no field 4 reads back with a null list, not an empty one.
@@ -316,22 +317,22 @@ namespace PlayerIOClient.Internal
 							identifier587.Add(reader.ReadString());
 							break;
 						}
-						throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+						throw new WrongWireTypeException(4, "PlayerInsightSegments");
 					case 5:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier588 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(5, "ClientAPI");
+							throw new WrongWireTypeException(5, "ClientAPI");
 						break;
 					case 6:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier589 == null)
 								identifier589 = new List<identifier117.identifier129>();
 							identifier589.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
 							break;
 						}
-						throw new identifier1064.identifier1065(6, "ClientInfo");
+						throw new WrongWireTypeException(6, "ClientInfo");
 					default:
 						reader.Skip(fieldNumber, wireType);
 						break;
@@ -350,15 +351,15 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				if(identifier584 != null)
 				{
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier584);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier584);
 				}
 				if(identifier585 != null)
 				{
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier585);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier585);
 				}
 				if(identifier586 != null)
 				{
-					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier586);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier586);
 				}
 				if(identifier587 != null && identifier587.Count > 0)
 				{
@@ -366,13 +367,13 @@ namespace PlayerIOClient.Internal
 					{
 						if(segment != null)
 						{
-							size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+							size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
 						}
 					}
 				}
 				if(identifier588 != null)
 				{
-					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier588);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier588);
 				}
 				if(identifier589 != null && identifier589.Count > 0)
 				{
@@ -380,7 +381,7 @@ namespace PlayerIOClient.Internal
 					{
 						if(info != null)
 						{
-							size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+							size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
 						}
 					}
 				}
@@ -393,7 +394,7 @@ namespace PlayerIOClient.Internal
 		/// Reply to method 400. Field 3 is a varint; the rest are length-delimited strings, except
 		/// field 6, which is a nested message.
 		/// </summary>
-		public class identifier590 : identifier1045
+		public class identifier590 : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -462,86 +463,86 @@ namespace PlayerIOClient.Internal
 			}
 			
 			// Methods
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if(identifier591 != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier591);
 				}
 				if(identifier592 != null)
 				{
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier592);
 				}
 				// False is never written. A missing field 3 reads back as the default false, so
 				// both cases look the same to the receiver.
 				if(identifier593)
 				{
-					writer.WriteTag(3, identifier1049.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteBool(identifier593);
 				}
 				if(identifier594 != null)
 				{
-					writer.WriteTag(4, identifier1049.LengthDelimited);
+					writer.WriteTag(4, WireType.LengthDelimited);
 					writer.WriteString(identifier594);
 				}
 				if(identifier595 != null)
 				{
-					writer.WriteTag(5, identifier1049.LengthDelimited);
+					writer.WriteTag(5, WireType.LengthDelimited);
 					writer.WriteString(identifier595);
 				}
 				if(identifier596 != null)
 				{
-					writer.WriteTag(6, identifier1049.LengthDelimited);
+					writer.WriteTag(6, WireType.LengthDelimited);
 					writer.WriteMessage(identifier596, sizeCacheId);
 				}
 			}
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int fieldNumber;
-				identifier1049 wireType;
+				WireType wireType;
 				while(reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					switch(fieldNumber)
 					{
 					case 1:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier591 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(1, "Token");
+							throw new WrongWireTypeException(1, "Token");
 						break;
 					case 2:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier592 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(2, "UserId");
+							throw new WrongWireTypeException(2, "UserId");
 						break;
 					case 3:
 						// A bool must arrive as a varint. A length-delimited field 3 throws rather
 						// than being coerced.
-						if(wireType == identifier1049.Varint)
+						if(wireType == WireType.Varint)
 							identifier593 = reader.ReadBool();
 						else
-							throw new identifier1064.identifier1065(3, "ShowBranding");
+							throw new WrongWireTypeException(3, "ShowBranding");
 						break;
 					case 4:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier594 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+							throw new WrongWireTypeException(4, "GameFSRedirectMap");
 						break;
 					case 5:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier595 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(5, "PartnerId");
+							throw new WrongWireTypeException(5, "PartnerId");
 						break;
 					case 6:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier596 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
 						else
-							throw new identifier1064.identifier1065(6, "PlayerInsightState");
+							throw new WrongWireTypeException(6, "PlayerInsightState");
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -556,29 +557,29 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				if(identifier591 != null)
 				{
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier591);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier591);
 				}
 				if(identifier592 != null)
 				{
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier592);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier592);
 				}
 				// This test mirrors the true-only rule in Serialize. Sizing a false value would
 				// overstate the length by the tag and bool bytes.
 				if(identifier593)
 				{
-					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier593);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier593);
 				}
 				if(identifier594 != null)
 				{
-					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier594);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier594);
 				}
 				if(identifier595 != null)
 				{
-					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier595);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier595);
 				}
 				if(identifier596 != null)
 				{
-					size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(identifier596, sizeCacheId);
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(identifier596, sizeCacheId);
 				}
 				this.cachedSizeId = sizeCacheId;
 				this.cachedSize = size;
@@ -646,7 +647,7 @@ namespace PlayerIOClient.Internal
 		/// Registration request. Field numbers are not contiguous in write order: 6 and 7 are
 		/// written before the repeated field 5.
 		/// </summary>
-		public class identifier598 : identifier1045
+		public class identifier598 : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -765,38 +766,38 @@ namespace PlayerIOClient.Internal
 			}
 			
 			// Methods
-			public void Serialize(identifier1071 writer, object sizeCacheId)
+			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
 				if(identifier599 != null)
 				{
-					writer.WriteTag(1, identifier1049.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(identifier599);
 				}
 				if(identifier600 != null)
 				{
-					writer.WriteTag(2, identifier1049.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(identifier600);
 				}
 				if(identifier601 != null)
 				{
-					writer.WriteTag(3, identifier1049.LengthDelimited);
+					writer.WriteTag(3, WireType.LengthDelimited);
 					writer.WriteString(identifier601);
 				}
 				if(identifier602 != null)
 				{
-					writer.WriteTag(4, identifier1049.LengthDelimited);
+					writer.WriteTag(4, WireType.LengthDelimited);
 					writer.WriteString(identifier602);
 				}
 				// Tag 6 comes before tag 5 here. Readers match on field number, not position, so
 				// the order affects the bytes but not the decoded result.
 				if(identifier603 != null)
 				{
-					writer.WriteTag(6, identifier1049.LengthDelimited);
+					writer.WriteTag(6, WireType.LengthDelimited);
 					writer.WriteString(identifier603);
 				}
 				if(identifier604 != null)
 				{
-					writer.WriteTag(7, identifier1049.LengthDelimited);
+					writer.WriteTag(7, WireType.LengthDelimited);
 					writer.WriteString(identifier604);
 				}
 				// Extra data follows the repeated rule: one field 5 entry per non-null element.
@@ -806,14 +807,14 @@ namespace PlayerIOClient.Internal
 					{
 						if(data != null)
 						{
-							writer.WriteTag(5, identifier1049.LengthDelimited);
+							writer.WriteTag(5, WireType.LengthDelimited);
 							writer.WriteMessage(data, sizeCacheId);
 						}
 					}
 				}
 				if(identifier606 != null)
 				{
-					writer.WriteTag(8, identifier1049.LengthDelimited);
+					writer.WriteTag(8, WireType.LengthDelimited);
 					writer.WriteString(identifier606);
 				}
 				if(identifier607 != null && identifier607.Count > 0)
@@ -822,14 +823,14 @@ namespace PlayerIOClient.Internal
 					{
 						if(segment != null)
 						{
-							writer.WriteTag(9, identifier1049.LengthDelimited);
+							writer.WriteTag(9, WireType.LengthDelimited);
 							writer.WriteString(segment);
 						}
 					}
 				}
 				if(identifier608 != null)
 				{
-					writer.WriteTag(10, identifier1049.LengthDelimited);
+					writer.WriteTag(10, WireType.LengthDelimited);
 					writer.WriteString(identifier608);
 				}
 				if(identifier609 != null && identifier609.Count > 0)
@@ -838,58 +839,58 @@ namespace PlayerIOClient.Internal
 					{
 						if(info != null)
 						{
-							writer.WriteTag(11, identifier1049.LengthDelimited);
+							writer.WriteTag(11, WireType.LengthDelimited);
 							writer.WriteMessage(info, sizeCacheId);
 						}
 					}
 				}
 			}
-			public void Deserialize(identifier1069 reader)
+			public void Deserialize(MessageReader reader)
 			{
 				int fieldNumber;
-				identifier1049 wireType;
+				WireType wireType;
 				while(reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					switch(fieldNumber)
 					{
 					case 1:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier599 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(1, "GameId");
+							throw new WrongWireTypeException(1, "GameId");
 						break;
 					case 2:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier600 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(2, "Username");
+							throw new WrongWireTypeException(2, "Username");
 						break;
 					case 3:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier601 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(3, "Password");
+							throw new WrongWireTypeException(3, "Password");
 						break;
 					case 4:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier602 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(4, "Email");
+							throw new WrongWireTypeException(4, "Email");
 						break;
 					case 6:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier603 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(6, "CaptchaKey");
+							throw new WrongWireTypeException(6, "CaptchaKey");
 						break;
 					case 7:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier604 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(7, "CaptchaValue");
+							throw new WrongWireTypeException(7, "CaptchaValue");
 						break;
 					case 5:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 						{
 							// As with the other repeated fields, the list stays null when no field
 							// 5 arrives.
@@ -898,37 +899,37 @@ namespace PlayerIOClient.Internal
 							identifier605.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
 							break;
 						}
-						throw new identifier1064.identifier1065(5, "ExtraData");
+						throw new WrongWireTypeException(5, "ExtraData");
 					case 8:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier606 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(8, "PartnerId");
+							throw new WrongWireTypeException(8, "PartnerId");
 						break;
 					case 9:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier607 == null)
 								identifier607 = new List<string>();
 							identifier607.Add(reader.ReadString());
 							break;
 						}
-						throw new identifier1064.identifier1065(9, "PlayerInsightSegments");
+						throw new WrongWireTypeException(9, "PlayerInsightSegments");
 					case 10:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 							identifier608 = reader.ReadString();
 						else
-							throw new identifier1064.identifier1065(10, "ClientAPI");
+							throw new WrongWireTypeException(10, "ClientAPI");
 						break;
 					case 11:
-						if(wireType == identifier1049.LengthDelimited)
+						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier609 == null)
 								identifier609 = new List<identifier117.identifier129>();
 							identifier609.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
 							break;
 						}
-						throw new identifier1064.identifier1065(11, "ClientInfo");
+						throw new WrongWireTypeException(11, "ClientInfo");
 					default:
 						reader.Skip(fieldNumber, wireType);
 						break;
@@ -947,27 +948,27 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				if(identifier599 != null)
 				{
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier599);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier599);
 				}
 				if(identifier600 != null)
 				{
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier600);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier600);
 				}
 				if(identifier601 != null)
 				{
-					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier601);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier601);
 				}
 				if(identifier602 != null)
 				{
-					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier602);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier602);
 				}
 				if(identifier603 != null)
 				{
-					size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(identifier603);
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(identifier603);
 				}
 				if(identifier604 != null)
 				{
-					size += identifier1070.GetTagSize(7) + identifier1070.GetStringSize(identifier604);
+					size += MessageSizer.GetTagSize(7) + MessageSizer.GetStringSize(identifier604);
 				}
 				if(identifier605 != null && identifier605.Count > 0)
 				{
@@ -975,13 +976,13 @@ namespace PlayerIOClient.Internal
 					{
 						if(data != null)
 						{
-							size += identifier1070.GetTagSize(5) + identifier1070.GetMessageSize(data, sizeCacheId);
+							size += MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(data, sizeCacheId);
 						}
 					}
 				}
 				if(identifier606 != null)
 				{
-					size += identifier1070.GetTagSize(8) + identifier1070.GetStringSize(identifier606);
+					size += MessageSizer.GetTagSize(8) + MessageSizer.GetStringSize(identifier606);
 				}
 				if(identifier607 != null && identifier607.Count > 0)
 				{
@@ -989,13 +990,13 @@ namespace PlayerIOClient.Internal
 					{
 						if(segment != null)
 						{
-							size += identifier1070.GetTagSize(9) + identifier1070.GetStringSize(segment);
+							size += MessageSizer.GetTagSize(9) + MessageSizer.GetStringSize(segment);
 						}
 					}
 				}
 				if(identifier608 != null)
 				{
-					size += identifier1070.GetTagSize(10) + identifier1070.GetStringSize(identifier608);
+					size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(identifier608);
 				}
 				if(identifier609 != null && identifier609.Count > 0)
 				{
@@ -1005,7 +1006,7 @@ namespace PlayerIOClient.Internal
 						// size counts only the messages actually written.
 						if(info != null)
 						{
-							size += identifier1070.GetTagSize(11) + identifier1070.GetMessageSize(info, sizeCacheId);
+							size += MessageSizer.GetTagSize(11) + MessageSizer.GetMessageSize(info, sizeCacheId);
 						}
 					}
 				}
@@ -1014,7 +1015,7 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public partial class identifier610 : identifier1045
+		public partial class identifier610 : IMessage
 		{
 			// Fields
 			private object cachedSizeId;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using PlayerIOClient.Internal;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
@@ -11,7 +12,7 @@ namespace PlayerIOClient.Internal
 	{
 				
 		
-		public partial class identifier610 : identifier1045
+		public partial class identifier610 : IMessage
 		{			
 
 			#region ISerializable members
@@ -22,44 +23,44 @@ namespace PlayerIOClient.Internal
 			/// tell an unset field from a default one. Fields go out in ascending field-number
 			/// order.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
 					if(identifier611 != null)
 					{
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteString(identifier611);
 					}
 					if(identifier612 != null)
 					{
-						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteTag(2, WireType.LengthDelimited);
 						writer.WriteString(identifier612);
 					}
 					if(identifier613 != false)
 					{
-						writer.WriteTag(3, identifier1049.Varint);
+						writer.WriteTag(3, WireType.Varint);
 						writer.WriteBool(identifier613);
 					}
 					if(identifier614 != null)
 					{
-						writer.WriteTag(4, identifier1049.LengthDelimited);
+						writer.WriteTag(4, WireType.LengthDelimited);
 						writer.WriteString(identifier614);
 					}
 					if(identifier615 != null)
 					{
-						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteTag(5, WireType.LengthDelimited);
 						writer.WriteString(identifier615);
 					}
 					if(identifier616 != null)
 					{
-						writer.WriteTag(6, identifier1049.LengthDelimited);
+						writer.WriteTag(6, WireType.LengthDelimited);
 						writer.WriteMessage(identifier616, sizeCacheId);
 					}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldNumber;
-				identifier1049 wiretype;
+				WireType wiretype;
 				// Unknown field numbers are skipped rather than rejected. A known field arriving
 				// with the wrong wire type throws instead. If a single-valued field appears more
 				// than once, the last occurrence wins.
@@ -67,52 +68,52 @@ namespace PlayerIOClient.Internal
 					switch(fieldNumber) {
 						case 1:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier611 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "Token");
+								throw new WrongWireTypeException(1, "Token");
 						} break;
 						
 						case 2:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier612 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "UserId");
+								throw new WrongWireTypeException(2, "UserId");
 						} break;
 						
 						case 3:
 						{
-							if(wiretype == identifier1049.Varint)
+							if(wiretype == WireType.Varint)
 								identifier613 = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "ShowBranding");
+								throw new WrongWireTypeException(3, "ShowBranding");
 						} break;
 						
 						case 4:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier614 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+								throw new WrongWireTypeException(4, "GameFSRedirectMap");
 						} break;
 						
 						case 5:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier615 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(5, "PartnerId");
+								throw new WrongWireTypeException(5, "PartnerId");
 						} break;
 						
 						case 6:
 						{
 							// The nested identifier139 is read into a fresh instance each time, so
 							// it replaces any earlier value rather than merging with it.
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier616 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
 							else
-								throw new identifier1064.identifier1065(6, "PlayerInsightState");
+								throw new WrongWireTypeException(6, "PlayerInsightState");
 						} break;
 						
 						default:
@@ -138,17 +139,17 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if(identifier611 != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier611);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier611);
 				if(identifier612 != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier612);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier612);
 				if(identifier613 != false)
-					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier613);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier613);
 				if(identifier614 != null)
-					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier614);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier614);
 				if(identifier615 != null)
-					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier615);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier615);
 				if(identifier616 != null)
-					size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(identifier616, sizeCacheId);
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(identifier616, sizeCacheId);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -163,7 +164,7 @@ namespace PlayerIOClient.Internal
 		/// Reply message with an int at field 1 and strings at fields 2 to 6. Every field is
 		/// optional on the wire.
 		/// </summary>
-		public class identifier617 : identifier1045
+		public class identifier617 : IMessage
 		{			
 			  
 			private int errorCode;
@@ -215,94 +216,94 @@ namespace PlayerIOClient.Internal
 			#region ISerializable members
 			
 			  
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
 					// A zero code is never written, so an explicit zero and an absent field both
 					// read back as 0.
 					if(identifier618 != 0)
 					{
-						writer.WriteTag(1, identifier1049.Varint);
+						writer.WriteTag(1, WireType.Varint);
 						writer.WriteInt32(identifier618);
 					}
 					if(identifier619 != null)
 					{
-						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteTag(2, WireType.LengthDelimited);
 						writer.WriteString(identifier619);
 					}
 					if(identifier620 != null)
 					{
-						writer.WriteTag(3, identifier1049.LengthDelimited);
+						writer.WriteTag(3, WireType.LengthDelimited);
 						writer.WriteString(identifier620);
 					}
 					if(identifier621 != null)
 					{
-						writer.WriteTag(4, identifier1049.LengthDelimited);
+						writer.WriteTag(4, WireType.LengthDelimited);
 						writer.WriteString(identifier621);
 					}
 					if(identifier622 != null)
 					{
-						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteTag(5, WireType.LengthDelimited);
 						writer.WriteString(identifier622);
 					}
 					if(identifier623 != null)
 					{
-						writer.WriteTag(6, identifier1049.LengthDelimited);
+						writer.WriteTag(6, WireType.LengthDelimited);
 						writer.WriteString(identifier623);
 					}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldNumber;
-				identifier1049 wiretype;
+				WireType wiretype;
 				while(reader.ReadHeader(out fieldNumber, out wiretype))
 					switch(fieldNumber) {
 						case 1:
 						{
-							if(wiretype == identifier1049.Varint)
+							if(wiretype == WireType.Varint)
 								identifier618 = reader.ReadInt32();
 							else
-								throw new identifier1064.identifier1065(1, "ErrorCode");
+								throw new WrongWireTypeException(1, "ErrorCode");
 						} break;
 						
 						case 2:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier619 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "Message");
+								throw new WrongWireTypeException(2, "Message");
 						} break;
 						
 						case 3:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier620 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(3, "UsernameError");
+								throw new WrongWireTypeException(3, "UsernameError");
 						} break;
 						
 						case 4:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier621 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(4, "PasswordError");
+								throw new WrongWireTypeException(4, "PasswordError");
 						} break;
 						
 						case 5:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier622 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(5, "EmailError");
+								throw new WrongWireTypeException(5, "EmailError");
 						} break;
 						
 						case 6:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier623 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(6, "CaptchaError");
+								throw new WrongWireTypeException(6, "CaptchaError");
 						} break;
 						
 						default:
@@ -318,17 +319,17 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if(identifier618 != 0)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(identifier618);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(identifier618);
 				if(identifier619 != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier619);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier619);
 				if(identifier620 != null)
-					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier620);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier620);
 				if(identifier621 != null)
-					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier621);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier621);
 				if(identifier622 != null)
-					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier622);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier622);
 				if(identifier623 != null)
-					size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(identifier623);
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(identifier623);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -465,7 +466,7 @@ namespace PlayerIOClient.Internal
 		/// <summary>
 		/// Request message for number 406 with two optional strings at fields 1 and 2.
 		/// </summary>
-		public class identifier625 : identifier1045
+		public class identifier625 : IMessage
 		{			
 			  
 			private string gameId;
@@ -489,40 +490,40 @@ namespace PlayerIOClient.Internal
 			#region ISerializable members
 			
 			  
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
 					if(identifier626 != null)
 					{
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteString(identifier626);
 					}
 					if(identifier627 != null)
 					{
-						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteTag(2, WireType.LengthDelimited);
 						writer.WriteString(identifier627);
 					}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldNumber;
-				identifier1049 wiretype;
+				WireType wiretype;
 				while(reader.ReadHeader(out fieldNumber, out wiretype))
 					switch(fieldNumber) {
 						case 1:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier626 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "GameId");
+								throw new WrongWireTypeException(1, "GameId");
 						} break;
 						
 						case 2:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier627 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "UsernameOrEmail");
+								throw new WrongWireTypeException(2, "UsernameOrEmail");
 						} break;
 						
 						default:
@@ -538,9 +539,9 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if(identifier626 != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier626);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier626);
 				if(identifier627 != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier627);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier627);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -555,7 +556,7 @@ namespace PlayerIOClient.Internal
 		/// Message with no fields. Serialize writes nothing, the size is always 0, and Deserialize
 		/// skips whatever the reader yields, so a reply body of any content is accepted.
 		/// </summary>
-		public class identifier628 : identifier1045
+		public class identifier628 : IMessage
 		{
 			
 				
@@ -565,12 +566,12 @@ namespace PlayerIOClient.Internal
 			#region ISerializable members
 			
 			
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldNumber;
-				identifier1049 wiretype;
+				WireType wiretype;
 				while(reader.ReadHeader(out fieldNumber, out wiretype))
 					switch(fieldNumber) {
 						
@@ -672,7 +673,7 @@ namespace PlayerIOClient.Internal
 		/// Request message for number 412. Fields 4 and 6 repeat: each list element gets its own
 		/// tag.
 		/// </summary>
-		public class identifier630 : identifier1045
+		public class identifier630 : IMessage
 		{			
 			  
 			private string gameId;
@@ -724,21 +725,21 @@ namespace PlayerIOClient.Internal
 			#region ISerializable members
 			
 			  
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
 					if(identifier631 != null)
 					{
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteString(identifier631);
 					}
 					if(identifier632 != null)
 					{
-						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteTag(2, WireType.LengthDelimited);
 						writer.WriteString(identifier632);
 					}
 					if(identifier633 != null)
 					{
-						writer.WriteTag(3, identifier1049.LengthDelimited);
+						writer.WriteTag(3, WireType.LengthDelimited);
 						writer.WriteString(identifier633);
 					}
 					// Each non-null element is written as a separate field 4 entry, and null
@@ -750,14 +751,14 @@ namespace PlayerIOClient.Internal
 						{
 							if(segment != null)
 							{
-								writer.WriteTag(4, identifier1049.LengthDelimited);
+								writer.WriteTag(4, WireType.LengthDelimited);
 								writer.WriteString(segment);
 							}
 						}
 					}
 					if(identifier635 != null)
 					{
-						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteTag(5, WireType.LengthDelimited);
 						writer.WriteString(identifier635);
 					}
 					// Field 6 follows the same scheme, with each element written as a nested
@@ -768,7 +769,7 @@ namespace PlayerIOClient.Internal
 						{
 							if(info != null)
 							{
-								writer.WriteTag(6, identifier1049.LengthDelimited);
+								writer.WriteTag(6, WireType.LengthDelimited);
 								writer.WriteMessage(info, sizeCacheId);
 							}
 						}
@@ -776,38 +777,38 @@ namespace PlayerIOClient.Internal
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldNumber;
-				identifier1049 wiretype;
+				WireType wiretype;
 				while(reader.ReadHeader(out fieldNumber, out wiretype))
 					switch(fieldNumber) {
 						case 1:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier631 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "GameId");
+								throw new WrongWireTypeException(1, "GameId");
 						} break;
 						
 						case 2:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier632 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "UserId");
+								throw new WrongWireTypeException(2, "UserId");
 						} break;
 						
 						case 3:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier633 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(3, "GameAuthToken");
+								throw new WrongWireTypeException(3, "GameAuthToken");
 						} break;
 						
 						case 4:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 							{
 								// The list is created only on the first occurrence, so a message
 								// without field 4 leaves it null rather than empty. Later
@@ -818,20 +819,20 @@ namespace PlayerIOClient.Internal
 								identifier634.Add(reader.ReadString());
 							}
 							else
-								throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+								throw new WrongWireTypeException(4, "PlayerInsightSegments");
 						} break;
 						
 						case 5:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier635 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(5, "ClientAPI");
+								throw new WrongWireTypeException(5, "ClientAPI");
 						} break;
 						
 						case 6:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 							{
 								// Same rule as field 4: the list is created lazily, and each entry
 								// is a fresh identifier129.
@@ -840,7 +841,7 @@ namespace PlayerIOClient.Internal
 								identifier636.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
 							}
 							else
-								throw new identifier1064.identifier1065(6, "ClientInfo");
+								throw new WrongWireTypeException(6, "ClientInfo");
 						} break;
 						
 						default:
@@ -856,11 +857,11 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if(identifier631 != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier631);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier631);
 				if(identifier632 != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier632);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier632);
 				if(identifier633 != null)
-					size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier633);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier633);
 				// Null elements must be skipped here exactly as Serialize skips them. For a list
 				// of a, null and b, this adds two tag-plus-string sizes, not three.
 				if (identifier634 != null && identifier634.Count != 0)
@@ -868,11 +869,11 @@ namespace PlayerIOClient.Internal
 					foreach(var segment in identifier634)
 					{
 						if(segment != null)
-							size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+							size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
 					}
 				}
 				if(identifier635 != null)
-					size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier635);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier635);
 				// Each element's nested size is computed under the same sizeCacheId, so those
 				// sizes are cached for the write that follows.
 				if (identifier636 != null && identifier636.Count != 0)
@@ -880,7 +881,7 @@ namespace PlayerIOClient.Internal
 					foreach(var info in identifier636)
 					{
 						if(info != null)
-							size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+							size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
 					}
 				}
 				cachedSizeId = sizeCacheId;
@@ -897,7 +898,7 @@ namespace PlayerIOClient.Internal
 		/// field 6 in identifier610, where field 5 is a string. Bytes written by one must not be
 		/// read as the other.
 		/// </summary>
-		public class identifier637 : identifier1045
+		public class identifier637 : IMessage
 		{			
 			  
 			private string token;
@@ -942,81 +943,81 @@ namespace PlayerIOClient.Internal
 			#region ISerializable members
 			
 			  
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
 					if(identifier638 != null)
 					{
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteString(identifier638);
 					}
 					if(identifier639 != null)
 					{
-						writer.WriteTag(2, identifier1049.LengthDelimited);
+						writer.WriteTag(2, WireType.LengthDelimited);
 						writer.WriteString(identifier639);
 					}
 					// The flag is written only when true, so a false flag and an absent one look
 					// the same to a reader.
 					if(identifier640 != false)
 					{
-						writer.WriteTag(3, identifier1049.Varint);
+						writer.WriteTag(3, WireType.Varint);
 						writer.WriteBool(identifier640);
 					}
 					if(identifier641 != null)
 					{
-						writer.WriteTag(4, identifier1049.LengthDelimited);
+						writer.WriteTag(4, WireType.LengthDelimited);
 						writer.WriteString(identifier641);
 					}
 					if(identifier642 != null)
 					{
-						writer.WriteTag(5, identifier1049.LengthDelimited);
+						writer.WriteTag(5, WireType.LengthDelimited);
 						writer.WriteMessage(identifier642, sizeCacheId);
 					}
 				}
 			}
 			
-			public void Deserialize(identifier1069 reader) {
+			public void Deserialize(MessageReader reader) {
 				int fieldNumber;
-				identifier1049 wiretype;
+				WireType wiretype;
 				while(reader.ReadHeader(out fieldNumber, out wiretype))
 					switch(fieldNumber) {
 						case 1:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier638 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "Token");
+								throw new WrongWireTypeException(1, "Token");
 						} break;
 						
 						case 2:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier639 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "UserId");
+								throw new WrongWireTypeException(2, "UserId");
 						} break;
 						
 						case 3:
 						{
-							if(wiretype == identifier1049.Varint)
+							if(wiretype == WireType.Varint)
 								identifier640 = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "ShowBranding");
+								throw new WrongWireTypeException(3, "ShowBranding");
 						} break;
 						
 						case 4:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier641 = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+								throw new WrongWireTypeException(4, "GameFSRedirectMap");
 						} break;
 						
 						case 5:
 						{
-							if(wiretype == identifier1049.LengthDelimited)
+							if(wiretype == WireType.LengthDelimited)
 								identifier642 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
 							else
-								throw new identifier1064.identifier1065(5, "PlayerInsightState");
+								throw new WrongWireTypeException(5, "PlayerInsightState");
 						} break;
 						
 						default:
@@ -1032,15 +1033,15 @@ namespace PlayerIOClient.Internal
 				int size = 0;
 				
 				if(identifier638 != null)
-					size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier638);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier638);
 				if(identifier639 != null)
-					size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier639);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier639);
 				if(identifier640 != false)
-					size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier640);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier640);
 				if(identifier641 != null)
-					size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier641);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier641);
 				if(identifier642 != null)
-					size += identifier1070.GetTagSize(5) + identifier1070.GetMessageSize(identifier642, sizeCacheId);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(identifier642, sizeCacheId);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -1148,7 +1149,7 @@ namespace PlayerIOClient.Internal
 		}
 		
 		
-		public partial class identifier644 : identifier1045
+		public partial class identifier644 : IMessage
 		{			
 			  
 			private string userId;
@@ -1181,21 +1182,21 @@ namespace PlayerIOClient.Internal
 			/// Both ints are written only when nonzero, so a bound of 0 is omitted and reads back
 			/// as 0.
 			/// </summary>
-			public void Serialize(identifier1071 writer, object sizeCacheId) {
+			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
 					if(identifier645 != null)
 					{
-						writer.WriteTag(1, identifier1049.LengthDelimited);
+						writer.WriteTag(1, WireType.LengthDelimited);
 						writer.WriteString(identifier645);
 					}
 					if(identifier646 != 0)
 					{
-						writer.WriteTag(2, identifier1049.Varint);
+						writer.WriteTag(2, WireType.Varint);
 						writer.WriteInt32(identifier646);
 					}
 					if(identifier647 != 0)
 					{
-						writer.WriteTag(3, identifier1049.Varint);
+						writer.WriteTag(3, WireType.Varint);
 						writer.WriteInt32(identifier647);
 					}
 				}

@@ -1,64 +1,65 @@
 using System;
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
-        public partial class identifier675 : identifier1045 {
+        public partial class identifier675 : IMessage {
             /// <summary>
             /// The tags follow the error labels used below: 1 Token, 2 UserId, 3 ShowBranding, 4
             /// GameFSRedirectMap, 5 PartnerId, 6 PlayerInsightState. Only tag 3 is a varint, and
             /// all the others are length-delimited.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 // Fields absent from the input keep their prior values. Use a fresh instance for
                 // each reply so that stale values from an earlier reply cannot remain.
                 while (reader.ReadHeader(out tag, out wireType)) {
                     switch (tag) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier676 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(1, "Token");
+                                throw new WrongWireTypeException(1, "Token");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier677 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(2, "UserId");
+                                throw new WrongWireTypeException(2, "UserId");
                             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier678 = reader.ReadBool();
                             } else {
-                                throw new identifier1064.identifier1065(3, "ShowBranding");
+                                throw new WrongWireTypeException(3, "ShowBranding");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier679 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                                throw new WrongWireTypeException(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier680 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(5, "PartnerId");
+                                throw new WrongWireTypeException(5, "PartnerId");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // A new identifier139 is created for each occurrence of tag 6, so
                                 // a repeated field 6 replaces the earlier value rather than
                                 // merging with it.
                                 this.identifier681 = reader.ReadMessage(new identifier117.identifier139());
                             } else {
-                                throw new identifier1064.identifier1065(6, "PlayerInsightState");
+                                throw new WrongWireTypeException(6, "PlayerInsightState");
                             }
                             break;
                         default:
@@ -79,26 +80,26 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if (identifier676 != null) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier676);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier676);
                 }
                 if (identifier677 != null) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier677);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier677);
                 }
                 // A false value adds nothing to the size, which keeps this in step with the rule
                 // that false is never written.
                 if (identifier678) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier678);
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier678);
                 }
                 if (identifier679 != null) {
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier679);
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier679);
                 }
                 if (identifier680 != null) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier680);
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier680);
                 }
                 if (identifier681 != null) {
                     // The same sizeCacheId is passed down, so the nested message caches its size
                     // under the same pass as this one.
-                    size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(identifier681, sizeCacheId);
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(identifier681, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -171,12 +172,12 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier683 : identifier1045 {
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+        public class identifier683 : IMessage {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType)) {
                     // Every field is skipped, but the loop still consumes the whole input.
                     reader.Skip(tag, wireType);
@@ -200,7 +201,7 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier684 : identifier1045 {
+        public class identifier684 : IMessage {
             private byte[] publicKey;
             public byte[] identifier685 {
                 get {
@@ -219,15 +220,15 @@ namespace PlayerIOClient.Internal {
                     nonce = value;
                 }
             }
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 // Only null is skipped here. An empty array is still written as a zero-length
                 // field and reads back as an empty array rather than null.
                 if (identifier685 != null) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteBytes(identifier685);
                 }
                 if (identifier686 != null) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier686);
                 }
             }
@@ -235,23 +236,23 @@ namespace PlayerIOClient.Internal {
             /// Tags 1 and 2 must be LengthDelimited or this throws. Other tags are skipped, and a
             /// field missing from the input keeps its previous value.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType)) {
                     switch (tag) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier685 = reader.ReadBytes();
                             } else {
-                                throw new identifier1064.identifier1065(1, "PublicKey");
+                                throw new WrongWireTypeException(1, "PublicKey");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier686 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(2, "Nonce");
+                                throw new WrongWireTypeException(2, "Nonce");
                             }
                             break;
                         default:
@@ -272,10 +273,10 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if (identifier685 != null) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetBytesSize(identifier685);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetBytesSize(identifier685);
                 }
                 if (identifier686 != null) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier686);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier686);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -328,7 +329,7 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier688 : identifier1045 {
+        public class identifier688 : IMessage {
             private string clusterAccessKey;
             public string identifier689 {
                 get {
@@ -460,15 +461,15 @@ namespace PlayerIOClient.Internal {
             /// drift apart, the computed length no longer matches the bytes written, so change both
             /// together.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier689 != null) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier689);
                 }
                 // False is never written, so on the reading side a false value and an absent field
                 // look the same, and both yield false.
                 if (identifier690) {
-                    writer.WriteTag(2, identifier1049.Varint);
+                    writer.WriteTag(2, WireType.Varint);
                     writer.WriteBool(identifier690);
                 }
                 // A null list and an empty list both write nothing, so an empty list comes back as
@@ -476,78 +477,78 @@ namespace PlayerIOClient.Internal {
                 // unpacked form that Deserialize expects.
                 if (identifier691 != null && identifier691.Count > 0) {
                     foreach (int element in identifier691) {
-                        writer.WriteTag(3, identifier1049.Varint);
+                        writer.WriteTag(3, WireType.Varint);
                         writer.WriteInt32(element);
                     }
                 }
                 if (identifier692 != null) {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
+                    writer.WriteTag(4, WireType.LengthDelimited);
                     writer.WriteString(identifier692);
                 }
                 if (identifier693 != null) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     writer.WriteString(identifier693);
                 }
                 if (identifier694 != null) {
                     // Field numbers jump from 5 to 10. Tags 6 to 9 have no case in Deserialize and
                     // fall through to Skip.
-                    writer.WriteTag(10, identifier1049.LengthDelimited);
+                    writer.WriteTag(10, WireType.LengthDelimited);
                     writer.WriteString(identifier694);
                 }
                 if (identifier695 != null) {
-                    writer.WriteTag(11, identifier1049.LengthDelimited);
+                    writer.WriteTag(11, WireType.LengthDelimited);
                     writer.WriteString(identifier695);
                 }
                 if (identifier696 != null) {
-                    writer.WriteTag(12, identifier1049.LengthDelimited);
+                    writer.WriteTag(12, WireType.LengthDelimited);
                     writer.WriteString(identifier696);
                 }
                 // Zero is never written, so a reader cannot tell 0 from an absent field. Both
                 // leave the property at 0.
                 if (identifier697 != 0) {
-                    writer.WriteTag(13, identifier1049.Varint);
+                    writer.WriteTag(13, WireType.Varint);
                     writer.WriteUInt32(identifier697);
                 }
                 if (identifier698 != 0) {
-                    writer.WriteTag(14, identifier1049.Varint);
+                    writer.WriteTag(14, WireType.Varint);
                     writer.WriteUInt32(identifier698);
                 }
                 if (identifier699 != 0) {
-                    writer.WriteTag(15, identifier1049.Varint);
+                    writer.WriteTag(15, WireType.Varint);
                     writer.WriteUInt32(identifier699);
                 }
                 if (identifier700 != 0) {
-                    writer.WriteTag(16, identifier1049.Varint);
+                    writer.WriteTag(16, WireType.Varint);
                     writer.WriteUInt32(identifier700);
                 }
                 if (identifier701 != 0) {
-                    writer.WriteTag(17, identifier1049.Varint);
+                    writer.WriteTag(17, WireType.Varint);
                     writer.WriteUInt32(identifier701);
                 }
                 if (identifier702 != 0) {
-                    writer.WriteTag(18, identifier1049.Varint);
+                    writer.WriteTag(18, WireType.Varint);
                     writer.WriteUInt32(identifier702);
                 }
             }
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 // Deserialize never resets fields first. A field missing from the input keeps the
                 // value the instance already had, and only tags that are present overwrite.
                 while (reader.ReadHeader(out tag, out wireType)) {
                     switch (tag) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier689 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(1, "ClusterAccessKey");
+                                throw new WrongWireTypeException(1, "ClusterAccessKey");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier690 = reader.ReadBool();
                             } else {
-                                throw new identifier1064.identifier1065(2, "IsDevelopmentServer");
+                                throw new WrongWireTypeException(2, "IsDevelopmentServer");
                             }
                             break;
                         case 3:
@@ -555,90 +556,90 @@ namespace PlayerIOClient.Internal {
                             // Varint entry with tag 3. A packed list sent as LengthDelimited
                             // throws. Ports are appended to whatever list the instance already
                             // holds, so deserializing into a reused instance accumulates values.
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 if (this.identifier691 == null) {
                                     this.identifier691 = new List<int>();
                                 }
                                 this.identifier691.Add(reader.ReadInt32());
                             } else {
-                                throw new identifier1064.identifier1065(3, "Ports");
+                                throw new WrongWireTypeException(3, "Ports");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier692 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(4, "MachineName");
+                                throw new WrongWireTypeException(4, "MachineName");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier693 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(5, "Version");
+                                throw new WrongWireTypeException(5, "Version");
                             }
                             break;
                         case 10:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier694 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(10, "MachineId");
+                                throw new WrongWireTypeException(10, "MachineId");
                             }
                             break;
                         case 11:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier695 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(11, "os");
+                                throw new WrongWireTypeException(11, "os");
                             }
                             break;
                         case 12:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 this.identifier696 = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(12, "cpu");
+                                throw new WrongWireTypeException(12, "cpu");
                             }
                             break;
                         case 13:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier697 = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(13, "cpuCores");
+                                throw new WrongWireTypeException(13, "cpuCores");
                             }
                             break;
                         case 14:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier698 = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(14, "cpuLogicalCores");
+                                throw new WrongWireTypeException(14, "cpuLogicalCores");
                             }
                             break;
                         case 15:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier699 = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(15, "cpuAddressWidth");
+                                throw new WrongWireTypeException(15, "cpuAddressWidth");
                             }
                             break;
                         case 16:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier700 = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(16, "cpuMaxClockSpeed");
+                                throw new WrongWireTypeException(16, "cpuMaxClockSpeed");
                             }
                             break;
                         case 17:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier701 = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(17, "ramMegabytes");
+                                throw new WrongWireTypeException(17, "ramMegabytes");
                             }
                             break;
                         case 18:
-                            if (wireType == identifier1049.Varint) {
+                            if (wireType == WireType.Varint) {
                                 this.identifier702 = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(18, "ramSpeed");
+                                throw new WrongWireTypeException(18, "ramSpeed");
                             }
                             break;
                         default:
@@ -658,10 +659,10 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if (identifier689 != null) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier689);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier689);
                 }
                 if (identifier690) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(identifier690);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(identifier690);
                 }
                 if (identifier691 != null && identifier691.Count > 0) {
                     foreach (int element in identifier691) {
@@ -670,43 +671,43 @@ namespace PlayerIOClient.Internal {
                         // byte, and 8080 needs 13 bits, which take two bytes. That makes 3 bytes
                         // per port, so three such ports come to 9. A negative int32 takes ten
                         // varint bytes.
-                        size += identifier1070.GetTagSize(3) + identifier1070.GetInt32Size(element);
+                        size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt32Size(element);
                     }
                 }
                 if (identifier692 != null) {
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier692);
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier692);
                 }
                 if (identifier693 != null) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier693);
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier693);
                 }
                 if (identifier694 != null) {
-                    size += identifier1070.GetTagSize(10) + identifier1070.GetStringSize(identifier694);
+                    size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(identifier694);
                 }
                 if (identifier695 != null) {
-                    size += identifier1070.GetTagSize(11) + identifier1070.GetStringSize(identifier695);
+                    size += MessageSizer.GetTagSize(11) + MessageSizer.GetStringSize(identifier695);
                 }
                 if (identifier696 != null) {
-                    size += identifier1070.GetTagSize(12) + identifier1070.GetStringSize(identifier696);
+                    size += MessageSizer.GetTagSize(12) + MessageSizer.GetStringSize(identifier696);
                 }
                 if (identifier697 != 0) {
-                    size += identifier1070.GetTagSize(13) + identifier1070.GetUInt32Size(identifier697);
+                    size += MessageSizer.GetTagSize(13) + MessageSizer.GetUInt32Size(identifier697);
                 }
                 if (identifier698 != 0) {
-                    size += identifier1070.GetTagSize(14) + identifier1070.GetUInt32Size(identifier698);
+                    size += MessageSizer.GetTagSize(14) + MessageSizer.GetUInt32Size(identifier698);
                 }
                 if (identifier699 != 0) {
-                    size += identifier1070.GetTagSize(15) + identifier1070.GetUInt32Size(identifier699);
+                    size += MessageSizer.GetTagSize(15) + MessageSizer.GetUInt32Size(identifier699);
                 }
                 if (identifier700 != 0) {
                     // Field numbers 16 and above take a two-byte tag, because 16 << 3 = 128 no
                     // longer fits in one 7-bit varint byte. Fields 1 to 15 take one byte.
-                    size += identifier1070.GetTagSize(16) + identifier1070.GetUInt32Size(identifier700);
+                    size += MessageSizer.GetTagSize(16) + MessageSizer.GetUInt32Size(identifier700);
                 }
                 if (identifier701 != 0) {
-                    size += identifier1070.GetTagSize(17) + identifier1070.GetUInt32Size(identifier701);
+                    size += MessageSizer.GetTagSize(17) + MessageSizer.GetUInt32Size(identifier701);
                 }
                 if (identifier702 != 0) {
-                    size += identifier1070.GetTagSize(18) + identifier1070.GetUInt32Size(identifier702);
+                    size += MessageSizer.GetTagSize(18) + MessageSizer.GetUInt32Size(identifier702);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -715,7 +716,7 @@ namespace PlayerIOClient.Internal {
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public partial class identifier703 : identifier1045 {
+        public partial class identifier703 : IMessage {
             /// <summary>
             /// Null strings, null byte arrays, zero counters and a false flag are never written.
             /// Repeated fields write one tag per non-null element. Field numbers run from 1 to 17,
@@ -876,33 +877,33 @@ namespace PlayerIOClient.Internal {
                     field17 = value;
                 }
             }
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 if (identifier704 != null) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier704);
                 }
                 if (identifier705 != null) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier705);
                 }
                 if (identifier706 != 0) {
-                    writer.WriteTag(3, identifier1049.Varint);
+                    writer.WriteTag(3, WireType.Varint);
                     writer.WriteUInt32(identifier706);
                 }
                 if (identifier707 != 0) {
-                    writer.WriteTag(4, identifier1049.Varint);
+                    writer.WriteTag(4, WireType.Varint);
                     writer.WriteUInt32(identifier707);
                 }
                 if (identifier708 != 0) {
-                    writer.WriteTag(5, identifier1049.Varint);
+                    writer.WriteTag(5, WireType.Varint);
                     writer.WriteUInt32(identifier708);
                 }
                 if (identifier709) {
-                    writer.WriteTag(6, identifier1049.Varint);
+                    writer.WriteTag(6, WireType.Varint);
                     writer.WriteBool(identifier709);
                 }
                 if (identifier710 != null) {
-                    writer.WriteTag(7, identifier1049.LengthDelimited);
+                    writer.WriteTag(7, WireType.LengthDelimited);
                     writer.WriteBytes(identifier710);
                 }
                 if (identifier711 != null && identifier711.Count > 0) {
@@ -911,25 +912,25 @@ namespace PlayerIOClient.Internal {
                         // and a reader gets the list without them. Each nested message shares this
                         // pass's sizeCacheId.
                         if (element != null) {
-                            writer.WriteTag(8, identifier1049.LengthDelimited);
+                            writer.WriteTag(8, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
                 if (identifier712 != null) {
-                    writer.WriteTag(9, identifier1049.LengthDelimited);
+                    writer.WriteTag(9, WireType.LengthDelimited);
                     writer.WriteString(identifier712);
                 }
                 if (identifier713 != null) {
-                    writer.WriteTag(10, identifier1049.LengthDelimited);
+                    writer.WriteTag(10, WireType.LengthDelimited);
                     writer.WriteString(identifier713);
                 }
                 if (identifier714 != null) {
-                    writer.WriteTag(11, identifier1049.LengthDelimited);
+                    writer.WriteTag(11, WireType.LengthDelimited);
                     writer.WriteString(identifier714);
                 }
                 if (identifier715 != null) {
-                    writer.WriteTag(12, identifier1049.LengthDelimited);
+                    writer.WriteTag(12, WireType.LengthDelimited);
                     writer.WriteString(identifier715);
                 }
                 if (identifier716 != null && identifier716.Count > 0) {
@@ -937,25 +938,25 @@ namespace PlayerIOClient.Internal {
                         // Null strings are skipped, while empty strings are written. A round trip
                         // therefore drops nulls from the list and shortens it.
                         if (element != null) {
-                            writer.WriteTag(13, identifier1049.LengthDelimited);
+                            writer.WriteTag(13, WireType.LengthDelimited);
                             writer.WriteString(element);
                         }
                     }
                 }
                 if (identifier717 != 0) {
-                    writer.WriteTag(14, identifier1049.Varint);
+                    writer.WriteTag(14, WireType.Varint);
                     writer.WriteUInt32(identifier717);
                 }
                 if (identifier718 != null) {
-                    writer.WriteTag(15, identifier1049.LengthDelimited);
+                    writer.WriteTag(15, WireType.LengthDelimited);
                     writer.WriteString(identifier718);
                 }
                 if (identifier719 != null) {
-                    writer.WriteTag(16, identifier1049.LengthDelimited);
+                    writer.WriteTag(16, WireType.LengthDelimited);
                     writer.WriteString(identifier719);
                 }
                 if (identifier720 != null) {
-                    writer.WriteTag(17, identifier1049.LengthDelimited);
+                    writer.WriteTag(17, WireType.LengthDelimited);
                     writer.WriteString(identifier720);
                 }
             }

@@ -1,23 +1,23 @@
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier117 {
         
-        public partial class identifier703 : PlayerIOClient.Internal.identifier1045 {
+        public partial class identifier703 : PlayerIOClient.Internal.IMessage {
             
             /// <summary>
             /// Deserializes a message.
             /// </summary>
             /// <param name="reader">The reader to deserialize from.</param>
-            public void Deserialize(PlayerIOClient.Internal.identifier1069 reader) {
+            public void Deserialize(PlayerIOClient.Internal.MessageReader reader) {
                 int num;
-                PlayerIOClient.Internal.identifier1049 wire;
+                Google.Protobuf.WireFormat.WireType wire;
                 // Reads tag after tag until ReadHeader reports no more. A known field number must
                 // arrive with its expected wire type, or the field number and name are raised in
-                // identifier1065. A scalar field seen twice keeps the last value read, and
+                // WrongWireTypeException. A scalar field seen twice keeps the last value read, and
                 // repeated fields append one element per occurrence.
                 while (reader.ReadHeader(out num, out wire)) {
                     switch (num) {
                         case 1:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier704 = reader.ReadString();
                                 // continue resumes the while loop directly. The break in the
                                 // default case leaves only the switch, so both paths go on to the
@@ -25,58 +25,58 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(1), "InstanceId");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(1, "InstanceId");
                             }
                         case 2:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier705 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(2), "JoinedClusterName");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(2, "JoinedClusterName");
                             }
                         case 3:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier706 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(3), "MaxPlayersPerRoom");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(3, "MaxPlayersPerRoom");
                             }
                         case 4:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier707 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(4), "MaxCPUWatchTime");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(4, "MaxCPUWatchTime");
                             }
                         case 5:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier708 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(5), "MaxRoomMB");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(5, "MaxRoomMB");
                             }
                         case 6:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier709 = reader.ReadBool();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(6), "CodescanGameCode");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(6, "CodescanGameCode");
                             }
                         case 7:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier710 = reader.ReadBytes();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(7), "EncryptionKey");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(7, "EncryptionKey");
                             }
                         case 8:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 if ((this.identifier711 == null)) {
                                     // The list is created on its first element only, so a reply
                                     // without field 8 leaves it null rather than empty. Existing
@@ -90,42 +90,42 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(8), "ValidEndpoints");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(8, "ValidEndpoints");
                             }
                         case 9:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier712 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(9), "DevelopmentServerRequiredVersion");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(9, "DevelopmentServerRequiredVersion");
                             }
                         case 10:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier713 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(10), "DevelopmentServerLatestVersion");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(10, "DevelopmentServerLatestVersion");
                             }
                         case 11:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier714 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(11), "DevelopmentServerDownloadUrl");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(11, "DevelopmentServerDownloadUrl");
                             }
                         case 12:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier715 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(12), "DevelopmentServerReleaseNotes");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(12, "DevelopmentServerReleaseNotes");
                             }
                         case 13:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 if ((this.identifier716 == null)) {
                                     this.identifier716 = new System.Collections.Generic.List<string>();
                                 }
@@ -133,39 +133,39 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(13), "APIEndpoints");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(13, "APIEndpoints");
                             }
                         case 14:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier717 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(14), "MaxRoomCloseAPIRequests");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(14, "MaxRoomCloseAPIRequests");
                             }
                         case 15:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier718 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(15), "ApiServerName");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(15, "ApiServerName");
                             }
                         case 16:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier719 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(16), "ApiServerVersion");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(16, "ApiServerVersion");
                             }
                         case 17:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier720 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(17), "ActivityLog");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(17, "ActivityLog");
                             }
                         default:
                             // Unknown field numbers are skipped rather than rejected, so a sender
@@ -185,30 +185,30 @@ namespace PlayerIOClient.Internal {
                 }
                 int sizeAcc = 0;
                 if ((this.identifier704 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(1) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier704)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(1) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier704)));
                 }
                 if ((this.identifier705 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(2) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier705)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(2) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier705)));
                 }
                 if ((this.identifier706 != 0)) {
                     // Under the protocol buffers varint encoding, a value of 300 needs two bytes
                     // and the tag for field 3 one byte, adding 3 in all. Tags for fields 16 and 17
                     // further down take two bytes each.
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(3) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier706)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(3) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier706)));
                 }
                 if ((this.identifier707 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(4) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier707)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(4) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier707)));
                 }
                 if ((this.identifier708 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(5) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier708)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(5) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier708)));
                 }
                 // Only true is counted. A false flag is left off the wire and reads back as the
                 // default.
                 if ((this.identifier709 == true)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(6) + PlayerIOClient.Internal.identifier1070.GetBoolSize(this.identifier709)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(6) + PlayerIOClient.Internal.MessageSizer.GetBoolSize(this.identifier709)));
                 }
                 if ((this.identifier710 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(7) + PlayerIOClient.Internal.identifier1070.GetBytesSize(this.identifier710)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(7) + PlayerIOClient.Internal.MessageSizer.GetBytesSize(this.identifier710)));
                 }
                 // Absent and empty lists add nothing, and null entries are skipped. Together with
                 // the null, zero and false checks above, only values that would actually appear on
@@ -220,42 +220,42 @@ namespace PlayerIOClient.Internal {
                         if ((k != null)) {
                             // Nested messages are sized with the same key, so their cached totals
                             // belong to this same pass.
-                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(8) + PlayerIOClient.Internal.identifier1070.GetMessageSize(k, sizeCacheId)));
+                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(8) + PlayerIOClient.Internal.MessageSizer.GetMessageSize(k, sizeCacheId)));
                         }
                     }
                 }
                 if ((this.identifier712 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(9) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier712)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(9) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier712)));
                 }
                 if ((this.identifier713 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(10) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier713)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(10) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier713)));
                 }
                 if ((this.identifier714 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(11) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier714)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(11) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier714)));
                 }
                 if ((this.identifier715 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(12) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier715)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(12) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier715)));
                 }
                 if (((this.identifier716 != null) 
                             && (0 < this.identifier716.Count))) {
                     for (int i = 0; (i < this.identifier716.Count); i = (i + 1)) {
                         string j = this.identifier716[i];
                         if ((j != null)) {
-                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(13) + PlayerIOClient.Internal.identifier1070.GetStringSize(j)));
+                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(13) + PlayerIOClient.Internal.MessageSizer.GetStringSize(j)));
                         }
                     }
                 }
                 if ((this.identifier717 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(14) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier717)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(14) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier717)));
                 }
                 if ((this.identifier718 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(15) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier718)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(15) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier718)));
                 }
                 if ((this.identifier719 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(16) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier719)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(16) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier719)));
                 }
                 if ((this.identifier720 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(17) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier720)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(17) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier720)));
                 }
                 // The total is stored against the key so a later call in the same pass, such as a
                 // parent message sizing this one, skips the recount.
@@ -389,7 +389,7 @@ namespace PlayerIOClient.Internal {
         /// and empty lists are not written. A reader therefore cannot tell a zero or empty value
         /// from one that was never set, and both read back as the default.
         /// </summary>
-        public class identifier722 : PlayerIOClient.Internal.identifier1045 {
+        public class identifier722 : PlayerIOClient.Internal.IMessage {
             
             private object cachedSizeId;
             
@@ -586,40 +586,40 @@ namespace PlayerIOClient.Internal {
             /// Serializes the message
             /// </summary>
             /// <param name="writer">The writer to serialize to.</param>
-            public void Serialize(PlayerIOClient.Internal.identifier1071 writer, object sizeCacheId) {
+            public void Serialize(PlayerIOClient.Internal.MessageWriter writer, object sizeCacheId) {
                 // Field numbers start at 2 and skip 10. They must stay identical in Serialize,
                 // Deserialize and CalculateSize. The wire type written for each field must be the
                 // one Deserialize expects, or the reader throws.
                 if ((this.identifier723 != null)) {
-                    writer.WriteTag(2, PlayerIOClient.Internal.identifier1049.LengthDelimited);
+                    writer.WriteTag(2, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                     writer.WriteString(this.identifier723);
                 }
                 if ((this.identifier724 != 0)) {
-                    writer.WriteTag(3, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(3, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier724);
                 }
                 if ((this.identifier725 != 0)) {
-                    writer.WriteTag(4, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(4, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier725);
                 }
                 if ((this.identifier726 != 0)) {
-                    writer.WriteTag(5, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(5, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier726);
                 }
                 if ((this.identifier727 != 0)) {
-                    writer.WriteTag(6, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(6, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier727);
                 }
                 if ((this.identifier728 != 0)) {
-                    writer.WriteTag(7, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(7, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier728);
                 }
                 if ((this.identifier729 != 0)) {
-                    writer.WriteTag(8, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(8, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier729);
                 }
                 if ((this.identifier730 != 0)) {
-                    writer.WriteTag(9, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(9, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier730);
                 }
                 // Null rooms are skipped, so the receiver can see fewer entries than Count here.
@@ -630,7 +630,7 @@ namespace PlayerIOClient.Internal {
                     for (int i = 0; (i < this.identifier731.Count); i = (i + 1)) {
                         identifier740 k = this.identifier731[i];
                         if ((k != null)) {
-                            writer.WriteTag(11, PlayerIOClient.Internal.identifier1049.LengthDelimited);
+                            writer.WriteTag(11, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(k, sizeCacheId);
                         }
                     }
@@ -640,39 +640,39 @@ namespace PlayerIOClient.Internal {
                     for (int i = 0; (i < this.identifier732.Count); i = (i + 1)) {
                         identifier746 j = this.identifier732[i];
                         if ((j != null)) {
-                            writer.WriteTag(12, PlayerIOClient.Internal.identifier1049.LengthDelimited);
+                            writer.WriteTag(12, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(j, sizeCacheId);
                         }
                     }
                 }
                 if ((this.identifier733 != 0)) {
-                    writer.WriteTag(13, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(13, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteUInt32(this.identifier733);
                 }
                 if ((this.identifier734 != 0)) {
-                    writer.WriteTag(14, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(14, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteUInt32(this.identifier734);
                 }
                 if ((this.identifier735 != 0)) {
-                    writer.WriteTag(15, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(15, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteUInt32(this.identifier735);
                 }
                 if ((this.identifier736 != 0)) {
-                    writer.WriteTag(16, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(16, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteUInt32(this.identifier736);
                 }
                 if ((this.identifier737 != 0)) {
-                    writer.WriteTag(17, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(17, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteUInt32(this.identifier737);
                 }
                 if ((this.identifier738 != 0)) {
-                    writer.WriteTag(18, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(18, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteUInt32(this.identifier738);
                 }
                 // The 64-bit value goes through the Int64 writer, and CalculateSize counts it with
                 // GetInt64Size. Both must change together.
                 if ((this.identifier739 != 0)) {
-                    writer.WriteTag(19, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(19, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt64(this.identifier739);
                 }
             }
@@ -681,79 +681,79 @@ namespace PlayerIOClient.Internal {
             /// Deserializes a message.
             /// </summary>
             /// <param name="reader">The reader to deserialize from.</param>
-            public void Deserialize(PlayerIOClient.Internal.identifier1069 reader) {
+            public void Deserialize(PlayerIOClient.Internal.MessageReader reader) {
                 int num;
-                PlayerIOClient.Internal.identifier1049 wire;
+                Google.Protobuf.WireFormat.WireType wire;
                 // Unknown field numbers, including 10, fall to the default case and are skipped. A
                 // known number with the wrong wire type throws instead.
                 while (reader.ReadHeader(out num, out wire)) {
                     switch (num) {
                         case 2:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier723 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(2), "ServerId");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(2, "ServerId");
                             }
                         case 3:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier724 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(3), "AppDomains");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(3, "AppDomains");
                             }
                         case 4:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier725 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(4), "ServerTypes");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(4, "ServerTypes");
                             }
                         case 5:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier726 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(5), "MachineCPU");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(5, "MachineCPU");
                             }
                         case 6:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier727 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(6), "ProcessCPU");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(6, "ProcessCPU");
                             }
                         case 7:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier728 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(7), "MemoryUsage");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(7, "MemoryUsage");
                             }
                         case 8:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier729 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(8), "AvaliableMemory");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(8, "AvaliableMemory");
                             }
                         case 9:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier730 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(9), "FreeMemory");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(9, "FreeMemory");
                             }
                         case 11:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 // The list is created on the first room. Repeated fields append,
                                 // so reading into an instance that already holds rooms keeps the
                                 // old ones as well.
@@ -764,10 +764,10 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(11), "RunningRooms");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(11, "RunningRooms");
                             }
                         case 12:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 if ((this.identifier732 == null)) {
                                     this.identifier732 = new System.Collections.Generic.List<identifier746>();
                                 }
@@ -775,63 +775,63 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(12), "UsedResources");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(12, "UsedResources");
                             }
                         case 13:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier733 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(13), "APIRequests");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(13, "APIRequests");
                             }
                         case 14:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier734 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(14), "APIRequestsError");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(14, "APIRequestsError");
                             }
                         case 15:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier735 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(15), "APIRequestsFailed");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(15, "APIRequestsFailed");
                             }
                         case 16:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier736 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(16), "APIRequestsExecuting");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(16, "APIRequestsExecuting");
                             }
                         case 17:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier737 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(17), "APIRequestsQueued");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(17, "APIRequestsQueued");
                             }
                         case 18:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier738 = reader.ReadUInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(18), "APIRequestsTime");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(18, "APIRequestsTime");
                             }
                         case 19:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier739 = reader.ReadInt64();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(19), "ServerUnixTimeUtc");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(19, "ServerUnixTimeUtc");
                             }
                         default:
                             reader.Skip(num, wire);
@@ -854,28 +854,28 @@ namespace PlayerIOClient.Internal {
                 // that the other does not count, the computed length and the bytes written
                 // disagree.
                 if ((this.identifier723 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(2) + PlayerIOClient.Internal.identifier1070.GetStringSize(this.identifier723)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(2) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier723)));
                 }
                 if ((this.identifier724 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(3) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier724)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(3) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier724)));
                 }
                 if ((this.identifier725 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(4) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier725)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(4) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier725)));
                 }
                 if ((this.identifier726 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(5) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier726)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(5) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier726)));
                 }
                 if ((this.identifier727 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(6) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier727)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(6) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier727)));
                 }
                 if ((this.identifier728 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(7) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier728)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(7) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier728)));
                 }
                 if ((this.identifier729 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(8) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier729)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(8) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier729)));
                 }
                 if ((this.identifier730 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(9) + PlayerIOClient.Internal.identifier1070.GetInt32Size(this.identifier730)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(9) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier730)));
                 }
                 if (((this.identifier731 != null) 
                             && (0 < this.identifier731.Count))) {
@@ -884,7 +884,7 @@ namespace PlayerIOClient.Internal {
                         if ((k != null)) {
                             // Nested rooms and resources are sized under the same key, so a room
                             // already sized in this pass is not recounted.
-                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(11) + PlayerIOClient.Internal.identifier1070.GetMessageSize(k, sizeCacheId)));
+                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(11) + PlayerIOClient.Internal.MessageSizer.GetMessageSize(k, sizeCacheId)));
                         }
                     }
                 }
@@ -893,30 +893,30 @@ namespace PlayerIOClient.Internal {
                     for (int i = 0; (i < this.identifier732.Count); i = (i + 1)) {
                         identifier746 j = this.identifier732[i];
                         if ((j != null)) {
-                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(12) + PlayerIOClient.Internal.identifier1070.GetMessageSize(j, sizeCacheId)));
+                            sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(12) + PlayerIOClient.Internal.MessageSizer.GetMessageSize(j, sizeCacheId)));
                         }
                     }
                 }
                 if ((this.identifier733 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(13) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier733)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(13) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier733)));
                 }
                 if ((this.identifier734 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(14) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier734)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(14) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier734)));
                 }
                 if ((this.identifier735 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(15) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier735)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(15) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier735)));
                 }
                 if ((this.identifier736 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(16) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier736)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(16) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier736)));
                 }
                 if ((this.identifier737 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(17) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier737)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(17) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier737)));
                 }
                 if ((this.identifier738 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(18) + PlayerIOClient.Internal.identifier1070.GetUInt32Size(this.identifier738)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(18) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier738)));
                 }
                 if ((this.identifier739 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.identifier1070.GetTagSize(19) + PlayerIOClient.Internal.identifier1070.GetInt64Size(this.identifier739)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(19) + PlayerIOClient.Internal.MessageSizer.GetInt64Size(this.identifier739)));
                 }
                 // Stored only after every field has been summed. A later call with this key
                 // returns it directly.
@@ -926,7 +926,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public partial class identifier740 : PlayerIOClient.Internal.identifier1045 {
+        public partial class identifier740 : PlayerIOClient.Internal.IMessage {
             
             private object cachedSizeId;
             
@@ -991,16 +991,16 @@ namespace PlayerIOClient.Internal {
             /// Serializes the message
             /// </summary>
             /// <param name="writer">The writer to serialize to.</param>
-            public void Serialize(PlayerIOClient.Internal.identifier1071 writer, object sizeCacheId) {
+            public void Serialize(PlayerIOClient.Internal.MessageWriter writer, object sizeCacheId) {
                 // Field numbers 1 to 5 are written with the wire types Deserialize expects. Absent
                 // values are left out, and so are null list entries in the message and string
                 // lists.
                 if ((this.identifier741 != null)) {
-                    writer.WriteTag(1, PlayerIOClient.Internal.identifier1049.LengthDelimited);
+                    writer.WriteTag(1, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                     writer.WriteString(this.identifier741);
                 }
                 if ((this.identifier742 != 0)) {
-                    writer.WriteTag(2, PlayerIOClient.Internal.identifier1049.Varint);
+                    writer.WriteTag(2, Google.Protobuf.WireFormat.WireType.Varint);
                     writer.WriteInt32(this.identifier742);
                 }
                 if (((this.identifier743 != null) 
@@ -1008,7 +1008,7 @@ namespace PlayerIOClient.Internal {
                     for (int i = 0; (i < this.identifier743.Count); i = (i + 1)) {
                         identifier129 j = this.identifier743[i];
                         if ((j != null)) {
-                            writer.WriteTag(3, PlayerIOClient.Internal.identifier1049.LengthDelimited);
+                            writer.WriteTag(3, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(j, sizeCacheId);
                         }
                     }
@@ -1023,7 +1023,7 @@ namespace PlayerIOClient.Internal {
                         // uint elements cannot be null, so every element is written, including 0.
                         // This differs from the scalar fields, where a zero value is left off the
                         // wire.
-                        writer.WriteTag(4, PlayerIOClient.Internal.identifier1049.Varint);
+                        writer.WriteTag(4, Google.Protobuf.WireFormat.WireType.Varint);
                         writer.WriteUInt32(k);
                     }
                 }
@@ -1035,7 +1035,7 @@ namespace PlayerIOClient.Internal {
                         // positions on the receiving side, nor line up with the ids in
                         // identifier744.
                         if ((l != null)) {
-                            writer.WriteTag(5, PlayerIOClient.Internal.identifier1049.LengthDelimited);
+                            writer.WriteTag(5, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteString(l);
                         }
                     }
@@ -1046,31 +1046,31 @@ namespace PlayerIOClient.Internal {
             /// Deserializes a message.
             /// </summary>
             /// <param name="reader">The reader to deserialize from.</param>
-            public void Deserialize(PlayerIOClient.Internal.identifier1069 reader) {
+            public void Deserialize(PlayerIOClient.Internal.MessageReader reader) {
                 int num;
-                PlayerIOClient.Internal.identifier1049 wire;
+                Google.Protobuf.WireFormat.WireType wire;
                 // Same reading rules as the other messages. A wrong wire type throws, unknown
                 // fields are skipped, and repeated fields append to any list already present.
                 while (reader.ReadHeader(out num, out wire)) {
                     switch (num) {
                         case 1:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 this.identifier741 = reader.ReadString();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(1), "ExtendedRoomId");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(1, "ExtendedRoomId");
                             }
                         case 2:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 this.identifier742 = reader.ReadInt32();
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(2), "OnlineCount");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(2, "OnlineCount");
                             }
                         case 3:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 if ((this.identifier743 == null)) {
                                     this.identifier743 = new System.Collections.Generic.List<identifier129>();
                                 }
@@ -1078,13 +1078,13 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(3), "RoomData");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(3, "RoomData");
                             }
                         case 4:
                             // Only the unpacked form is accepted here. A packed block of ids for
                             // field 4 arrives as LengthDelimited and raises the wire-type error
                             // below.
-                            if ((wire == PlayerIOClient.Internal.identifier1049.Varint)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
                                 if ((this.identifier744 == null)) {
                                     this.identifier744 = new System.Collections.Generic.List<uint>();
                                 }
@@ -1092,10 +1092,10 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(4), "OnlineUserIds");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(4, "OnlineUserIds");
                             }
                         case 5:
-                            if ((wire == PlayerIOClient.Internal.identifier1049.LengthDelimited)) {
+                            if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 if ((this.identifier745 == null)) {
                                     this.identifier745 = new System.Collections.Generic.List<string>();
                                 }
@@ -1103,7 +1103,7 @@ namespace PlayerIOClient.Internal {
                                 continue;
                             }
                             else {
-                                throw new PlayerIOClient.Internal.identifier1064.identifier1065((int)(5), "OnlinePlayerTokens");
+                                throw new PlayerIOClient.Internal.WrongWireTypeException(5, "OnlinePlayerTokens");
                             }
                         default:
                             reader.Skip(num, wire);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
@@ -11,13 +12,13 @@ namespace PlayerIOClient.Internal
         /// the service sent back as TErr.
         /// </summary>
         public abstract TOut Call<TIn, TOut, TErr>(int method, TIn args)
-            where TIn : identifier1045 where TOut : identifier1045, new() where TErr : PlayerIOError;
+            where TIn : IMessage where TOut : IMessage, new() where TErr : PlayerIOError;
 
         /// <summary>
         /// The same call without blocking: onSuccess gets the reply, onError the error.
         /// </summary>
         public abstract void Call<TIn, TOut, TErr>(int method, TIn args, Callback<TOut> onSuccess, Callback<TErr> onError)
-            where TIn : identifier1045 where TOut : identifier1045, new() where TErr : PlayerIOError;
+            where TIn : IMessage where TOut : IMessage, new() where TErr : PlayerIOError;
 
         public static class identifier29
         {
@@ -33,37 +34,37 @@ namespace PlayerIOClient.Internal
         }
 
         // Key/value pair: 1 Key, 2 Value.
-        public class identifier129 : identifier1045
+        public class identifier129 : IMessage
         {
             private object cachedSizeId;
             private int cachedSize;
             public string identifier130 { get; set; }
             public string identifier131 { get; set; }
 
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier130 != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier130);
                 }
                 if (identifier131 != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier131);
                 }
             }
 
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int field;
-                identifier1049 type;
+                WireType type;
                 while (reader.ReadHeader(out field, out type))
                 {
                     if (field == 1 || field == 2)
                     {
-                        if (type != identifier1049.LengthDelimited)
-                            throw new identifier1064.identifier1065(field, field == 1 ? "Key" : "Value");
+                        if (type != WireType.LengthDelimited)
+                            throw new WrongWireTypeException(field, field == 1 ? "Key" : "Value");
                         if (field == 1) identifier130 = reader.ReadString(); else identifier131 = reader.ReadString();
                     }
                     else
@@ -77,9 +78,9 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 int size = 0;
                 if (identifier130 != null)
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier130);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier130);
                 if (identifier131 != null)
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier131);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier131);
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
                 return size;
@@ -88,43 +89,43 @@ namespace PlayerIOClient.Internal
 
         // Method-10 request: 1 GameId, 2 ConnectionId, 3 UserId, 4 Auth, 5 PartnerId,
         // 6* PlayerInsightSegments, 7 ClientAPI, 8* ClientInfo. Sent only, so unknown on reading.
-        public class identifier120 : EmptyMessage, identifier1045
+        public class identifier120 : EmptyMessage, IMessage
         {
             public string identifier121, identifier122, identifier123, identifier124, identifier125, identifier127;
             public List<string> identifier126;
             public List<identifier129> identifier128;
 
-            public new void Serialize(identifier1071 writer, object sizeCacheId)
+            public new void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 string[] texts = { identifier121, identifier122, identifier123, identifier124, identifier125 };
                 for (int i = 0; i < texts.Length; i++)
                 {
                     if (texts[i] != null)
                     {
-                        writer.WriteTag(i + 1, identifier1049.LengthDelimited);
+                        writer.WriteTag(i + 1, WireType.LengthDelimited);
                         writer.WriteString(texts[i]);
                     }
                 }
                 foreach (var segment in identifier126 ?? new List<string>())
                 {
-                    writer.WriteTag(6, identifier1049.LengthDelimited);
+                    writer.WriteTag(6, WireType.LengthDelimited);
                     writer.WriteString(segment);
                 }
                 if (identifier127 != null)
                 {
-                    writer.WriteTag(7, identifier1049.LengthDelimited);
+                    writer.WriteTag(7, WireType.LengthDelimited);
                     writer.WriteString(identifier127);
                 }
                 foreach (var info in identifier128 ?? new List<identifier129>())
                 {
-                    writer.WriteTag(8, identifier1049.LengthDelimited);
+                    writer.WriteTag(8, WireType.LengthDelimited);
                     writer.WriteMessage(info, sizeCacheId);
                 }
             }
 
             public new int CalculateSize(object sizeCacheId)
             {
-                var writer = new identifier1071();
+                var writer = new MessageWriter();
                 Serialize(writer, sizeCacheId);
                 return writer.ToArray().Length;
             }
@@ -146,29 +147,29 @@ namespace PlayerIOClient.Internal
         }
 
         // Play codes request: 1* PlayCodes. The reply's layout is unknown, so it reads as empty.
-        public class request_play_codes : EmptyMessage, identifier1045
+        public class request_play_codes : EmptyMessage, IMessage
         {
             public List<string> PlayCodes;
 
-            public new void Serialize(identifier1071 writer, object sizeCacheId)
+            public new void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 foreach (var code in PlayCodes ?? new List<string>())
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(code);
                 }
             }
 
-            public new void Deserialize(identifier1069 reader)
+            public new void Deserialize(MessageReader reader)
             {
                 int field;
-                identifier1049 type;
+                WireType type;
                 while (reader.ReadHeader(out field, out type))
                 {
                     if (field != 1)
                         reader.Skip(field, type);
-                    else if (type != identifier1049.LengthDelimited)
-                        throw new identifier1064.identifier1065(1, "PlayCodes");
+                    else if (type != WireType.LengthDelimited)
+                        throw new WrongWireTypeException(1, "PlayCodes");
                     else
                         (PlayCodes = PlayCodes ?? new List<string>()).Add(reader.ReadString());
                 }
@@ -176,7 +177,7 @@ namespace PlayerIOClient.Internal
 
             public new int CalculateSize(object sizeCacheId)
             {
-                var writer = new identifier1071();
+                var writer = new MessageWriter();
                 Serialize(writer, sizeCacheId);
                 return writer.ToArray().Length;
             }
@@ -194,17 +195,17 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 int size = 0;
                 if (identifier741 != null)
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier741);
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier741);
                 if (identifier742 != 0)
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetInt32Size(identifier742);
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(identifier742);
                 foreach (var data in identifier743 ?? new List<identifier129>())
                     if (data != null)
-                        size += identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(data, sizeCacheId);
+                        size += MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(data, sizeCacheId);
                 foreach (var id in identifier744 ?? new List<uint>())
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetUInt32Size(id);
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetUInt32Size(id);
                 foreach (var token in identifier745 ?? new List<string>())
                     if (token != null)
-                        size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(token);
+                        size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(token);
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
                 return size;

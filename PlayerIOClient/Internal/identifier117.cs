@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
@@ -216,7 +217,7 @@ namespace PlayerIOClient.Internal
         /// 12 fix the wire layout and must match the other side. The names in the exception
         /// messages map to those numbers.
         /// </summary>
-        public class identifier154 : identifier1045
+        public class identifier154 : IMessage
         {
             /// <summary>
             /// Holds the sizeCacheId object of the last count. While the same object is passed in,
@@ -329,31 +330,31 @@ namespace PlayerIOClient.Internal
             /// and lists, false flags and a zero identifier166 are not written, and a reader sees
             /// them as defaults. An empty string is not null, so it is written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier155 != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier155);
                 }
                 if (identifier156 != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier156);
                 }
                 if (identifier157)
                 {
-                    writer.WriteTag(3, identifier1049.Varint);
+                    writer.WriteTag(3, WireType.Varint);
                     writer.WriteBool(identifier157);
                 }
                 if (identifier158 != null)
                 {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
+                    writer.WriteTag(4, WireType.LengthDelimited);
                     writer.WriteString(identifier158);
                 }
                 if (identifier159 != null)
                 {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     // The same sizeCacheId is handed down, so nested messages are sized against
                     // the same cache key as this message.
                     writer.WriteMessage(identifier159, sizeCacheId);
@@ -366,14 +367,14 @@ namespace PlayerIOClient.Internal
                     {
                         if (dialog != null)
                         {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(dialog, sizeCacheId);
                         }
                     }
                 }
                 if (identifier161)
                 {
-                    writer.WriteTag(7, identifier1049.Varint);
+                    writer.WriteTag(7, WireType.Varint);
                     writer.WriteBool(identifier161);
                 }
                 if (identifier162 != null && identifier162.Count > 0)
@@ -382,19 +383,19 @@ namespace PlayerIOClient.Internal
                     {
                         if (playCode != null)
                         {
-                            writer.WriteTag(8, identifier1049.LengthDelimited);
+                            writer.WriteTag(8, WireType.LengthDelimited);
                             writer.WriteString(playCode);
                         }
                     }
                 }
                 if (identifier163 != null)
                 {
-                    writer.WriteTag(9, identifier1049.LengthDelimited);
+                    writer.WriteTag(9, WireType.LengthDelimited);
                     writer.WriteString(identifier163);
                 }
                 if (identifier164)
                 {
-                    writer.WriteTag(10, identifier1049.Varint);
+                    writer.WriteTag(10, WireType.Varint);
                     writer.WriteBool(identifier164);
                 }
                 if (identifier165 != null && identifier165.Count > 0)
@@ -403,7 +404,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (endPoint != null)
                         {
-                            writer.WriteTag(11, identifier1049.LengthDelimited);
+                            writer.WriteTag(11, WireType.LengthDelimited);
                             writer.WriteString(endPoint);
                         }
                     }
@@ -412,88 +413,88 @@ namespace PlayerIOClient.Internal
                 // as field 12 with varint type.
                 if (identifier166 != 0)
                 {
-                    writer.WriteTag(12, identifier1049.Varint);
+                    writer.WriteTag(12, WireType.Varint);
                     writer.WriteInt32(identifier166);
                 }
             }
 
             /// <summary>
             /// Reads until ReadHeader reports no more fields. A known field with the wrong wire
-            /// type throws identifier1065 with its number and name. Unknown numbers are skipped, so
+            /// type throws WrongWireTypeException with its number and name. Unknown numbers are skipped, so
             /// added fields do not break this reader. A scalar field seen twice keeps the last
             /// value.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier155 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "Token");
+                                    throw new WrongWireTypeException(1, "Token");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier156 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "UserId");
+                                    throw new WrongWireTypeException(2, "UserId");
                                 }
                                 break;
                             }
                         case 3:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
                                     identifier157 = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(3, "ShowBranding");
+                                    throw new WrongWireTypeException(3, "ShowBranding");
                                 }
                                 break;
                             }
                         case 4:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier158 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                                    throw new WrongWireTypeException(4, "GameFSRedirectMap");
                                 }
                                 break;
                             }
                         case 5:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier159 = reader.ReadMessage(new identifier139());
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(5, "PlayerInsightState");
+                                    throw new WrongWireTypeException(5, "PlayerInsightState");
                                 }
                                 break;
                             }
                         case 6:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     // The list is created on the first element and then appended
                                     // to. Deserializing into an object that already holds dialogs
@@ -506,25 +507,25 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(6, "StartDialogs");
+                                    throw new WrongWireTypeException(6, "StartDialogs");
                                 }
                                 break;
                             }
                         case 7:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
                                     identifier161 = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(7, "IsSocialNetworkUser");
+                                    throw new WrongWireTypeException(7, "IsSocialNetworkUser");
                                 }
                                 break;
                             }
                         case 8:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     if (identifier162 == null)
                                     {
@@ -534,37 +535,37 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(8, "NewPlayCodes");
+                                    throw new WrongWireTypeException(8, "NewPlayCodes");
                                 }
                                 break;
                             }
                         case 9:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier163 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(9, "NotificationClickPayload");
+                                    throw new WrongWireTypeException(9, "NotificationClickPayload");
                                 }
                                 break;
                             }
                         case 10:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
                                     identifier164 = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(10, "IsInstalledByYahoo");
+                                    throw new WrongWireTypeException(10, "IsInstalledByYahoo");
                                 }
                                 break;
                             }
                         case 11:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     if (identifier165 == null)
                                     {
@@ -574,19 +575,19 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(11, "ApiEndPoints");
+                                    throw new WrongWireTypeException(11, "ApiEndPoints");
                                 }
                                 break;
                             }
                         case 12:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
                                     identifier166 = reader.ReadInt32();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(12, "ApiSecurity");
+                                    throw new WrongWireTypeException(12, "ApiSecurity");
                                 }
                                 break;
                             }
@@ -616,23 +617,23 @@ namespace PlayerIOClient.Internal
                 var number = 0;
                 if (identifier155 != null)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier155));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier155));
                 }
                 if (identifier156 != null)
                 {
-                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier156));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier156));
                 }
                 if (identifier157)
                 {
-                    number += (identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier157));
+                    number += (MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier157));
                 }
                 if (identifier158 != null)
                 {
-                    number += (identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier158));
+                    number += (MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier158));
                 }
                 if (identifier159 != null)
                 {
-                    number += (identifier1070.GetTagSize(5) + identifier1070.GetMessageSize(identifier159, sizeCacheId));
+                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(identifier159, sizeCacheId));
                 }
                 if (identifier160 != null && identifier160.Count > 0)
                 {
@@ -640,13 +641,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (dialog != null)
                         {
-                            number += (identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(dialog, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(dialog, sizeCacheId));
                         }
                     }
                 }
                 if (identifier161)
                 {
-                    number += (identifier1070.GetTagSize(7) + identifier1070.GetBoolSize(identifier161));
+                    number += (MessageSizer.GetTagSize(7) + MessageSizer.GetBoolSize(identifier161));
                 }
                 // Every element pays its own tag: two play codes cost 2 × GetTagSize(8) plus both
                 // string sizes. A null element costs nothing, as in Serialize.
@@ -656,17 +657,17 @@ namespace PlayerIOClient.Internal
                     {
                         if (playCode != null)
                         {
-                            number += (identifier1070.GetTagSize(8) + identifier1070.GetStringSize(playCode));
+                            number += (MessageSizer.GetTagSize(8) + MessageSizer.GetStringSize(playCode));
                         }
                     }
                 }
                 if (identifier163 != null)
                 {
-                    number += (identifier1070.GetTagSize(9) + identifier1070.GetStringSize(identifier163));
+                    number += (MessageSizer.GetTagSize(9) + MessageSizer.GetStringSize(identifier163));
                 }
                 if (identifier164)
                 {
-                    number += (identifier1070.GetTagSize(10) + identifier1070.GetBoolSize(identifier164));
+                    number += (MessageSizer.GetTagSize(10) + MessageSizer.GetBoolSize(identifier164));
                 }
                 if (identifier165 != null && identifier165.Count > 0)
                 {
@@ -674,13 +675,13 @@ namespace PlayerIOClient.Internal
                     {
                         if (endPoint != null)
                         {
-                            number += (identifier1070.GetTagSize(11) + identifier1070.GetStringSize(endPoint));
+                            number += (MessageSizer.GetTagSize(11) + MessageSizer.GetStringSize(endPoint));
                         }
                     }
                 }
                 if (identifier166 != 0)
                 {
-                    number += (identifier1070.GetTagSize(12) + identifier1070.GetInt32Size(identifier166));
+                    number += (MessageSizer.GetTagSize(12) + MessageSizer.GetInt32Size(identifier166));
                 }
                 // The cache is set only after the full sum, so it never holds a partial count.
                 cachedSizeId = sizeCacheId;
@@ -690,7 +691,7 @@ namespace PlayerIOClient.Internal
         }
 
         // Dialog to show at start, with its arguments
-        public class identifier167 : identifier1045
+        public class identifier167 : IMessage
         {
             /// <summary>
             /// Same reference-keyed size cache as the result message.
@@ -719,11 +720,11 @@ namespace PlayerIOClient.Internal
             /// Writes the name as field 1, then each non-null argument as field 2. A null or empty
             /// argument list writes nothing after the name.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier168 != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
+                    writer.WriteTag(1, WireType.LengthDelimited);
                     writer.WriteString(identifier168);
                 }
                 if (identifier169 != null && identifier169.Count > 0)
@@ -732,7 +733,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (argument != null)
                         {
-                            writer.WriteTag(2, identifier1049.LengthDelimited);
+                            writer.WriteTag(2, WireType.LengthDelimited);
                             writer.WriteMessage(argument, sizeCacheId);
                         }
                     }
@@ -743,29 +744,29 @@ namespace PlayerIOClient.Internal
             /// An argument list present before the call is appended to, not replaced. A wrong wire
             /// type on field 1 or 2 throws, and other numbers are skipped.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier168 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "Name");
+                                    throw new WrongWireTypeException(1, "Name");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     if (identifier169 == null)
                                     {
@@ -775,7 +776,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "Arguments");
+                                    throw new WrongWireTypeException(2, "Arguments");
                                 }
                                 break;
                             }
@@ -802,7 +803,7 @@ namespace PlayerIOClient.Internal
                 var number = 0;
                 if (identifier168 != null)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier168));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier168));
                 }
                 if (identifier169 != null && identifier169.Count > 0)
                 {
@@ -810,7 +811,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (argument != null)
                         {
-                            number += (identifier1070.GetTagSize(2) + identifier1070.GetMessageSize(argument, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(2) + MessageSizer.GetMessageSize(argument, sizeCacheId));
                         }
                     }
                 }
@@ -821,59 +822,59 @@ namespace PlayerIOClient.Internal
         }
         #endregion
         #region Error output
-        public partial class identifier142 : identifier1045
+        public partial class identifier142 : IMessage
         {
             /// <summary>
             /// Field 1 holds the error code and is left out when zero, so a zero code and an absent
             /// one read back the same. The message is written only when not null.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
                 if (identifier143 != 0)
                 {
-                    writer.WriteTag(1, identifier1049.Varint);
+                    writer.WriteTag(1, WireType.Varint);
                     writer.WriteInt32(identifier143);
                 }
                 if (identifier144 != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(identifier144);
                 }
             }
 
             /// <summary>
-            /// A wrong wire type on field 1 or 2 throws identifier1065. Other field numbers are
+            /// A wrong wire type on field 1 or 2 throws WrongWireTypeException. Other field numbers are
             /// skipped.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
                                     identifier143 = reader.ReadInt32();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "ErrorCode");
+                                    throw new WrongWireTypeException(1, "ErrorCode");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     identifier144 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "Message");
+                                    throw new WrongWireTypeException(2, "Message");
                                 }
                                 break;
                             }
@@ -900,11 +901,11 @@ namespace PlayerIOClient.Internal
                 var number = 0;
                 if (identifier143 != 0)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(identifier143));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(identifier143));
                 }
                 if (identifier144 != null)
                 {
-                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier144));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier144));
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = number;

@@ -35,7 +35,7 @@ public class PlayerIOServer
 	class Achievement { public string Title, Description; public uint Goal; }
 
 	readonly HttpListener listener = new HttpListener();
-	readonly Dictionary<int, Func<byte[], string, identifier1045>> methods = new Dictionary<int, Func<byte[], string, identifier1045>>();
+	readonly Dictionary<int, Func<byte[], string, IMessage>> methods = new Dictionary<int, Func<byte[], string, IMessage>>();
 	readonly Dictionary<string, string> passwords = new Dictionary<string, string>();
 	readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
 	readonly Dictionary<string, uint> userNumbers = new Dictionary<string, uint>();
@@ -81,12 +81,12 @@ public class PlayerIOServer
 
 	public void Stop() { listener.Close(); }
 
-	void On<TIn>(int method, Func<TIn, string, identifier1045> answer) where TIn : identifier1045, new()
+	void On<TIn>(int method, Func<TIn, string, IMessage> answer) where TIn : IMessage, new()
 	{
 		methods[method] = (body, user) =>
 		{
 			var input = new TIn();
-			input.Deserialize(new identifier1069(body));
+			input.Deserialize(new MessageReader(body));
 			return answer(input, user);
 		};
 	}
@@ -101,7 +101,7 @@ public class PlayerIOServer
 			context.Request.InputStream.CopyTo(body);
 			int method;
 			int.TryParse(context.Request.Url.AbsolutePath.Replace("/api/", ""), out method);
-			var writer = new identifier1071();
+			var writer = new MessageWriter();
 			string token = context.Request.Headers["playertoken"], user;
 			newToken = null;
 			try

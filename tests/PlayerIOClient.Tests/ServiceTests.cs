@@ -8,6 +8,7 @@ using PlayerIOClient;
 using PlayerIOClient.Internal;
 using Xunit;
 using M = PlayerIOClient.Internal.identifier117;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 // Each caller hands back the raw reply.
 class Authenticate : M.identifier170<M.identifier154> { public override M.identifier154 Convert(M.identifier154 o) { return o; } }
@@ -159,12 +160,12 @@ public class ServiceTests : IDisposable
 	[Fact]
 	public void WrongWireTypeNamesTheField()
 	{
-		var writer = new identifier1071();
-		writer.WriteTag(9, identifier1049.Varint);
+		var writer = new MessageWriter();
+		writer.WriteTag(9, WireType.Varint);
 		writer.WriteInt32(7);
-		writer.WriteTag(1, identifier1049.Varint);
+		writer.WriteTag(1, WireType.Varint);
 		writer.WriteInt32(7);
-		var e = Assert.Throws<identifier1064.identifier1065>(() => new M.CreateRoomOutput().Deserialize(new identifier1069(writer.ToArray())));
+		var e = Assert.Throws<WrongWireTypeException>(() => new M.CreateRoomOutput().Deserialize(new MessageReader(writer.ToArray())));
 		Assert.Contains("RoomId", e.Message);
 	}
 }
