@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier117;
+using M = PlayerIOClient.Internal.Channel;
 
 // Signs in, creates, updates and lists a room, saves and loads an object, reports and reads a score, and
 // shows two errors, against the server PLAYERIO_ENDPOINT names (default http://127.0.0.1:7800).

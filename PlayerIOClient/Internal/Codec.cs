@@ -1,5 +1,5 @@
-using Codec = PlayerIOClient.Internal.identifier117;
-using IndexValue = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
+using Codec = PlayerIOClient.Internal.Channel;
+using IndexValue = PlayerIOClient.Internal.Channel.PropertyValueMessage;
 using System;
 using System.Collections.Generic;
 using pb = PlayerIOClient.Internal;
@@ -7,7 +7,7 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier117
+	public abstract partial class Channel
 	{
 		public partial class LoadRawMessage : IMessage
 		{

@@ -10,7 +10,7 @@ namespace PlayerIOClient.Internal
     /// Endpoint + "/api/" + method. A 200 reply holds the reply message, any other status the
     /// error message. A "playertoken" header from the service is kept and sent with later calls.
     /// </summary>
-    public class HttpChannel : identifier117
+    public class HttpChannel : Channel
     {
         private static readonly HttpClient http = new HttpClient();
 
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal
                 Token = token.First();
             if (!response.IsSuccessStatusCode)
             {
-                var error = new identifier117.identifier617();
+                var error = new Channel.identifier617();
                 error.Deserialize(new MessageReader(body.ToArray()));
                 var e = Error<TErr>(error.identifier618, error.identifier619);
                 if (e is PlayerIORegistrationError r)

@@ -1,13 +1,13 @@
-using Messages = PlayerIOClient.Internal.identifier117;
-using BigDBObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
-using PlayerObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
-using IndexValue = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
+using Messages = PlayerIOClient.Internal.Channel;
+using BigDBObject = PlayerIOClient.Internal.Channel.ObjectMessage;
+using PlayerObject = PlayerIOClient.Internal.Channel.ObjectMessage;
+using IndexValue = PlayerIOClient.Internal.Channel.PropertyValueMessage;
 using System.Collections.Generic;
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
 		/// <summary>
 		/// Request for one page of results. Both fields are unsigned, so negative values cannot be
 		/// expressed, and a value of 0 is never sent.

@@ -1,12 +1,12 @@
-using PlayerIO = PlayerIOClient.Internal.identifier117;
+using PlayerIO = PlayerIOClient.Internal.Channel;
 using AbstractMessage = PlayerIOClient.Internal.IMessage;
 using WireType = Google.Protobuf.WireFormat.WireType;
-using Converter = PlayerIOClient.Internal.identifier117.identifier29;
+using Converter = PlayerIOClient.Internal.Channel.identifier29;
 using System;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier117
+	public abstract partial class Channel
 	{
 		#region Types
 		public partial class ListRoomsInput : AbstractMessage

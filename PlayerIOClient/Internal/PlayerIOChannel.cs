@@ -1,6 +1,6 @@
-using PlayerIOChannel = PlayerIOClient.Internal.identifier117;
-using AchievementGetMessage = PlayerIOClient.Internal.identifier117.request_achievement_progress;
-using AchievementGetOutput = PlayerIOClient.Internal.identifier117.response_achievement_progress;
+using PlayerIOChannel = PlayerIOClient.Internal.Channel;
+using AchievementGetMessage = PlayerIOClient.Internal.Channel.request_achievement_progress;
+using AchievementGetOutput = PlayerIOClient.Internal.Channel.response_achievement_progress;
 using System;
 using System.Collections.Generic;
 using WireType = Google.Protobuf.WireFormat.WireType;
@@ -9,7 +9,7 @@ namespace PlayerIOClient
 {
     namespace Internal
     {
-        public abstract partial class identifier117
+        public abstract partial class Channel
         {
             public partial class response_achievement_progress : IMessage
             {
@@ -366,12 +366,12 @@ namespace PlayerIOClient
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.identifier117.achievement _Achievement;
+                PlayerIOClient.Internal.Channel.achievement _Achievement;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.identifier117.achievement Achievement
+                public PlayerIOClient.Internal.Channel.achievement Achievement
                 {
                     get { return _Achievement; }
                     set { _Achievement = value; }
@@ -413,7 +413,7 @@ namespace PlayerIOClient
                         {
                             case 1: // 1
                                 if (wiretype == WireType.LengthDelimited)
-                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
+                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.Channel.achievement());
                                 else
                                     throw new WrongWireTypeException(1, "Achievement");
                                 break;
@@ -1016,12 +1016,12 @@ namespace PlayerIOClient
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.identifier117.PlayerState _State;
+                PlayerIOClient.Internal.Channel.PlayerState _State;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.identifier117.PlayerState State
+                public PlayerIOClient.Internal.Channel.PlayerState State
                 {
                     get { return _State; }
                     set { _State = value; }
@@ -1046,7 +1046,7 @@ namespace PlayerIOClient
                         {
                             case 1: // 1
                                 if (wiretype == WireType.LengthDelimited)
-                                    State = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.PlayerState());
+                                    State = reader.ReadMessage(new PlayerIOClient.Internal.Channel.PlayerState());
                                 else
                                     throw new WrongWireTypeException(1, "State");
                                 break;
@@ -1074,12 +1074,12 @@ namespace PlayerIOClient
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.identifier117.PlayerState _State;
+                PlayerIOClient.Internal.Channel.PlayerState _State;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.identifier117.PlayerState State
+                public PlayerIOClient.Internal.Channel.PlayerState State
                 {
                     get { return _State; }
                     set { _State = value; }
@@ -1104,7 +1104,7 @@ namespace PlayerIOClient
                         {
                             case 1: // 1
                                 if (wiretype == WireType.LengthDelimited)
-                                    State = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.PlayerState());
+                                    State = reader.ReadMessage(new PlayerIOClient.Internal.Channel.PlayerState());
                                 else
                                     throw new WrongWireTypeException(1, "State");
                                 break;
@@ -1136,12 +1136,12 @@ namespace PlayerIOClient
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.identifier117.achievement _Achievement;
+                PlayerIOClient.Internal.Channel.achievement _Achievement;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.identifier117.achievement Achievement
+                public PlayerIOClient.Internal.Channel.achievement Achievement
                 {
                     get { return _Achievement; }
                     set { _Achievement = value; }
@@ -1181,7 +1181,7 @@ namespace PlayerIOClient
                         {
                             case 1: // 1
                                 if (wiretype == WireType.LengthDelimited)
-                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
+                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.Channel.achievement());
                                 else
                                     throw new WrongWireTypeException(1, "Achievement");
                                 break;
@@ -1223,12 +1223,12 @@ namespace PlayerIOClient
             {
                 object cachedSizeId;
                 int cachedSize;
-                PlayerIOClient.Internal.identifier117.achievement _Achievement;
+                PlayerIOClient.Internal.Channel.achievement _Achievement;
 
                 /// <summary>
                 /// Field #1
                 /// </summary>
-                public PlayerIOClient.Internal.identifier117.achievement Achievement
+                public PlayerIOClient.Internal.Channel.achievement Achievement
                 {
                     get { return _Achievement; }
                     set { _Achievement = value; }
@@ -1268,7 +1268,7 @@ namespace PlayerIOClient
                         {
                             case 1: // 1
                                 if (wiretype == WireType.LengthDelimited)
-                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.identifier117.achievement());
+                                    Achievement = reader.ReadMessage(new PlayerIOClient.Internal.Channel.achievement());
                                 else
                                     throw new WrongWireTypeException(1, "Achievement");
                                 break;
@@ -1309,9 +1309,9 @@ namespace PlayerIOClient
                 /// <summary>
                 /// Null until assigned. Nothing here creates the list.
                 /// </summary>
-                List<PlayerIOClient.Internal.identifier117.EventEntry> _Items;
+                List<PlayerIOClient.Internal.Channel.EventEntry> _Items;
 
-                public List<PlayerIOClient.Internal.identifier117.EventEntry> Items
+                public List<PlayerIOClient.Internal.Channel.EventEntry> Items
                 {
                     get { return _Items; }
                     set { _Items = value; }

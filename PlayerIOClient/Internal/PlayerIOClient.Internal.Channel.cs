@@ -1,4 +1,3 @@
-using Channel = PlayerIOClient.Internal.identifier117;
 using ProtoWriter = PlayerIOClient.Internal.MessageWriter;
 using ProtoReader = PlayerIOClient.Internal.MessageReader;
 using ProtoSize = PlayerIOClient.Internal.MessageSizer;
@@ -8,7 +7,7 @@ using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier117
+    public abstract partial class Channel
     {
 
         /// <summary>

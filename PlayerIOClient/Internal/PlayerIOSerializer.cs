@@ -1,18 +1,18 @@
-using PlayerIOSerializer = PlayerIOClient.Internal.identifier117;
+using PlayerIOSerializer = PlayerIOClient.Internal.Channel;
 using PlayerIOWriter = PlayerIOClient.Internal.MessageWriter;
 using PlayerIOReader = PlayerIOClient.Internal.MessageReader;
 using PlayerIOSize = PlayerIOClient.Internal.MessageSizer;
 using WireType = Google.Protobuf.WireFormat.WireType;
-using ObjectId = PlayerIOClient.Internal.identifier117.ObjectOperation;
-using PlayerObject = PlayerIOClient.Internal.identifier117.ObjectMessage;
-using PropertyValueType = PlayerIOClient.Internal.identifier117.PropertyValueMessage;
-using PropertyDefinition = PlayerIOClient.Internal.identifier117.PropertyChangeMessage;
+using ObjectId = PlayerIOClient.Internal.Channel.ObjectOperation;
+using PlayerObject = PlayerIOClient.Internal.Channel.ObjectMessage;
+using PropertyValueType = PlayerIOClient.Internal.Channel.PropertyValueMessage;
+using PropertyDefinition = PlayerIOClient.Internal.Channel.PropertyChangeMessage;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
 
 
-	public abstract partial class identifier117 {
+	public abstract partial class Channel {
 
 		
 

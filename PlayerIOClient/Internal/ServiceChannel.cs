@@ -1,7 +1,7 @@
-using ServiceChannel = PlayerIOClient.Internal.identifier117;
+using ServiceChannel = PlayerIOClient.Internal.Channel;
 using WireType = Google.Protobuf.WireFormat.WireType;
 namespace PlayerIOClient.Internal {
-public abstract partial class identifier117 {
+public abstract partial class Channel {
 	#region Messages
 	public partial class AddEventsArgs : IMessage {
 		public System.Collections.Generic.List<ServiceChannel.EventEntry> Events { get; set; }

@@ -1,13 +1,13 @@
-using UEncoding = PlayerIOClient.Internal.identifier117;
+using UEncoding = PlayerIOClient.Internal.Channel;
 using IUMessage = PlayerIOClient.Internal.IMessage;
 using UCodedOutputStream = PlayerIOClient.Internal.MessageWriter;
 using UCodedInputStream = PlayerIOClient.Internal.MessageReader;
 using UCodedSize = PlayerIOClient.Internal.MessageSizer;
 using UWireType = Google.Protobuf.WireFormat.WireType;
-using KeyValueConverter = PlayerIOClient.Internal.identifier117.identifier29;
+using KeyValueConverter = PlayerIOClient.Internal.Channel.identifier29;
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier117
+	public abstract partial class Channel
 	{
 		public partial class CreateRoomArgs : IUMessage
 		{

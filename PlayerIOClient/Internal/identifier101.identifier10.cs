@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Login request by Steam session ticket. Same layout as the access-token request, with the
         /// Steam app id as field 2 and the session ticket as field 3.

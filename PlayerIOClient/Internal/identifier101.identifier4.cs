@@ -1,7 +1,7 @@
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         public partial class identifier644 : IMessage {
             
             /// <summary>

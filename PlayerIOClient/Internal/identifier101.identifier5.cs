@@ -1,7 +1,7 @@
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Response to the captcha request: two optional strings, the key as field 1 and the image
         /// URL as field 2.

@@ -1,10 +1,10 @@
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Caller for the captcha request. Subclasses turn the response into T through Convert.
         /// </summary>
         public abstract class identifier651<T> {
-            public identifier117 Channel;
+            public Channel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string GameId;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Login request by access token. Fields 1–3 and 5 are single strings. Fields 4 and 6 are
         /// repeated, with one tag written per entry.

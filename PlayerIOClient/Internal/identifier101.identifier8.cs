@@ -1,7 +1,7 @@
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Login response. Fields 1, 2, 4, 5 and 6 are strings, field 3 is a bool and field 7 is a
         /// nested message.

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Caller for the access-token login. Subclasses map the response to T through Convert.
         /// </summary>
         public abstract class identifier667<T> {
-            public identifier117 Channel;
+            public Channel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string GameId;

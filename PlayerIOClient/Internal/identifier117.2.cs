@@ -3,7 +3,7 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier117
+    public abstract partial class Channel
     {
 
         // Authentication request
@@ -38,9 +38,9 @@ namespace PlayerIOClient.Internal
             /// Key/value pairs as identifier129 messages. The callers build this list from a
             /// dictionary with identifier29.Convert.
             /// </summary>
-            private List<identifier117.identifier129> authenticationArguments;
+            private List<Channel.identifier129> authenticationArguments;
 
-            public List<identifier117.identifier129> identifier149
+            public List<Channel.identifier129> identifier149
             {
                 get { return authenticationArguments; }
                 set { authenticationArguments = value; }
@@ -65,9 +65,9 @@ namespace PlayerIOClient.Internal
                 set { clientAPI = value; }
             }
 
-            private List<identifier117.identifier129> clientInfo;
+            private List<Channel.identifier129> clientInfo;
 
-            public List<identifier117.identifier129> identifier152
+            public List<Channel.identifier129> identifier152
             {
                 get { return clientInfo; }
                 set { clientInfo = value; }
@@ -196,9 +196,9 @@ namespace PlayerIOClient.Internal
                                     // any arguments on the wire, identifier149 stays as it was.
                                     if (identifier149 == null)
                                     {
-                                        identifier149 = new List<identifier117.identifier129>();
+                                        identifier149 = new List<Channel.identifier129>();
                                     }
-                                    identifier149.Add(reader.ReadMessage(new identifier117.identifier129()));
+                                    identifier149.Add(reader.ReadMessage(new Channel.identifier129()));
                                 }
                                 else
                                 {
@@ -240,9 +240,9 @@ namespace PlayerIOClient.Internal
                                 {
                                     if (identifier152 == null)
                                     {
-                                        identifier152 = new List<identifier117.identifier129>();
+                                        identifier152 = new List<Channel.identifier129>();
                                     }
-                                    identifier152.Add(reader.ReadMessage(new identifier117.identifier129()));
+                                    identifier152.Add(reader.ReadMessage(new Channel.identifier129()));
                                 }
                                 else
                                 {
@@ -301,7 +301,7 @@ namespace PlayerIOClient.Internal
                 }
                 if (identifier149 != null && identifier149.Count > 0)
                 {
-                    foreach (identifier117.identifier129 argument in identifier149)
+                    foreach (Channel.identifier129 argument in identifier149)
                     {
                         if (argument != null)
                         {
@@ -325,7 +325,7 @@ namespace PlayerIOClient.Internal
                 }
                 if (identifier152 != null && identifier152.Count > 0)
                 {
-                    foreach (identifier117.identifier129 info in identifier152)
+                    foreach (Channel.identifier129 info in identifier152)
                     {
                         if (info != null)
                         {
@@ -393,9 +393,9 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Arguments use the same identifier129 key/value message as the request.
             /// </summary>
-            private List<identifier117.identifier129> arguments;
+            private List<Channel.identifier129> arguments;
 
-            public List<identifier117.identifier129> RoomData
+            public List<Channel.identifier129> RoomData
             {
                 get { return arguments; }
                 set { arguments = value; }

@@ -9,7 +9,7 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier117
+	public abstract partial class Channel
 	{
 		// Nested Types
 		public partial class identifier579 : IMessage
@@ -51,10 +51,10 @@ namespace PlayerIOClient.Internal
 			// Fields
 			private object cachedSizeId;
 			private int cachedSize;
-			private identifier117.OneScoreValue oneScore;
+			private Channel.OneScoreValue oneScore;
 			
 			// Properties
-			public identifier117.OneScoreValue identifier581
+			public Channel.OneScoreValue identifier581
 			{
 				get {
 					return this.oneScore;
@@ -86,7 +86,7 @@ namespace PlayerIOClient.Internal
 						// A field 1 with any wire type other than length-delimited throws instead
 						// of being skipped, so a type mismatch fails loudly.
 						if(wireType == WireType.LengthDelimited)
-							identifier581 = reader.ReadMessage<identifier117.OneScoreValue>(new identifier117.OneScoreValue());
+							identifier581 = reader.ReadMessage<Channel.OneScoreValue>(new Channel.OneScoreValue());
 						else
 							throw new WrongWireTypeException(1, "OneScore");
 					}
@@ -118,19 +118,19 @@ namespace PlayerIOClient.Internal
 		public abstract class identifier582<T>
 		{
 			// Fields
-			public identifier117 Channel;
+			public Channel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			
 			// Methods
-			public abstract T Convert(identifier117.identifier580 output);
+			public abstract T Convert(Channel.identifier580 output);
 			/// <summary>
 			/// The blocking path never reads or sets inUse, so it can run any number of times on
 			/// one instance, even while an async call is pending.
 			/// </summary>
 			public T Call()
 			{
-				return this.Convert(this.Channel.Call<identifier117.identifier579, identifier117.identifier580, PlayerIOError>(360, new identifier117.identifier579()));
+				return this.Convert(this.Channel.Call<Channel.identifier579, Channel.identifier580, PlayerIOError>(360, new Channel.identifier579()));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
 			{
@@ -142,12 +142,12 @@ namespace PlayerIOClient.Internal
 					this.onSuccess = onSuccess;
 					// The channel gets this.success, not the caller's callback, so that Convert
 					// runs before the caller sees anything.
-					this.Channel.Call<identifier117.identifier579, identifier117.identifier580, PlayerIOError>(360, new identifier117.identifier579(), this.success, onError);
+					this.Channel.Call<Channel.identifier579, Channel.identifier580, PlayerIOError>(360, new Channel.identifier579(), this.success, onError);
 				}
 				else
 					throw new Exception("Caller already in use");
 			}
-			private void success(identifier117.identifier580 output)
+			private void success(Channel.identifier580 output)
 			{
 				// Convert runs even when onSuccess is null. Any exception it throws surfaces in
 				// the channel's success path, not in onError.
@@ -170,7 +170,7 @@ namespace PlayerIOClient.Internal
 			private string password;
 			private List<string> playerInsightSegments;
 			private string clientApi;
-			private List<identifier117.identifier129> clientInfo;
+			private List<Channel.identifier129> clientInfo;
 			
 			// Properties
 			public string identifier584
@@ -218,7 +218,7 @@ namespace PlayerIOClient.Internal
 					this.clientApi = value;
 				}
 			}
-			public List<identifier117.identifier129> identifier589
+			public List<Channel.identifier129> identifier589
 			{
 				get {
 					return this.clientInfo;
@@ -269,7 +269,7 @@ namespace PlayerIOClient.Internal
 				// own nested size.
 				if(identifier589 != null && identifier589.Count > 0)
 				{
-					foreach(identifier117.identifier129 info in identifier589)
+					foreach(Channel.identifier129 info in identifier589)
 					{
 						if(info != null)
 						{
@@ -328,8 +328,8 @@ namespace PlayerIOClient.Internal
 						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier589 == null)
-								identifier589 = new List<identifier117.identifier129>();
-							identifier589.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
+								identifier589 = new List<Channel.identifier129>();
+							identifier589.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
 							break;
 						}
 						throw new WrongWireTypeException(6, "ClientInfo");
@@ -377,7 +377,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier589 != null && identifier589.Count > 0)
 				{
-					foreach(identifier117.identifier129 info in identifier589)
+					foreach(Channel.identifier129 info in identifier589)
 					{
 						if(info != null)
 						{
@@ -404,7 +404,7 @@ namespace PlayerIOClient.Internal
 			private bool showBranding;
 			private string gameFSRedirectMap;
 			private string partnerId;
-			private identifier117.identifier139 playerInsightState;
+			private Channel.identifier139 playerInsightState;
 			
 			// Properties
 			public string identifier591
@@ -452,7 +452,7 @@ namespace PlayerIOClient.Internal
 					this.partnerId = value;
 				}
 			}
-			public identifier117.identifier139 identifier596
+			public Channel.identifier139 identifier596
 			{
 				get {
 					return this.playerInsightState;
@@ -540,7 +540,7 @@ namespace PlayerIOClient.Internal
 						break;
 					case 6:
 						if(wireType == WireType.LengthDelimited)
-							identifier596 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
+							identifier596 = reader.ReadMessage<Channel.identifier139>(new Channel.identifier139());
 						else
 							throw new WrongWireTypeException(6, "PlayerInsightState");
 						break;
@@ -593,7 +593,7 @@ namespace PlayerIOClient.Internal
 		public abstract class identifier597<T>
 		{
 			// Fields
-			public identifier117 Channel;
+			public Channel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public string GameId;
@@ -608,12 +608,12 @@ namespace PlayerIOClient.Internal
 			public Dictionary<string, string> ClientInfo;
 			
 			// Methods
-			public abstract T Convert(identifier117.identifier590 output);
+			public abstract T Convert(Channel.identifier590 output);
 			public T Call()
 			{
 				// The segments list is assigned by reference, not copied. Changing it before the
 				// request is serialized changes what is sent.
-				return this.Convert(this.Channel.Call<identifier117.identifier583, identifier117.identifier590, PlayerIOError>(400, new identifier117.identifier583 { identifier584 = this.GameId, identifier585 = this.UsernameOrEmail, identifier586 = this.Password, identifier587 = this.PlayerInsightSegments, identifier588 = this.ClientAPI, identifier589 = identifier29.Convert(this.ClientInfo)}));
+				return this.Convert(this.Channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(400, new Channel.identifier583 { identifier584 = this.GameId, identifier585 = this.UsernameOrEmail, identifier586 = this.Password, identifier587 = this.PlayerInsightSegments, identifier588 = this.ClientAPI, identifier589 = identifier29.Convert(this.ClientInfo)}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
 			{
@@ -621,22 +621,22 @@ namespace PlayerIOClient.Internal
 				{
 					this.inUse = true;
 					this.onSuccess = onSuccess;
-					identifier117 channel = this.Channel;
+					Channel channel = this.Channel;
 					// Method 400 is also hard-coded in Call. Both paths must use the same number.
 					int method = 400;
-					identifier117.identifier583 args = new identifier117.identifier583();
+					Channel.identifier583 args = new Channel.identifier583();
 					args.identifier584 = this.GameId;
 					args.identifier585 = this.UsernameOrEmail;
 					args.identifier586 = this.Password;
 					args.identifier587 = this.PlayerInsightSegments;
 					args.identifier588 = this.ClientAPI;
 					args.identifier589 = identifier29.Convert(this.ClientInfo);
-					channel.Call<identifier117.identifier583, identifier117.identifier590, PlayerIOError>(method, args, this.success, onError);
+					channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(method, args, this.success, onError);
 				}
 				else
 					throw new Exception("Caller already in use");
 			}
-			private void success(identifier117.identifier590 output)
+			private void success(Channel.identifier590 output)
 			{
 				T obj = this.Convert(output);
 				if(this.onSuccess != null)
@@ -658,11 +658,11 @@ namespace PlayerIOClient.Internal
 			private string email;
 			private string captchaKey;
 			private string captchaValue;
-			private List<identifier117.identifier129> extraData;
+			private List<Channel.identifier129> extraData;
 			private string partnerId;
 			private List<string> playerInsightSegments;
 			private string clientApi;
-			private List<identifier117.identifier129> clientInfo;
+			private List<Channel.identifier129> clientInfo;
 			
 			// Properties
 			public string identifier599
@@ -719,7 +719,7 @@ namespace PlayerIOClient.Internal
 					this.captchaValue = value;
 				}
 			}
-			public List<identifier117.identifier129> identifier605
+			public List<Channel.identifier129> identifier605
 			{
 				get {
 					return this.extraData;
@@ -755,7 +755,7 @@ namespace PlayerIOClient.Internal
 					this.clientApi = value;
 				}
 			}
-			public List<identifier117.identifier129> identifier609
+			public List<Channel.identifier129> identifier609
 			{
 				get {
 					return this.clientInfo;
@@ -803,7 +803,7 @@ namespace PlayerIOClient.Internal
 				// Extra data follows the repeated rule: one field 5 entry per non-null element.
 				if(identifier605 != null && identifier605.Count > 0)
 				{
-					foreach(identifier117.identifier129 data in identifier605)
+					foreach(Channel.identifier129 data in identifier605)
 					{
 						if(data != null)
 						{
@@ -835,7 +835,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier609 != null && identifier609.Count > 0)
 				{
-					foreach(identifier117.identifier129 info in identifier609)
+					foreach(Channel.identifier129 info in identifier609)
 					{
 						if(info != null)
 						{
@@ -895,8 +895,8 @@ namespace PlayerIOClient.Internal
 							// As with the other repeated fields, the list stays null when no field
 							// 5 arrives.
 							if(identifier605 == null)
-								identifier605 = new List<identifier117.identifier129>();
-							identifier605.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
+								identifier605 = new List<Channel.identifier129>();
+							identifier605.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
 							break;
 						}
 						throw new WrongWireTypeException(5, "ExtraData");
@@ -925,8 +925,8 @@ namespace PlayerIOClient.Internal
 						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier609 == null)
-								identifier609 = new List<identifier117.identifier129>();
-							identifier609.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
+								identifier609 = new List<Channel.identifier129>();
+							identifier609.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
 							break;
 						}
 						throw new WrongWireTypeException(11, "ClientInfo");
@@ -972,7 +972,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier605 != null && identifier605.Count > 0)
 				{
-					foreach(identifier117.identifier129 data in identifier605)
+					foreach(Channel.identifier129 data in identifier605)
 					{
 						if(data != null)
 						{
@@ -1000,7 +1000,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier609 != null && identifier609.Count > 0)
 				{
-					foreach(identifier117.identifier129 info in identifier609)
+					foreach(Channel.identifier129 info in identifier609)
 					{
 						// Null entries are skipped here exactly as in Serialize, so the cached
 						// size counts only the messages actually written.
@@ -1027,7 +1027,7 @@ namespace PlayerIOClient.Internal
 			public bool identifier613 {get; set;}
 			public string identifier614 {get; set;}
 			public string identifier615 {get; set;}
-			public identifier117.identifier139 identifier616 {get; set;}
+			public Channel.identifier139 identifier616 {get; set;}
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace PlayerIOClient.Internal
 {
 #pragma warning disable 1591
 
-	abstract public partial class identifier117
+	abstract public partial class Channel
 	{
 				
 		
@@ -111,7 +111,7 @@ namespace PlayerIOClient.Internal
 							// The nested identifier139 is read into a fresh instance each time, so
 							// it replaces any earlier value rather than merging with it.
 							if(wiretype == WireType.LengthDelimited)
-								identifier616 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
+								identifier616 = reader.ReadMessage<Channel.identifier139>(new Channel.identifier139());
 							else
 								throw new WrongWireTypeException(6, "PlayerInsightState");
 						} break;
@@ -376,12 +376,12 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public Dictionary<string, string> ClientInfo;
 			
-			public identifier117 Channel;
+			public Channel Channel;
 			
 			bool inUse;
 			Callback<T> onSuccess;
 			
-			abstract public T Convert(identifier117.identifier610 output);
+			abstract public T Convert(Channel.identifier610 output);
 			
 			/// <summary>
 			/// Starts the service and waits for the result.
@@ -392,9 +392,9 @@ namespace PlayerIOClient.Internal
 				
 				// The blocking form neither checks nor sets inUse, so it can be repeated on the
 				// same instance.
-				var output = Channel.Call<identifier117.identifier598, identifier117.identifier610, PlayerIORegistrationError>(
+				var output = Channel.Call<Channel.identifier598, Channel.identifier610, PlayerIORegistrationError>(
 					403,
-					new identifier117.identifier598
+					new Channel.identifier598
 					{
 						identifier599 = GameId,
 						identifier600 = Username,
@@ -432,9 +432,9 @@ namespace PlayerIOClient.Internal
 				this.onSuccess = onSuccess;
 				// This must use the same number and the same field mapping as Call above, because
 				// the two build the request independently.
-				Channel.Call<identifier117.identifier598, identifier117.identifier610, PlayerIORegistrationError>(
+				Channel.Call<Channel.identifier598, Channel.identifier610, PlayerIORegistrationError>(
 					403,
-					new identifier117.identifier598
+					new Channel.identifier598
 					{
 						identifier599 = GameId,
 						identifier600 = Username,
@@ -448,11 +448,11 @@ namespace PlayerIOClient.Internal
 						identifier608 = ClientAPI,
 						identifier609 = identifier29.Convert(ClientInfo)
 					},
-					new Callback<identifier117.identifier610>(success),
+					new Callback<Channel.identifier610>(success),
 					onError
 				);
 			}
-			void success(identifier117.identifier610 output)
+			void success(Channel.identifier610 output)
 			{
 				T result = Convert(output);
 				// Convert runs even when no success callback was given, so its work and any
@@ -608,7 +608,7 @@ namespace PlayerIOClient.Internal
 			
 			public string UsernameOrEmail;
 			
-			public identifier117 Channel;
+			public Channel Channel;
 			
 			bool inUse;
 			Callback onSuccess;
@@ -622,9 +622,9 @@ namespace PlayerIOClient.Internal
 			{
 				
 				
-				Channel.Call<identifier117.identifier625, identifier117.identifier628, PlayerIOError>(
+				Channel.Call<Channel.identifier625, Channel.identifier628, PlayerIOError>(
 					406,
-					new identifier117.identifier625
+					new Channel.identifier625
 					{
 						identifier626 = GameId,
 						identifier627 = UsernameOrEmail
@@ -646,21 +646,21 @@ namespace PlayerIOClient.Internal
 				
 					
 				this.onSuccess = onSuccess;
-				Channel.Call<identifier117.identifier625, identifier117.identifier628, PlayerIOError>(
+				Channel.Call<Channel.identifier625, Channel.identifier628, PlayerIOError>(
 					406,
-					new identifier117.identifier625
+					new Channel.identifier625
 					{
 						identifier626 = GameId,
 						identifier627 = UsernameOrEmail
 					},
-					new Callback<identifier117.identifier628>(success),
+					new Callback<Channel.identifier628>(success),
 					onError
 				);
 			}
 			/// <summary>
 			/// The empty reply is ignored, and onSuccess is called with no arguments.
 			/// </summary>
-			void success(identifier117.identifier628 output)
+			void success(Channel.identifier628 output)
 			{
 				
 				if (onSuccess != null)
@@ -711,8 +711,8 @@ namespace PlayerIOClient.Internal
 				set { clientApi = value; }
 			}
 			  
-			private global::System.Collections.Generic.List<identifier117.identifier129> clientInfo;
-			public global::System.Collections.Generic.List<identifier117.identifier129> identifier636
+			private global::System.Collections.Generic.List<Channel.identifier129> clientInfo;
+			public global::System.Collections.Generic.List<Channel.identifier129> identifier636
 			{
 				get { return clientInfo; }
 				set { clientInfo = value; }
@@ -837,8 +837,8 @@ namespace PlayerIOClient.Internal
 								// Same rule as field 4: the list is created lazily, and each entry
 								// is a fresh identifier129.
 								if(identifier636 == null)
-									identifier636 = new global::System.Collections.Generic.List<identifier117.identifier129>();
-								identifier636.Add(reader.ReadMessage<identifier117.identifier129>(new identifier117.identifier129()));
+									identifier636 = new global::System.Collections.Generic.List<Channel.identifier129>();
+								identifier636.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
 							}
 							else
 								throw new WrongWireTypeException(6, "ClientInfo");
@@ -929,8 +929,8 @@ namespace PlayerIOClient.Internal
 				set { gameFSRedirectMap = value; }
 			}
 			  
-			private global::PlayerIOClient.Internal.identifier117.identifier139 playerInsightState;
-			public global::PlayerIOClient.Internal.identifier117.identifier139 identifier642
+			private global::PlayerIOClient.Internal.Channel.identifier139 playerInsightState;
+			public global::PlayerIOClient.Internal.Channel.identifier139 identifier642
 			{
 				get { return playerInsightState; }
 				set { playerInsightState = value; }
@@ -1015,7 +1015,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier642 = reader.ReadMessage<identifier117.identifier139>(new identifier117.identifier139());
+								identifier642 = reader.ReadMessage<Channel.identifier139>(new Channel.identifier139());
 							else
 								throw new WrongWireTypeException(5, "PlayerInsightState");
 						} break;
@@ -1078,12 +1078,12 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public Dictionary<string, string> ClientInfo;
 			
-			public identifier117 Channel;
+			public Channel Channel;
 			
 			bool inUse;
 			Callback<T> onSuccess;
 			
-			abstract public T Convert(identifier117.identifier637 output);
+			abstract public T Convert(Channel.identifier637 output);
 			
 			/// <summary>
 			/// Starts the service and waits for the result.
@@ -1094,9 +1094,9 @@ namespace PlayerIOClient.Internal
 				
 				// The blocking form neither checks nor sets inUse. This must use the same number
 				// and field mapping as CallAsync below.
-				var output = Channel.Call<identifier117.identifier630, identifier117.identifier637, PlayerIOError>(
+				var output = Channel.Call<Channel.identifier630, Channel.identifier637, PlayerIOError>(
 					412,
-					new identifier117.identifier630
+					new Channel.identifier630
 					{
 						identifier631 = GameId,
 						identifier632 = UserId,
@@ -1124,9 +1124,9 @@ namespace PlayerIOClient.Internal
 				
 					
 				this.onSuccess = onSuccess;
-				Channel.Call<identifier117.identifier630, identifier117.identifier637, PlayerIOError>(
+				Channel.Call<Channel.identifier630, Channel.identifier637, PlayerIOError>(
 					412,
-					new identifier117.identifier630
+					new Channel.identifier630
 					{
 						identifier631 = GameId,
 						identifier632 = UserId,
@@ -1135,11 +1135,11 @@ namespace PlayerIOClient.Internal
 						identifier635 = ClientAPI,
 						identifier636 = identifier29.Convert(ClientInfo)
 					},
-					new Callback<identifier117.identifier637>(success),
+					new Callback<Channel.identifier637>(success),
 					onError
 				);
 			}
-			void success(identifier117.identifier637 output)
+			void success(Channel.identifier637 output)
 			{
 				// Convert runs whether or not a success callback was supplied.
 				T result = Convert(output);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         public partial class identifier675 : IMessage {
             /// <summary>
             /// The tags follow the error labels used below: 1 Token, 2 UserId, 3 ShowBranding, 4
@@ -57,7 +57,7 @@ namespace PlayerIOClient.Internal {
                                 // A new identifier139 is created for each occurrence of tag 6, so
                                 // a repeated field 6 replaces the earlier value rather than
                                 // merging with it.
-                                this.identifier681 = reader.ReadMessage(new identifier117.identifier139());
+                                this.identifier681 = reader.ReadMessage(new Channel.identifier139());
                             } else {
                                 throw new WrongWireTypeException(6, "PlayerInsightState");
                             }
@@ -113,10 +113,10 @@ namespace PlayerIOClient.Internal {
         /// when the request is built.
         /// </summary>
         public abstract class identifier682<T> {
-            public identifier117 Channel;
+            public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
-            public abstract T Convert(identifier117.identifier675 output);
+            public abstract T Convert(Channel.identifier675 output);
             public string GameId;
             public string SteamAppId;
             public string SteamSessionTicket;
@@ -126,7 +126,7 @@ namespace PlayerIOClient.Internal {
             public T Call() {
                 // Call and CallAsync build the same request with the same id. Keep the field
                 // mapping and the id identical in both.
-                return Convert(this.Channel.Call<identifier117.identifier668, identifier117.identifier675, PlayerIOError>(421, new identifier117.identifier668 {
+                return Convert(this.Channel.Call<Channel.identifier668, Channel.identifier675, PlayerIOError>(421, new Channel.identifier668 {
                     identifier669 = GameId,
                     identifier670 = SteamAppId,
                     identifier671 = SteamSessionTicket,
@@ -145,7 +145,7 @@ namespace PlayerIOClient.Internal {
                     // the field, so a reply delivered before this assignment would lose the
                     // callback and drop the result.
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier117.identifier668, identifier117.identifier675, PlayerIOError>(421, new identifier117.identifier668 {
+                    this.Channel.Call<Channel.identifier668, Channel.identifier675, PlayerIOError>(421, new Channel.identifier668 {
                         identifier669 = GameId,
                         identifier670 = SteamAppId,
                         identifier671 = SteamSessionTicket,
@@ -157,7 +157,7 @@ namespace PlayerIOClient.Internal {
                     throw new Exception("Caller already in use");
                 }
             }
-            private void success(identifier117.identifier675 output) {
+            private void success(Channel.identifier675 output) {
                 // Convert runs even when no success callback was supplied. Its work and any
                 // exception it throws still happen, and the result is discarded.
                 T result = this.Convert(output);
@@ -288,13 +288,13 @@ namespace PlayerIOClient.Internal {
         /// identifier684 reply into T through Convert. Channel must be set before calling.
         /// </summary>
         public abstract class identifier687<T> {
-            public identifier117 Channel;
+            public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
-            public abstract T Convert(identifier117.identifier684 output);
+            public abstract T Convert(Channel.identifier684 output);
             public T Call() {
                 // The request id and the message types must match the ones CallAsync uses below.
-                return Convert(this.Channel.Call<identifier117.identifier683, identifier117.identifier684, PlayerIOError>(424, new identifier117.identifier683 {
+                return Convert(this.Channel.Call<Channel.identifier683, Channel.identifier684, PlayerIOError>(424, new Channel.identifier683 {
                 }));
             }
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -305,7 +305,7 @@ namespace PlayerIOClient.Internal {
                     // This is stored before the request starts, because success reads the field
                     // and a reply arriving first would otherwise drop the result.
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier117.identifier683, identifier117.identifier684, PlayerIOError>(424, new identifier117.identifier683 {
+                    this.Channel.Call<Channel.identifier683, Channel.identifier684, PlayerIOError>(424, new Channel.identifier683 {
                     }, success, onError);
                 } else {
                     throw new Exception("Caller already in use");
@@ -315,7 +315,7 @@ namespace PlayerIOClient.Internal {
             /// Convert runs even without an onSuccess callback. In that case the converted value is
             /// dropped.
             /// </summary>
-            private void success(identifier117.identifier684 output) {
+            private void success(Channel.identifier684 output) {
                 T result = this.Convert(output);
                 if (this.onSuccess != null) {
                     this.onSuccess(result);
@@ -787,8 +787,8 @@ namespace PlayerIOClient.Internal {
                     field7 = value;
                 }
             }
-            private List<identifier117.PlayerIOAddress> field8;
-            public List<identifier117.PlayerIOAddress> identifier711 {
+            private List<Channel.PlayerIOAddress> field8;
+            public List<Channel.PlayerIOAddress> identifier711 {
                 get {
                     return field8;
                 }
@@ -907,7 +907,7 @@ namespace PlayerIOClient.Internal {
                     writer.WriteBytes(identifier710);
                 }
                 if (identifier711 != null && identifier711.Count > 0) {
-                    foreach (identifier117.PlayerIOAddress element in identifier711) {
+                    foreach (Channel.PlayerIOAddress element in identifier711) {
                         // Null entries are skipped, so fewer messages than Count may be written,
                         // and a reader gets the list without them. Each nested message shares this
                         // pass's sizeCacheId.

@@ -1,5 +1,5 @@
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         
         public partial class identifier703 : PlayerIOClient.Internal.IMessage {
             
@@ -82,11 +82,11 @@ namespace PlayerIOClient.Internal {
                                     // without field 8 leaves it null rather than empty. Existing
                                     // lists are not cleared first, so reading into an instance
                                     // that already holds entries adds to them.
-                                    this.identifier711 = new System.Collections.Generic.List<PlayerIOClient.Internal.identifier117.PlayerIOAddress>();
+                                    this.identifier711 = new System.Collections.Generic.List<PlayerIOClient.Internal.Channel.PlayerIOAddress>();
                                 }
                                 // Each element is read into its own new PlayerIOAddress instance, so
                                 // entries never share state.
-                                this.identifier711.Add(reader.ReadMessage<PlayerIOClient.Internal.identifier117.PlayerIOAddress>(new PlayerIOClient.Internal.identifier117.PlayerIOAddress()));
+                                this.identifier711.Add(reader.ReadMessage<PlayerIOClient.Internal.Channel.PlayerIOAddress>(new PlayerIOClient.Internal.Channel.PlayerIOAddress()));
                                 continue;
                             }
                             else {
@@ -216,7 +216,7 @@ namespace PlayerIOClient.Internal {
                 if (((this.identifier711 != null) 
                             && (0 < this.identifier711.Count))) {
                     for (int i = 0; (i < this.identifier711.Count); i = (i + 1)) {
-                        PlayerIOClient.Internal.identifier117.PlayerIOAddress k = this.identifier711[i];
+                        PlayerIOClient.Internal.Channel.PlayerIOAddress k = this.identifier711[i];
                         if ((k != null)) {
                             // Nested messages are sized with the same key, so their cached totals
                             // belong to this same pass.
@@ -273,7 +273,7 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         public abstract class identifier721<T> {
             
-            public PlayerIOClient.Internal.identifier117 Channel;
+            public PlayerIOClient.Internal.Channel Channel;
             
             private bool inUse;
             

@@ -5,7 +5,7 @@ namespace PlayerIOClient.Internal
 {
     // The pieces the slices call that no slice holds. Layouts of messages not found anywhere
     // are chosen here (field numbers follow the property numbering); bodyless ones read as empty.
-    public abstract partial class identifier117
+    public abstract partial class Channel
     {
         /// <summary>
         /// Sends the request under the method number and returns the reply, or throws the error

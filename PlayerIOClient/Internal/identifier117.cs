@@ -5,7 +5,7 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 namespace PlayerIOClient.Internal
 {
 
-    public abstract partial class identifier117
+    public abstract partial class Channel
     {
 
         #region Authentication callers
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal
         public abstract class identifier170<T>
         {
             // the connection that will be used
-            public identifier117 Channel;
+            public Channel Channel;
 
             // each caller can only be used once
             private bool inUse;
@@ -128,7 +128,7 @@ namespace PlayerIOClient.Internal
         public abstract class identifier145<T>
         {
             // the connection that will be used
-            public identifier117 Channel;
+            public Channel Channel;
 
             // each caller can only be used once
             private bool inUse;

@@ -17,7 +17,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier117;
+using M = PlayerIOClient.Internal.Channel;
 
 public class PlayerIOServer
 {

@@ -7,7 +7,7 @@ using System.Threading;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using Xunit;
-using M = PlayerIOClient.Internal.identifier117;
+using M = PlayerIOClient.Internal.Channel;
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 // Each caller hands back the raw reply.
