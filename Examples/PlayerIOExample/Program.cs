@@ -14,7 +14,7 @@ class ListRooms : M.ListRoomsCaller<string>
 {
 	public override string Convert(M.ListRoomsOutput o)
 	{
-		return string.Join(", ", o.Rooms.Select(r => r.Id + " (" + r.OnlineUsers + " online, " + string.Join(" ", r.RoomData.Select(d => d.identifier130 + "=" + d.identifier131)) + ")"));
+		return string.Join(", ", o.Rooms.Select(r => r.Id + " (" + r.OnlineUsers + " online, " + string.Join(" ", r.RoomData.Select(d => d.Key + "=" + d.Value)) + ")"));
 	}
 }
 class Save : M.DbSaveChangesLogCall<string> { public override string Convert(M.DbVersionMessage o) { return string.Join(", ", o.Versions); } }

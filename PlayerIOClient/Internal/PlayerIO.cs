@@ -1,7 +1,7 @@
 using PlayerIO = PlayerIOClient.Internal.Channel;
 using AbstractMessage = PlayerIOClient.Internal.IMessage;
 using WireType = Google.Protobuf.WireFormat.WireType;
-using Converter = PlayerIOClient.Internal.Channel.identifier29;
+using Converter = PlayerIOClient.Internal.Channel.KeyValueConverter;
 using System;
 
 namespace PlayerIOClient.Internal
@@ -31,7 +31,7 @@ namespace PlayerIOClient.Internal
 				// length will not match the bytes written.
 				if (SearchCriteria != null && SearchCriteria.Count > 0)
 				{
-					foreach (identifier129 value in SearchCriteria)
+					foreach (KeyValue value in SearchCriteria)
 					{
 						if (value != null)
 						{
@@ -97,8 +97,8 @@ namespace PlayerIOClient.Internal
 								// message with no criteria leaves SearchCriteria null rather than
 								// empty. Entries are appended, so deserializing into an instance
 								// that already has a list adds to it.
-								if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<identifier129>();
-								SearchCriteria.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<KeyValue>();
+								SearchCriteria.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
@@ -170,7 +170,7 @@ namespace PlayerIOClient.Internal
 
 				if (SearchCriteria != null && SearchCriteria.Count > 0)
 				{
-					foreach (identifier129 value in SearchCriteria)
+					foreach (KeyValue value in SearchCriteria)
 					{
 						if (value != null)
 						{
@@ -306,7 +306,7 @@ namespace PlayerIOClient.Internal
 			public string Id { get; set; }
 			public string RoomType { get; set; }
 			public int OnlineUsers { get; set; }
-			public System.Collections.Generic.List<identifier129> RoomData { get; set; }
+			public System.Collections.Generic.List<KeyValue> RoomData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -331,7 +331,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{
@@ -386,8 +386,8 @@ namespace PlayerIOClient.Internal
 						case 4:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>();
-								RoomData.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>();
+								RoomData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
@@ -429,7 +429,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{
@@ -759,7 +759,7 @@ namespace PlayerIOClient.Internal
 			public string Error { get; set; }
 			public string Details { get; set; }
 			public string Stacktrace { get; set; }
-			public System.Collections.Generic.List<identifier129> ExtraData { get; set; }
+			public System.Collections.Generic.List<KeyValue> ExtraData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -791,7 +791,7 @@ namespace PlayerIOClient.Internal
 				// Null entries in ExtraData are dropped here and in CalculateSize alike.
 				if (ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach (identifier129 value in ExtraData)
+					foreach (KeyValue value in ExtraData)
 					{
 						if (value != null)
 						{
@@ -856,8 +856,8 @@ namespace PlayerIOClient.Internal
 						case 5:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (ExtraData == null) ExtraData = new System.Collections.Generic.List<identifier129>();
-								ExtraData.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (ExtraData == null) ExtraData = new System.Collections.Generic.List<KeyValue>();
+								ExtraData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
@@ -904,7 +904,7 @@ namespace PlayerIOClient.Internal
 
 				if (ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach (identifier129 value in ExtraData)
+					foreach (KeyValue value in ExtraData)
 					{
 						if (value != null)
 						{
@@ -1035,7 +1035,7 @@ namespace PlayerIOClient.Internal
 			private int cachedSize;
 			public string ExtendedRoomId { get; set; }
 			public int Visible { get; set; }
-			public System.Collections.Generic.List<identifier129> RoomData { get; set; }
+			public System.Collections.Generic.List<KeyValue> RoomData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -1054,7 +1054,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{
@@ -1099,8 +1099,8 @@ namespace PlayerIOClient.Internal
 						case 3:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>();
-								RoomData.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>();
+								RoomData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
@@ -1137,7 +1137,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{

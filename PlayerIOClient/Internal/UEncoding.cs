@@ -4,7 +4,6 @@ using UCodedOutputStream = PlayerIOClient.Internal.MessageWriter;
 using UCodedInputStream = PlayerIOClient.Internal.MessageReader;
 using UCodedSize = PlayerIOClient.Internal.MessageSizer;
 using UWireType = Google.Protobuf.WireFormat.WireType;
-using KeyValueConverter = PlayerIOClient.Internal.Channel.identifier29;
 namespace PlayerIOClient.Internal
 {
 	public abstract partial class Channel
@@ -111,7 +110,7 @@ namespace PlayerIOClient.Internal
 							// The list is created on the first element only, so a message with no
 							// tag-4 records leaves RoomData null rather than empty.
 							if (wt == UWireType.LengthDelimited)
-								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
+								{if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>(); RoomData.Add(reader.ReadMessage(new KeyValue()));}
 							else
 								throw new WrongWireTypeException(4, "RoomData");
 							break;
@@ -345,14 +344,14 @@ namespace PlayerIOClient.Internal
 			private object cachedSizeId;
 			private int cachedSize;
 			private string __roomId;
-			private System.Collections.Generic.List<identifier129> __joinData;
+			private System.Collections.Generic.List<KeyValue> __joinData;
 			private bool __isDevRoom;
 			public string RoomId
 			{
 				get { return __roomId; }
 				set { __roomId = value; }
 			}
-			public System.Collections.Generic.List<identifier129> JoinData
+			public System.Collections.Generic.List<KeyValue> JoinData
 			{
 				get { return __joinData; }
 				set { __joinData = value; }
@@ -415,7 +414,7 @@ namespace PlayerIOClient.Internal
 						case 2:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
+								{if (JoinData == null) JoinData = new System.Collections.Generic.List<KeyValue>(); JoinData.Add(reader.ReadMessage(new KeyValue()));}
 							else
 								throw new WrongWireTypeException(2, "JoinData");
 							break;
@@ -730,8 +729,8 @@ namespace PlayerIOClient.Internal
 			private string __roomId;
 			private string __roomType;
 			private bool __visible;
-			private System.Collections.Generic.List<identifier129> __roomData;
-			private System.Collections.Generic.List<identifier129> __joinData;
+			private System.Collections.Generic.List<KeyValue> __roomData;
+			private System.Collections.Generic.List<KeyValue> __joinData;
 			private bool __isDevRoom;
 			public string RoomId
 			{
@@ -748,12 +747,12 @@ namespace PlayerIOClient.Internal
 				get { return __visible; }
 				set { __visible = value; }
 			}
-			public System.Collections.Generic.List<identifier129> RoomData
+			public System.Collections.Generic.List<KeyValue> RoomData
 			{
 				get { return __roomData; }
 				set { __roomData = value; }
 			}
-			public System.Collections.Generic.List<identifier129> JoinData
+			public System.Collections.Generic.List<KeyValue> JoinData
 			{
 				get { return __joinData; }
 				set { __joinData = value; }
@@ -854,7 +853,7 @@ namespace PlayerIOClient.Internal
 						case 4:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
+								{if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>(); RoomData.Add(reader.ReadMessage(new KeyValue()));}
 							else
 								throw new WrongWireTypeException(4, "RoomData");
 							break;
@@ -862,7 +861,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
+								{if (JoinData == null) JoinData = new System.Collections.Generic.List<KeyValue>(); JoinData.Add(reader.ReadMessage(new KeyValue()));}
 							else
 								throw new WrongWireTypeException(5, "JoinData");
 							break;
@@ -1131,7 +1130,7 @@ namespace PlayerIOClient.Internal
 			private object cachedSizeId;
 			private int cachedSize;
 			private string __roomType;
-			private System.Collections.Generic.List<identifier129> __searchCriteria;
+			private System.Collections.Generic.List<KeyValue> __searchCriteria;
 			/// <summary>
 			/// Stored as given. No range check is made here, so negative or zero limits pass
 			/// through unchanged.
@@ -1144,7 +1143,7 @@ namespace PlayerIOClient.Internal
 				get { return __roomType; }
 				set { __roomType = value; }
 			}
-			public System.Collections.Generic.List<identifier129> SearchCriteria
+			public System.Collections.Generic.List<KeyValue> SearchCriteria
 			{
 				get { return __searchCriteria; }
 				set { __searchCriteria = value; }

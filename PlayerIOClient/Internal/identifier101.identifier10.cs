@@ -15,7 +15,7 @@ namespace PlayerIOClient.Internal {
             private string steamSessionTicket;
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
-            private System.Collections.Generic.List<identifier129> clientInfo;
+            private System.Collections.Generic.List<KeyValue> clientInfo;
             
             public string identifier669 {
                 get {
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier129> identifier674 {
+            public System.Collections.Generic.List<KeyValue> identifier674 {
                 get {
                     return clientInfo;
                 }
@@ -109,7 +109,7 @@ namespace PlayerIOClient.Internal {
                             && (0 < identifier674.Count))) {
                     // Nested entries use this message's sizeCacheId, so their cached sizes belong
                     // to the same pass.
-                    foreach (identifier129 info in identifier674) {
+                    foreach (KeyValue info in identifier674) {
                         if ((info != null)) {
                             writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
@@ -177,10 +177,10 @@ namespace PlayerIOClient.Internal {
                         case 6:
                             if (wireType == WireType.LengthDelimited) {
                                 if ((identifier674 == null)) {
-                                    identifier674 = new System.Collections.Generic.List<identifier129>();
+                                    identifier674 = new System.Collections.Generic.List<KeyValue>();
                                 }
                                 // Each entry is read into a new instance.
-                                identifier674.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                                identifier674.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                             }
                             else {
                                 throw new WrongWireTypeException(6, "ClientInfo");
@@ -228,7 +228,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((identifier674 != null) 
                             && (0 < identifier674.Count))) {
-                    foreach (identifier129 info in identifier674) {
+                    foreach (KeyValue info in identifier674) {
                         if ((info != null)) {
                             // Uses the same sizeCacheId, so the child's cache lines up with this
                             // pass.

@@ -15,7 +15,7 @@ namespace PlayerIOClient.Internal {
             private bool showBranding;
             private string gameFSRedirectMap;
             private string partnerId;
-            private identifier139 playerInsightState;
+            private PlayerInsightState playerInsightState;
             
             public string identifier676 {
                 get {
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public identifier139 identifier681 {
+            public PlayerInsightState identifier681 {
                 get {
                     return playerInsightState;
                 }

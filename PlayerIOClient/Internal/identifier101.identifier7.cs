@@ -15,7 +15,7 @@ namespace PlayerIOClient.Internal {
             private string partnerId;
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
-            private System.Collections.Generic.List<identifier129> clientInfo;
+            private System.Collections.Generic.List<KeyValue> clientInfo;
             
             public string identifier653 {
                 get {
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier129> identifier658 {
+            public System.Collections.Generic.List<KeyValue> identifier658 {
                 get {
                     return clientInfo;
                 }
@@ -109,7 +109,7 @@ namespace PlayerIOClient.Internal {
                             && (0 < identifier658.Count))) {
                     // Nested messages are written with the same sizeCacheId, so their cached sizes
                     // belong to this pass.
-                    foreach (identifier129 info in identifier658) {
+                    foreach (KeyValue info in identifier658) {
                         if ((info != null)) {
                             writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
@@ -178,10 +178,10 @@ namespace PlayerIOClient.Internal {
                         case 6:
                             if (wireType == WireType.LengthDelimited) {
                                 if ((identifier658 == null)) {
-                                    identifier658 = new System.Collections.Generic.List<identifier129>();
+                                    identifier658 = new System.Collections.Generic.List<KeyValue>();
                                 }
                                 // Each entry is read into a fresh instance.
-                                identifier658.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                                identifier658.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                             }
                             else {
                                 throw new WrongWireTypeException(6, "ClientInfo");
@@ -229,7 +229,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (((identifier658 != null) 
                             && (0 < identifier658.Count))) {
-                    foreach (identifier129 info in identifier658) {
+                    foreach (KeyValue info in identifier658) {
                         if ((info != null)) {
                             // The child size uses the same sizeCacheId, so each child caches
                             // against the same pass.

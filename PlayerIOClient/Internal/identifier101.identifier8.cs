@@ -15,7 +15,7 @@ namespace PlayerIOClient.Internal {
             private string gameFSRedirectMap;
             private string facebookUserId;
             private string partnerId;
-            private identifier139 playerInsightState;
+            private PlayerInsightState playerInsightState;
             
             public string identifier660 {
                 get {
@@ -71,7 +71,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public identifier139 identifier666 {
+            public PlayerInsightState identifier666 {
                 get {
                     return playerInsightState;
                 }
@@ -179,7 +179,7 @@ namespace PlayerIOClient.Internal {
                             if (wireType == WireType.LengthDelimited) {
                                 // A fresh nested instance is read each time, replacing any earlier
                                 // one.
-                                identifier666 = reader.ReadMessage<identifier139>(new identifier139());
+                                identifier666 = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
                             }
                             else {
                                 throw new WrongWireTypeException(7, "PlayerInsightState");

@@ -20,7 +20,7 @@ namespace PlayerIOClient.Internal {
             
             /// <summary>
             /// Builds the same request as CallAsync, so keep the two in step. ClientInfo is a
-            /// dictionary here; it goes through identifier29.Convert to become the list that field
+            /// dictionary here; it goes through KeyValueConverter.Convert to become the list that field
             /// 6 holds.
             /// </summary>
             public T Call() {
@@ -30,7 +30,7 @@ namespace PlayerIOClient.Internal {
                             identifier655 = PartnerId, 
                             identifier656 = PlayerInsightSegments, 
                             identifier657 = ClientAPI, 
-                            identifier658 = identifier29.Convert(ClientInfo)}));
+                            identifier658 = KeyValueConverter.Convert(ClientInfo)}));
             }
             
             /// <summary>
@@ -47,7 +47,7 @@ namespace PlayerIOClient.Internal {
                                 identifier655 = PartnerId, 
                                 identifier656 = PlayerInsightSegments, 
                                 identifier657 = ClientAPI, 
-                                identifier658 = identifier29.Convert(ClientInfo)}, success, onError);
+                                identifier658 = KeyValueConverter.Convert(ClientInfo)}, success, onError);
                 }
                 else {
                     throw new System.Exception("Caller already in use");

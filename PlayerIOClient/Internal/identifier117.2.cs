@@ -35,12 +35,12 @@ namespace PlayerIOClient.Internal
             }
 
             /// <summary>
-            /// Key/value pairs as identifier129 messages. The callers build this list from a
-            /// dictionary with identifier29.Convert.
+            /// Key/value pairs as KeyValue messages. The callers build this list from a
+            /// dictionary with KeyValueConverter.Convert.
             /// </summary>
-            private List<Channel.identifier129> authenticationArguments;
+            private List<Channel.KeyValue> authenticationArguments;
 
-            public List<Channel.identifier129> identifier149
+            public List<Channel.KeyValue> identifier149
             {
                 get { return authenticationArguments; }
                 set { authenticationArguments = value; }
@@ -65,9 +65,9 @@ namespace PlayerIOClient.Internal
                 set { clientAPI = value; }
             }
 
-            private List<Channel.identifier129> clientInfo;
+            private List<Channel.KeyValue> clientInfo;
 
-            public List<Channel.identifier129> identifier152
+            public List<Channel.KeyValue> identifier152
             {
                 get { return clientInfo; }
                 set { clientInfo = value; }
@@ -196,9 +196,9 @@ namespace PlayerIOClient.Internal
                                     // any arguments on the wire, identifier149 stays as it was.
                                     if (identifier149 == null)
                                     {
-                                        identifier149 = new List<Channel.identifier129>();
+                                        identifier149 = new List<Channel.KeyValue>();
                                     }
-                                    identifier149.Add(reader.ReadMessage(new Channel.identifier129()));
+                                    identifier149.Add(reader.ReadMessage(new Channel.KeyValue()));
                                 }
                                 else
                                 {
@@ -240,9 +240,9 @@ namespace PlayerIOClient.Internal
                                 {
                                     if (identifier152 == null)
                                     {
-                                        identifier152 = new List<Channel.identifier129>();
+                                        identifier152 = new List<Channel.KeyValue>();
                                     }
-                                    identifier152.Add(reader.ReadMessage(new Channel.identifier129()));
+                                    identifier152.Add(reader.ReadMessage(new Channel.KeyValue()));
                                 }
                                 else
                                 {
@@ -301,7 +301,7 @@ namespace PlayerIOClient.Internal
                 }
                 if (identifier149 != null && identifier149.Count > 0)
                 {
-                    foreach (Channel.identifier129 argument in identifier149)
+                    foreach (Channel.KeyValue argument in identifier149)
                     {
                         if (argument != null)
                         {
@@ -325,7 +325,7 @@ namespace PlayerIOClient.Internal
                 }
                 if (identifier152 != null && identifier152.Count > 0)
                 {
-                    foreach (Channel.identifier129 info in identifier152)
+                    foreach (Channel.KeyValue info in identifier152)
                     {
                         if (info != null)
                         {
@@ -391,11 +391,11 @@ namespace PlayerIOClient.Internal
             }
 
             /// <summary>
-            /// Arguments use the same identifier129 key/value message as the request.
+            /// Arguments use the same KeyValue key/value message as the request.
             /// </summary>
-            private List<Channel.identifier129> arguments;
+            private List<Channel.KeyValue> arguments;
 
-            public List<Channel.identifier129> RoomData
+            public List<Channel.KeyValue> RoomData
             {
                 get { return arguments; }
                 set { arguments = value; }

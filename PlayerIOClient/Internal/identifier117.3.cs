@@ -170,7 +170,7 @@ namespace PlayerIOClient.Internal
 			private string password;
 			private List<string> playerInsightSegments;
 			private string clientApi;
-			private List<Channel.identifier129> clientInfo;
+			private List<Channel.KeyValue> clientInfo;
 			
 			// Properties
 			public string identifier584
@@ -218,7 +218,7 @@ namespace PlayerIOClient.Internal
 					this.clientApi = value;
 				}
 			}
-			public List<Channel.identifier129> identifier589
+			public List<Channel.KeyValue> identifier589
 			{
 				get {
 					return this.clientInfo;
@@ -269,7 +269,7 @@ namespace PlayerIOClient.Internal
 				// own nested size.
 				if(identifier589 != null && identifier589.Count > 0)
 				{
-					foreach(Channel.identifier129 info in identifier589)
+					foreach(Channel.KeyValue info in identifier589)
 					{
 						if(info != null)
 						{
@@ -328,8 +328,8 @@ namespace PlayerIOClient.Internal
 						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier589 == null)
-								identifier589 = new List<Channel.identifier129>();
-							identifier589.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
+								identifier589 = new List<Channel.KeyValue>();
+							identifier589.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							break;
 						}
 						throw new WrongWireTypeException(6, "ClientInfo");
@@ -377,7 +377,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier589 != null && identifier589.Count > 0)
 				{
-					foreach(Channel.identifier129 info in identifier589)
+					foreach(Channel.KeyValue info in identifier589)
 					{
 						if(info != null)
 						{
@@ -404,7 +404,7 @@ namespace PlayerIOClient.Internal
 			private bool showBranding;
 			private string gameFSRedirectMap;
 			private string partnerId;
-			private Channel.identifier139 playerInsightState;
+			private Channel.PlayerInsightState playerInsightState;
 			
 			// Properties
 			public string identifier591
@@ -452,7 +452,7 @@ namespace PlayerIOClient.Internal
 					this.partnerId = value;
 				}
 			}
-			public Channel.identifier139 identifier596
+			public Channel.PlayerInsightState identifier596
 			{
 				get {
 					return this.playerInsightState;
@@ -540,7 +540,7 @@ namespace PlayerIOClient.Internal
 						break;
 					case 6:
 						if(wireType == WireType.LengthDelimited)
-							identifier596 = reader.ReadMessage<Channel.identifier139>(new Channel.identifier139());
+							identifier596 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 						else
 							throw new WrongWireTypeException(6, "PlayerInsightState");
 						break;
@@ -603,7 +603,7 @@ namespace PlayerIOClient.Internal
 			public string ClientAPI;
 			/// <summary>
 			/// The dictionary form is turned into the repeated field 6 messages by
-			/// identifier29.Convert when each request is built.
+			/// KeyValueConverter.Convert when each request is built.
 			/// </summary>
 			public Dictionary<string, string> ClientInfo;
 			
@@ -613,7 +613,7 @@ namespace PlayerIOClient.Internal
 			{
 				// The segments list is assigned by reference, not copied. Changing it before the
 				// request is serialized changes what is sent.
-				return this.Convert(this.Channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(400, new Channel.identifier583 { identifier584 = this.GameId, identifier585 = this.UsernameOrEmail, identifier586 = this.Password, identifier587 = this.PlayerInsightSegments, identifier588 = this.ClientAPI, identifier589 = identifier29.Convert(this.ClientInfo)}));
+				return this.Convert(this.Channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(400, new Channel.identifier583 { identifier584 = this.GameId, identifier585 = this.UsernameOrEmail, identifier586 = this.Password, identifier587 = this.PlayerInsightSegments, identifier588 = this.ClientAPI, identifier589 = KeyValueConverter.Convert(this.ClientInfo)}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
 			{
@@ -630,7 +630,7 @@ namespace PlayerIOClient.Internal
 					args.identifier586 = this.Password;
 					args.identifier587 = this.PlayerInsightSegments;
 					args.identifier588 = this.ClientAPI;
-					args.identifier589 = identifier29.Convert(this.ClientInfo);
+					args.identifier589 = KeyValueConverter.Convert(this.ClientInfo);
 					channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(method, args, this.success, onError);
 				}
 				else
@@ -658,11 +658,11 @@ namespace PlayerIOClient.Internal
 			private string email;
 			private string captchaKey;
 			private string captchaValue;
-			private List<Channel.identifier129> extraData;
+			private List<Channel.KeyValue> extraData;
 			private string partnerId;
 			private List<string> playerInsightSegments;
 			private string clientApi;
-			private List<Channel.identifier129> clientInfo;
+			private List<Channel.KeyValue> clientInfo;
 			
 			// Properties
 			public string identifier599
@@ -719,7 +719,7 @@ namespace PlayerIOClient.Internal
 					this.captchaValue = value;
 				}
 			}
-			public List<Channel.identifier129> identifier605
+			public List<Channel.KeyValue> identifier605
 			{
 				get {
 					return this.extraData;
@@ -755,7 +755,7 @@ namespace PlayerIOClient.Internal
 					this.clientApi = value;
 				}
 			}
-			public List<Channel.identifier129> identifier609
+			public List<Channel.KeyValue> identifier609
 			{
 				get {
 					return this.clientInfo;
@@ -803,7 +803,7 @@ namespace PlayerIOClient.Internal
 				// Extra data follows the repeated rule: one field 5 entry per non-null element.
 				if(identifier605 != null && identifier605.Count > 0)
 				{
-					foreach(Channel.identifier129 data in identifier605)
+					foreach(Channel.KeyValue data in identifier605)
 					{
 						if(data != null)
 						{
@@ -835,7 +835,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier609 != null && identifier609.Count > 0)
 				{
-					foreach(Channel.identifier129 info in identifier609)
+					foreach(Channel.KeyValue info in identifier609)
 					{
 						if(info != null)
 						{
@@ -895,8 +895,8 @@ namespace PlayerIOClient.Internal
 							// As with the other repeated fields, the list stays null when no field
 							// 5 arrives.
 							if(identifier605 == null)
-								identifier605 = new List<Channel.identifier129>();
-							identifier605.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
+								identifier605 = new List<Channel.KeyValue>();
+							identifier605.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							break;
 						}
 						throw new WrongWireTypeException(5, "ExtraData");
@@ -925,8 +925,8 @@ namespace PlayerIOClient.Internal
 						if(wireType == WireType.LengthDelimited)
 						{
 							if(identifier609 == null)
-								identifier609 = new List<Channel.identifier129>();
-							identifier609.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
+								identifier609 = new List<Channel.KeyValue>();
+							identifier609.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							break;
 						}
 						throw new WrongWireTypeException(11, "ClientInfo");
@@ -972,7 +972,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier605 != null && identifier605.Count > 0)
 				{
-					foreach(Channel.identifier129 data in identifier605)
+					foreach(Channel.KeyValue data in identifier605)
 					{
 						if(data != null)
 						{
@@ -1000,7 +1000,7 @@ namespace PlayerIOClient.Internal
 				}
 				if(identifier609 != null && identifier609.Count > 0)
 				{
-					foreach(Channel.identifier129 info in identifier609)
+					foreach(Channel.KeyValue info in identifier609)
 					{
 						// Null entries are skipped here exactly as in Serialize, so the cached
 						// size counts only the messages actually written.
@@ -1027,7 +1027,7 @@ namespace PlayerIOClient.Internal
 			public bool identifier613 {get; set;}
 			public string identifier614 {get; set;}
 			public string identifier615 {get; set;}
-			public Channel.identifier139 identifier616 {get; set;}
+			public Channel.PlayerInsightState identifier616 {get; set;}
 		}
 	}
 }

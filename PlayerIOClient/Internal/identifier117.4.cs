@@ -108,10 +108,10 @@ namespace PlayerIOClient.Internal
 						
 						case 6:
 						{
-							// The nested identifier139 is read into a fresh instance each time, so
+							// The nested PlayerInsightState is read into a fresh instance each time, so
 							// it replaces any earlier value rather than merging with it.
 							if(wiretype == WireType.LengthDelimited)
-								identifier616 = reader.ReadMessage<Channel.identifier139>(new Channel.identifier139());
+								identifier616 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 							else
 								throw new WrongWireTypeException(6, "PlayerInsightState");
 						} break;
@@ -402,11 +402,11 @@ namespace PlayerIOClient.Internal
 						identifier602 = Email,
 						identifier603 = CaptchaKey,
 						identifier604 = CaptchaValue,
-						identifier605 = identifier29.Convert(ExtraData),
+						identifier605 = KeyValueConverter.Convert(ExtraData),
 						identifier606 = PartnerId,
 						identifier607 = PlayerInsightSegments,
 						identifier608 = ClientAPI,
-						identifier609 = identifier29.Convert(ClientInfo)
+						identifier609 = KeyValueConverter.Convert(ClientInfo)
 					}
 				);
 
@@ -442,11 +442,11 @@ namespace PlayerIOClient.Internal
 						identifier602 = Email,
 						identifier603 = CaptchaKey,
 						identifier604 = CaptchaValue,
-						identifier605 = identifier29.Convert(ExtraData),
+						identifier605 = KeyValueConverter.Convert(ExtraData),
 						identifier606 = PartnerId,
 						identifier607 = PlayerInsightSegments,
 						identifier608 = ClientAPI,
-						identifier609 = identifier29.Convert(ClientInfo)
+						identifier609 = KeyValueConverter.Convert(ClientInfo)
 					},
 					new Callback<Channel.identifier610>(success),
 					onError
@@ -711,8 +711,8 @@ namespace PlayerIOClient.Internal
 				set { clientApi = value; }
 			}
 			  
-			private global::System.Collections.Generic.List<Channel.identifier129> clientInfo;
-			public global::System.Collections.Generic.List<Channel.identifier129> identifier636
+			private global::System.Collections.Generic.List<Channel.KeyValue> clientInfo;
+			public global::System.Collections.Generic.List<Channel.KeyValue> identifier636
 			{
 				get { return clientInfo; }
 				set { clientInfo = value; }
@@ -835,10 +835,10 @@ namespace PlayerIOClient.Internal
 							if(wiretype == WireType.LengthDelimited)
 							{
 								// Same rule as field 4: the list is created lazily, and each entry
-								// is a fresh identifier129.
+								// is a fresh KeyValue.
 								if(identifier636 == null)
-									identifier636 = new global::System.Collections.Generic.List<Channel.identifier129>();
-								identifier636.Add(reader.ReadMessage<Channel.identifier129>(new Channel.identifier129()));
+									identifier636 = new global::System.Collections.Generic.List<Channel.KeyValue>();
+								identifier636.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							}
 							else
 								throw new WrongWireTypeException(6, "ClientInfo");
@@ -894,7 +894,7 @@ namespace PlayerIOClient.Internal
 		
 		
 		/// <summary>
-		/// Fields 1 to 4 match identifier610. The nested identifier139 sits at field 5 here, but at
+		/// Fields 1 to 4 match identifier610. The nested PlayerInsightState sits at field 5 here, but at
 		/// field 6 in identifier610, where field 5 is a string. Bytes written by one must not be
 		/// read as the other.
 		/// </summary>
@@ -929,8 +929,8 @@ namespace PlayerIOClient.Internal
 				set { gameFSRedirectMap = value; }
 			}
 			  
-			private global::PlayerIOClient.Internal.Channel.identifier139 playerInsightState;
-			public global::PlayerIOClient.Internal.Channel.identifier139 identifier642
+			private global::PlayerIOClient.Internal.Channel.PlayerInsightState playerInsightState;
+			public global::PlayerIOClient.Internal.Channel.PlayerInsightState identifier642
 			{
 				get { return playerInsightState; }
 				set { playerInsightState = value; }
@@ -1015,7 +1015,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier642 = reader.ReadMessage<Channel.identifier139>(new Channel.identifier139());
+								identifier642 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 							else
 								throw new WrongWireTypeException(5, "PlayerInsightState");
 						} break;
@@ -1103,7 +1103,7 @@ namespace PlayerIOClient.Internal
 						identifier633 = GameAuthToken,
 						identifier634 = PlayerInsightSegments,
 						identifier635 = ClientAPI,
-						identifier636 = identifier29.Convert(ClientInfo)
+						identifier636 = KeyValueConverter.Convert(ClientInfo)
 					}
 				);
 
@@ -1133,7 +1133,7 @@ namespace PlayerIOClient.Internal
 						identifier633 = GameAuthToken,
 						identifier634 = PlayerInsightSegments,
 						identifier635 = ClientAPI,
-						identifier636 = identifier29.Convert(ClientInfo)
+						identifier636 = KeyValueConverter.Convert(ClientInfo)
 					},
 					new Callback<Channel.identifier637>(success),
 					onError

@@ -54,10 +54,10 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 6:
                             if (wireType == WireType.LengthDelimited) {
-                                // A new identifier139 is created for each occurrence of tag 6, so
+                                // A new PlayerInsightState is created for each occurrence of tag 6, so
                                 // a repeated field 6 replaces the earlier value rather than
                                 // merging with it.
-                                this.identifier681 = reader.ReadMessage(new Channel.identifier139());
+                                this.identifier681 = reader.ReadMessage(new Channel.PlayerInsightState());
                             } else {
                                 throw new WrongWireTypeException(6, "PlayerInsightState");
                             }
@@ -132,7 +132,7 @@ namespace PlayerIOClient.Internal {
                     identifier671 = SteamSessionTicket,
                     identifier672 = PlayerInsightSegments,
                     identifier673 = ClientAPI,
-                    identifier674 = identifier29.Convert(ClientInfo),
+                    identifier674 = KeyValueConverter.Convert(ClientInfo),
                 }));
             }
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -151,7 +151,7 @@ namespace PlayerIOClient.Internal {
                         identifier671 = SteamSessionTicket,
                         identifier672 = PlayerInsightSegments,
                         identifier673 = ClientAPI,
-                        identifier674 = identifier29.Convert(ClientInfo),
+                        identifier674 = KeyValueConverter.Convert(ClientInfo),
                     }, success, onError);
                 } else {
                     throw new Exception("Caller already in use");

@@ -936,7 +936,7 @@ namespace PlayerIOClient.Internal {
             
             private int onlineCount;
             
-            private System.Collections.Generic.List<identifier129> roomData;
+            private System.Collections.Generic.List<KeyValue> roomData;
             
             private System.Collections.Generic.List<uint> onlineUserIds;
             
@@ -960,7 +960,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier129> identifier743 {
+            public System.Collections.Generic.List<KeyValue> identifier743 {
                 get {
                     return this.roomData;
                 }
@@ -1006,7 +1006,7 @@ namespace PlayerIOClient.Internal {
                 if (((this.identifier743 != null) 
                             && (0 < this.identifier743.Count))) {
                     for (int i = 0; (i < this.identifier743.Count); i = (i + 1)) {
-                        identifier129 j = this.identifier743[i];
+                        KeyValue j = this.identifier743[i];
                         if ((j != null)) {
                             writer.WriteTag(3, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(j, sizeCacheId);
@@ -1072,9 +1072,9 @@ namespace PlayerIOClient.Internal {
                         case 3:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
                                 if ((this.identifier743 == null)) {
-                                    this.identifier743 = new System.Collections.Generic.List<identifier129>();
+                                    this.identifier743 = new System.Collections.Generic.List<KeyValue>();
                                 }
-                                this.identifier743.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                                this.identifier743.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                                 continue;
                             }
                             else {

@@ -20,38 +20,38 @@ namespace PlayerIOClient.Internal
         public abstract void Call<TIn, TOut, TErr>(int method, TIn args, Callback<TOut> onSuccess, Callback<TErr> onError)
             where TIn : IMessage where TOut : IMessage, new() where TErr : PlayerIOError;
 
-        public static class identifier29
+        public static class KeyValueConverter
         {
-            public static List<identifier129> Convert(Dictionary<string, string> values)
+            public static List<KeyValue> Convert(Dictionary<string, string> values)
             {
                 if (values == null)
                     return null;
-                var list = new List<identifier129>();
+                var list = new List<KeyValue>();
                 foreach (var pair in values)
-                    list.Add(new identifier129 { identifier130 = pair.Key, identifier131 = pair.Value });
+                    list.Add(new KeyValue { Key = pair.Key, Value = pair.Value });
                 return list;
             }
         }
 
         // Key/value pair: 1 Key, 2 Value.
-        public class identifier129 : IMessage
+        public class KeyValue : IMessage
         {
             private object cachedSizeId;
             private int cachedSize;
-            public string identifier130 { get; set; }
-            public string identifier131 { get; set; }
+            public string Key { get; set; }
+            public string Value { get; set; }
 
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier130 != null)
+                if (Key != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier130);
+                    writer.WriteString(Key);
                 }
-                if (identifier131 != null)
+                if (Value != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier131);
+                    writer.WriteString(Value);
                 }
             }
 
@@ -65,7 +65,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (type != WireType.LengthDelimited)
                             throw new WrongWireTypeException(field, field == 1 ? "Key" : "Value");
-                        if (field == 1) identifier130 = reader.ReadString(); else identifier131 = reader.ReadString();
+                        if (field == 1) Key = reader.ReadString(); else Value = reader.ReadString();
                     }
                     else
                         reader.Skip(field, type);
@@ -77,10 +77,10 @@ namespace PlayerIOClient.Internal
                 if (cachedSizeId == sizeCacheId)
                     return cachedSize;
                 int size = 0;
-                if (identifier130 != null)
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier130);
-                if (identifier131 != null)
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier131);
+                if (Key != null)
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Key);
+                if (Value != null)
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Value);
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
                 return size;
@@ -93,7 +93,7 @@ namespace PlayerIOClient.Internal
         {
             public string identifier121, identifier122, identifier123, identifier124, identifier125, identifier127;
             public List<string> identifier126;
-            public List<identifier129> identifier128;
+            public List<KeyValue> identifier128;
 
             public new void Serialize(MessageWriter writer, object sizeCacheId)
             {
@@ -116,7 +116,7 @@ namespace PlayerIOClient.Internal
                     writer.WriteTag(7, WireType.LengthDelimited);
                     writer.WriteString(identifier127);
                 }
-                foreach (var info in identifier128 ?? new List<identifier129>())
+                foreach (var info in identifier128 ?? new List<KeyValue>())
                 {
                     writer.WriteTag(8, WireType.LengthDelimited);
                     writer.WriteMessage(info, sizeCacheId);
@@ -132,18 +132,18 @@ namespace PlayerIOClient.Internal
         }
 
         public class identifier132 : EmptyMessage { }
-        public class identifier139 : EmptyMessage { }
+        public class PlayerInsightState : EmptyMessage { }
         public class response_play_codes : EmptyMessage { }
         public class game_request : EmptyMessage { }
         public class PlayerState : EmptyMessage { }
         public class identifier746 : EmptyMessage { }
 
-        public partial class identifier142
+        public partial class ErrorOutput
         {
             private object cachedSizeId;
             private int cachedSize;
-            public int identifier143 { get; set; }
-            public string identifier144 { get; set; }
+            public int ErrorCode { get; set; }
+            public string Message { get; set; }
         }
 
         // Play codes request: 1* PlayCodes. The reply's layout is unknown, so it reads as empty.
@@ -198,7 +198,7 @@ namespace PlayerIOClient.Internal
                     size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier741);
                 if (identifier742 != 0)
                     size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(identifier742);
-                foreach (var data in identifier743 ?? new List<identifier129>())
+                foreach (var data in identifier743 ?? new List<KeyValue>())
                     if (data != null)
                         size += MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(data, sizeCacheId);
                 foreach (var id in identifier744 ?? new List<uint>())

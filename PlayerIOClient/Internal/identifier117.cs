@@ -36,7 +36,7 @@ namespace PlayerIOClient.Internal
             public string ConnectionId;
 
             /// <summary>
-            /// Turned into the repeated field 3 of the request by identifier29.Convert on every
+            /// Turned into the repeated field 3 of the request by KeyValueConverter.Convert on every
             /// call. No conversion is done when the caller is set up.
             /// </summary>
             public Dictionary<string, string> AuthenticationArguments;
@@ -68,10 +68,10 @@ namespace PlayerIOClient.Internal
                 {
                     identifier147 = GameId,
                     identifier148 = ConnectionId,
-                    identifier149 = identifier29.Convert(AuthenticationArguments),
+                    identifier149 = KeyValueConverter.Convert(AuthenticationArguments),
                     identifier150 = PlayerInsightSegments,
                     identifier151 = ClientAPI,
-                    identifier152 = identifier29.Convert(ClientInfo),
+                    identifier152 = KeyValueConverter.Convert(ClientInfo),
                     identifier153 = PlayCodes
                 }));
             }
@@ -94,10 +94,10 @@ namespace PlayerIOClient.Internal
                     {
                         identifier147 = GameId,
                         identifier148 = ConnectionId,
-                        identifier149 = identifier29.Convert(AuthenticationArguments),
+                        identifier149 = KeyValueConverter.Convert(AuthenticationArguments),
                         identifier150 = PlayerInsightSegments,
                         identifier151 = ClientAPI,
-                        identifier152 = identifier29.Convert(ClientInfo),
+                        identifier152 = KeyValueConverter.Convert(ClientInfo),
                         identifier153 = PlayCodes
                     }, success, onError);
                 }
@@ -162,14 +162,14 @@ namespace PlayerIOClient.Internal
 
             /// <summary>
             /// Blocking request with message type 10. PlayerInsightSegments goes out as the same
-            /// list; only ClientInfo goes through identifier29.Convert. This path does not use
+            /// list; only ClientInfo goes through KeyValueConverter.Convert. This path does not use
             /// inUse.
             /// </summary>
             public T Call()
             {
                 return Convert(Channel.Call<identifier120, identifier132, PlayerIOError>(10, new identifier120
                 {
-                    identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = identifier29.Convert(ClientInfo)
+                    identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = KeyValueConverter.Convert(ClientInfo)
                 }));
             }
 
@@ -186,7 +186,7 @@ namespace PlayerIOClient.Internal
                     Channel.Call<identifier120, identifier132, PlayerIOError>
                         (10, new identifier120
                         {
-                            identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = identifier29.Convert(ClientInfo)
+                            identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = KeyValueConverter.Convert(ClientInfo)
                         }, success, onError);
                 }
                 else
@@ -259,9 +259,9 @@ namespace PlayerIOClient.Internal
                 set { gameFSRedirectMap = value; }
             }
 
-            private identifier139 playerInsightState;
+            private PlayerInsightState playerInsightState;
 
-            public identifier139 identifier159
+            public PlayerInsightState identifier159
             {
                 get { return playerInsightState; }
                 set { playerInsightState = value; }
@@ -484,7 +484,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier159 = reader.ReadMessage(new identifier139());
+                                    identifier159 = reader.ReadMessage(new PlayerInsightState());
                                 }
                                 else
                                 {
@@ -708,9 +708,9 @@ namespace PlayerIOClient.Internal
                 set { name = value; }
             }
 
-            private List<identifier129> arguments;
+            private List<KeyValue> arguments;
 
-            public List<identifier129> identifier169
+            public List<KeyValue> identifier169
             {
                 get { return arguments; }
                 set { arguments = value; }
@@ -770,9 +770,9 @@ namespace PlayerIOClient.Internal
                                 {
                                     if (identifier169 == null)
                                     {
-                                        identifier169 = new List<identifier129>();
+                                        identifier169 = new List<KeyValue>();
                                     }
-                                    identifier169.Add(reader.ReadMessage(new identifier129()));
+                                    identifier169.Add(reader.ReadMessage(new KeyValue()));
                                 }
                                 else
                                 {
@@ -807,7 +807,7 @@ namespace PlayerIOClient.Internal
                 }
                 if (identifier169 != null && identifier169.Count > 0)
                 {
-                    foreach (identifier129 argument in identifier169)
+                    foreach (KeyValue argument in identifier169)
                     {
                         if (argument != null)
                         {
@@ -822,7 +822,7 @@ namespace PlayerIOClient.Internal
         }
         #endregion
         #region Error output
-        public partial class identifier142 : IMessage
+        public partial class ErrorOutput : IMessage
         {
             /// <summary>
             /// Field 1 holds the error code and is left out when zero, so a zero code and an absent
@@ -830,15 +830,15 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier143 != 0)
+                if (ErrorCode != 0)
                 {
                     writer.WriteTag(1, WireType.Varint);
-                    writer.WriteInt32(identifier143);
+                    writer.WriteInt32(ErrorCode);
                 }
-                if (identifier144 != null)
+                if (Message != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier144);
+                    writer.WriteString(Message);
                 }
             }
 
@@ -858,7 +858,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.Varint)
                                 {
-                                    identifier143 = reader.ReadInt32();
+                                    ErrorCode = reader.ReadInt32();
                                 }
                                 else
                                 {
@@ -870,7 +870,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier144 = reader.ReadString();
+                                    Message = reader.ReadString();
                                 }
                                 else
                                 {
@@ -899,13 +899,13 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier143 != 0)
+                if (ErrorCode != 0)
                 {
-                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(identifier143));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(ErrorCode));
                 }
-                if (identifier144 != null)
+                if (Message != null)
                 {
-                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier144));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Message));
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = number;

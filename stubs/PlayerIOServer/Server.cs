@@ -30,7 +30,7 @@ public class PlayerIOServer
 		public Fail(int code, string message) : base(message) { Code = code; }
 	}
 
-	class Room { public string Type; public bool Visible, Closed; public int Users; public bool Dev; public List<M.identifier129> Data; }
+	class Room { public string Type; public bool Visible, Closed; public int Users; public bool Dev; public List<M.KeyValue> Data; }
 	class Stored { public int Version; public uint Creator; public List<M.PropertyChangeMessage> Properties = new List<M.PropertyChangeMessage>(); }
 	class Achievement { public string Title, Description; public uint Goal; }
 
@@ -123,7 +123,7 @@ public class PlayerIOServer
 				if (method == 403)
 					new M.identifier617 { identifier618 = e.Code, identifier619 = e.Message, identifier620 = e.UsernameError, identifier621 = e.PasswordError }.Serialize(writer, new object());
 				else
-					new M.identifier142 { identifier143 = e.Code, identifier144 = e.Message }.Serialize(writer, new object());
+					new M.ErrorOutput { ErrorCode = e.Code, Message = e.Message }.Serialize(writer, new object());
 			}
 			var bytes = writer.ToArray();
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -143,9 +143,9 @@ public class PlayerIOServer
 		return newToken;
 	}
 
-	static string Arg(List<M.identifier129> args, string key)
+	static string Arg(List<M.KeyValue> args, string key)
 	{
-		return args?.FirstOrDefault(a => a.identifier130 == key)?.identifier131;
+		return args?.FirstOrDefault(a => a.Key == key)?.Value;
 	}
 
 	void SignIn()
@@ -214,12 +214,12 @@ public class PlayerIOServer
 		return new List<M.PlayerIOAddress> { new M.PlayerIOAddress { Address = "127.0.0.1", Port = port } };
 	}
 
-	string CreateRoom(string id, string type, bool visible, List<M.identifier129> data, bool dev)
+	string CreateRoom(string id, string type, bool visible, List<M.KeyValue> data, bool dev)
 	{
 		id = id ?? Guid.NewGuid().ToString("N");
 		if (rooms.ContainsKey(id))
 			throw new Fail(Conflict, "Room " + id + " exists");
-		rooms[id] = new Room { Type = type, Visible = visible, Data = data ?? new List<M.identifier129>(), Dev = dev };
+		rooms[id] = new Room { Type = type, Visible = visible, Data = data ?? new List<M.KeyValue>(), Dev = dev };
 		return id;
 	}
 
@@ -252,7 +252,7 @@ public class PlayerIOServer
 		On<M.ListRoomsInput>(30, (r, _) => new M.ListRoomsOutput
 		{
 			Rooms = rooms.Where(p => p.Value.Visible && p.Value.Dev == r.OnlyDevRooms && p.Value.Type == r.RoomType
-					&& (r.SearchCriteria ?? new List<M.identifier129>()).All(c => Arg(p.Value.Data, c.identifier130) == c.identifier131))
+					&& (r.SearchCriteria ?? new List<M.KeyValue>()).All(c => Arg(p.Value.Data, c.Key) == c.Value))
 				.Skip(r.ResultOffset).Take(r.ResultLimit > 0 ? r.ResultLimit : int.MaxValue)
 				.Select(p => new M.RoomInfo { Id = p.Key, RoomType = p.Value.Type, OnlineUsers = p.Value.Users, RoomData = p.Value.Data }).ToList()
 		});
@@ -267,7 +267,7 @@ public class PlayerIOServer
 		{
 			Room room = Find(r.ExtendedRoomId);
 			room.Visible = r.Visible != 0;
-			room.Data = r.RoomData ?? new List<M.identifier129>();
+			room.Data = r.RoomData ?? new List<M.KeyValue>();
 			return new M.ProgressOutput();
 		});
 		On<M.identifier688>(504, (r, _) => new M.identifier703 { identifier711 = Endpoints() });

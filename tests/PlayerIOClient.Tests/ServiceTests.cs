@@ -107,7 +107,7 @@ public class ServiceTests : IDisposable
 		new M.ChangePrimitive { Channel = channel, ExtendedRoomId = id, NewPlayerCount = 3, Closed = true }.Call();
 		new M.ProgressPrimitive { Channel = channel, ExtendedRoomId = id, Visible = 1, RoomData = new Dictionary<string, string> { { "mode", "race" } } }.Call();
 		var room = new ListRooms { Channel = channel, RoomType = "match" }.Call().Rooms.Single();
-		Assert.Equal(id + " 3 race", room.Id + " " + room.OnlineUsers + " " + room.RoomData.Single().identifier131);
+		Assert.Equal(id + " 3 race", room.Id + " " + room.OnlineUsers + " " + room.RoomData.Single().Value);
 		Assert.Equal(PlayerIOServer.Conflict, Assert.Throws<PlayerIOError>(() => new JoinRoom { Channel = channel, RoomId = id }.Call()).ErrorCode);
 	}
 
