@@ -7,8 +7,8 @@ using M = PlayerIOClient.Internal.Channel;
 
 // Signs in, creates, updates and lists a room, saves and loads an object, reports and reads a score, and
 // shows two errors, against the server PLAYERIO_ENDPOINT names (default http://127.0.0.1:7800).
-class Register : M.identifier624<string> { public override string Convert(M.identifier610 o) { return o.identifier612; } }
-class Login : M.identifier597<string> { public override string Convert(M.identifier590 o) { return o.identifier592; } }
+class Register : M.RegisterCaller<string> { public override string Convert(M.RegisterOutput o) { return o.UserId; } }
+class Login : M.PasswordLoginCaller<string> { public override string Convert(M.PasswordLoginOutput o) { return o.UserId; } }
 class CreateRoom : M.CallCreateRoom<string> { public override string Convert(M.CreateRoomOutput o) { return o.RoomId; } }
 class ListRooms : M.ListRoomsCaller<string>
 {

@@ -44,15 +44,15 @@ namespace PlayerIOClient.Internal
                 Token = token.First();
             if (!response.IsSuccessStatusCode)
             {
-                var error = new Channel.identifier617();
+                var error = new Channel.RegistrationErrorOutput();
                 error.Deserialize(new MessageReader(body.ToArray()));
-                var e = Error<TErr>(error.identifier618, error.identifier619);
+                var e = Error<TErr>(error.ErrorCode, error.Message);
                 if (e is PlayerIORegistrationError r)
                 {
-                    r.UsernameError = error.identifier620;
-                    r.PasswordError = error.identifier621;
-                    r.EmailError = error.identifier622;
-                    r.CaptchaError = error.identifier623;
+                    r.UsernameError = error.UsernameError;
+                    r.PasswordError = error.PasswordError;
+                    r.EmailError = error.EmailError;
+                    r.CaptchaError = error.CaptchaError;
                 }
                 throw (TErr)e;
             }

@@ -7,7 +7,7 @@ namespace PlayerIOClient.Internal {
         /// Login request by Steam session ticket. Same layout as the access-token request, with the
         /// Steam app id as field 2 and the session ticket as field 3.
         /// </summary>
-        public class identifier668 : IMessage {
+        public class SteamLoginArgs : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal {
             private string clientAPI;
             private System.Collections.Generic.List<KeyValue> clientInfo;
             
-            public string identifier669 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -26,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier670 {
+            public string SteamAppId {
                 get {
                     return steamAppId;
                 }
@@ -35,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier671 {
+            public string SteamSessionTicket {
                 get {
                     return steamSessionTicket;
                 }
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<string> identifier672 {
+            public System.Collections.Generic.List<string> PlayerInsightSegments {
                 get {
                     return playerInsightSegments;
                 }
@@ -53,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier673 {
+            public string ClientAPI {
                 get {
                     return clientAPI;
                 }
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<KeyValue> identifier674 {
+            public System.Collections.Generic.List<KeyValue> ClientInfo {
                 get {
                     return clientInfo;
                 }
@@ -77,23 +77,23 @@ namespace PlayerIOClient.Internal {
             /// the bytes written disagree.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if ((identifier669 != null)) {
+                if ((GameId != null)) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier669);
+                    writer.WriteString(GameId);
                 }
-                if ((identifier670 != null)) {
+                if ((SteamAppId != null)) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier670);
+                    writer.WriteString(SteamAppId);
                 }
-                if ((identifier671 != null)) {
+                if ((SteamSessionTicket != null)) {
                     writer.WriteTag(3, WireType.LengthDelimited);
-                    writer.WriteString(identifier671);
+                    writer.WriteString(SteamSessionTicket);
                 }
                 // A null or empty list writes nothing. Null entries are dropped, so a list with
                 // two strings and one null gives two field-4 records.
-                if (((identifier672 != null) 
-                            && (0 < identifier672.Count))) {
-                    foreach (string segment in identifier672) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
                             writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
@@ -101,15 +101,15 @@ namespace PlayerIOClient.Internal {
                     }
                     
                 }
-                if ((identifier673 != null)) {
+                if ((ClientAPI != null)) {
                     writer.WriteTag(5, WireType.LengthDelimited);
-                    writer.WriteString(identifier673);
+                    writer.WriteString(ClientAPI);
                 }
-                if (((identifier674 != null) 
-                            && (0 < identifier674.Count))) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
                     // Nested entries use this message's sizeCacheId, so their cached sizes belong
                     // to the same pass.
-                    foreach (KeyValue info in identifier674) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
                             writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
@@ -130,7 +130,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier669 = reader.ReadString();
+                                GameId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(1, "GameId");
@@ -138,7 +138,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 2:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier670 = reader.ReadString();
+                                SteamAppId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(2, "SteamAppId");
@@ -146,7 +146,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 3:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier671 = reader.ReadString();
+                                SteamSessionTicket = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(3, "SteamSessionTicket");
@@ -157,10 +157,10 @@ namespace PlayerIOClient.Internal {
                                 // The list exists only once an entry has been read, so no field-4
                                 // records leaves it null, not empty. Reading into an object that
                                 // already has a list appends to it.
-                                if ((identifier672 == null)) {
-                                    identifier672 = new System.Collections.Generic.List<string>();
+                                if ((PlayerInsightSegments == null)) {
+                                    PlayerInsightSegments = new System.Collections.Generic.List<string>();
                                 }
-                                identifier672.Add(reader.ReadString());
+                                PlayerInsightSegments.Add(reader.ReadString());
                             }
                             else {
                                 throw new WrongWireTypeException(4, "PlayerInsightSegments");
@@ -168,7 +168,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 5:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier673 = reader.ReadString();
+                                ClientAPI = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(5, "ClientAPI");
@@ -176,11 +176,11 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 6:
                             if (wireType == WireType.LengthDelimited) {
-                                if ((identifier674 == null)) {
-                                    identifier674 = new System.Collections.Generic.List<KeyValue>();
+                                if ((ClientInfo == null)) {
+                                    ClientInfo = new System.Collections.Generic.List<KeyValue>();
                                 }
                                 // Each entry is read into a new instance.
-                                identifier674.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
+                                ClientInfo.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                             }
                             else {
                                 throw new WrongWireTypeException(6, "ClientInfo");
@@ -203,32 +203,32 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier669 != null)) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier669);
+                if ((GameId != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
                 }
-                if ((identifier670 != null)) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier670);
+                if ((SteamAppId != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(SteamAppId);
                 }
-                if ((identifier671 != null)) {
-                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier671);
+                if ((SteamSessionTicket != null)) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(SteamSessionTicket);
                 }
-                if (((identifier672 != null) 
-                            && (0 < identifier672.Count))) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
                     // Example: segments ["x", null] add one GetTagSize(4) plus GetStringSize("x");
                     // the null entry adds nothing.
-                    foreach (string segment in identifier672) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
                             size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
                         }
                     }
                     
                 }
-                if ((identifier673 != null)) {
-                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier673);
+                if ((ClientAPI != null)) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI);
                 }
-                if (((identifier674 != null) 
-                            && (0 < identifier674.Count))) {
-                    foreach (KeyValue info in identifier674) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
                             // Uses the same sizeCacheId, so the child's cache lines up with this
                             // pass.

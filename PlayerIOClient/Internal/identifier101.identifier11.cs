@@ -2,9 +2,9 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class Channel {
-        public partial class identifier675 : IMessage {
+        public partial class SteamLoginOutput : IMessage {
             /// <summary>
-            /// Same fields as identifier659 minus the Facebook user id. Partner id is therefore
+            /// Same fields as AccessTokenLoginOutput minus the Facebook user id. Partner id is therefore
             /// field 5 and insight state field 6 here, and the two numberings are not
             /// interchangeable.
             /// </summary>
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal {
             private string partnerId;
             private PlayerInsightState playerInsightState;
             
-            public string identifier676 {
+            public string Token {
                 get {
                     return token;
                 }
@@ -26,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier677 {
+            public string UserId {
                 get {
                     return userId;
                 }
@@ -35,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public bool identifier678 {
+            public bool ShowBranding {
                 get {
                     return showBranding;
                 }
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier679 {
+            public string GameFSRedirectMap {
                 get {
                     return gameFSRedirectMap;
                 }
@@ -53,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier680 {
+            public string PartnerId {
                 get {
                     return partnerId;
                 }
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public PlayerInsightState identifier681 {
+            public PlayerInsightState PlayerInsightState {
                 get {
                     return playerInsightState;
                 }
@@ -76,31 +76,31 @@ namespace PlayerIOClient.Internal {
             /// back as the default. Empty strings are still written with their tag.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if ((identifier676 != null)) {
+                if ((Token != null)) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier676);
+                    writer.WriteString(Token);
                 }
-                if ((identifier677 != null)) {
+                if ((UserId != null)) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier677);
+                    writer.WriteString(UserId);
                 }
-                if (identifier678) {
+                if (ShowBranding) {
                     writer.WriteTag(3, WireType.Varint);
-                    writer.WriteBool(identifier678);
+                    writer.WriteBool(ShowBranding);
                 }
-                if ((identifier679 != null)) {
+                if ((GameFSRedirectMap != null)) {
                     writer.WriteTag(4, WireType.LengthDelimited);
-                    writer.WriteString(identifier679);
+                    writer.WriteString(GameFSRedirectMap);
                 }
-                if ((identifier680 != null)) {
+                if ((PartnerId != null)) {
                     writer.WriteTag(5, WireType.LengthDelimited);
-                    writer.WriteString(identifier680);
+                    writer.WriteString(PartnerId);
                 }
                 // The nested message is written with this message's sizeCacheId, so its cached
                 // size belongs to the same pass.
-                if ((identifier681 != null)) {
+                if ((PlayerInsightState != null)) {
                     writer.WriteTag(6, WireType.LengthDelimited);
-                    writer.WriteMessage(identifier681, sizeCacheId);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
         }

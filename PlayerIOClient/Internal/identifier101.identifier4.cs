@@ -2,7 +2,7 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class Channel {
-        public partial class identifier644 : IMessage {
+        public partial class CaptchaArgs : IMessage {
             
             /// <summary>
             /// Reads fields until the reader reports no more headers. A known field number with the
@@ -16,21 +16,21 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier645 = reader.ReadString();
+                                GameId = reader.ReadString();
             } else {
                 throw new WrongWireTypeException(1, "GameId");
             }
                             break;
                         case 2:
                             if (wireType == WireType.Varint) {
-                                identifier646 = reader.ReadInt32();
+                                Width = reader.ReadInt32();
             } else {
                 throw new WrongWireTypeException(2, "Width");
             }
                             break;
                         case 3:
                             if (wireType == WireType.Varint) {
-                                identifier647 = reader.ReadInt32();
+                                Height = reader.ReadInt32();
             } else {
                 throw new WrongWireTypeException(3, "Height");
             }
@@ -52,16 +52,16 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier645 != null)) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier645);
+                if ((GameId != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
                 }
                 // Zero is never written, so Width 0 adds nothing. Example: with only GameId set,
                 // the size is GetTagSize(1) + GetStringSize(GameId).
-                if ((identifier646 != 0)) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(identifier646);
+                if ((Width != 0)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(Width);
                 }
-                if ((identifier647 != 0)) {
-                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt32Size(identifier647);
+                if ((Height != 0)) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt32Size(Height);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

@@ -6,13 +6,13 @@ namespace PlayerIOClient.Internal {
         /// Response to the captcha request: two optional strings, the key as field 1 and the image
         /// URL as field 2.
         /// </summary>
-        public class identifier648 : IMessage {
+        public class CaptchaOutput : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string captchaKey;
             private string captchaImageUrl;
             
-            public string identifier649 {
+            public string CaptchaKey {
                 get {
                     return captchaKey;
                 }
@@ -21,7 +21,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier650 {
+            public string CaptchaImageUrl {
                 get {
                     return captchaImageUrl;
                 }
@@ -36,13 +36,13 @@ namespace PlayerIOClient.Internal {
             /// the bytes written.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if ((identifier649 != null)) {
+                if ((CaptchaKey != null)) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier649);
+                    writer.WriteString(CaptchaKey);
                 }
-                if ((identifier650 != null)) {
+                if ((CaptchaImageUrl != null)) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier650);
+                    writer.WriteString(CaptchaImageUrl);
                 }
             }
             
@@ -57,7 +57,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier649 = reader.ReadString();
+                                CaptchaKey = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(1, "CaptchaKey");
@@ -65,7 +65,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 2:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier650 = reader.ReadString();
+                                CaptchaImageUrl = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(2, "CaptchaImageUrl");
@@ -88,11 +88,11 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier649 != null)) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier649);
+                if ((CaptchaKey != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(CaptchaKey);
                 }
-                if ((identifier650 != null)) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier650);
+                if ((CaptchaImageUrl != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(CaptchaImageUrl);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

@@ -3,7 +3,7 @@ namespace PlayerIOClient.Internal {
         /// <summary>
         /// Caller for the captcha request. Subclasses turn the response into T through Convert.
         /// </summary>
-        public abstract class identifier651<T> {
+        public abstract class CaptchaCaller<T> {
             public Channel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
@@ -11,13 +11,13 @@ namespace PlayerIOClient.Internal {
             public int Width;
             public int Height;
             
-            public abstract T Convert(identifier648 output);
+            public abstract T Convert(CaptchaOutput output);
             
             public T Call() {
-                return Convert(Channel.Call<identifier644, identifier648, PlayerIOError>(415, new identifier644() {
-                            identifier645 = GameId, 
-                            identifier646 = Width, 
-                            identifier647 = Height}));
+                return Convert(Channel.Call<CaptchaArgs, CaptchaOutput, PlayerIOError>(415, new CaptchaArgs() {
+                            GameId = GameId, 
+                            Width = Width, 
+                            Height = Height}));
             }
             
             /// <summary>
@@ -28,10 +28,10 @@ namespace PlayerIOClient.Internal {
                 if ((inUse == false)) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier644, identifier648, PlayerIOError>(415, new identifier644() {
-                                identifier645 = GameId, 
-                                identifier646 = Width, 
-                                identifier647 = Height}, success, onError);
+                    Channel.Call<CaptchaArgs, CaptchaOutput, PlayerIOError>(415, new CaptchaArgs() {
+                                GameId = GameId, 
+                                Width = Width, 
+                                Height = Height}, success, onError);
                 }
                 else {
                     throw new System.Exception("Caller already in use");
@@ -41,7 +41,7 @@ namespace PlayerIOClient.Internal {
             /// <summary>
             /// Convert runs even when no success callback was given.
             /// </summary>
-            private void success(identifier648 output) {
+            private void success(CaptchaOutput output) {
                 T converted = Convert(output);
                 if ((onSuccess != null)) {
                     onSuccess(converted);

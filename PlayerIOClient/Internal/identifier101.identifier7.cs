@@ -7,7 +7,7 @@ namespace PlayerIOClient.Internal {
         /// Login request by access token. Fields 1–3 and 5 are single strings. Fields 4 and 6 are
         /// repeated, with one tag written per entry.
         /// </summary>
-        public class identifier652 : IMessage {
+        public class AccessTokenLoginArgs : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal {
             private string clientAPI;
             private System.Collections.Generic.List<KeyValue> clientInfo;
             
-            public string identifier653 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -26,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier654 {
+            public string AccessToken {
                 get {
                     return accessToken;
                 }
@@ -35,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier655 {
+            public string PartnerId {
                 get {
                     return partnerId;
                 }
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<string> identifier656 {
+            public System.Collections.Generic.List<string> PlayerInsightSegments {
                 get {
                     return playerInsightSegments;
                 }
@@ -53,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier657 {
+            public string ClientAPI {
                 get {
                     return clientAPI;
                 }
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<KeyValue> identifier658 {
+            public System.Collections.Generic.List<KeyValue> ClientInfo {
                 get {
                     return clientInfo;
                 }
@@ -77,23 +77,23 @@ namespace PlayerIOClient.Internal {
             /// computed size will not match the bytes written.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if ((identifier653 != null)) {
+                if ((GameId != null)) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier653);
+                    writer.WriteString(GameId);
                 }
-                if ((identifier654 != null)) {
+                if ((AccessToken != null)) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier654);
+                    writer.WriteString(AccessToken);
                 }
-                if ((identifier655 != null)) {
+                if ((PartnerId != null)) {
                     writer.WriteTag(3, WireType.LengthDelimited);
-                    writer.WriteString(identifier655);
+                    writer.WriteString(PartnerId);
                 }
                 // A null or empty list writes nothing. Null entries are dropped, so a list of
                 // three entries with one null produces two field-4 records.
-                if (((identifier656 != null) 
-                            && (0 < identifier656.Count))) {
-                    foreach (string segment in identifier656) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
                             writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
@@ -101,15 +101,15 @@ namespace PlayerIOClient.Internal {
                     }
                     
                 }
-                if ((identifier657 != null)) {
+                if ((ClientAPI != null)) {
                     writer.WriteTag(5, WireType.LengthDelimited);
-                    writer.WriteString(identifier657);
+                    writer.WriteString(ClientAPI);
                 }
-                if (((identifier658 != null) 
-                            && (0 < identifier658.Count))) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
                     // Nested messages are written with the same sizeCacheId, so their cached sizes
                     // belong to this pass.
-                    foreach (KeyValue info in identifier658) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
                             writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
@@ -130,7 +130,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier653 = reader.ReadString();
+                                GameId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(1, "GameId");
@@ -138,7 +138,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 2:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier654 = reader.ReadString();
+                                AccessToken = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(2, "AccessToken");
@@ -146,7 +146,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 3:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier655 = reader.ReadString();
+                                PartnerId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(3, "PartnerId");
@@ -158,10 +158,10 @@ namespace PlayerIOClient.Internal {
                                 // field-4 records reads back with a null list rather than an empty
                                 // one. Entries are appended, so reading into an object that
                                 // already holds a list extends it.
-                                if ((identifier656 == null)) {
-                                    identifier656 = new System.Collections.Generic.List<string>();
+                                if ((PlayerInsightSegments == null)) {
+                                    PlayerInsightSegments = new System.Collections.Generic.List<string>();
                                 }
-                                identifier656.Add(reader.ReadString());
+                                PlayerInsightSegments.Add(reader.ReadString());
                             }
                             else {
                                 throw new WrongWireTypeException(4, "PlayerInsightSegments");
@@ -169,7 +169,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 5:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier657 = reader.ReadString();
+                                ClientAPI = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(5, "ClientAPI");
@@ -177,11 +177,11 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 6:
                             if (wireType == WireType.LengthDelimited) {
-                                if ((identifier658 == null)) {
-                                    identifier658 = new System.Collections.Generic.List<KeyValue>();
+                                if ((ClientInfo == null)) {
+                                    ClientInfo = new System.Collections.Generic.List<KeyValue>();
                                 }
                                 // Each entry is read into a fresh instance.
-                                identifier658.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
+                                ClientInfo.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                             }
                             else {
                                 throw new WrongWireTypeException(6, "ClientInfo");
@@ -204,32 +204,32 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier653 != null)) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier653);
+                if ((GameId != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
                 }
-                if ((identifier654 != null)) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier654);
+                if ((AccessToken != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(AccessToken);
                 }
-                if ((identifier655 != null)) {
-                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier655);
+                if ((PartnerId != null)) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(PartnerId);
                 }
                 // Example: segments ["a", null, "b"] add two GetTagSize(4) plus the string sizes
                 // of "a" and "b".
-                if (((identifier656 != null) 
-                            && (0 < identifier656.Count))) {
-                    foreach (string segment in identifier656) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
                             size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
                         }
                     }
                     
                 }
-                if ((identifier657 != null)) {
-                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier657);
+                if ((ClientAPI != null)) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI);
                 }
-                if (((identifier658 != null) 
-                            && (0 < identifier658.Count))) {
-                    foreach (KeyValue info in identifier658) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
                             // The child size uses the same sizeCacheId, so each child caches
                             // against the same pass.

@@ -6,7 +6,7 @@ namespace PlayerIOClient.Internal {
         /// Login response. Fields 1, 2, 4, 5 and 6 are strings, field 3 is a bool and field 7 is a
         /// nested message.
         /// </summary>
-        public class identifier659 : IMessage {
+        public class AccessTokenLoginOutput : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string token;
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal {
             private string partnerId;
             private PlayerInsightState playerInsightState;
             
-            public string identifier660 {
+            public string Token {
                 get {
                     return token;
                 }
@@ -26,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier661 {
+            public string UserId {
                 get {
                     return userId;
                 }
@@ -35,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public bool identifier662 {
+            public bool ShowBranding {
                 get {
                     return showBranding;
                 }
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier663 {
+            public string GameFSRedirectMap {
                 get {
                     return gameFSRedirectMap;
                 }
@@ -53,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier664 {
+            public string FacebookUserId {
                 get {
                     return facebookUserId;
                 }
@@ -62,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier665 {
+            public string PartnerId {
                 get {
                     return partnerId;
                 }
@@ -71,7 +71,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public PlayerInsightState identifier666 {
+            public PlayerInsightState PlayerInsightState {
                 get {
                     return playerInsightState;
                 }
@@ -85,35 +85,35 @@ namespace PlayerIOClient.Internal {
             /// the size matches what is written.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if ((identifier660 != null)) {
+                if ((Token != null)) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier660);
+                    writer.WriteString(Token);
                 }
-                if ((identifier661 != null)) {
+                if ((UserId != null)) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier661);
+                    writer.WriteString(UserId);
                 }
                 // Only true is written. False is left out and reads back as the default false.
-                if (identifier662) {
+                if (ShowBranding) {
                     writer.WriteTag(3, WireType.Varint);
-                    writer.WriteBool(identifier662);
+                    writer.WriteBool(ShowBranding);
                 }
-                if ((identifier663 != null)) {
+                if ((GameFSRedirectMap != null)) {
                     writer.WriteTag(4, WireType.LengthDelimited);
-                    writer.WriteString(identifier663);
+                    writer.WriteString(GameFSRedirectMap);
                 }
-                if ((identifier664 != null)) {
+                if ((FacebookUserId != null)) {
                     writer.WriteTag(5, WireType.LengthDelimited);
-                    writer.WriteString(identifier664);
+                    writer.WriteString(FacebookUserId);
                 }
-                if ((identifier665 != null)) {
+                if ((PartnerId != null)) {
                     writer.WriteTag(6, WireType.LengthDelimited);
-                    writer.WriteString(identifier665);
+                    writer.WriteString(PartnerId);
                 }
                 // The nested message shares sizeCacheId with this one.
-                if ((identifier666 != null)) {
+                if ((PlayerInsightState != null)) {
                     writer.WriteTag(7, WireType.LengthDelimited);
-                    writer.WriteMessage(identifier666, sizeCacheId);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
             
@@ -128,7 +128,7 @@ namespace PlayerIOClient.Internal {
                     switch (fieldNumber) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier660 = reader.ReadString();
+                                Token = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(1, "Token");
@@ -136,7 +136,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 2:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier661 = reader.ReadString();
+                                UserId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(2, "UserId");
@@ -145,7 +145,7 @@ namespace PlayerIOClient.Internal {
                         case 3:
                             // The bool is carried as a varint.
                             if (wireType == WireType.Varint) {
-                                identifier662 = reader.ReadBool();
+                                ShowBranding = reader.ReadBool();
                             }
                             else {
                                 throw new WrongWireTypeException(3, "ShowBranding");
@@ -153,7 +153,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 4:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier663 = reader.ReadString();
+                                GameFSRedirectMap = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(4, "GameFSRedirectMap");
@@ -161,7 +161,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 5:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier664 = reader.ReadString();
+                                FacebookUserId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(5, "FacebookUserId");
@@ -169,7 +169,7 @@ namespace PlayerIOClient.Internal {
                             break;
                         case 6:
                             if (wireType == WireType.LengthDelimited) {
-                                identifier665 = reader.ReadString();
+                                PartnerId = reader.ReadString();
                             }
                             else {
                                 throw new WrongWireTypeException(6, "PartnerId");
@@ -179,7 +179,7 @@ namespace PlayerIOClient.Internal {
                             if (wireType == WireType.LengthDelimited) {
                                 // A fresh nested instance is read each time, replacing any earlier
                                 // one.
-                                identifier666 = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
+                                PlayerInsightState = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
                             }
                             else {
                                 throw new WrongWireTypeException(7, "PlayerInsightState");
@@ -202,29 +202,29 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier660 != null)) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier660);
+                if ((Token != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
                 }
-                if ((identifier661 != null)) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier661);
+                if ((UserId != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
                 }
                 // This mirrors the write, so false contributes nothing. Example: with only Token
                 // and ShowBranding true set, the size is GetTagSize(1) + GetStringSize(token) +
                 // GetTagSize(3) + GetBoolSize(true).
-                if (identifier662) {
-                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier662);
+                if (ShowBranding) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
                 }
-                if ((identifier663 != null)) {
-                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier663);
+                if ((GameFSRedirectMap != null)) {
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
                 }
-                if ((identifier664 != null)) {
-                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier664);
+                if ((FacebookUserId != null)) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(FacebookUserId);
                 }
-                if ((identifier665 != null)) {
-                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(identifier665);
+                if ((PartnerId != null)) {
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(PartnerId);
                 }
-                if ((identifier666 != null)) {
-                    size += MessageSizer.GetTagSize(7) + MessageSizer.GetMessageSize(identifier666, sizeCacheId);
+                if ((PlayerInsightState != null)) {
+                    size += MessageSizer.GetTagSize(7) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

@@ -5,7 +5,7 @@ namespace PlayerIOClient.Internal {
         /// <summary>
         /// Caller for the access-token login. Subclasses map the response to T through Convert.
         /// </summary>
-        public abstract class identifier667<T> {
+        public abstract class AccessTokenLoginCaller<T> {
             public Channel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
@@ -16,7 +16,7 @@ namespace PlayerIOClient.Internal {
             public string ClientAPI;
             public System.Collections.Generic.Dictionary<string, string> ClientInfo;
             
-            public abstract T Convert(identifier659 output);
+            public abstract T Convert(AccessTokenLoginOutput output);
             
             /// <summary>
             /// Builds the same request as CallAsync, so keep the two in step. ClientInfo is a
@@ -24,13 +24,13 @@ namespace PlayerIOClient.Internal {
             /// 6 holds.
             /// </summary>
             public T Call() {
-                return Convert(Channel.Call<identifier652, identifier659, PlayerIOError>(418, new identifier652() {
-                            identifier653 = GameId, 
-                            identifier654 = AccessToken, 
-                            identifier655 = PartnerId, 
-                            identifier656 = PlayerInsightSegments, 
-                            identifier657 = ClientAPI, 
-                            identifier658 = KeyValueConverter.Convert(ClientInfo)}));
+                return Convert(Channel.Call<AccessTokenLoginArgs, AccessTokenLoginOutput, PlayerIOError>(418, new AccessTokenLoginArgs() {
+                            GameId = GameId, 
+                            AccessToken = AccessToken, 
+                            PartnerId = PartnerId, 
+                            PlayerInsightSegments = PlayerInsightSegments, 
+                            ClientAPI = ClientAPI, 
+                            ClientInfo = KeyValueConverter.Convert(ClientInfo)}));
             }
             
             /// <summary>
@@ -41,13 +41,13 @@ namespace PlayerIOClient.Internal {
                 if ((inUse == false)) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier652, identifier659, PlayerIOError>(418, new identifier652() {
-                                identifier653 = GameId, 
-                                identifier654 = AccessToken, 
-                                identifier655 = PartnerId, 
-                                identifier656 = PlayerInsightSegments, 
-                                identifier657 = ClientAPI, 
-                                identifier658 = KeyValueConverter.Convert(ClientInfo)}, success, onError);
+                    Channel.Call<AccessTokenLoginArgs, AccessTokenLoginOutput, PlayerIOError>(418, new AccessTokenLoginArgs() {
+                                GameId = GameId, 
+                                AccessToken = AccessToken, 
+                                PartnerId = PartnerId, 
+                                PlayerInsightSegments = PlayerInsightSegments, 
+                                ClientAPI = ClientAPI, 
+                                ClientInfo = KeyValueConverter.Convert(ClientInfo)}, success, onError);
                 }
                 else {
                     throw new System.Exception("Caller already in use");
@@ -57,7 +57,7 @@ namespace PlayerIOClient.Internal {
             /// <summary>
             /// Convert runs even when onSuccess is null.
             /// </summary>
-            private void success(identifier659 output) {
+            private void success(AccessTokenLoginOutput output) {
                 T converted = Convert(output);
                 if ((onSuccess != null)) {
                     onSuccess(converted);

@@ -7,12 +7,12 @@ namespace PlayerIOClient.Internal
     {
 
         // Authentication request
-        public class identifier146 : IMessage
+        public class AuthenticateArgs : IMessage
         {
             /// <summary>
             /// Wire layout: 1 game id, 2 connection id, 3 repeated authentication arguments, 4
             /// repeated player insight segments, 5 client API, 6 repeated client info, 7 repeated
-            /// play codes. identifier170 fills it from its own fields.
+            /// play codes. AuthenticateCaller fills it from its own fields.
             /// </summary>
             private object cachedSizeId;
 
@@ -20,7 +20,7 @@ namespace PlayerIOClient.Internal
 
             private string gameId;
 
-            public string identifier147
+            public string GameId
             {
                 get { return gameId; }
                 set { gameId = value; }
@@ -28,7 +28,7 @@ namespace PlayerIOClient.Internal
 
             private string connectionId;
 
-            public string identifier148
+            public string ConnectionId
             {
                 get { return connectionId; }
                 set { connectionId = value; }
@@ -40,7 +40,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private List<Channel.KeyValue> authenticationArguments;
 
-            public List<Channel.KeyValue> identifier149
+            public List<Channel.KeyValue> AuthenticationArguments
             {
                 get { return authenticationArguments; }
                 set { authenticationArguments = value; }
@@ -51,7 +51,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private List<string> playerInsightSegments;
 
-            public List<string> identifier150
+            public List<string> PlayerInsightSegments
             {
                 get { return playerInsightSegments; }
                 set { playerInsightSegments = value; }
@@ -59,7 +59,7 @@ namespace PlayerIOClient.Internal
 
             private string clientAPI;
 
-            public string identifier151
+            public string ClientAPI
             {
                 get { return clientAPI; }
                 set { clientAPI = value; }
@@ -67,7 +67,7 @@ namespace PlayerIOClient.Internal
 
             private List<Channel.KeyValue> clientInfo;
 
-            public List<Channel.KeyValue> identifier152
+            public List<Channel.KeyValue> ClientInfo
             {
                 get { return clientInfo; }
                 set { clientInfo = value; }
@@ -75,7 +75,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> playCodes;
 
-            public List<string> identifier153
+            public List<string> PlayCodes
             {
                 get { return playCodes; }
                 set { playCodes = value; }
@@ -87,21 +87,21 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier147 != null)
+                if (GameId != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier147);
+                    writer.WriteString(GameId);
                 }
-                if (identifier148 != null)
+                if (ConnectionId != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier148);
+                    writer.WriteString(ConnectionId);
                 }
                 // One field 3 entry for each non-null argument. A list of four with one null
                 // writes three entries.
-                if (identifier149 != null && identifier149.Count > 0)
+                if (AuthenticationArguments != null && AuthenticationArguments.Count > 0)
                 {
-                    foreach (var argument in identifier149)
+                    foreach (var argument in AuthenticationArguments)
                     {
                         if (argument != null)
                         {
@@ -110,9 +110,9 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier150 != null && identifier150.Count > 0)
+                if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
                 {
-                    foreach (var segment in identifier150)
+                    foreach (var segment in PlayerInsightSegments)
                     {
                         if (segment != null)
                         {
@@ -122,14 +122,14 @@ namespace PlayerIOClient.Internal
                     }
                 }
                 // Written only when set, even as an empty string.
-                if (identifier151 != null)
+                if (ClientAPI != null)
                 {
                     writer.WriteTag(5, WireType.LengthDelimited);
-                    writer.WriteString(identifier151);
+                    writer.WriteString(ClientAPI);
                 }
-                if (identifier152 != null && identifier152.Count > 0)
+                if (ClientInfo != null && ClientInfo.Count > 0)
                 {
-                    foreach (var info in identifier152)
+                    foreach (var info in ClientInfo)
                     {
                         if (info != null)
                         {
@@ -138,9 +138,9 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier153 != null && identifier153.Count > 0)
+                if (PlayCodes != null && PlayCodes.Count > 0)
                 {
-                    foreach (var playCode in identifier153)
+                    foreach (var playCode in PlayCodes)
                     {
                         if (playCode != null)
                         {
@@ -168,7 +168,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier147 = reader.ReadString();
+                                    GameId = reader.ReadString();
                                 }
                                 else
                                 {
@@ -180,7 +180,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier148 = reader.ReadString();
+                                    ConnectionId = reader.ReadString();
                                 }
                                 else
                                 {
@@ -193,12 +193,12 @@ namespace PlayerIOClient.Internal
                                 if (fieldType == WireType.LengthDelimited)
                                 {
                                     // The list is created only when field 3 first appears. Without
-                                    // any arguments on the wire, identifier149 stays as it was.
-                                    if (identifier149 == null)
+                                    // any arguments on the wire, AuthenticationArguments stays as it was.
+                                    if (AuthenticationArguments == null)
                                     {
-                                        identifier149 = new List<Channel.KeyValue>();
+                                        AuthenticationArguments = new List<Channel.KeyValue>();
                                     }
-                                    identifier149.Add(reader.ReadMessage(new Channel.KeyValue()));
+                                    AuthenticationArguments.Add(reader.ReadMessage(new Channel.KeyValue()));
                                 }
                                 else
                                 {
@@ -210,11 +210,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier150 == null)
+                                    if (PlayerInsightSegments == null)
                                     {
-                                        identifier150 = new List<string>();
+                                        PlayerInsightSegments = new List<string>();
                                     }
-                                    identifier150.Add(reader.ReadString());
+                                    PlayerInsightSegments.Add(reader.ReadString());
                                 }
                                 else
                                 {
@@ -226,7 +226,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier151 = reader.ReadString();
+                                    ClientAPI = reader.ReadString();
                                 }
                                 else
                                 {
@@ -238,11 +238,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier152 == null)
+                                    if (ClientInfo == null)
                                     {
-                                        identifier152 = new List<Channel.KeyValue>();
+                                        ClientInfo = new List<Channel.KeyValue>();
                                     }
-                                    identifier152.Add(reader.ReadMessage(new Channel.KeyValue()));
+                                    ClientInfo.Add(reader.ReadMessage(new Channel.KeyValue()));
                                 }
                                 else
                                 {
@@ -254,11 +254,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier153 == null)
+                                    if (PlayCodes == null)
                                     {
-                                        identifier153 = new List<string>();
+                                        PlayCodes = new List<string>();
                                     }
-                                    identifier153.Add(reader.ReadString());
+                                    PlayCodes.Add(reader.ReadString());
                                 }
                                 else
                                 {
@@ -291,17 +291,17 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier147 != null)
+                if (GameId != null)
                 {
-                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier147));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId));
                 }
-                if (identifier148 != null)
+                if (ConnectionId != null)
                 {
-                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier148));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(ConnectionId));
                 }
-                if (identifier149 != null && identifier149.Count > 0)
+                if (AuthenticationArguments != null && AuthenticationArguments.Count > 0)
                 {
-                    foreach (Channel.KeyValue argument in identifier149)
+                    foreach (Channel.KeyValue argument in AuthenticationArguments)
                     {
                         if (argument != null)
                         {
@@ -309,9 +309,9 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier150 != null && identifier150.Count > 0)
+                if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
                 {
-                    foreach (string segment in identifier150)
+                    foreach (string segment in PlayerInsightSegments)
                     {
                         if (segment != null)
                         {
@@ -319,13 +319,13 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier151 != null)
+                if (ClientAPI != null)
                 {
-                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier151));
+                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI));
                 }
-                if (identifier152 != null && identifier152.Count > 0)
+                if (ClientInfo != null && ClientInfo.Count > 0)
                 {
-                    foreach (Channel.KeyValue info in identifier152)
+                    foreach (Channel.KeyValue info in ClientInfo)
                     {
                         if (info != null)
                         {
@@ -335,9 +335,9 @@ namespace PlayerIOClient.Internal
                 }
                 // Each non-null play code adds GetTagSize(7) plus its string size. Two codes and a
                 // null add two such terms.
-                if (identifier153 != null && identifier153.Count > 0)
+                if (PlayCodes != null && PlayCodes.Count > 0)
                 {
-                    foreach (string playCode in identifier153)
+                    foreach (string playCode in PlayCodes)
                     {
                         if (playCode != null)
                         {

@@ -157,10 +157,10 @@ namespace PlayerIOClient.Internal
 			}
 		}
 		/// <summary>
-		/// Request for method 400, built by identifier597. Fields 1 to 6 are written in ascending
+		/// Request for method 400, built by PasswordLoginCaller. Fields 1 to 6 are written in ascending
 		/// order.
 		/// </summary>
-		public class identifier583 : IMessage
+		public class PasswordLoginArgs : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -173,7 +173,7 @@ namespace PlayerIOClient.Internal
 			private List<Channel.KeyValue> clientInfo;
 			
 			// Properties
-			public string identifier584
+			public string GameId
 			{
 				get {
 					return this.gameId;
@@ -182,7 +182,7 @@ namespace PlayerIOClient.Internal
 					this.gameId = value;
 				}
 			}
-			public string identifier585
+			public string UsernameOrEmail
 			{
 				get {
 					return this.usernameOrEmail;
@@ -191,7 +191,7 @@ namespace PlayerIOClient.Internal
 					this.usernameOrEmail = value;
 				}
 			}
-			public string identifier586
+			public string Password
 			{
 				get {
 					return this.password;
@@ -200,7 +200,7 @@ namespace PlayerIOClient.Internal
 					this.password = value;
 				}
 			}
-			public List<string> identifier587
+			public List<string> PlayerInsightSegments
 			{
 				get {
 					return this.playerInsightSegments;
@@ -209,7 +209,7 @@ namespace PlayerIOClient.Internal
 					this.playerInsightSegments = value;
 				}
 			}
-			public string identifier588
+			public string ClientAPI
 			{
 				get {
 					return this.clientApi;
@@ -218,7 +218,7 @@ namespace PlayerIOClient.Internal
 					this.clientApi = value;
 				}
 			}
-			public List<Channel.KeyValue> identifier589
+			public List<Channel.KeyValue> ClientInfo
 			{
 				get {
 					return this.clientInfo;
@@ -231,27 +231,27 @@ namespace PlayerIOClient.Internal
 			// Methods
 			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
-				if(identifier584 != null)
+				if(GameId != null)
 				{
 					writer.WriteTag(1, WireType.LengthDelimited);
-					writer.WriteString(identifier584);
+					writer.WriteString(GameId);
 				}
-				if(identifier585 != null)
+				if(UsernameOrEmail != null)
 				{
 					writer.WriteTag(2, WireType.LengthDelimited);
-					writer.WriteString(identifier585);
+					writer.WriteString(UsernameOrEmail);
 				}
-				if(identifier586 != null)
+				if(Password != null)
 				{
 					writer.WriteTag(3, WireType.LengthDelimited);
-					writer.WriteString(identifier586);
+					writer.WriteString(Password);
 				}
 				// Each list element is written as its own field 4 entry. Null elements are
 				// dropped, so a list of three with one null sends two entries and reads back as
 				// two.
-				if(identifier587 != null && identifier587.Count > 0)
+				if(PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
 				{
-					foreach(string segment in identifier587)
+					foreach(string segment in PlayerInsightSegments)
 					{
 						if(segment != null)
 						{
@@ -260,16 +260,16 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				if(identifier588 != null)
+				if(ClientAPI != null)
 				{
 					writer.WriteTag(5, WireType.LengthDelimited);
-					writer.WriteString(identifier588);
+					writer.WriteString(ClientAPI);
 				}
 				// Same rule as field 4: one field 6 entry per non-null element, each carrying its
 				// own nested size.
-				if(identifier589 != null && identifier589.Count > 0)
+				if(ClientInfo != null && ClientInfo.Count > 0)
 				{
-					foreach(Channel.KeyValue info in identifier589)
+					foreach(Channel.KeyValue info in ClientInfo)
 					{
 						if(info != null)
 						{
@@ -289,19 +289,19 @@ namespace PlayerIOClient.Internal
 					{
 					case 1:
 						if(wireType == WireType.LengthDelimited)
-							identifier584 = reader.ReadString();
+							GameId = reader.ReadString();
 						else
 							throw new WrongWireTypeException(1, "GameId");
 						break;
 					case 2:
 						if(wireType == WireType.LengthDelimited)
-							identifier585 = reader.ReadString();
+							UsernameOrEmail = reader.ReadString();
 						else
 							throw new WrongWireTypeException(2, "UsernameOrEmail");
 						break;
 					case 3:
 						if(wireType == WireType.LengthDelimited)
-							identifier586 = reader.ReadString();
+							Password = reader.ReadString();
 						else
 							throw new WrongWireTypeException(3, "Password");
 						break;
@@ -310,26 +310,26 @@ namespace PlayerIOClient.Internal
 						{
 							// The list is created only when the first entry arrives. A request
 							// with no field 4 reads back with a null list, not an empty one.
-							if(identifier587 == null)
-								identifier587 = new List<string>();
+							if(PlayerInsightSegments == null)
+								PlayerInsightSegments = new List<string>();
 							// Entries are appended in wire order, so repeated fields read back in
 							// the order they were written.
-							identifier587.Add(reader.ReadString());
+							PlayerInsightSegments.Add(reader.ReadString());
 							break;
 						}
 						throw new WrongWireTypeException(4, "PlayerInsightSegments");
 					case 5:
 						if(wireType == WireType.LengthDelimited)
-							identifier588 = reader.ReadString();
+							ClientAPI = reader.ReadString();
 						else
 							throw new WrongWireTypeException(5, "ClientAPI");
 						break;
 					case 6:
 						if(wireType == WireType.LengthDelimited)
 						{
-							if(identifier589 == null)
-								identifier589 = new List<Channel.KeyValue>();
-							identifier589.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
+							if(ClientInfo == null)
+								ClientInfo = new List<Channel.KeyValue>();
+							ClientInfo.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							break;
 						}
 						throw new WrongWireTypeException(6, "ClientInfo");
@@ -349,21 +349,21 @@ namespace PlayerIOClient.Internal
 				if(this.cachedSizeId == sizeCacheId)
 					return this.cachedSize;
 				int size = 0;
-				if(identifier584 != null)
+				if(GameId != null)
 				{
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier584);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
 				}
-				if(identifier585 != null)
+				if(UsernameOrEmail != null)
 				{
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier585);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UsernameOrEmail);
 				}
-				if(identifier586 != null)
+				if(Password != null)
 				{
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier586);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(Password);
 				}
-				if(identifier587 != null && identifier587.Count > 0)
+				if(PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
 				{
-					foreach(string segment in identifier587)
+					foreach(string segment in PlayerInsightSegments)
 					{
 						if(segment != null)
 						{
@@ -371,13 +371,13 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				if(identifier588 != null)
+				if(ClientAPI != null)
 				{
-					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier588);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI);
 				}
-				if(identifier589 != null && identifier589.Count > 0)
+				if(ClientInfo != null && ClientInfo.Count > 0)
 				{
-					foreach(Channel.KeyValue info in identifier589)
+					foreach(Channel.KeyValue info in ClientInfo)
 					{
 						if(info != null)
 						{
@@ -394,7 +394,7 @@ namespace PlayerIOClient.Internal
 		/// Reply to method 400. Field 3 is a varint; the rest are length-delimited strings, except
 		/// field 6, which is a nested message.
 		/// </summary>
-		public class identifier590 : IMessage
+		public class PasswordLoginOutput : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -407,7 +407,7 @@ namespace PlayerIOClient.Internal
 			private Channel.PlayerInsightState playerInsightState;
 			
 			// Properties
-			public string identifier591
+			public string Token
 			{
 				get {
 					return this.token;
@@ -416,7 +416,7 @@ namespace PlayerIOClient.Internal
 					this.token = value;
 				}
 			}
-			public string identifier592
+			public string UserId
 			{
 				get {
 					return this.userId;
@@ -425,7 +425,7 @@ namespace PlayerIOClient.Internal
 					this.userId = value;
 				}
 			}
-			public bool identifier593
+			public bool ShowBranding
 			{
 				get {
 					return this.showBranding;
@@ -434,7 +434,7 @@ namespace PlayerIOClient.Internal
 					this.showBranding = value;
 				}
 			}
-			public string identifier594
+			public string GameFSRedirectMap
 			{
 				get {
 					return this.gameFSRedirectMap;
@@ -443,7 +443,7 @@ namespace PlayerIOClient.Internal
 					this.gameFSRedirectMap = value;
 				}
 			}
-			public string identifier595
+			public string PartnerId
 			{
 				get {
 					return this.partnerId;
@@ -452,7 +452,7 @@ namespace PlayerIOClient.Internal
 					this.partnerId = value;
 				}
 			}
-			public Channel.PlayerInsightState identifier596
+			public Channel.PlayerInsightState PlayerInsightState
 			{
 				get {
 					return this.playerInsightState;
@@ -465,37 +465,37 @@ namespace PlayerIOClient.Internal
 			// Methods
 			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
-				if(identifier591 != null)
+				if(Token != null)
 				{
 					writer.WriteTag(1, WireType.LengthDelimited);
-					writer.WriteString(identifier591);
+					writer.WriteString(Token);
 				}
-				if(identifier592 != null)
+				if(UserId != null)
 				{
 					writer.WriteTag(2, WireType.LengthDelimited);
-					writer.WriteString(identifier592);
+					writer.WriteString(UserId);
 				}
 				// False is never written. A missing field 3 reads back as the default false, so
 				// both cases look the same to the receiver.
-				if(identifier593)
+				if(ShowBranding)
 				{
 					writer.WriteTag(3, WireType.Varint);
-					writer.WriteBool(identifier593);
+					writer.WriteBool(ShowBranding);
 				}
-				if(identifier594 != null)
+				if(GameFSRedirectMap != null)
 				{
 					writer.WriteTag(4, WireType.LengthDelimited);
-					writer.WriteString(identifier594);
+					writer.WriteString(GameFSRedirectMap);
 				}
-				if(identifier595 != null)
+				if(PartnerId != null)
 				{
 					writer.WriteTag(5, WireType.LengthDelimited);
-					writer.WriteString(identifier595);
+					writer.WriteString(PartnerId);
 				}
-				if(identifier596 != null)
+				if(PlayerInsightState != null)
 				{
 					writer.WriteTag(6, WireType.LengthDelimited);
-					writer.WriteMessage(identifier596, sizeCacheId);
+					writer.WriteMessage(PlayerInsightState, sizeCacheId);
 				}
 			}
 			public void Deserialize(MessageReader reader)
@@ -508,13 +508,13 @@ namespace PlayerIOClient.Internal
 					{
 					case 1:
 						if(wireType == WireType.LengthDelimited)
-							identifier591 = reader.ReadString();
+							Token = reader.ReadString();
 						else
 							throw new WrongWireTypeException(1, "Token");
 						break;
 					case 2:
 						if(wireType == WireType.LengthDelimited)
-							identifier592 = reader.ReadString();
+							UserId = reader.ReadString();
 						else
 							throw new WrongWireTypeException(2, "UserId");
 						break;
@@ -522,25 +522,25 @@ namespace PlayerIOClient.Internal
 						// A bool must arrive as a varint. A length-delimited field 3 throws rather
 						// than being coerced.
 						if(wireType == WireType.Varint)
-							identifier593 = reader.ReadBool();
+							ShowBranding = reader.ReadBool();
 						else
 							throw new WrongWireTypeException(3, "ShowBranding");
 						break;
 					case 4:
 						if(wireType == WireType.LengthDelimited)
-							identifier594 = reader.ReadString();
+							GameFSRedirectMap = reader.ReadString();
 						else
 							throw new WrongWireTypeException(4, "GameFSRedirectMap");
 						break;
 					case 5:
 						if(wireType == WireType.LengthDelimited)
-							identifier595 = reader.ReadString();
+							PartnerId = reader.ReadString();
 						else
 							throw new WrongWireTypeException(5, "PartnerId");
 						break;
 					case 6:
 						if(wireType == WireType.LengthDelimited)
-							identifier596 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
+							PlayerInsightState = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 						else
 							throw new WrongWireTypeException(6, "PlayerInsightState");
 						break;
@@ -555,31 +555,31 @@ namespace PlayerIOClient.Internal
 				if(this.cachedSizeId == sizeCacheId)
 					return this.cachedSize;
 				int size = 0;
-				if(identifier591 != null)
+				if(Token != null)
 				{
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier591);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
 				}
-				if(identifier592 != null)
+				if(UserId != null)
 				{
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier592);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
 				}
 				// This test mirrors the true-only rule in Serialize. Sizing a false value would
 				// overstate the length by the tag and bool bytes.
-				if(identifier593)
+				if(ShowBranding)
 				{
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier593);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
 				}
-				if(identifier594 != null)
+				if(GameFSRedirectMap != null)
 				{
-					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier594);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
 				}
-				if(identifier595 != null)
+				if(PartnerId != null)
 				{
-					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier595);
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(PartnerId);
 				}
-				if(identifier596 != null)
+				if(PlayerInsightState != null)
 				{
-					size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(identifier596, sizeCacheId);
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
 				}
 				this.cachedSizeId = sizeCacheId;
 				this.cachedSize = size;
@@ -590,7 +590,7 @@ namespace PlayerIOClient.Internal
 		/// Typed caller for method 400. The public fields are copied into a fresh request on every
 		/// call, so changing them later affects only later calls.
 		/// </summary>
-		public abstract class identifier597<T>
+		public abstract class PasswordLoginCaller<T>
 		{
 			// Fields
 			public Channel Channel;
@@ -608,12 +608,12 @@ namespace PlayerIOClient.Internal
 			public Dictionary<string, string> ClientInfo;
 			
 			// Methods
-			public abstract T Convert(Channel.identifier590 output);
+			public abstract T Convert(Channel.PasswordLoginOutput output);
 			public T Call()
 			{
 				// The segments list is assigned by reference, not copied. Changing it before the
 				// request is serialized changes what is sent.
-				return this.Convert(this.Channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(400, new Channel.identifier583 { identifier584 = this.GameId, identifier585 = this.UsernameOrEmail, identifier586 = this.Password, identifier587 = this.PlayerInsightSegments, identifier588 = this.ClientAPI, identifier589 = KeyValueConverter.Convert(this.ClientInfo)}));
+				return this.Convert(this.Channel.Call<Channel.PasswordLoginArgs, Channel.PasswordLoginOutput, PlayerIOError>(400, new Channel.PasswordLoginArgs { GameId = this.GameId, UsernameOrEmail = this.UsernameOrEmail, Password = this.Password, PlayerInsightSegments = this.PlayerInsightSegments, ClientAPI = this.ClientAPI, ClientInfo = KeyValueConverter.Convert(this.ClientInfo)}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
 			{
@@ -624,19 +624,19 @@ namespace PlayerIOClient.Internal
 					Channel channel = this.Channel;
 					// Method 400 is also hard-coded in Call. Both paths must use the same number.
 					int method = 400;
-					Channel.identifier583 args = new Channel.identifier583();
-					args.identifier584 = this.GameId;
-					args.identifier585 = this.UsernameOrEmail;
-					args.identifier586 = this.Password;
-					args.identifier587 = this.PlayerInsightSegments;
-					args.identifier588 = this.ClientAPI;
-					args.identifier589 = KeyValueConverter.Convert(this.ClientInfo);
-					channel.Call<Channel.identifier583, Channel.identifier590, PlayerIOError>(method, args, this.success, onError);
+					Channel.PasswordLoginArgs args = new Channel.PasswordLoginArgs();
+					args.GameId = this.GameId;
+					args.UsernameOrEmail = this.UsernameOrEmail;
+					args.Password = this.Password;
+					args.PlayerInsightSegments = this.PlayerInsightSegments;
+					args.ClientAPI = this.ClientAPI;
+					args.ClientInfo = KeyValueConverter.Convert(this.ClientInfo);
+					channel.Call<Channel.PasswordLoginArgs, Channel.PasswordLoginOutput, PlayerIOError>(method, args, this.success, onError);
 				}
 				else
 					throw new Exception("Caller already in use");
 			}
-			private void success(Channel.identifier590 output)
+			private void success(Channel.PasswordLoginOutput output)
 			{
 				T obj = this.Convert(output);
 				if(this.onSuccess != null)
@@ -647,7 +647,7 @@ namespace PlayerIOClient.Internal
 		/// Registration request. Field numbers are not contiguous in write order: 6 and 7 are
 		/// written before the repeated field 5.
 		/// </summary>
-		public class identifier598 : IMessage
+		public class RegisterArgs : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -665,7 +665,7 @@ namespace PlayerIOClient.Internal
 			private List<Channel.KeyValue> clientInfo;
 			
 			// Properties
-			public string identifier599
+			public string GameId
 			{
 				get {
 					return this.gameId;
@@ -674,7 +674,7 @@ namespace PlayerIOClient.Internal
 					this.gameId = value;
 				}
 			}
-			public string identifier600
+			public string Username
 			{
 				get {
 					return this.username;
@@ -683,7 +683,7 @@ namespace PlayerIOClient.Internal
 					this.username = value;
 				}
 			}
-			public string identifier601
+			public string Password
 			{
 				get {
 					return this.password;
@@ -692,7 +692,7 @@ namespace PlayerIOClient.Internal
 					this.password = value;
 				}
 			}
-			public string identifier602
+			public string Email
 			{
 				get {
 					return this.email;
@@ -701,7 +701,7 @@ namespace PlayerIOClient.Internal
 					this.email = value;
 				}
 			}
-			public string identifier603
+			public string CaptchaKey
 			{
 				get {
 					return this.captchaKey;
@@ -710,7 +710,7 @@ namespace PlayerIOClient.Internal
 					this.captchaKey = value;
 				}
 			}
-			public string identifier604
+			public string CaptchaValue
 			{
 				get {
 					return this.captchaValue;
@@ -719,7 +719,7 @@ namespace PlayerIOClient.Internal
 					this.captchaValue = value;
 				}
 			}
-			public List<Channel.KeyValue> identifier605
+			public List<Channel.KeyValue> ExtraData
 			{
 				get {
 					return this.extraData;
@@ -728,7 +728,7 @@ namespace PlayerIOClient.Internal
 					this.extraData = value;
 				}
 			}
-			public string identifier606
+			public string PartnerId
 			{
 				get {
 					return this.partnerId;
@@ -737,7 +737,7 @@ namespace PlayerIOClient.Internal
 					this.partnerId = value;
 				}
 			}
-			public List<string> identifier607
+			public List<string> PlayerInsightSegments
 			{
 				get {
 					return this.playerInsightSegments;
@@ -746,7 +746,7 @@ namespace PlayerIOClient.Internal
 					this.playerInsightSegments = value;
 				}
 			}
-			public string identifier608
+			public string ClientAPI
 			{
 				get {
 					return this.clientApi;
@@ -755,7 +755,7 @@ namespace PlayerIOClient.Internal
 					this.clientApi = value;
 				}
 			}
-			public List<Channel.KeyValue> identifier609
+			public List<Channel.KeyValue> ClientInfo
 			{
 				get {
 					return this.clientInfo;
@@ -768,42 +768,42 @@ namespace PlayerIOClient.Internal
 			// Methods
 			public void Serialize(MessageWriter writer, object sizeCacheId)
 			{
-				if(identifier599 != null)
+				if(GameId != null)
 				{
 					writer.WriteTag(1, WireType.LengthDelimited);
-					writer.WriteString(identifier599);
+					writer.WriteString(GameId);
 				}
-				if(identifier600 != null)
+				if(Username != null)
 				{
 					writer.WriteTag(2, WireType.LengthDelimited);
-					writer.WriteString(identifier600);
+					writer.WriteString(Username);
 				}
-				if(identifier601 != null)
+				if(Password != null)
 				{
 					writer.WriteTag(3, WireType.LengthDelimited);
-					writer.WriteString(identifier601);
+					writer.WriteString(Password);
 				}
-				if(identifier602 != null)
+				if(Email != null)
 				{
 					writer.WriteTag(4, WireType.LengthDelimited);
-					writer.WriteString(identifier602);
+					writer.WriteString(Email);
 				}
 				// Tag 6 comes before tag 5 here. Readers match on field number, not position, so
 				// the order affects the bytes but not the decoded result.
-				if(identifier603 != null)
+				if(CaptchaKey != null)
 				{
 					writer.WriteTag(6, WireType.LengthDelimited);
-					writer.WriteString(identifier603);
+					writer.WriteString(CaptchaKey);
 				}
-				if(identifier604 != null)
+				if(CaptchaValue != null)
 				{
 					writer.WriteTag(7, WireType.LengthDelimited);
-					writer.WriteString(identifier604);
+					writer.WriteString(CaptchaValue);
 				}
 				// Extra data follows the repeated rule: one field 5 entry per non-null element.
-				if(identifier605 != null && identifier605.Count > 0)
+				if(ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach(Channel.KeyValue data in identifier605)
+					foreach(Channel.KeyValue data in ExtraData)
 					{
 						if(data != null)
 						{
@@ -812,14 +812,14 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				if(identifier606 != null)
+				if(PartnerId != null)
 				{
 					writer.WriteTag(8, WireType.LengthDelimited);
-					writer.WriteString(identifier606);
+					writer.WriteString(PartnerId);
 				}
-				if(identifier607 != null && identifier607.Count > 0)
+				if(PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
 				{
-					foreach(string segment in identifier607)
+					foreach(string segment in PlayerInsightSegments)
 					{
 						if(segment != null)
 						{
@@ -828,14 +828,14 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				if(identifier608 != null)
+				if(ClientAPI != null)
 				{
 					writer.WriteTag(10, WireType.LengthDelimited);
-					writer.WriteString(identifier608);
+					writer.WriteString(ClientAPI);
 				}
-				if(identifier609 != null && identifier609.Count > 0)
+				if(ClientInfo != null && ClientInfo.Count > 0)
 				{
-					foreach(Channel.KeyValue info in identifier609)
+					foreach(Channel.KeyValue info in ClientInfo)
 					{
 						if(info != null)
 						{
@@ -855,37 +855,37 @@ namespace PlayerIOClient.Internal
 					{
 					case 1:
 						if(wireType == WireType.LengthDelimited)
-							identifier599 = reader.ReadString();
+							GameId = reader.ReadString();
 						else
 							throw new WrongWireTypeException(1, "GameId");
 						break;
 					case 2:
 						if(wireType == WireType.LengthDelimited)
-							identifier600 = reader.ReadString();
+							Username = reader.ReadString();
 						else
 							throw new WrongWireTypeException(2, "Username");
 						break;
 					case 3:
 						if(wireType == WireType.LengthDelimited)
-							identifier601 = reader.ReadString();
+							Password = reader.ReadString();
 						else
 							throw new WrongWireTypeException(3, "Password");
 						break;
 					case 4:
 						if(wireType == WireType.LengthDelimited)
-							identifier602 = reader.ReadString();
+							Email = reader.ReadString();
 						else
 							throw new WrongWireTypeException(4, "Email");
 						break;
 					case 6:
 						if(wireType == WireType.LengthDelimited)
-							identifier603 = reader.ReadString();
+							CaptchaKey = reader.ReadString();
 						else
 							throw new WrongWireTypeException(6, "CaptchaKey");
 						break;
 					case 7:
 						if(wireType == WireType.LengthDelimited)
-							identifier604 = reader.ReadString();
+							CaptchaValue = reader.ReadString();
 						else
 							throw new WrongWireTypeException(7, "CaptchaValue");
 						break;
@@ -894,39 +894,39 @@ namespace PlayerIOClient.Internal
 						{
 							// As with the other repeated fields, the list stays null when no field
 							// 5 arrives.
-							if(identifier605 == null)
-								identifier605 = new List<Channel.KeyValue>();
-							identifier605.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
+							if(ExtraData == null)
+								ExtraData = new List<Channel.KeyValue>();
+							ExtraData.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							break;
 						}
 						throw new WrongWireTypeException(5, "ExtraData");
 					case 8:
 						if(wireType == WireType.LengthDelimited)
-							identifier606 = reader.ReadString();
+							PartnerId = reader.ReadString();
 						else
 							throw new WrongWireTypeException(8, "PartnerId");
 						break;
 					case 9:
 						if(wireType == WireType.LengthDelimited)
 						{
-							if(identifier607 == null)
-								identifier607 = new List<string>();
-							identifier607.Add(reader.ReadString());
+							if(PlayerInsightSegments == null)
+								PlayerInsightSegments = new List<string>();
+							PlayerInsightSegments.Add(reader.ReadString());
 							break;
 						}
 						throw new WrongWireTypeException(9, "PlayerInsightSegments");
 					case 10:
 						if(wireType == WireType.LengthDelimited)
-							identifier608 = reader.ReadString();
+							ClientAPI = reader.ReadString();
 						else
 							throw new WrongWireTypeException(10, "ClientAPI");
 						break;
 					case 11:
 						if(wireType == WireType.LengthDelimited)
 						{
-							if(identifier609 == null)
-								identifier609 = new List<Channel.KeyValue>();
-							identifier609.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
+							if(ClientInfo == null)
+								ClientInfo = new List<Channel.KeyValue>();
+							ClientInfo.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							break;
 						}
 						throw new WrongWireTypeException(11, "ClientInfo");
@@ -946,33 +946,33 @@ namespace PlayerIOClient.Internal
 				if(this.cachedSizeId == sizeCacheId)
 					return this.cachedSize;
 				int size = 0;
-				if(identifier599 != null)
+				if(GameId != null)
 				{
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier599);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
 				}
-				if(identifier600 != null)
+				if(Username != null)
 				{
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier600);
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Username);
 				}
-				if(identifier601 != null)
+				if(Password != null)
 				{
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier601);
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(Password);
 				}
-				if(identifier602 != null)
+				if(Email != null)
 				{
-					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier602);
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(Email);
 				}
-				if(identifier603 != null)
+				if(CaptchaKey != null)
 				{
-					size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(identifier603);
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(CaptchaKey);
 				}
-				if(identifier604 != null)
+				if(CaptchaValue != null)
 				{
-					size += MessageSizer.GetTagSize(7) + MessageSizer.GetStringSize(identifier604);
+					size += MessageSizer.GetTagSize(7) + MessageSizer.GetStringSize(CaptchaValue);
 				}
-				if(identifier605 != null && identifier605.Count > 0)
+				if(ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach(Channel.KeyValue data in identifier605)
+					foreach(Channel.KeyValue data in ExtraData)
 					{
 						if(data != null)
 						{
@@ -980,13 +980,13 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				if(identifier606 != null)
+				if(PartnerId != null)
 				{
-					size += MessageSizer.GetTagSize(8) + MessageSizer.GetStringSize(identifier606);
+					size += MessageSizer.GetTagSize(8) + MessageSizer.GetStringSize(PartnerId);
 				}
-				if(identifier607 != null && identifier607.Count > 0)
+				if(PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
 				{
-					foreach(string segment in identifier607)
+					foreach(string segment in PlayerInsightSegments)
 					{
 						if(segment != null)
 						{
@@ -994,13 +994,13 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				if(identifier608 != null)
+				if(ClientAPI != null)
 				{
-					size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(identifier608);
+					size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(ClientAPI);
 				}
-				if(identifier609 != null && identifier609.Count > 0)
+				if(ClientInfo != null && ClientInfo.Count > 0)
 				{
-					foreach(Channel.KeyValue info in identifier609)
+					foreach(Channel.KeyValue info in ClientInfo)
 					{
 						// Null entries are skipped here exactly as in Serialize, so the cached
 						// size counts only the messages actually written.
@@ -1015,19 +1015,19 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public partial class identifier610 : IMessage
+		public partial class RegisterOutput : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
 			private int cachedSize;
 			
 			// Properties
-			public string identifier611 {get; set;}
-			public string identifier612 {get; set;}
-			public bool identifier613 {get; set;}
-			public string identifier614 {get; set;}
-			public string identifier615 {get; set;}
-			public Channel.PlayerInsightState identifier616 {get; set;}
+			public string Token {get; set;}
+			public string UserId {get; set;}
+			public bool ShowBranding {get; set;}
+			public string GameFSRedirectMap {get; set;}
+			public string PartnerId {get; set;}
+			public Channel.PlayerInsightState PlayerInsightState {get; set;}
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace PlayerIOClient.Internal
 	{
 				
 		
-		public partial class identifier610 : IMessage
+		public partial class RegisterOutput : IMessage
 		{			
 
 			#region ISerializable members
@@ -25,35 +25,35 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
-					if(identifier611 != null)
+					if(Token != null)
 					{
 						writer.WriteTag(1, WireType.LengthDelimited);
-						writer.WriteString(identifier611);
+						writer.WriteString(Token);
 					}
-					if(identifier612 != null)
+					if(UserId != null)
 					{
 						writer.WriteTag(2, WireType.LengthDelimited);
-						writer.WriteString(identifier612);
+						writer.WriteString(UserId);
 					}
-					if(identifier613 != false)
+					if(ShowBranding != false)
 					{
 						writer.WriteTag(3, WireType.Varint);
-						writer.WriteBool(identifier613);
+						writer.WriteBool(ShowBranding);
 					}
-					if(identifier614 != null)
+					if(GameFSRedirectMap != null)
 					{
 						writer.WriteTag(4, WireType.LengthDelimited);
-						writer.WriteString(identifier614);
+						writer.WriteString(GameFSRedirectMap);
 					}
-					if(identifier615 != null)
+					if(PartnerId != null)
 					{
 						writer.WriteTag(5, WireType.LengthDelimited);
-						writer.WriteString(identifier615);
+						writer.WriteString(PartnerId);
 					}
-					if(identifier616 != null)
+					if(PlayerInsightState != null)
 					{
 						writer.WriteTag(6, WireType.LengthDelimited);
-						writer.WriteMessage(identifier616, sizeCacheId);
+						writer.WriteMessage(PlayerInsightState, sizeCacheId);
 					}
 				}
 			}
@@ -69,7 +69,7 @@ namespace PlayerIOClient.Internal
 						case 1:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier611 = reader.ReadString();
+								Token = reader.ReadString();
 							else
 								throw new WrongWireTypeException(1, "Token");
 						} break;
@@ -77,7 +77,7 @@ namespace PlayerIOClient.Internal
 						case 2:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier612 = reader.ReadString();
+								UserId = reader.ReadString();
 							else
 								throw new WrongWireTypeException(2, "UserId");
 						} break;
@@ -85,7 +85,7 @@ namespace PlayerIOClient.Internal
 						case 3:
 						{
 							if(wiretype == WireType.Varint)
-								identifier613 = reader.ReadBool();
+								ShowBranding = reader.ReadBool();
 							else
 								throw new WrongWireTypeException(3, "ShowBranding");
 						} break;
@@ -93,7 +93,7 @@ namespace PlayerIOClient.Internal
 						case 4:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier614 = reader.ReadString();
+								GameFSRedirectMap = reader.ReadString();
 							else
 								throw new WrongWireTypeException(4, "GameFSRedirectMap");
 						} break;
@@ -101,7 +101,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier615 = reader.ReadString();
+								PartnerId = reader.ReadString();
 							else
 								throw new WrongWireTypeException(5, "PartnerId");
 						} break;
@@ -111,7 +111,7 @@ namespace PlayerIOClient.Internal
 							// The nested PlayerInsightState is read into a fresh instance each time, so
 							// it replaces any earlier value rather than merging with it.
 							if(wiretype == WireType.LengthDelimited)
-								identifier616 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
+								PlayerInsightState = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 							else
 								throw new WrongWireTypeException(6, "PlayerInsightState");
 						} break;
@@ -138,18 +138,18 @@ namespace PlayerIOClient.Internal
 				// or false the total is 0, which matches Serialize writing no bytes.
 				int size = 0;
 				
-				if(identifier611 != null)
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier611);
-				if(identifier612 != null)
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier612);
-				if(identifier613 != false)
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier613);
-				if(identifier614 != null)
-					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier614);
-				if(identifier615 != null)
-					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier615);
-				if(identifier616 != null)
-					size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(identifier616, sizeCacheId);
+				if(Token != null)
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
+				if(UserId != null)
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
+				if(ShowBranding != false)
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
+				if(GameFSRedirectMap != null)
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
+				if(PartnerId != null)
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(PartnerId);
+				if(PlayerInsightState != null)
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -164,46 +164,46 @@ namespace PlayerIOClient.Internal
 		/// Reply message with an int at field 1 and strings at fields 2 to 6. Every field is
 		/// optional on the wire.
 		/// </summary>
-		public class identifier617 : IMessage
+		public class RegistrationErrorOutput : IMessage
 		{			
 			  
 			private int errorCode;
-			public int identifier618
+			public int ErrorCode
 			{
 				get { return errorCode; }
 				set { errorCode = value; }
 			}
 			  
 			private string message;
-			public string identifier619
+			public string Message
 			{
 				get { return message; }
 				set { message = value; }
 			}
 			  
 			private string usernameError;
-			public string identifier620
+			public string UsernameError
 			{
 				get { return usernameError; }
 				set { usernameError = value; }
 			}
 			  
 			private string passwordError;
-			public string identifier621
+			public string PasswordError
 			{
 				get { return passwordError; }
 				set { passwordError = value; }
 			}
 			  
 			private string emailError;
-			public string identifier622
+			public string EmailError
 			{
 				get { return emailError; }
 				set { emailError = value; }
 			}
 			  
 			private string captchaError;
-			public string identifier623
+			public string CaptchaError
 			{
 				get { return captchaError; }
 				set { captchaError = value; }
@@ -220,35 +220,35 @@ namespace PlayerIOClient.Internal
 				{
 					// A zero code is never written, so an explicit zero and an absent field both
 					// read back as 0.
-					if(identifier618 != 0)
+					if(ErrorCode != 0)
 					{
 						writer.WriteTag(1, WireType.Varint);
-						writer.WriteInt32(identifier618);
+						writer.WriteInt32(ErrorCode);
 					}
-					if(identifier619 != null)
+					if(Message != null)
 					{
 						writer.WriteTag(2, WireType.LengthDelimited);
-						writer.WriteString(identifier619);
+						writer.WriteString(Message);
 					}
-					if(identifier620 != null)
+					if(UsernameError != null)
 					{
 						writer.WriteTag(3, WireType.LengthDelimited);
-						writer.WriteString(identifier620);
+						writer.WriteString(UsernameError);
 					}
-					if(identifier621 != null)
+					if(PasswordError != null)
 					{
 						writer.WriteTag(4, WireType.LengthDelimited);
-						writer.WriteString(identifier621);
+						writer.WriteString(PasswordError);
 					}
-					if(identifier622 != null)
+					if(EmailError != null)
 					{
 						writer.WriteTag(5, WireType.LengthDelimited);
-						writer.WriteString(identifier622);
+						writer.WriteString(EmailError);
 					}
-					if(identifier623 != null)
+					if(CaptchaError != null)
 					{
 						writer.WriteTag(6, WireType.LengthDelimited);
-						writer.WriteString(identifier623);
+						writer.WriteString(CaptchaError);
 					}
 				}
 			}
@@ -261,7 +261,7 @@ namespace PlayerIOClient.Internal
 						case 1:
 						{
 							if(wiretype == WireType.Varint)
-								identifier618 = reader.ReadInt32();
+								ErrorCode = reader.ReadInt32();
 							else
 								throw new WrongWireTypeException(1, "ErrorCode");
 						} break;
@@ -269,7 +269,7 @@ namespace PlayerIOClient.Internal
 						case 2:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier619 = reader.ReadString();
+								Message = reader.ReadString();
 							else
 								throw new WrongWireTypeException(2, "Message");
 						} break;
@@ -277,7 +277,7 @@ namespace PlayerIOClient.Internal
 						case 3:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier620 = reader.ReadString();
+								UsernameError = reader.ReadString();
 							else
 								throw new WrongWireTypeException(3, "UsernameError");
 						} break;
@@ -285,7 +285,7 @@ namespace PlayerIOClient.Internal
 						case 4:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier621 = reader.ReadString();
+								PasswordError = reader.ReadString();
 							else
 								throw new WrongWireTypeException(4, "PasswordError");
 						} break;
@@ -293,7 +293,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier622 = reader.ReadString();
+								EmailError = reader.ReadString();
 							else
 								throw new WrongWireTypeException(5, "EmailError");
 						} break;
@@ -301,7 +301,7 @@ namespace PlayerIOClient.Internal
 						case 6:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier623 = reader.ReadString();
+								CaptchaError = reader.ReadString();
 							else
 								throw new WrongWireTypeException(6, "CaptchaError");
 						} break;
@@ -318,18 +318,18 @@ namespace PlayerIOClient.Internal
 
 				int size = 0;
 				
-				if(identifier618 != 0)
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(identifier618);
-				if(identifier619 != null)
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier619);
-				if(identifier620 != null)
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier620);
-				if(identifier621 != null)
-					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier621);
-				if(identifier622 != null)
-					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier622);
-				if(identifier623 != null)
-					size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(identifier623);
+				if(ErrorCode != 0)
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(ErrorCode);
+				if(Message != null)
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Message);
+				if(UsernameError != null)
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(UsernameError);
+				if(PasswordError != null)
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(PasswordError);
+				if(EmailError != null)
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(EmailError);
+				if(CaptchaError != null)
+					size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(CaptchaError);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -340,10 +340,10 @@ namespace PlayerIOClient.Internal
 		}
 		
 		/// <summary>
-		/// Sends an identifier598 request under number 403 and turns the identifier610 reply into T
+		/// Sends a RegisterArgs request under number 403 and turns the RegisterOutput reply into T
 		/// through the subclass's Convert. Failures are reported as PlayerIORegistrationError.
 		/// </summary>
-		abstract public class identifier624<T>
+		abstract public class RegisterCaller<T>
 		{
 			/// <summary>
 			/// PlayerIO GameID
@@ -381,7 +381,7 @@ namespace PlayerIOClient.Internal
 			bool inUse;
 			Callback<T> onSuccess;
 			
-			abstract public T Convert(Channel.identifier610 output);
+			abstract public T Convert(Channel.RegisterOutput output);
 			
 			/// <summary>
 			/// Starts the service and waits for the result.
@@ -392,21 +392,21 @@ namespace PlayerIOClient.Internal
 				
 				// The blocking form neither checks nor sets inUse, so it can be repeated on the
 				// same instance.
-				var output = Channel.Call<Channel.identifier598, Channel.identifier610, PlayerIORegistrationError>(
+				var output = Channel.Call<Channel.RegisterArgs, Channel.RegisterOutput, PlayerIORegistrationError>(
 					403,
-					new Channel.identifier598
+					new Channel.RegisterArgs
 					{
-						identifier599 = GameId,
-						identifier600 = Username,
-						identifier601 = Password,
-						identifier602 = Email,
-						identifier603 = CaptchaKey,
-						identifier604 = CaptchaValue,
-						identifier605 = KeyValueConverter.Convert(ExtraData),
-						identifier606 = PartnerId,
-						identifier607 = PlayerInsightSegments,
-						identifier608 = ClientAPI,
-						identifier609 = KeyValueConverter.Convert(ClientInfo)
+						GameId = GameId,
+						Username = Username,
+						Password = Password,
+						Email = Email,
+						CaptchaKey = CaptchaKey,
+						CaptchaValue = CaptchaValue,
+						ExtraData = KeyValueConverter.Convert(ExtraData),
+						PartnerId = PartnerId,
+						PlayerInsightSegments = PlayerInsightSegments,
+						ClientAPI = ClientAPI,
+						ClientInfo = KeyValueConverter.Convert(ClientInfo)
 					}
 				);
 
@@ -432,27 +432,27 @@ namespace PlayerIOClient.Internal
 				this.onSuccess = onSuccess;
 				// This must use the same number and the same field mapping as Call above, because
 				// the two build the request independently.
-				Channel.Call<Channel.identifier598, Channel.identifier610, PlayerIORegistrationError>(
+				Channel.Call<Channel.RegisterArgs, Channel.RegisterOutput, PlayerIORegistrationError>(
 					403,
-					new Channel.identifier598
+					new Channel.RegisterArgs
 					{
-						identifier599 = GameId,
-						identifier600 = Username,
-						identifier601 = Password,
-						identifier602 = Email,
-						identifier603 = CaptchaKey,
-						identifier604 = CaptchaValue,
-						identifier605 = KeyValueConverter.Convert(ExtraData),
-						identifier606 = PartnerId,
-						identifier607 = PlayerInsightSegments,
-						identifier608 = ClientAPI,
-						identifier609 = KeyValueConverter.Convert(ClientInfo)
+						GameId = GameId,
+						Username = Username,
+						Password = Password,
+						Email = Email,
+						CaptchaKey = CaptchaKey,
+						CaptchaValue = CaptchaValue,
+						ExtraData = KeyValueConverter.Convert(ExtraData),
+						PartnerId = PartnerId,
+						PlayerInsightSegments = PlayerInsightSegments,
+						ClientAPI = ClientAPI,
+						ClientInfo = KeyValueConverter.Convert(ClientInfo)
 					},
-					new Callback<Channel.identifier610>(success),
+					new Callback<Channel.RegisterOutput>(success),
 					onError
 				);
 			}
-			void success(Channel.identifier610 output)
+			void success(Channel.RegisterOutput output)
 			{
 				T result = Convert(output);
 				// Convert runs even when no success callback was given, so its work and any
@@ -466,18 +466,18 @@ namespace PlayerIOClient.Internal
 		/// <summary>
 		/// Request message for number 406 with two optional strings at fields 1 and 2.
 		/// </summary>
-		public class identifier625 : IMessage
+		public class RecoverPasswordArgs : IMessage
 		{			
 			  
 			private string gameId;
-			public string identifier626
+			public string GameId
 			{
 				get { return gameId; }
 				set { gameId = value; }
 			}
 			  
 			private string usernameOrEmail;
-			public string identifier627
+			public string UsernameOrEmail
 			{
 				get { return usernameOrEmail; }
 				set { usernameOrEmail = value; }
@@ -492,15 +492,15 @@ namespace PlayerIOClient.Internal
 			  
 			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
-					if(identifier626 != null)
+					if(GameId != null)
 					{
 						writer.WriteTag(1, WireType.LengthDelimited);
-						writer.WriteString(identifier626);
+						writer.WriteString(GameId);
 					}
-					if(identifier627 != null)
+					if(UsernameOrEmail != null)
 					{
 						writer.WriteTag(2, WireType.LengthDelimited);
-						writer.WriteString(identifier627);
+						writer.WriteString(UsernameOrEmail);
 					}
 				}
 			}
@@ -513,7 +513,7 @@ namespace PlayerIOClient.Internal
 						case 1:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier626 = reader.ReadString();
+								GameId = reader.ReadString();
 							else
 								throw new WrongWireTypeException(1, "GameId");
 						} break;
@@ -521,7 +521,7 @@ namespace PlayerIOClient.Internal
 						case 2:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier627 = reader.ReadString();
+								UsernameOrEmail = reader.ReadString();
 							else
 								throw new WrongWireTypeException(2, "UsernameOrEmail");
 						} break;
@@ -538,10 +538,10 @@ namespace PlayerIOClient.Internal
 
 				int size = 0;
 				
-				if(identifier626 != null)
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier626);
-				if(identifier627 != null)
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier627);
+				if(GameId != null)
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
+				if(UsernameOrEmail != null)
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UsernameOrEmail);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -556,7 +556,7 @@ namespace PlayerIOClient.Internal
 		/// Message with no fields. Serialize writes nothing, the size is always 0, and Deserialize
 		/// skips whatever the reader yields, so a reply body of any content is accepted.
 		/// </summary>
-		public class identifier628 : IMessage
+		public class RecoverPasswordOutput : IMessage
 		{
 			
 				
@@ -596,10 +596,10 @@ namespace PlayerIOClient.Internal
 		}
 		
 		/// <summary>
-		/// Sends an identifier625 request under number 406. The reply carries no data, so neither
+		/// Sends a RecoverPasswordArgs request under number 406. The reply carries no data, so neither
 		/// form returns a value.
 		/// </summary>
-		public class identifier629
+		public class RecoverPasswordCaller
 		{
 			/// <summary>
 			/// PlayerIO GameID
@@ -622,12 +622,12 @@ namespace PlayerIOClient.Internal
 			{
 				
 				
-				Channel.Call<Channel.identifier625, Channel.identifier628, PlayerIOError>(
+				Channel.Call<Channel.RecoverPasswordArgs, Channel.RecoverPasswordOutput, PlayerIOError>(
 					406,
-					new Channel.identifier625
+					new Channel.RecoverPasswordArgs
 					{
-						identifier626 = GameId,
-						identifier627 = UsernameOrEmail
+						GameId = GameId,
+						UsernameOrEmail = UsernameOrEmail
 					}
 				);
 
@@ -646,21 +646,21 @@ namespace PlayerIOClient.Internal
 				
 					
 				this.onSuccess = onSuccess;
-				Channel.Call<Channel.identifier625, Channel.identifier628, PlayerIOError>(
+				Channel.Call<Channel.RecoverPasswordArgs, Channel.RecoverPasswordOutput, PlayerIOError>(
 					406,
-					new Channel.identifier625
+					new Channel.RecoverPasswordArgs
 					{
-						identifier626 = GameId,
-						identifier627 = UsernameOrEmail
+						GameId = GameId,
+						UsernameOrEmail = UsernameOrEmail
 					},
-					new Callback<Channel.identifier628>(success),
+					new Callback<Channel.RecoverPasswordOutput>(success),
 					onError
 				);
 			}
 			/// <summary>
 			/// The empty reply is ignored, and onSuccess is called with no arguments.
 			/// </summary>
-			void success(Channel.identifier628 output)
+			void success(Channel.RecoverPasswordOutput output)
 			{
 				
 				if (onSuccess != null)
@@ -673,46 +673,46 @@ namespace PlayerIOClient.Internal
 		/// Request message for number 412. Fields 4 and 6 repeat: each list element gets its own
 		/// tag.
 		/// </summary>
-		public class identifier630 : IMessage
+		public class GameAuthTokenLoginArgs : IMessage
 		{			
 			  
 			private string gameId;
-			public string identifier631
+			public string GameId
 			{
 				get { return gameId; }
 				set { gameId = value; }
 			}
 			  
 			private string userId;
-			public string identifier632
+			public string UserId
 			{
 				get { return userId; }
 				set { userId = value; }
 			}
 			  
 			private string gameAuthToken;
-			public string identifier633
+			public string GameAuthToken
 			{
 				get { return gameAuthToken; }
 				set { gameAuthToken = value; }
 			}
 			  
 			private global::System.Collections.Generic.List<string> playerInsightSegments;
-			public global::System.Collections.Generic.List<string> identifier634
+			public global::System.Collections.Generic.List<string> PlayerInsightSegments
 			{
 				get { return playerInsightSegments; }
 				set { playerInsightSegments = value; }
 			}
 			  
 			private string clientApi;
-			public string identifier635
+			public string ClientAPI
 			{
 				get { return clientApi; }
 				set { clientApi = value; }
 			}
 			  
 			private global::System.Collections.Generic.List<Channel.KeyValue> clientInfo;
-			public global::System.Collections.Generic.List<Channel.KeyValue> identifier636
+			public global::System.Collections.Generic.List<Channel.KeyValue> ClientInfo
 			{
 				get { return clientInfo; }
 				set { clientInfo = value; }
@@ -727,27 +727,27 @@ namespace PlayerIOClient.Internal
 			  
 			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
-					if(identifier631 != null)
+					if(GameId != null)
 					{
 						writer.WriteTag(1, WireType.LengthDelimited);
-						writer.WriteString(identifier631);
+						writer.WriteString(GameId);
 					}
-					if(identifier632 != null)
+					if(UserId != null)
 					{
 						writer.WriteTag(2, WireType.LengthDelimited);
-						writer.WriteString(identifier632);
+						writer.WriteString(UserId);
 					}
-					if(identifier633 != null)
+					if(GameAuthToken != null)
 					{
 						writer.WriteTag(3, WireType.LengthDelimited);
-						writer.WriteString(identifier633);
+						writer.WriteString(GameAuthToken);
 					}
 					// Each non-null element is written as a separate field 4 entry, and null
 					// elements are dropped. A null list and an empty list both write nothing, so
 					// after a round trip either one reads back as null.
-					if (identifier634 != null && identifier634.Count != 0)
+					if (PlayerInsightSegments != null && PlayerInsightSegments.Count != 0)
 					{
-						foreach (var segment in identifier634)
+						foreach (var segment in PlayerInsightSegments)
 						{
 							if(segment != null)
 							{
@@ -756,16 +756,16 @@ namespace PlayerIOClient.Internal
 							}
 						}
 					}
-					if(identifier635 != null)
+					if(ClientAPI != null)
 					{
 						writer.WriteTag(5, WireType.LengthDelimited);
-						writer.WriteString(identifier635);
+						writer.WriteString(ClientAPI);
 					}
 					// Field 6 follows the same scheme, with each element written as a nested
 					// message sized under the same sizeCacheId.
-					if (identifier636 != null && identifier636.Count != 0)
+					if (ClientInfo != null && ClientInfo.Count != 0)
 					{
-						foreach (var info in identifier636)
+						foreach (var info in ClientInfo)
 						{
 							if(info != null)
 							{
@@ -785,7 +785,7 @@ namespace PlayerIOClient.Internal
 						case 1:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier631 = reader.ReadString();
+								GameId = reader.ReadString();
 							else
 								throw new WrongWireTypeException(1, "GameId");
 						} break;
@@ -793,7 +793,7 @@ namespace PlayerIOClient.Internal
 						case 2:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier632 = reader.ReadString();
+								UserId = reader.ReadString();
 							else
 								throw new WrongWireTypeException(2, "UserId");
 						} break;
@@ -801,7 +801,7 @@ namespace PlayerIOClient.Internal
 						case 3:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier633 = reader.ReadString();
+								GameAuthToken = reader.ReadString();
 							else
 								throw new WrongWireTypeException(3, "GameAuthToken");
 						} break;
@@ -814,9 +814,9 @@ namespace PlayerIOClient.Internal
 								// without field 4 leaves it null rather than empty. Later
 								// occurrences append in arrival order, after any entries the list
 								// already held before Deserialize was called.
-								if(identifier634 == null)
-									identifier634 = new global::System.Collections.Generic.List<string>();
-								identifier634.Add(reader.ReadString());
+								if(PlayerInsightSegments == null)
+									PlayerInsightSegments = new global::System.Collections.Generic.List<string>();
+								PlayerInsightSegments.Add(reader.ReadString());
 							}
 							else
 								throw new WrongWireTypeException(4, "PlayerInsightSegments");
@@ -825,7 +825,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier635 = reader.ReadString();
+								ClientAPI = reader.ReadString();
 							else
 								throw new WrongWireTypeException(5, "ClientAPI");
 						} break;
@@ -836,9 +836,9 @@ namespace PlayerIOClient.Internal
 							{
 								// Same rule as field 4: the list is created lazily, and each entry
 								// is a fresh KeyValue.
-								if(identifier636 == null)
-									identifier636 = new global::System.Collections.Generic.List<Channel.KeyValue>();
-								identifier636.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
+								if(ClientInfo == null)
+									ClientInfo = new global::System.Collections.Generic.List<Channel.KeyValue>();
+								ClientInfo.Add(reader.ReadMessage<Channel.KeyValue>(new Channel.KeyValue()));
 							}
 							else
 								throw new WrongWireTypeException(6, "ClientInfo");
@@ -856,29 +856,29 @@ namespace PlayerIOClient.Internal
 
 				int size = 0;
 				
-				if(identifier631 != null)
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier631);
-				if(identifier632 != null)
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier632);
-				if(identifier633 != null)
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(identifier633);
+				if(GameId != null)
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
+				if(UserId != null)
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
+				if(GameAuthToken != null)
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(GameAuthToken);
 				// Null elements must be skipped here exactly as Serialize skips them. For a list
 				// of a, null and b, this adds two tag-plus-string sizes, not three.
-				if (identifier634 != null && identifier634.Count != 0)
+				if (PlayerInsightSegments != null && PlayerInsightSegments.Count != 0)
 				{
-					foreach(var segment in identifier634)
+					foreach(var segment in PlayerInsightSegments)
 					{
 						if(segment != null)
 							size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
 					}
 				}
-				if(identifier635 != null)
-					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier635);
+				if(ClientAPI != null)
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI);
 				// Each element's nested size is computed under the same sizeCacheId, so those
 				// sizes are cached for the write that follows.
-				if (identifier636 != null && identifier636.Count != 0)
+				if (ClientInfo != null && ClientInfo.Count != 0)
 				{
-					foreach(var info in identifier636)
+					foreach(var info in ClientInfo)
 					{
 						if(info != null)
 							size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
@@ -894,43 +894,43 @@ namespace PlayerIOClient.Internal
 		
 		
 		/// <summary>
-		/// Fields 1 to 4 match identifier610. The nested PlayerInsightState sits at field 5 here, but at
-		/// field 6 in identifier610, where field 5 is a string. Bytes written by one must not be
+		/// Fields 1 to 4 match RegisterOutput. The nested PlayerInsightState sits at field 5 here, but at
+		/// field 6 in RegisterOutput, where field 5 is a string. Bytes written by one must not be
 		/// read as the other.
 		/// </summary>
-		public class identifier637 : IMessage
+		public class GameAuthTokenLoginOutput : IMessage
 		{			
 			  
 			private string token;
-			public string identifier638
+			public string Token
 			{
 				get { return token; }
 				set { token = value; }
 			}
 			  
 			private string userId;
-			public string identifier639
+			public string UserId
 			{
 				get { return userId; }
 				set { userId = value; }
 			}
 			  
 			private bool showBranding;
-			public bool identifier640
+			public bool ShowBranding
 			{
 				get { return showBranding; }
 				set { showBranding = value; }
 			}
 			  
 			private string gameFSRedirectMap;
-			public string identifier641
+			public string GameFSRedirectMap
 			{
 				get { return gameFSRedirectMap; }
 				set { gameFSRedirectMap = value; }
 			}
 			  
 			private global::PlayerIOClient.Internal.Channel.PlayerInsightState playerInsightState;
-			public global::PlayerIOClient.Internal.Channel.PlayerInsightState identifier642
+			public global::PlayerIOClient.Internal.Channel.PlayerInsightState PlayerInsightState
 			{
 				get { return playerInsightState; }
 				set { playerInsightState = value; }
@@ -945,32 +945,32 @@ namespace PlayerIOClient.Internal
 			  
 			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
-					if(identifier638 != null)
+					if(Token != null)
 					{
 						writer.WriteTag(1, WireType.LengthDelimited);
-						writer.WriteString(identifier638);
+						writer.WriteString(Token);
 					}
-					if(identifier639 != null)
+					if(UserId != null)
 					{
 						writer.WriteTag(2, WireType.LengthDelimited);
-						writer.WriteString(identifier639);
+						writer.WriteString(UserId);
 					}
 					// The flag is written only when true, so a false flag and an absent one look
 					// the same to a reader.
-					if(identifier640 != false)
+					if(ShowBranding != false)
 					{
 						writer.WriteTag(3, WireType.Varint);
-						writer.WriteBool(identifier640);
+						writer.WriteBool(ShowBranding);
 					}
-					if(identifier641 != null)
+					if(GameFSRedirectMap != null)
 					{
 						writer.WriteTag(4, WireType.LengthDelimited);
-						writer.WriteString(identifier641);
+						writer.WriteString(GameFSRedirectMap);
 					}
-					if(identifier642 != null)
+					if(PlayerInsightState != null)
 					{
 						writer.WriteTag(5, WireType.LengthDelimited);
-						writer.WriteMessage(identifier642, sizeCacheId);
+						writer.WriteMessage(PlayerInsightState, sizeCacheId);
 					}
 				}
 			}
@@ -983,7 +983,7 @@ namespace PlayerIOClient.Internal
 						case 1:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier638 = reader.ReadString();
+								Token = reader.ReadString();
 							else
 								throw new WrongWireTypeException(1, "Token");
 						} break;
@@ -991,7 +991,7 @@ namespace PlayerIOClient.Internal
 						case 2:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier639 = reader.ReadString();
+								UserId = reader.ReadString();
 							else
 								throw new WrongWireTypeException(2, "UserId");
 						} break;
@@ -999,7 +999,7 @@ namespace PlayerIOClient.Internal
 						case 3:
 						{
 							if(wiretype == WireType.Varint)
-								identifier640 = reader.ReadBool();
+								ShowBranding = reader.ReadBool();
 							else
 								throw new WrongWireTypeException(3, "ShowBranding");
 						} break;
@@ -1007,7 +1007,7 @@ namespace PlayerIOClient.Internal
 						case 4:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier641 = reader.ReadString();
+								GameFSRedirectMap = reader.ReadString();
 							else
 								throw new WrongWireTypeException(4, "GameFSRedirectMap");
 						} break;
@@ -1015,7 +1015,7 @@ namespace PlayerIOClient.Internal
 						case 5:
 						{
 							if(wiretype == WireType.LengthDelimited)
-								identifier642 = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
+								PlayerInsightState = reader.ReadMessage<Channel.PlayerInsightState>(new Channel.PlayerInsightState());
 							else
 								throw new WrongWireTypeException(5, "PlayerInsightState");
 						} break;
@@ -1032,16 +1032,16 @@ namespace PlayerIOClient.Internal
 
 				int size = 0;
 				
-				if(identifier638 != null)
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier638);
-				if(identifier639 != null)
-					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier639);
-				if(identifier640 != false)
-					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier640);
-				if(identifier641 != null)
-					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier641);
-				if(identifier642 != null)
-					size += MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(identifier642, sizeCacheId);
+				if(Token != null)
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
+				if(UserId != null)
+					size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
+				if(ShowBranding != false)
+					size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
+				if(GameFSRedirectMap != null)
+					size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
+				if(PlayerInsightState != null)
+					size += MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
 
 				cachedSizeId = sizeCacheId;
 				cachedSize = size;
@@ -1052,10 +1052,10 @@ namespace PlayerIOClient.Internal
 		}
 		
 		/// <summary>
-		/// Same pattern as identifier624, but with request number 412 and reply identifier637.
+		/// Same pattern as RegisterCaller, but with request number 412 and reply GameAuthTokenLoginOutput.
 		/// Failures are reported as PlayerIOError.
 		/// </summary>
-		abstract public class identifier643<T>
+		abstract public class GameAuthTokenLoginCaller<T>
 		{		
 			/// <summary>
 			/// PlayerIO GameID
@@ -1083,7 +1083,7 @@ namespace PlayerIOClient.Internal
 			bool inUse;
 			Callback<T> onSuccess;
 			
-			abstract public T Convert(Channel.identifier637 output);
+			abstract public T Convert(Channel.GameAuthTokenLoginOutput output);
 			
 			/// <summary>
 			/// Starts the service and waits for the result.
@@ -1094,16 +1094,16 @@ namespace PlayerIOClient.Internal
 				
 				// The blocking form neither checks nor sets inUse. This must use the same number
 				// and field mapping as CallAsync below.
-				var output = Channel.Call<Channel.identifier630, Channel.identifier637, PlayerIOError>(
+				var output = Channel.Call<Channel.GameAuthTokenLoginArgs, Channel.GameAuthTokenLoginOutput, PlayerIOError>(
 					412,
-					new Channel.identifier630
+					new Channel.GameAuthTokenLoginArgs
 					{
-						identifier631 = GameId,
-						identifier632 = UserId,
-						identifier633 = GameAuthToken,
-						identifier634 = PlayerInsightSegments,
-						identifier635 = ClientAPI,
-						identifier636 = KeyValueConverter.Convert(ClientInfo)
+						GameId = GameId,
+						UserId = UserId,
+						GameAuthToken = GameAuthToken,
+						PlayerInsightSegments = PlayerInsightSegments,
+						ClientAPI = ClientAPI,
+						ClientInfo = KeyValueConverter.Convert(ClientInfo)
 					}
 				);
 
@@ -1124,22 +1124,22 @@ namespace PlayerIOClient.Internal
 				
 					
 				this.onSuccess = onSuccess;
-				Channel.Call<Channel.identifier630, Channel.identifier637, PlayerIOError>(
+				Channel.Call<Channel.GameAuthTokenLoginArgs, Channel.GameAuthTokenLoginOutput, PlayerIOError>(
 					412,
-					new Channel.identifier630
+					new Channel.GameAuthTokenLoginArgs
 					{
-						identifier631 = GameId,
-						identifier632 = UserId,
-						identifier633 = GameAuthToken,
-						identifier634 = PlayerInsightSegments,
-						identifier635 = ClientAPI,
-						identifier636 = KeyValueConverter.Convert(ClientInfo)
+						GameId = GameId,
+						UserId = UserId,
+						GameAuthToken = GameAuthToken,
+						PlayerInsightSegments = PlayerInsightSegments,
+						ClientAPI = ClientAPI,
+						ClientInfo = KeyValueConverter.Convert(ClientInfo)
 					},
-					new Callback<Channel.identifier637>(success),
+					new Callback<Channel.GameAuthTokenLoginOutput>(success),
 					onError
 				);
 			}
-			void success(Channel.identifier637 output)
+			void success(Channel.GameAuthTokenLoginOutput output)
 			{
 				// Convert runs whether or not a success callback was supplied.
 				T result = Convert(output);
@@ -1149,25 +1149,25 @@ namespace PlayerIOClient.Internal
 		}
 		
 		
-		public partial class identifier644 : IMessage
+		public partial class CaptchaArgs : IMessage
 		{			
 			  
 			private string userId;
-			public string identifier645
+			public string GameId
 			{
 				get { return userId; }
 				set { userId = value; }
 			}
 			  
 			private int from;
-			public int identifier646
+			public int Width
 			{
 				get { return from; }
 				set { from = value; }
 			}
 			  
 			private int to;
-			public int identifier647
+			public int Height
 			{
 				get { return to; }
 				set { to = value; }
@@ -1184,20 +1184,20 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public void Serialize(MessageWriter writer, object sizeCacheId) {
 				{
-					if(identifier645 != null)
+					if(GameId != null)
 					{
 						writer.WriteTag(1, WireType.LengthDelimited);
-						writer.WriteString(identifier645);
+						writer.WriteString(GameId);
 					}
-					if(identifier646 != 0)
+					if(Width != 0)
 					{
 						writer.WriteTag(2, WireType.Varint);
-						writer.WriteInt32(identifier646);
+						writer.WriteInt32(Width);
 					}
-					if(identifier647 != 0)
+					if(Height != 0)
 					{
 						writer.WriteTag(3, WireType.Varint);
-						writer.WriteInt32(identifier647);
+						writer.WriteInt32(Height);
 					}
 				}
 			}

@@ -4,7 +4,7 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
     public abstract partial class Channel {
-        public partial class identifier675 : IMessage {
+        public partial class SteamLoginOutput : IMessage {
             /// <summary>
             /// The tags follow the error labels used below: 1 Token, 2 UserId, 3 ShowBranding, 4
             /// GameFSRedirectMap, 5 PartnerId, 6 PlayerInsightState. Only tag 3 is a varint, and
@@ -19,35 +19,35 @@ namespace PlayerIOClient.Internal {
                     switch (tag) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier676 = reader.ReadString();
+                                this.Token = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(1, "Token");
                             }
                             break;
                         case 2:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier677 = reader.ReadString();
+                                this.UserId = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(2, "UserId");
                             }
                             break;
                         case 3:
                             if (wireType == WireType.Varint) {
-                                this.identifier678 = reader.ReadBool();
+                                this.ShowBranding = reader.ReadBool();
                             } else {
                                 throw new WrongWireTypeException(3, "ShowBranding");
                             }
                             break;
                         case 4:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier679 = reader.ReadString();
+                                this.GameFSRedirectMap = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier680 = reader.ReadString();
+                                this.PartnerId = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(5, "PartnerId");
                             }
@@ -57,7 +57,7 @@ namespace PlayerIOClient.Internal {
                                 // A new PlayerInsightState is created for each occurrence of tag 6, so
                                 // a repeated field 6 replaces the earlier value rather than
                                 // merging with it.
-                                this.identifier681 = reader.ReadMessage(new Channel.PlayerInsightState());
+                                this.PlayerInsightState = reader.ReadMessage(new Channel.PlayerInsightState());
                             } else {
                                 throw new WrongWireTypeException(6, "PlayerInsightState");
                             }
@@ -79,27 +79,27 @@ namespace PlayerIOClient.Internal {
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier676 != null) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier676);
+                if (Token != null) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
                 }
-                if (identifier677 != null) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier677);
+                if (UserId != null) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
                 }
                 // A false value adds nothing to the size, which keeps this in step with the rule
                 // that false is never written.
-                if (identifier678) {
-                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier678);
+                if (ShowBranding) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
                 }
-                if (identifier679 != null) {
-                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier679);
+                if (GameFSRedirectMap != null) {
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
                 }
-                if (identifier680 != null) {
-                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier680);
+                if (PartnerId != null) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(PartnerId);
                 }
-                if (identifier681 != null) {
+                if (PlayerInsightState != null) {
                     // The same sizeCacheId is passed down, so the nested message caches its size
                     // under the same pass as this one.
-                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(identifier681, sizeCacheId);
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -107,16 +107,16 @@ namespace PlayerIOClient.Internal {
             }
         }
         /// <summary>
-        /// This is the base caller for request 421. It builds an identifier668 from the public
-        /// fields and turns the identifier675 reply into T through the subclass's Convert. Channel
+        /// This is the base caller for request 421. It builds a SteamLoginArgs from the public
+        /// fields and turns the SteamLoginOutput reply into T through the subclass's Convert. Channel
         /// and the request fields must be set before Call or CallAsync, because they are read only
         /// when the request is built.
         /// </summary>
-        public abstract class identifier682<T> {
+        public abstract class SteamLoginCaller<T> {
             public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
-            public abstract T Convert(Channel.identifier675 output);
+            public abstract T Convert(Channel.SteamLoginOutput output);
             public string GameId;
             public string SteamAppId;
             public string SteamSessionTicket;
@@ -126,13 +126,13 @@ namespace PlayerIOClient.Internal {
             public T Call() {
                 // Call and CallAsync build the same request with the same id. Keep the field
                 // mapping and the id identical in both.
-                return Convert(this.Channel.Call<Channel.identifier668, Channel.identifier675, PlayerIOError>(421, new Channel.identifier668 {
-                    identifier669 = GameId,
-                    identifier670 = SteamAppId,
-                    identifier671 = SteamSessionTicket,
-                    identifier672 = PlayerInsightSegments,
-                    identifier673 = ClientAPI,
-                    identifier674 = KeyValueConverter.Convert(ClientInfo),
+                return Convert(this.Channel.Call<Channel.SteamLoginArgs, Channel.SteamLoginOutput, PlayerIOError>(421, new Channel.SteamLoginArgs {
+                    GameId = GameId,
+                    SteamAppId = SteamAppId,
+                    SteamSessionTicket = SteamSessionTicket,
+                    PlayerInsightSegments = PlayerInsightSegments,
+                    ClientAPI = ClientAPI,
+                    ClientInfo = KeyValueConverter.Convert(ClientInfo),
                 }));
             }
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -145,19 +145,19 @@ namespace PlayerIOClient.Internal {
                     // the field, so a reply delivered before this assignment would lose the
                     // callback and drop the result.
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<Channel.identifier668, Channel.identifier675, PlayerIOError>(421, new Channel.identifier668 {
-                        identifier669 = GameId,
-                        identifier670 = SteamAppId,
-                        identifier671 = SteamSessionTicket,
-                        identifier672 = PlayerInsightSegments,
-                        identifier673 = ClientAPI,
-                        identifier674 = KeyValueConverter.Convert(ClientInfo),
+                    this.Channel.Call<Channel.SteamLoginArgs, Channel.SteamLoginOutput, PlayerIOError>(421, new Channel.SteamLoginArgs {
+                        GameId = GameId,
+                        SteamAppId = SteamAppId,
+                        SteamSessionTicket = SteamSessionTicket,
+                        PlayerInsightSegments = PlayerInsightSegments,
+                        ClientAPI = ClientAPI,
+                        ClientInfo = KeyValueConverter.Convert(ClientInfo),
                     }, success, onError);
                 } else {
                     throw new Exception("Caller already in use");
                 }
             }
-            private void success(Channel.identifier675 output) {
+            private void success(Channel.SteamLoginOutput output) {
                 // Convert runs even when no success callback was supplied. Its work and any
                 // exception it throws still happen, and the result is discarded.
                 T result = this.Convert(output);
@@ -172,7 +172,7 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier683 : IMessage {
+        public class PublicKeyArgs : IMessage {
             public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
             public void Deserialize(MessageReader reader) {
@@ -201,9 +201,9 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier684 : IMessage {
+        public class PublicKeyOutput : IMessage {
             private byte[] publicKey;
-            public byte[] identifier685 {
+            public byte[] PublicKey {
                 get {
                     return publicKey;
                 }
@@ -212,7 +212,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string nonce;
-            public string identifier686 {
+            public string Nonce {
                 get {
                     return nonce;
                 }
@@ -223,13 +223,13 @@ namespace PlayerIOClient.Internal {
             public void Serialize(MessageWriter writer, object sizeCacheId) {
                 // Only null is skipped here. An empty array is still written as a zero-length
                 // field and reads back as an empty array rather than null.
-                if (identifier685 != null) {
+                if (PublicKey != null) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteBytes(identifier685);
+                    writer.WriteBytes(PublicKey);
                 }
-                if (identifier686 != null) {
+                if (Nonce != null) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier686);
+                    writer.WriteString(Nonce);
                 }
             }
             /// <summary>
@@ -243,14 +243,14 @@ namespace PlayerIOClient.Internal {
                     switch (tag) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier685 = reader.ReadBytes();
+                                this.PublicKey = reader.ReadBytes();
                             } else {
                                 throw new WrongWireTypeException(1, "PublicKey");
                             }
                             break;
                         case 2:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier686 = reader.ReadString();
+                                this.Nonce = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(2, "Nonce");
                             }
@@ -272,11 +272,11 @@ namespace PlayerIOClient.Internal {
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier685 != null) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetBytesSize(identifier685);
+                if (PublicKey != null) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetBytesSize(PublicKey);
                 }
-                if (identifier686 != null) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier686);
+                if (Nonce != null) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Nonce);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -284,17 +284,17 @@ namespace PlayerIOClient.Internal {
             }
         }
         /// <summary>
-        /// This is the base caller for request 424. It sends an empty identifier683 and turns the
-        /// identifier684 reply into T through Convert. Channel must be set before calling.
+        /// This is the base caller for request 424. It sends an empty PublicKeyArgs and turns the
+        /// PublicKeyOutput reply into T through Convert. Channel must be set before calling.
         /// </summary>
-        public abstract class identifier687<T> {
+        public abstract class PublicKeyCaller<T> {
             public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
-            public abstract T Convert(Channel.identifier684 output);
+            public abstract T Convert(Channel.PublicKeyOutput output);
             public T Call() {
                 // The request id and the message types must match the ones CallAsync uses below.
-                return Convert(this.Channel.Call<Channel.identifier683, Channel.identifier684, PlayerIOError>(424, new Channel.identifier683 {
+                return Convert(this.Channel.Call<Channel.PublicKeyArgs, Channel.PublicKeyOutput, PlayerIOError>(424, new Channel.PublicKeyArgs {
                 }));
             }
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -305,7 +305,7 @@ namespace PlayerIOClient.Internal {
                     // This is stored before the request starts, because success reads the field
                     // and a reply arriving first would otherwise drop the result.
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<Channel.identifier683, Channel.identifier684, PlayerIOError>(424, new Channel.identifier683 {
+                    this.Channel.Call<Channel.PublicKeyArgs, Channel.PublicKeyOutput, PlayerIOError>(424, new Channel.PublicKeyArgs {
                     }, success, onError);
                 } else {
                     throw new Exception("Caller already in use");
@@ -315,7 +315,7 @@ namespace PlayerIOClient.Internal {
             /// Convert runs even without an onSuccess callback. In that case the converted value is
             /// dropped.
             /// </summary>
-            private void success(Channel.identifier684 output) {
+            private void success(Channel.PublicKeyOutput output) {
                 T result = this.Convert(output);
                 if (this.onSuccess != null) {
                     this.onSuccess(result);

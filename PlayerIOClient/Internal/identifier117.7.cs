@@ -89,15 +89,15 @@ namespace PlayerIOClient.Internal
 
         // Method-10 request: 1 GameId, 2 ConnectionId, 3 UserId, 4 Auth, 5 PartnerId,
         // 6* PlayerInsightSegments, 7 ClientAPI, 8* ClientInfo. Sent only, so unknown on reading.
-        public class identifier120 : EmptyMessage, IMessage
+        public class ConnectArgs : EmptyMessage, IMessage
         {
-            public string identifier121, identifier122, identifier123, identifier124, identifier125, identifier127;
-            public List<string> identifier126;
-            public List<KeyValue> identifier128;
+            public string GameId, ConnectionId, UserId, Auth, PartnerId, ClientAPI;
+            public List<string> PlayerInsightSegments;
+            public List<KeyValue> ClientInfo;
 
             public new void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                string[] texts = { identifier121, identifier122, identifier123, identifier124, identifier125 };
+                string[] texts = { GameId, ConnectionId, UserId, Auth, PartnerId };
                 for (int i = 0; i < texts.Length; i++)
                 {
                     if (texts[i] != null)
@@ -106,17 +106,17 @@ namespace PlayerIOClient.Internal
                         writer.WriteString(texts[i]);
                     }
                 }
-                foreach (var segment in identifier126 ?? new List<string>())
+                foreach (var segment in PlayerInsightSegments ?? new List<string>())
                 {
                     writer.WriteTag(6, WireType.LengthDelimited);
                     writer.WriteString(segment);
                 }
-                if (identifier127 != null)
+                if (ClientAPI != null)
                 {
                     writer.WriteTag(7, WireType.LengthDelimited);
-                    writer.WriteString(identifier127);
+                    writer.WriteString(ClientAPI);
                 }
-                foreach (var info in identifier128 ?? new List<KeyValue>())
+                foreach (var info in ClientInfo ?? new List<KeyValue>())
                 {
                     writer.WriteTag(8, WireType.LengthDelimited);
                     writer.WriteMessage(info, sizeCacheId);
@@ -131,7 +131,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class identifier132 : EmptyMessage { }
+        public class ConnectOutput : EmptyMessage { }
         public class PlayerInsightState : EmptyMessage { }
         public class response_play_codes : EmptyMessage { }
         public class game_request : EmptyMessage { }

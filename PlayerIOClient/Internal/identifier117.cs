@@ -14,7 +14,7 @@ namespace PlayerIOClient.Internal
         ///     Authenticates a user for a game with the given authentication arguments
         ///     and converts the result.
         /// </summary>
-        public abstract class identifier170<T>
+        public abstract class AuthenticateCaller<T>
         {
             // the connection that will be used
             public Channel Channel;
@@ -56,7 +56,7 @@ namespace PlayerIOClient.Internal
             /// Turns the raw result into T. On the blocking path it runs inside Call. On the async
             /// path it runs inside success, before onSuccess is invoked.
             /// </summary>
-            public abstract T Convert(identifier154 output);
+            public abstract T Convert(AuthenticateOutput output);
 
             /// <summary>
             /// Blocking request with message type 13. It neither reads nor sets inUse, so it can be
@@ -64,15 +64,15 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public T Call()
             {
-                return Convert(Channel.Call<identifier146, identifier154, PlayerIOError>(13, new identifier146
+                return Convert(Channel.Call<AuthenticateArgs, AuthenticateOutput, PlayerIOError>(13, new AuthenticateArgs
                 {
-                    identifier147 = GameId,
-                    identifier148 = ConnectionId,
-                    identifier149 = KeyValueConverter.Convert(AuthenticationArguments),
-                    identifier150 = PlayerInsightSegments,
-                    identifier151 = ClientAPI,
-                    identifier152 = KeyValueConverter.Convert(ClientInfo),
-                    identifier153 = PlayCodes
+                    GameId = GameId,
+                    ConnectionId = ConnectionId,
+                    AuthenticationArguments = KeyValueConverter.Convert(AuthenticationArguments),
+                    PlayerInsightSegments = PlayerInsightSegments,
+                    ClientAPI = ClientAPI,
+                    ClientInfo = KeyValueConverter.Convert(ClientInfo),
+                    PlayCodes = PlayCodes
                 }));
             }
 
@@ -90,15 +90,15 @@ namespace PlayerIOClient.Internal
                     inUse = true;
                     this.onSuccess = onSuccess;
 
-                    Channel.Call<identifier146, identifier154, PlayerIOError>(13, new identifier146
+                    Channel.Call<AuthenticateArgs, AuthenticateOutput, PlayerIOError>(13, new AuthenticateArgs
                     {
-                        identifier147 = GameId,
-                        identifier148 = ConnectionId,
-                        identifier149 = KeyValueConverter.Convert(AuthenticationArguments),
-                        identifier150 = PlayerInsightSegments,
-                        identifier151 = ClientAPI,
-                        identifier152 = KeyValueConverter.Convert(ClientInfo),
-                        identifier153 = PlayCodes
+                        GameId = GameId,
+                        ConnectionId = ConnectionId,
+                        AuthenticationArguments = KeyValueConverter.Convert(AuthenticationArguments),
+                        PlayerInsightSegments = PlayerInsightSegments,
+                        ClientAPI = ClientAPI,
+                        ClientInfo = KeyValueConverter.Convert(ClientInfo),
+                        PlayCodes = PlayCodes
                     }, success, onError);
                 }
                 else
@@ -112,7 +112,7 @@ namespace PlayerIOClient.Internal
             /// and the value is then dropped. onError goes straight to the channel and never passes
             /// through this method.
             /// </summary>
-            private void success(identifier154 output)
+            private void success(AuthenticateOutput output)
             {
                 var value = Convert(output);
 
@@ -125,7 +125,7 @@ namespace PlayerIOClient.Internal
         /// <summary>
         ///  Used to log in partner users
         /// </summary>
-        public abstract class identifier145<T>
+        public abstract class ConnectCaller<T>
         {
             // the connection that will be used
             public Channel Channel;
@@ -158,7 +158,7 @@ namespace PlayerIOClient.Internal
             /// Turns the partner sign-in result into T. It runs in Call or in success, always
             /// before onSuccess.
             /// </summary>
-            public abstract T Convert(identifier132 output);
+            public abstract T Convert(ConnectOutput output);
 
             /// <summary>
             /// Blocking request with message type 10. PlayerInsightSegments goes out as the same
@@ -167,9 +167,9 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public T Call()
             {
-                return Convert(Channel.Call<identifier120, identifier132, PlayerIOError>(10, new identifier120
+                return Convert(Channel.Call<ConnectArgs, ConnectOutput, PlayerIOError>(10, new ConnectArgs
                 {
-                    identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = KeyValueConverter.Convert(ClientInfo)
+                    GameId = GameId, ConnectionId = ConnectionId, UserId = UserId, Auth = Auth, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = KeyValueConverter.Convert(ClientInfo)
                 }));
             }
 
@@ -183,10 +183,10 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier120, identifier132, PlayerIOError>
-                        (10, new identifier120
+                    Channel.Call<ConnectArgs, ConnectOutput, PlayerIOError>
+                        (10, new ConnectArgs
                         {
-                            identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = KeyValueConverter.Convert(ClientInfo)
+                            GameId = GameId, ConnectionId = ConnectionId, UserId = UserId, Auth = Auth, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = KeyValueConverter.Convert(ClientInfo)
                         }, success, onError);
                 }
                 else
@@ -199,7 +199,7 @@ namespace PlayerIOClient.Internal
             /// Convert runs before the null check, so it also runs when no success callback was
             /// given.
             /// </summary>
-            private void success(identifier132 output)
+            private void success(ConnectOutput output)
             {
                 var value = Convert(output);
 
@@ -213,11 +213,11 @@ namespace PlayerIOClient.Internal
         #region Authentication output
 
         /// <summary>
-        /// Result of the type 13 request and the input to identifier170.Convert. Field numbers 1 to
+        /// Result of the type 13 request and the input to AuthenticateCaller.Convert. Field numbers 1 to
         /// 12 fix the wire layout and must match the other side. The names in the exception
         /// messages map to those numbers.
         /// </summary>
-        public class identifier154 : IMessage
+        public class AuthenticateOutput : IMessage
         {
             /// <summary>
             /// Holds the sizeCacheId object of the last count. While the same object is passed in,
@@ -229,7 +229,7 @@ namespace PlayerIOClient.Internal
 
             private string token;
 
-            public string identifier155
+            public string Token
             {
                 get { return token; }
                 set { token = value; }
@@ -237,7 +237,7 @@ namespace PlayerIOClient.Internal
 
             private string userId;
 
-            public string identifier156
+            public string UserId
             {
                 get { return userId; }
                 set { userId = value; }
@@ -245,7 +245,7 @@ namespace PlayerIOClient.Internal
 
             private bool showBranding;
 
-            public bool identifier157
+            public bool ShowBranding
             {
                 get { return showBranding; }
                 set { showBranding = value; }
@@ -253,7 +253,7 @@ namespace PlayerIOClient.Internal
             
             private string gameFSRedirectMap;
 
-            public string identifier158
+            public string GameFSRedirectMap
             {
                 get { return gameFSRedirectMap; }
                 set { gameFSRedirectMap = value; }
@@ -261,15 +261,15 @@ namespace PlayerIOClient.Internal
 
             private PlayerInsightState playerInsightState;
 
-            public PlayerInsightState identifier159
+            public PlayerInsightState PlayerInsightState
             {
                 get { return playerInsightState; }
                 set { playerInsightState = value; }
             }
 
-            private List<identifier167> startDialogs;
+            private List<StartDialog> startDialogs;
 
-            public List<identifier167> identifier160
+            public List<StartDialog> StartDialogs
             {
                 get { return startDialogs; }
                 set { startDialogs = value; }
@@ -277,7 +277,7 @@ namespace PlayerIOClient.Internal
 
             private bool isSocialNetworkUser;
 
-            public bool identifier161
+            public bool IsSocialNetworkUser
             {
                 get { return isSocialNetworkUser; }
                 set { isSocialNetworkUser = value; }
@@ -285,7 +285,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> newPlayCodes;
 
-            public List<string> identifier162
+            public List<string> NewPlayCodes
             {
                 get { return newPlayCodes; }
                 set { newPlayCodes = value; }
@@ -293,7 +293,7 @@ namespace PlayerIOClient.Internal
 
             private string notificationClickPayload;
 
-            public string identifier163
+            public string NotificationClickPayload
             {
                 get { return notificationClickPayload; }
                 set { notificationClickPayload = value; }
@@ -301,7 +301,7 @@ namespace PlayerIOClient.Internal
 
             private bool isInstalledByYahoo;
 
-            public bool identifier164
+            public bool IsInstalledByYahoo
             {
                 get { return isInstalledByYahoo; }
                 set { isInstalledByYahoo = value; }
@@ -309,7 +309,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> apiEndPoints;
 
-            public List<string> identifier165
+            public List<string> ApiEndPoints
             {
                 get { return apiEndPoints; }
                 set { apiEndPoints = value; }
@@ -317,7 +317,7 @@ namespace PlayerIOClient.Internal
 
             private int apiSecurity;
 
-            public int identifier166
+            public int ApiSecurity
             {
                 get { return apiSecurity; }
                 set { apiSecurity = value; }
@@ -327,43 +327,43 @@ namespace PlayerIOClient.Internal
 
             /// <summary>
             /// Fields are written in ascending number order. Defaults are left out: null strings
-            /// and lists, false flags and a zero identifier166 are not written, and a reader sees
+            /// and lists, false flags and a zero ApiSecurity are not written, and a reader sees
             /// them as defaults. An empty string is not null, so it is written.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier155 != null)
+                if (Token != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier155);
+                    writer.WriteString(Token);
                 }
-                if (identifier156 != null)
+                if (UserId != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier156);
+                    writer.WriteString(UserId);
                 }
-                if (identifier157)
+                if (ShowBranding)
                 {
                     writer.WriteTag(3, WireType.Varint);
-                    writer.WriteBool(identifier157);
+                    writer.WriteBool(ShowBranding);
                 }
-                if (identifier158 != null)
+                if (GameFSRedirectMap != null)
                 {
                     writer.WriteTag(4, WireType.LengthDelimited);
-                    writer.WriteString(identifier158);
+                    writer.WriteString(GameFSRedirectMap);
                 }
-                if (identifier159 != null)
+                if (PlayerInsightState != null)
                 {
                     writer.WriteTag(5, WireType.LengthDelimited);
                     // The same sizeCacheId is handed down, so nested messages are sized against
                     // the same cache key as this message.
-                    writer.WriteMessage(identifier159, sizeCacheId);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
                 // Repeated field with one tag per element. Null entries are skipped, so three
                 // dialogs with one null yield two field 6 entries.
-                if (identifier160 != null && identifier160.Count > 0)
+                if (StartDialogs != null && StartDialogs.Count > 0)
                 {
-                    foreach (var dialog in identifier160)
+                    foreach (var dialog in StartDialogs)
                     {
                         if (dialog != null)
                         {
@@ -372,14 +372,14 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier161)
+                if (IsSocialNetworkUser)
                 {
                     writer.WriteTag(7, WireType.Varint);
-                    writer.WriteBool(identifier161);
+                    writer.WriteBool(IsSocialNetworkUser);
                 }
-                if (identifier162 != null && identifier162.Count > 0)
+                if (NewPlayCodes != null && NewPlayCodes.Count > 0)
                 {
-                    foreach (var playCode in identifier162)
+                    foreach (var playCode in NewPlayCodes)
                     {
                         if (playCode != null)
                         {
@@ -388,19 +388,19 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier163 != null)
+                if (NotificationClickPayload != null)
                 {
                     writer.WriteTag(9, WireType.LengthDelimited);
-                    writer.WriteString(identifier163);
+                    writer.WriteString(NotificationClickPayload);
                 }
-                if (identifier164)
+                if (IsInstalledByYahoo)
                 {
                     writer.WriteTag(10, WireType.Varint);
-                    writer.WriteBool(identifier164);
+                    writer.WriteBool(IsInstalledByYahoo);
                 }
-                if (identifier165 != null && identifier165.Count > 0)
+                if (ApiEndPoints != null && ApiEndPoints.Count > 0)
                 {
-                    foreach (var endPoint in identifier165)
+                    foreach (var endPoint in ApiEndPoints)
                     {
                         if (endPoint != null)
                         {
@@ -411,10 +411,10 @@ namespace PlayerIOClient.Internal
                 }
                 // Zero is the omitted default. Any other value, negative ones included, is written
                 // as field 12 with varint type.
-                if (identifier166 != 0)
+                if (ApiSecurity != 0)
                 {
                     writer.WriteTag(12, WireType.Varint);
-                    writer.WriteInt32(identifier166);
+                    writer.WriteInt32(ApiSecurity);
                 }
             }
 
@@ -436,7 +436,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier155 = reader.ReadString();
+                                    Token = reader.ReadString();
                                 }
                                 else
                                 {
@@ -448,7 +448,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier156 = reader.ReadString();
+                                    UserId = reader.ReadString();
                                 }
                                 else
                                 {
@@ -460,7 +460,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.Varint)
                                 {
-                                    identifier157 = reader.ReadBool();
+                                    ShowBranding = reader.ReadBool();
                                 }
                                 else
                                 {
@@ -472,7 +472,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier158 = reader.ReadString();
+                                    GameFSRedirectMap = reader.ReadString();
                                 }
                                 else
                                 {
@@ -484,7 +484,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier159 = reader.ReadMessage(new PlayerInsightState());
+                                    PlayerInsightState = reader.ReadMessage(new PlayerInsightState());
                                 }
                                 else
                                 {
@@ -499,11 +499,11 @@ namespace PlayerIOClient.Internal
                                     // The list is created on the first element and then appended
                                     // to. Deserializing into an object that already holds dialogs
                                     // keeps the old ones ahead of the new.
-                                    if (identifier160 == null)
+                                    if (StartDialogs == null)
                                     {
-                                        identifier160 = new List<identifier167>();
+                                        StartDialogs = new List<StartDialog>();
                                     }
-                                    identifier160.Add(reader.ReadMessage(new identifier167()));
+                                    StartDialogs.Add(reader.ReadMessage(new StartDialog()));
                                 }
                                 else
                                 {
@@ -515,7 +515,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.Varint)
                                 {
-                                    identifier161 = reader.ReadBool();
+                                    IsSocialNetworkUser = reader.ReadBool();
                                 }
                                 else
                                 {
@@ -527,11 +527,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier162 == null)
+                                    if (NewPlayCodes == null)
                                     {
-                                        identifier162 = new List<string>();
+                                        NewPlayCodes = new List<string>();
                                     }
-                                    identifier162.Add(reader.ReadString());
+                                    NewPlayCodes.Add(reader.ReadString());
                                 }
                                 else
                                 {
@@ -543,7 +543,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier163 = reader.ReadString();
+                                    NotificationClickPayload = reader.ReadString();
                                 }
                                 else
                                 {
@@ -555,7 +555,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.Varint)
                                 {
-                                    identifier164 = reader.ReadBool();
+                                    IsInstalledByYahoo = reader.ReadBool();
                                 }
                                 else
                                 {
@@ -567,11 +567,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier165 == null)
+                                    if (ApiEndPoints == null)
                                     {
-                                        identifier165 = new List<string>();
+                                        ApiEndPoints = new List<string>();
                                     }
-                                    identifier165.Add(reader.ReadString());
+                                    ApiEndPoints.Add(reader.ReadString());
                                 }
                                 else
                                 {
@@ -583,7 +583,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.Varint)
                                 {
-                                    identifier166 = reader.ReadInt32();
+                                    ApiSecurity = reader.ReadInt32();
                                 }
                                 else
                                 {
@@ -615,29 +615,29 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier155 != null)
+                if (Token != null)
                 {
-                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier155));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token));
                 }
-                if (identifier156 != null)
+                if (UserId != null)
                 {
-                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(identifier156));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId));
                 }
-                if (identifier157)
+                if (ShowBranding)
                 {
-                    number += (MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(identifier157));
+                    number += (MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding));
                 }
-                if (identifier158 != null)
+                if (GameFSRedirectMap != null)
                 {
-                    number += (MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier158));
+                    number += (MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap));
                 }
-                if (identifier159 != null)
+                if (PlayerInsightState != null)
                 {
-                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(identifier159, sizeCacheId));
+                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId));
                 }
-                if (identifier160 != null && identifier160.Count > 0)
+                if (StartDialogs != null && StartDialogs.Count > 0)
                 {
-                    foreach (identifier167 dialog in identifier160)
+                    foreach (StartDialog dialog in StartDialogs)
                     {
                         if (dialog != null)
                         {
@@ -645,15 +645,15 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier161)
+                if (IsSocialNetworkUser)
                 {
-                    number += (MessageSizer.GetTagSize(7) + MessageSizer.GetBoolSize(identifier161));
+                    number += (MessageSizer.GetTagSize(7) + MessageSizer.GetBoolSize(IsSocialNetworkUser));
                 }
                 // Every element pays its own tag: two play codes cost 2 × GetTagSize(8) plus both
                 // string sizes. A null element costs nothing, as in Serialize.
-                if (identifier162 != null && identifier162.Count > 0)
+                if (NewPlayCodes != null && NewPlayCodes.Count > 0)
                 {
-                    foreach (string playCode in identifier162)
+                    foreach (string playCode in NewPlayCodes)
                     {
                         if (playCode != null)
                         {
@@ -661,17 +661,17 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier163 != null)
+                if (NotificationClickPayload != null)
                 {
-                    number += (MessageSizer.GetTagSize(9) + MessageSizer.GetStringSize(identifier163));
+                    number += (MessageSizer.GetTagSize(9) + MessageSizer.GetStringSize(NotificationClickPayload));
                 }
-                if (identifier164)
+                if (IsInstalledByYahoo)
                 {
-                    number += (MessageSizer.GetTagSize(10) + MessageSizer.GetBoolSize(identifier164));
+                    number += (MessageSizer.GetTagSize(10) + MessageSizer.GetBoolSize(IsInstalledByYahoo));
                 }
-                if (identifier165 != null && identifier165.Count > 0)
+                if (ApiEndPoints != null && ApiEndPoints.Count > 0)
                 {
-                    foreach (string endPoint in identifier165)
+                    foreach (string endPoint in ApiEndPoints)
                     {
                         if (endPoint != null)
                         {
@@ -679,9 +679,9 @@ namespace PlayerIOClient.Internal
                         }
                     }
                 }
-                if (identifier166 != 0)
+                if (ApiSecurity != 0)
                 {
-                    number += (MessageSizer.GetTagSize(12) + MessageSizer.GetInt32Size(identifier166));
+                    number += (MessageSizer.GetTagSize(12) + MessageSizer.GetInt32Size(ApiSecurity));
                 }
                 // The cache is set only after the full sum, so it never holds a partial count.
                 cachedSizeId = sizeCacheId;
@@ -691,7 +691,7 @@ namespace PlayerIOClient.Internal
         }
 
         // Dialog to show at start, with its arguments
-        public class identifier167 : IMessage
+        public class StartDialog : IMessage
         {
             /// <summary>
             /// Same reference-keyed size cache as the result message.
@@ -702,7 +702,7 @@ namespace PlayerIOClient.Internal
 
             private string name;
 
-            public string identifier168
+            public string Name
             {
                 get { return name; }
                 set { name = value; }
@@ -710,7 +710,7 @@ namespace PlayerIOClient.Internal
 
             private List<KeyValue> arguments;
 
-            public List<KeyValue> identifier169
+            public List<KeyValue> Arguments
             {
                 get { return arguments; }
                 set { arguments = value; }
@@ -722,14 +722,14 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier168 != null)
+                if (Name != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier168);
+                    writer.WriteString(Name);
                 }
-                if (identifier169 != null && identifier169.Count > 0)
+                if (Arguments != null && Arguments.Count > 0)
                 {
-                    foreach (var argument in identifier169)
+                    foreach (var argument in Arguments)
                     {
                         if (argument != null)
                         {
@@ -756,7 +756,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier168 = reader.ReadString();
+                                    Name = reader.ReadString();
                                 }
                                 else
                                 {
@@ -768,11 +768,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier169 == null)
+                                    if (Arguments == null)
                                     {
-                                        identifier169 = new List<KeyValue>();
+                                        Arguments = new List<KeyValue>();
                                     }
-                                    identifier169.Add(reader.ReadMessage(new KeyValue()));
+                                    Arguments.Add(reader.ReadMessage(new KeyValue()));
                                 }
                                 else
                                 {
@@ -801,13 +801,13 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier168 != null)
+                if (Name != null)
                 {
-                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier168));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Name));
                 }
-                if (identifier169 != null && identifier169.Count > 0)
+                if (Arguments != null && Arguments.Count > 0)
                 {
-                    foreach (KeyValue argument in identifier169)
+                    foreach (KeyValue argument in Arguments)
                     {
                         if (argument != null)
                         {

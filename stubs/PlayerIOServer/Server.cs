@@ -121,7 +121,7 @@ public class PlayerIOServer
 				Console.WriteLine("method " + method + " failed: " + e.Message);
 				context.Response.StatusCode = 400;
 				if (method == 403)
-					new M.identifier617 { identifier618 = e.Code, identifier619 = e.Message, identifier620 = e.UsernameError, identifier621 = e.PasswordError }.Serialize(writer, new object());
+					new M.RegistrationErrorOutput { ErrorCode = e.Code, Message = e.Message, UsernameError = e.UsernameError, PasswordError = e.PasswordError }.Serialize(writer, new object());
 				else
 					new M.ErrorOutput { ErrorCode = e.Code, Message = e.Message }.Serialize(writer, new object());
 			}
@@ -150,62 +150,62 @@ public class PlayerIOServer
 
 	void SignIn()
 	{
-		On<M.identifier120>(10, (r, _) => new M.identifier132());
-		On<M.identifier146>(13, (r, _) =>
+		On<M.ConnectArgs>(10, (r, _) => new M.ConnectOutput());
+		On<M.AuthenticateArgs>(13, (r, _) =>
 		{
-			string user = Arg(r.identifier149, "userId");
-			var reply = new M.identifier154 { identifier155 = TokenFor(user), identifier156 = user, identifier162 = playCodes.GetValueOrDefault(user) };
+			string user = Arg(r.AuthenticationArguments, "userId");
+			var reply = new M.AuthenticateOutput { Token = TokenFor(user), UserId = user, NewPlayCodes = playCodes.GetValueOrDefault(user) };
 			playCodes.Remove(user);
 			return reply;
 		});
-		On<M.identifier583>(400, (r, _) =>
+		On<M.PasswordLoginArgs>(400, (r, _) =>
 		{
 			string password;
-			if (!passwords.TryGetValue(r.identifier585 ?? "", out password))
-				throw new Fail(NotFound, "Unknown user " + r.identifier585);
-			if (password != r.identifier586)
-				throw new Fail(InvalidPassword, "Wrong password for " + r.identifier585);
-			return new M.identifier590 { identifier591 = TokenFor(r.identifier585), identifier592 = r.identifier585 };
+			if (!passwords.TryGetValue(r.UsernameOrEmail ?? "", out password))
+				throw new Fail(NotFound, "Unknown user " + r.UsernameOrEmail);
+			if (password != r.Password)
+				throw new Fail(InvalidPassword, "Wrong password for " + r.UsernameOrEmail);
+			return new M.PasswordLoginOutput { Token = TokenFor(r.UsernameOrEmail), UserId = r.UsernameOrEmail };
 		});
-		On<M.identifier598>(403, (r, _) =>
+		On<M.RegisterArgs>(403, (r, _) =>
 		{
-			bool taken = string.IsNullOrEmpty(r.identifier600) || passwords.ContainsKey(r.identifier600), blank = string.IsNullOrEmpty(r.identifier601);
+			bool taken = string.IsNullOrEmpty(r.Username) || passwords.ContainsKey(r.Username), blank = string.IsNullOrEmpty(r.Password);
 			if (taken || blank)
 				throw new Fail(Conflict, "Registration refused") { UsernameError = taken ? "Name missing or taken" : null, PasswordError = blank ? "Password missing" : null };
-			passwords[r.identifier600] = r.identifier601;
-			return new M.identifier610 { identifier611 = TokenFor(r.identifier600), identifier612 = r.identifier600 };
+			passwords[r.Username] = r.Password;
+			return new M.RegisterOutput { Token = TokenFor(r.Username), UserId = r.Username };
 		});
-		On<M.identifier625>(406, (r, _) =>
+		On<M.RecoverPasswordArgs>(406, (r, _) =>
 		{
-			if (!passwords.ContainsKey(r.identifier627 ?? ""))
-				throw new Fail(NotFound, "Unknown user " + r.identifier627);
-			Console.WriteLine("password recovery mail for " + r.identifier627);
+			if (!passwords.ContainsKey(r.UsernameOrEmail ?? ""))
+				throw new Fail(NotFound, "Unknown user " + r.UsernameOrEmail);
+			Console.WriteLine("password recovery mail for " + r.UsernameOrEmail);
 			return new M.EmptyMessage();
 		});
-		On<M.identifier630>(412, (r, _) =>
+		On<M.GameAuthTokenLoginArgs>(412, (r, _) =>
 		{
 			string user;
-			if (!tokens.TryGetValue(r.identifier633 ?? "", out user) || user != r.identifier632)
-				throw new Fail(NotSignedIn, "Game auth token not valid for " + r.identifier632);
-			return new M.identifier637 { identifier638 = TokenFor(user), identifier639 = user };
+			if (!tokens.TryGetValue(r.GameAuthToken ?? "", out user) || user != r.UserId)
+				throw new Fail(NotSignedIn, "Game auth token not valid for " + r.UserId);
+			return new M.GameAuthTokenLoginOutput { Token = TokenFor(user), UserId = user };
 		});
-		On<M.identifier644>(415, (r, _) =>
+		On<M.CaptchaArgs>(415, (r, _) =>
 		{
-			return new M.identifier648 { identifier649 = Guid.NewGuid().ToString("N") };
+			return new M.CaptchaOutput { CaptchaKey = Guid.NewGuid().ToString("N") };
 		});
-		On<M.identifier652>(418, (r, _) =>
+		On<M.AccessTokenLoginArgs>(418, (r, _) =>
 		{
-			string user = "access" + r.identifier654;
-			return new M.identifier659 { identifier660 = TokenFor(user), identifier661 = user };
+			string user = "access" + r.AccessToken;
+			return new M.AccessTokenLoginOutput { Token = TokenFor(user), UserId = user };
 		});
-		On<M.identifier668>(421, (r, _) =>
+		On<M.SteamLoginArgs>(421, (r, _) =>
 		{
-			string user = "steam" + r.identifier671;
-			return new M.identifier675 { identifier676 = TokenFor(user), identifier677 = user };
+			string user = "steam" + r.SteamSessionTicket;
+			return new M.SteamLoginOutput { Token = TokenFor(user), UserId = user };
 		});
-		On<M.identifier683>(424, (r, _) =>
+		On<M.PublicKeyArgs>(424, (r, _) =>
 		{
-			return new M.identifier684 { identifier685 = Guid.NewGuid().ToByteArray(), identifier686 = Guid.NewGuid().ToString("N") };
+			return new M.PublicKeyOutput { PublicKey = Guid.NewGuid().ToByteArray(), Nonce = Guid.NewGuid().ToString("N") };
 		});
 	}
 

@@ -11,10 +11,10 @@ using M = PlayerIOClient.Internal.Channel;
 using WireType = Google.Protobuf.WireFormat.WireType;
 
 // Each caller hands back the raw reply.
-class Authenticate : M.identifier170<M.identifier154> { public override M.identifier154 Convert(M.identifier154 o) { return o; } }
+class Authenticate : M.AuthenticateCaller<M.AuthenticateOutput> { public override M.AuthenticateOutput Convert(M.AuthenticateOutput o) { return o; } }
 class PlayCodes : M.play_codes<M.response_play_codes> { public override M.response_play_codes Convert(M.response_play_codes o) { return o; } }
-class Register : M.identifier624<M.identifier610> { public override M.identifier610 Convert(M.identifier610 o) { return o; } }
-class Login : M.identifier597<M.identifier590> { public override M.identifier590 Convert(M.identifier590 o) { return o; } }
+class Register : M.RegisterCaller<M.RegisterOutput> { public override M.RegisterOutput Convert(M.RegisterOutput o) { return o; } }
+class Login : M.PasswordLoginCaller<M.PasswordLoginOutput> { public override M.PasswordLoginOutput Convert(M.PasswordLoginOutput o) { return o; } }
 class CreateRoom : M.CallCreateRoom<M.CreateRoomOutput> { public override M.CreateRoomOutput Convert(M.CreateRoomOutput o) { return o; } }
 class JoinRoom : M.CallJoinRoom<M.JoinRoomOutput> { public override M.JoinRoomOutput Convert(M.JoinRoomOutput o) { return o; } }
 class ListRooms : M.ListRoomsCaller<M.ListRoomsOutput> { public override M.ListRoomsOutput Convert(M.ListRoomsOutput o) { return o; } }
@@ -49,7 +49,7 @@ public class ServiceTests : IDisposable
 	string SignIn(string name)
 	{
 		new Register { Channel = channel, Username = name, Password = "pw" }.Call();
-		return new Login { Channel = channel, UsernameOrEmail = name, Password = "pw" }.Call().identifier592;
+		return new Login { Channel = channel, UsernameOrEmail = name, Password = "pw" }.Call().UserId;
 	}
 
 	static M.PropertyChangeMessage Text(string name, string text)
@@ -61,8 +61,8 @@ public class ServiceTests : IDisposable
 	public void SignInGivesTokenAndWrongPasswordFails()
 	{
 		var reply = new Register { Channel = channel, Username = "ann", Password = "pw" }.Call();
-		Assert.Equal("ann", reply.identifier612);
-		Assert.Equal(reply.identifier611, channel.Token);
+		Assert.Equal("ann", reply.UserId);
+		Assert.Equal(reply.Token, channel.Token);
 		var e = Assert.Throws<PlayerIOError>(() => new Login { Channel = channel, UsernameOrEmail = "ann", Password = "no" }.Call());
 		Assert.Equal(PlayerIOServer.InvalidPassword, e.ErrorCode);
 	}
