@@ -934,7 +934,7 @@ public abstract partial class Channel {
 		}
 	}
 
-	public partial class identifier579 : IMessage {
+	public partial class ProgressGetArgs : IMessage {
 		private object cachedSizeId;
 		private int cachedSize;
 		/// <summary>

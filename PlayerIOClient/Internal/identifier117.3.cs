@@ -12,7 +12,7 @@ namespace PlayerIOClient.Internal
 	public abstract partial class Channel
 	{
 		// Nested Types
-		public partial class identifier579 : IMessage
+		public partial class ProgressGetArgs : IMessage
 		{
 			// Methods
 			public void Deserialize(MessageReader reader)
@@ -46,7 +46,7 @@ namespace PlayerIOClient.Internal
 				return size;
 			}
 		}
-		public class identifier580 : IMessage
+		public class ProgressGetOutput : IMessage
 		{
 			// Fields
 			private object cachedSizeId;
@@ -54,7 +54,7 @@ namespace PlayerIOClient.Internal
 			private Channel.OneScoreValue oneScore;
 			
 			// Properties
-			public Channel.OneScoreValue identifier581
+			public Channel.OneScoreValue OneScore
 			{
 				get {
 					return this.oneScore;
@@ -69,10 +69,10 @@ namespace PlayerIOClient.Internal
 			{
 				// A null score writes no bytes. On reading, the property then stays null rather
 				// than holding an empty message.
-				if(identifier581 != null)
+				if(OneScore != null)
 				{
 					writer.WriteTag(1, WireType.LengthDelimited);
-					writer.WriteMessage(identifier581, sizeCacheId);
+					writer.WriteMessage(OneScore, sizeCacheId);
 				}
 			}
 			public void Deserialize(MessageReader reader)
@@ -86,7 +86,7 @@ namespace PlayerIOClient.Internal
 						// A field 1 with any wire type other than length-delimited throws instead
 						// of being skipped, so a type mismatch fails loudly.
 						if(wireType == WireType.LengthDelimited)
-							identifier581 = reader.ReadMessage<Channel.OneScoreValue>(new Channel.OneScoreValue());
+							OneScore = reader.ReadMessage<Channel.OneScoreValue>(new Channel.OneScoreValue());
 						else
 							throw new WrongWireTypeException(1, "OneScore");
 					}
@@ -99,12 +99,12 @@ namespace PlayerIOClient.Internal
 				if(this.cachedSizeId == sizeCacheId)
 					return this.cachedSize;
 				int size = 0;
-				if(identifier581 != null)
+				if(OneScore != null)
 				{
 					// This condition must match the one in Serialize. If it did not, the length
 					// prefix written for this message by its parent would disagree with the bytes
 					// that follow.
-					size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(identifier581, sizeCacheId);
+					size += MessageSizer.GetTagSize(1) + MessageSizer.GetMessageSize(OneScore, sizeCacheId);
 				}
 				this.cachedSizeId = sizeCacheId;
 				this.cachedSize = size;
@@ -115,7 +115,7 @@ namespace PlayerIOClient.Internal
 		/// Base for typed callers of method 360, which sends an empty request. Subclasses supply
 		/// Convert to turn the reply into T.
 		/// </summary>
-		public abstract class identifier582<T>
+		public abstract class ProgressGetCaller<T>
 		{
 			// Fields
 			public Channel Channel;
@@ -123,14 +123,14 @@ namespace PlayerIOClient.Internal
 			private Callback<T> onSuccess;
 			
 			// Methods
-			public abstract T Convert(Channel.identifier580 output);
+			public abstract T Convert(Channel.ProgressGetOutput output);
 			/// <summary>
 			/// The blocking path never reads or sets inUse, so it can run any number of times on
 			/// one instance, even while an async call is pending.
 			/// </summary>
 			public T Call()
 			{
-				return this.Convert(this.Channel.Call<Channel.identifier579, Channel.identifier580, PlayerIOError>(360, new Channel.identifier579()));
+				return this.Convert(this.Channel.Call<Channel.ProgressGetArgs, Channel.ProgressGetOutput, PlayerIOError>(360, new Channel.ProgressGetArgs()));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
 			{
@@ -142,12 +142,12 @@ namespace PlayerIOClient.Internal
 					this.onSuccess = onSuccess;
 					// The channel gets this.success, not the caller's callback, so that Convert
 					// runs before the caller sees anything.
-					this.Channel.Call<Channel.identifier579, Channel.identifier580, PlayerIOError>(360, new Channel.identifier579(), this.success, onError);
+					this.Channel.Call<Channel.ProgressGetArgs, Channel.ProgressGetOutput, PlayerIOError>(360, new Channel.ProgressGetArgs(), this.success, onError);
 				}
 				else
 					throw new Exception("Caller already in use");
 			}
-			private void success(Channel.identifier580 output)
+			private void success(Channel.ProgressGetOutput output)
 			{
 				// Convert runs even when onSuccess is null. Any exception it throws surfaces in
 				// the channel's success path, not in onError.

@@ -329,9 +329,9 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier688 : IMessage {
+        public class JoinClusterArgs : IMessage {
             private string clusterAccessKey;
-            public string identifier689 {
+            public string ClusterAccessKey {
                 get {
                     return clusterAccessKey;
                 }
@@ -340,7 +340,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private bool isDevelopmentServer;
-            public bool identifier690 {
+            public bool IsDevelopmentServer {
                 get {
                     return isDevelopmentServer;
                 }
@@ -349,7 +349,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private List<int> ports;
-            public List<int> identifier691 {
+            public List<int> Ports {
                 get {
                     return ports;
                 }
@@ -358,7 +358,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string machineName;
-            public string identifier692 {
+            public string MachineName {
                 get {
                     return machineName;
                 }
@@ -367,7 +367,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string version;
-            public string identifier693 {
+            public string Version {
                 get {
                     return version;
                 }
@@ -376,7 +376,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string machineId;
-            public string identifier694 {
+            public string MachineId {
                 get {
                     return machineId;
                 }
@@ -385,7 +385,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string os;
-            public string identifier695 {
+            public string Os {
                 get {
                     return os;
                 }
@@ -394,7 +394,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string cpu;
-            public string identifier696 {
+            public string Cpu {
                 get {
                     return cpu;
                 }
@@ -403,7 +403,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuCores;
-            public uint identifier697 {
+            public uint CpuCores {
                 get {
                     return cpuCores;
                 }
@@ -412,7 +412,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuLogicalCores;
-            public uint identifier698 {
+            public uint CpuLogicalCores {
                 get {
                     return cpuLogicalCores;
                 }
@@ -421,7 +421,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuAddressWidth;
-            public uint identifier699 {
+            public uint CpuAddressWidth {
                 get {
                     return cpuAddressWidth;
                 }
@@ -430,7 +430,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuMaxClockSpeed;
-            public uint identifier700 {
+            public uint CpuMaxClockSpeed {
                 get {
                     return cpuMaxClockSpeed;
                 }
@@ -439,7 +439,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint ramMegabytes;
-            public uint identifier701 {
+            public uint RamMegabytes {
                 get {
                     return ramMegabytes;
                 }
@@ -448,7 +448,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint ramSpeed;
-            public uint identifier702 {
+            public uint RamSpeed {
                 get {
                     return ramSpeed;
                 }
@@ -462,72 +462,72 @@ namespace PlayerIOClient.Internal {
             /// together.
             /// </summary>
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if (identifier689 != null) {
+                if (ClusterAccessKey != null) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier689);
+                    writer.WriteString(ClusterAccessKey);
                 }
                 // False is never written, so on the reading side a false value and an absent field
                 // look the same, and both yield false.
-                if (identifier690) {
+                if (IsDevelopmentServer) {
                     writer.WriteTag(2, WireType.Varint);
-                    writer.WriteBool(identifier690);
+                    writer.WriteBool(IsDevelopmentServer);
                 }
                 // A null list and an empty list both write nothing, so an empty list comes back as
                 // null after a round trip. Every element carries its own tag 3, which is the
                 // unpacked form that Deserialize expects.
-                if (identifier691 != null && identifier691.Count > 0) {
-                    foreach (int element in identifier691) {
+                if (Ports != null && Ports.Count > 0) {
+                    foreach (int element in Ports) {
                         writer.WriteTag(3, WireType.Varint);
                         writer.WriteInt32(element);
                     }
                 }
-                if (identifier692 != null) {
+                if (MachineName != null) {
                     writer.WriteTag(4, WireType.LengthDelimited);
-                    writer.WriteString(identifier692);
+                    writer.WriteString(MachineName);
                 }
-                if (identifier693 != null) {
+                if (Version != null) {
                     writer.WriteTag(5, WireType.LengthDelimited);
-                    writer.WriteString(identifier693);
+                    writer.WriteString(Version);
                 }
-                if (identifier694 != null) {
+                if (MachineId != null) {
                     // Field numbers jump from 5 to 10. Tags 6 to 9 have no case in Deserialize and
                     // fall through to Skip.
                     writer.WriteTag(10, WireType.LengthDelimited);
-                    writer.WriteString(identifier694);
+                    writer.WriteString(MachineId);
                 }
-                if (identifier695 != null) {
+                if (Os != null) {
                     writer.WriteTag(11, WireType.LengthDelimited);
-                    writer.WriteString(identifier695);
+                    writer.WriteString(Os);
                 }
-                if (identifier696 != null) {
+                if (Cpu != null) {
                     writer.WriteTag(12, WireType.LengthDelimited);
-                    writer.WriteString(identifier696);
+                    writer.WriteString(Cpu);
                 }
                 // Zero is never written, so a reader cannot tell 0 from an absent field. Both
                 // leave the property at 0.
-                if (identifier697 != 0) {
+                if (CpuCores != 0) {
                     writer.WriteTag(13, WireType.Varint);
-                    writer.WriteUInt32(identifier697);
+                    writer.WriteUInt32(CpuCores);
                 }
-                if (identifier698 != 0) {
+                if (CpuLogicalCores != 0) {
                     writer.WriteTag(14, WireType.Varint);
-                    writer.WriteUInt32(identifier698);
+                    writer.WriteUInt32(CpuLogicalCores);
                 }
-                if (identifier699 != 0) {
+                if (CpuAddressWidth != 0) {
                     writer.WriteTag(15, WireType.Varint);
-                    writer.WriteUInt32(identifier699);
+                    writer.WriteUInt32(CpuAddressWidth);
                 }
-                if (identifier700 != 0) {
+                if (CpuMaxClockSpeed != 0) {
                     writer.WriteTag(16, WireType.Varint);
-                    writer.WriteUInt32(identifier700);
+                    writer.WriteUInt32(CpuMaxClockSpeed);
                 }
-                if (identifier701 != 0) {
+                if (RamMegabytes != 0) {
                     writer.WriteTag(17, WireType.Varint);
-                    writer.WriteUInt32(identifier701);
+                    writer.WriteUInt32(RamMegabytes);
                 }
-                if (identifier702 != 0) {
+                if (RamSpeed != 0) {
                     writer.WriteTag(18, WireType.Varint);
-                    writer.WriteUInt32(identifier702);
+                    writer.WriteUInt32(RamSpeed);
                 }
             }
             public void Deserialize(MessageReader reader) {
@@ -539,14 +539,14 @@ namespace PlayerIOClient.Internal {
                     switch (tag) {
                         case 1:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier689 = reader.ReadString();
+                                this.ClusterAccessKey = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(1, "ClusterAccessKey");
                             }
                             break;
                         case 2:
                             if (wireType == WireType.Varint) {
-                                this.identifier690 = reader.ReadBool();
+                                this.IsDevelopmentServer = reader.ReadBool();
                             } else {
                                 throw new WrongWireTypeException(2, "IsDevelopmentServer");
                             }
@@ -557,87 +557,87 @@ namespace PlayerIOClient.Internal {
                             // throws. Ports are appended to whatever list the instance already
                             // holds, so deserializing into a reused instance accumulates values.
                             if (wireType == WireType.Varint) {
-                                if (this.identifier691 == null) {
-                                    this.identifier691 = new List<int>();
+                                if (this.Ports == null) {
+                                    this.Ports = new List<int>();
                                 }
-                                this.identifier691.Add(reader.ReadInt32());
+                                this.Ports.Add(reader.ReadInt32());
                             } else {
                                 throw new WrongWireTypeException(3, "Ports");
                             }
                             break;
                         case 4:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier692 = reader.ReadString();
+                                this.MachineName = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(4, "MachineName");
                             }
                             break;
                         case 5:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier693 = reader.ReadString();
+                                this.Version = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(5, "Version");
                             }
                             break;
                         case 10:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier694 = reader.ReadString();
+                                this.MachineId = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(10, "MachineId");
                             }
                             break;
                         case 11:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier695 = reader.ReadString();
+                                this.Os = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(11, "os");
                             }
                             break;
                         case 12:
                             if (wireType == WireType.LengthDelimited) {
-                                this.identifier696 = reader.ReadString();
+                                this.Cpu = reader.ReadString();
                             } else {
                                 throw new WrongWireTypeException(12, "cpu");
                             }
                             break;
                         case 13:
                             if (wireType == WireType.Varint) {
-                                this.identifier697 = reader.ReadUInt32();
+                                this.CpuCores = reader.ReadUInt32();
                             } else {
                                 throw new WrongWireTypeException(13, "cpuCores");
                             }
                             break;
                         case 14:
                             if (wireType == WireType.Varint) {
-                                this.identifier698 = reader.ReadUInt32();
+                                this.CpuLogicalCores = reader.ReadUInt32();
                             } else {
                                 throw new WrongWireTypeException(14, "cpuLogicalCores");
                             }
                             break;
                         case 15:
                             if (wireType == WireType.Varint) {
-                                this.identifier699 = reader.ReadUInt32();
+                                this.CpuAddressWidth = reader.ReadUInt32();
                             } else {
                                 throw new WrongWireTypeException(15, "cpuAddressWidth");
                             }
                             break;
                         case 16:
                             if (wireType == WireType.Varint) {
-                                this.identifier700 = reader.ReadUInt32();
+                                this.CpuMaxClockSpeed = reader.ReadUInt32();
                             } else {
                                 throw new WrongWireTypeException(16, "cpuMaxClockSpeed");
                             }
                             break;
                         case 17:
                             if (wireType == WireType.Varint) {
-                                this.identifier701 = reader.ReadUInt32();
+                                this.RamMegabytes = reader.ReadUInt32();
                             } else {
                                 throw new WrongWireTypeException(17, "ramMegabytes");
                             }
                             break;
                         case 18:
                             if (wireType == WireType.Varint) {
-                                this.identifier702 = reader.ReadUInt32();
+                                this.RamSpeed = reader.ReadUInt32();
                             } else {
                                 throw new WrongWireTypeException(18, "ramSpeed");
                             }
@@ -658,14 +658,14 @@ namespace PlayerIOClient.Internal {
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier689 != null) {
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier689);
+                if (ClusterAccessKey != null) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(ClusterAccessKey);
                 }
-                if (identifier690) {
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(identifier690);
+                if (IsDevelopmentServer) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(IsDevelopmentServer);
                 }
-                if (identifier691 != null && identifier691.Count > 0) {
-                    foreach (int element in identifier691) {
+                if (Ports != null && Ports.Count > 0) {
+                    foreach (int element in Ports) {
                         // In protobuf encoding, each port costs its own tag plus its varint. For
                         // example, tag 3 with a varint wire type is (3 << 3) = 24, which takes one
                         // byte, and 8080 needs 13 bits, which take two bytes. That makes 3 bytes
@@ -674,40 +674,40 @@ namespace PlayerIOClient.Internal {
                         size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt32Size(element);
                     }
                 }
-                if (identifier692 != null) {
-                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(identifier692);
+                if (MachineName != null) {
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(MachineName);
                 }
-                if (identifier693 != null) {
-                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(identifier693);
+                if (Version != null) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(Version);
                 }
-                if (identifier694 != null) {
-                    size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(identifier694);
+                if (MachineId != null) {
+                    size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(MachineId);
                 }
-                if (identifier695 != null) {
-                    size += MessageSizer.GetTagSize(11) + MessageSizer.GetStringSize(identifier695);
+                if (Os != null) {
+                    size += MessageSizer.GetTagSize(11) + MessageSizer.GetStringSize(Os);
                 }
-                if (identifier696 != null) {
-                    size += MessageSizer.GetTagSize(12) + MessageSizer.GetStringSize(identifier696);
+                if (Cpu != null) {
+                    size += MessageSizer.GetTagSize(12) + MessageSizer.GetStringSize(Cpu);
                 }
-                if (identifier697 != 0) {
-                    size += MessageSizer.GetTagSize(13) + MessageSizer.GetUInt32Size(identifier697);
+                if (CpuCores != 0) {
+                    size += MessageSizer.GetTagSize(13) + MessageSizer.GetUInt32Size(CpuCores);
                 }
-                if (identifier698 != 0) {
-                    size += MessageSizer.GetTagSize(14) + MessageSizer.GetUInt32Size(identifier698);
+                if (CpuLogicalCores != 0) {
+                    size += MessageSizer.GetTagSize(14) + MessageSizer.GetUInt32Size(CpuLogicalCores);
                 }
-                if (identifier699 != 0) {
-                    size += MessageSizer.GetTagSize(15) + MessageSizer.GetUInt32Size(identifier699);
+                if (CpuAddressWidth != 0) {
+                    size += MessageSizer.GetTagSize(15) + MessageSizer.GetUInt32Size(CpuAddressWidth);
                 }
-                if (identifier700 != 0) {
+                if (CpuMaxClockSpeed != 0) {
                     // Field numbers 16 and above take a two-byte tag, because 16 << 3 = 128 no
                     // longer fits in one 7-bit varint byte. Fields 1 to 15 take one byte.
-                    size += MessageSizer.GetTagSize(16) + MessageSizer.GetUInt32Size(identifier700);
+                    size += MessageSizer.GetTagSize(16) + MessageSizer.GetUInt32Size(CpuMaxClockSpeed);
                 }
-                if (identifier701 != 0) {
-                    size += MessageSizer.GetTagSize(17) + MessageSizer.GetUInt32Size(identifier701);
+                if (RamMegabytes != 0) {
+                    size += MessageSizer.GetTagSize(17) + MessageSizer.GetUInt32Size(RamMegabytes);
                 }
-                if (identifier702 != 0) {
-                    size += MessageSizer.GetTagSize(18) + MessageSizer.GetUInt32Size(identifier702);
+                if (RamSpeed != 0) {
+                    size += MessageSizer.GetTagSize(18) + MessageSizer.GetUInt32Size(RamSpeed);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -716,7 +716,7 @@ namespace PlayerIOClient.Internal {
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public partial class identifier703 : IMessage {
+        public partial class JoinClusterOutput : IMessage {
             /// <summary>
             /// Null strings, null byte arrays, zero counters and a false flag are never written.
             /// Repeated fields write one tag per non-null element. Field numbers run from 1 to 17,
@@ -725,7 +725,7 @@ namespace PlayerIOClient.Internal {
             private object cachedSizeId;
             private int cachedSize;
             private string field1;
-            public string identifier704 {
+            public string InstanceId {
                 get {
                     return field1;
                 }
@@ -734,7 +734,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field2;
-            public string identifier705 {
+            public string JoinedClusterName {
                 get {
                     return field2;
                 }
@@ -743,7 +743,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field3;
-            public uint identifier706 {
+            public uint MaxPlayersPerRoom {
                 get {
                     return field3;
                 }
@@ -752,7 +752,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field4;
-            public uint identifier707 {
+            public uint MaxCPUWatchTime {
                 get {
                     return field4;
                 }
@@ -761,7 +761,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field5;
-            public uint identifier708 {
+            public uint MaxRoomMB {
                 get {
                     return field5;
                 }
@@ -770,7 +770,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private bool field6;
-            public bool identifier709 {
+            public bool CodescanGameCode {
                 get {
                     return field6;
                 }
@@ -779,7 +779,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private byte[] field7;
-            public byte[] identifier710 {
+            public byte[] EncryptionKey {
                 get {
                     return field7;
                 }
@@ -788,7 +788,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private List<Channel.PlayerIOAddress> field8;
-            public List<Channel.PlayerIOAddress> identifier711 {
+            public List<Channel.PlayerIOAddress> ValidEndpoints {
                 get {
                     return field8;
                 }
@@ -797,7 +797,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field9;
-            public string identifier712 {
+            public string DevelopmentServerRequiredVersion {
                 get {
                     return field9;
                 }
@@ -806,7 +806,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field10;
-            public string identifier713 {
+            public string DevelopmentServerLatestVersion {
                 get {
                     return field10;
                 }
@@ -815,7 +815,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field11;
-            public string identifier714 {
+            public string DevelopmentServerDownloadUrl {
                 get {
                     return field11;
                 }
@@ -824,7 +824,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field12;
-            public string identifier715 {
+            public string DevelopmentServerReleaseNotes {
                 get {
                     return field12;
                 }
@@ -833,7 +833,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private List<string> field13;
-            public List<string> identifier716 {
+            public List<string> APIEndpoints {
                 get {
                     return field13;
                 }
@@ -842,7 +842,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field14;
-            public uint identifier717 {
+            public uint MaxRoomCloseAPIRequests {
                 get {
                     return field14;
                 }
@@ -851,7 +851,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field15;
-            public string identifier718 {
+            public string ApiServerName {
                 get {
                     return field15;
                 }
@@ -860,7 +860,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field16;
-            public string identifier719 {
+            public string ApiServerVersion {
                 get {
                     return field16;
                 }
@@ -869,7 +869,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field17;
-            public string identifier720 {
+            public string ActivityLog {
                 get {
                     return field17;
                 }
@@ -878,36 +878,36 @@ namespace PlayerIOClient.Internal {
                 }
             }
             public void Serialize(MessageWriter writer, object sizeCacheId) {
-                if (identifier704 != null) {
+                if (InstanceId != null) {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier704);
+                    writer.WriteString(InstanceId);
                 }
-                if (identifier705 != null) {
+                if (JoinedClusterName != null) {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier705);
+                    writer.WriteString(JoinedClusterName);
                 }
-                if (identifier706 != 0) {
+                if (MaxPlayersPerRoom != 0) {
                     writer.WriteTag(3, WireType.Varint);
-                    writer.WriteUInt32(identifier706);
+                    writer.WriteUInt32(MaxPlayersPerRoom);
                 }
-                if (identifier707 != 0) {
+                if (MaxCPUWatchTime != 0) {
                     writer.WriteTag(4, WireType.Varint);
-                    writer.WriteUInt32(identifier707);
+                    writer.WriteUInt32(MaxCPUWatchTime);
                 }
-                if (identifier708 != 0) {
+                if (MaxRoomMB != 0) {
                     writer.WriteTag(5, WireType.Varint);
-                    writer.WriteUInt32(identifier708);
+                    writer.WriteUInt32(MaxRoomMB);
                 }
-                if (identifier709) {
+                if (CodescanGameCode) {
                     writer.WriteTag(6, WireType.Varint);
-                    writer.WriteBool(identifier709);
+                    writer.WriteBool(CodescanGameCode);
                 }
-                if (identifier710 != null) {
+                if (EncryptionKey != null) {
                     writer.WriteTag(7, WireType.LengthDelimited);
-                    writer.WriteBytes(identifier710);
+                    writer.WriteBytes(EncryptionKey);
                 }
-                if (identifier711 != null && identifier711.Count > 0) {
-                    foreach (Channel.PlayerIOAddress element in identifier711) {
+                if (ValidEndpoints != null && ValidEndpoints.Count > 0) {
+                    foreach (Channel.PlayerIOAddress element in ValidEndpoints) {
                         // Null entries are skipped, so fewer messages than Count may be written,
                         // and a reader gets the list without them. Each nested message shares this
                         // pass's sizeCacheId.
@@ -917,24 +917,24 @@ namespace PlayerIOClient.Internal {
                         }
                     }
                 }
-                if (identifier712 != null) {
+                if (DevelopmentServerRequiredVersion != null) {
                     writer.WriteTag(9, WireType.LengthDelimited);
-                    writer.WriteString(identifier712);
+                    writer.WriteString(DevelopmentServerRequiredVersion);
                 }
-                if (identifier713 != null) {
+                if (DevelopmentServerLatestVersion != null) {
                     writer.WriteTag(10, WireType.LengthDelimited);
-                    writer.WriteString(identifier713);
+                    writer.WriteString(DevelopmentServerLatestVersion);
                 }
-                if (identifier714 != null) {
+                if (DevelopmentServerDownloadUrl != null) {
                     writer.WriteTag(11, WireType.LengthDelimited);
-                    writer.WriteString(identifier714);
+                    writer.WriteString(DevelopmentServerDownloadUrl);
                 }
-                if (identifier715 != null) {
+                if (DevelopmentServerReleaseNotes != null) {
                     writer.WriteTag(12, WireType.LengthDelimited);
-                    writer.WriteString(identifier715);
+                    writer.WriteString(DevelopmentServerReleaseNotes);
                 }
-                if (identifier716 != null && identifier716.Count > 0) {
-                    foreach (string element in identifier716) {
+                if (APIEndpoints != null && APIEndpoints.Count > 0) {
+                    foreach (string element in APIEndpoints) {
                         // Null strings are skipped, while empty strings are written. A round trip
                         // therefore drops nulls from the list and shortens it.
                         if (element != null) {
@@ -943,21 +943,21 @@ namespace PlayerIOClient.Internal {
                         }
                     }
                 }
-                if (identifier717 != 0) {
+                if (MaxRoomCloseAPIRequests != 0) {
                     writer.WriteTag(14, WireType.Varint);
-                    writer.WriteUInt32(identifier717);
+                    writer.WriteUInt32(MaxRoomCloseAPIRequests);
                 }
-                if (identifier718 != null) {
+                if (ApiServerName != null) {
                     writer.WriteTag(15, WireType.LengthDelimited);
-                    writer.WriteString(identifier718);
+                    writer.WriteString(ApiServerName);
                 }
-                if (identifier719 != null) {
+                if (ApiServerVersion != null) {
                     writer.WriteTag(16, WireType.LengthDelimited);
-                    writer.WriteString(identifier719);
+                    writer.WriteString(ApiServerVersion);
                 }
-                if (identifier720 != null) {
+                if (ActivityLog != null) {
                     writer.WriteTag(17, WireType.LengthDelimited);
-                    writer.WriteString(identifier720);
+                    writer.WriteString(ActivityLog);
                 }
             }
         }

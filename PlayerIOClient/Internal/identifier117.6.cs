@@ -1,7 +1,7 @@
 namespace PlayerIOClient.Internal {
     public abstract partial class Channel {
         
-        public partial class identifier703 : PlayerIOClient.Internal.IMessage {
+        public partial class JoinClusterOutput : PlayerIOClient.Internal.IMessage {
             
             /// <summary>
             /// Deserializes a message.
@@ -18,7 +18,7 @@ namespace PlayerIOClient.Internal {
                     switch (num) {
                         case 1:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier704 = reader.ReadString();
+                                this.InstanceId = reader.ReadString();
                                 // continue resumes the while loop directly. The break in the
                                 // default case leaves only the switch, so both paths go on to the
                                 // next header.
@@ -29,7 +29,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 2:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier705 = reader.ReadString();
+                                this.JoinedClusterName = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -37,7 +37,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 3:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier706 = reader.ReadUInt32();
+                                this.MaxPlayersPerRoom = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -45,7 +45,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 4:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier707 = reader.ReadUInt32();
+                                this.MaxCPUWatchTime = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -53,7 +53,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 5:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier708 = reader.ReadUInt32();
+                                this.MaxRoomMB = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -61,7 +61,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 6:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier709 = reader.ReadBool();
+                                this.CodescanGameCode = reader.ReadBool();
                                 continue;
                             }
                             else {
@@ -69,7 +69,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 7:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier710 = reader.ReadBytes();
+                                this.EncryptionKey = reader.ReadBytes();
                                 continue;
                             }
                             else {
@@ -77,16 +77,16 @@ namespace PlayerIOClient.Internal {
                             }
                         case 8:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                if ((this.identifier711 == null)) {
+                                if ((this.ValidEndpoints == null)) {
                                     // The list is created on its first element only, so a reply
                                     // without field 8 leaves it null rather than empty. Existing
                                     // lists are not cleared first, so reading into an instance
                                     // that already holds entries adds to them.
-                                    this.identifier711 = new System.Collections.Generic.List<PlayerIOClient.Internal.Channel.PlayerIOAddress>();
+                                    this.ValidEndpoints = new System.Collections.Generic.List<PlayerIOClient.Internal.Channel.PlayerIOAddress>();
                                 }
                                 // Each element is read into its own new PlayerIOAddress instance, so
                                 // entries never share state.
-                                this.identifier711.Add(reader.ReadMessage<PlayerIOClient.Internal.Channel.PlayerIOAddress>(new PlayerIOClient.Internal.Channel.PlayerIOAddress()));
+                                this.ValidEndpoints.Add(reader.ReadMessage<PlayerIOClient.Internal.Channel.PlayerIOAddress>(new PlayerIOClient.Internal.Channel.PlayerIOAddress()));
                                 continue;
                             }
                             else {
@@ -94,7 +94,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 9:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier712 = reader.ReadString();
+                                this.DevelopmentServerRequiredVersion = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -102,7 +102,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 10:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier713 = reader.ReadString();
+                                this.DevelopmentServerLatestVersion = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -110,7 +110,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 11:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier714 = reader.ReadString();
+                                this.DevelopmentServerDownloadUrl = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -118,7 +118,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 12:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier715 = reader.ReadString();
+                                this.DevelopmentServerReleaseNotes = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -126,10 +126,10 @@ namespace PlayerIOClient.Internal {
                             }
                         case 13:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                if ((this.identifier716 == null)) {
-                                    this.identifier716 = new System.Collections.Generic.List<string>();
+                                if ((this.APIEndpoints == null)) {
+                                    this.APIEndpoints = new System.Collections.Generic.List<string>();
                                 }
-                                this.identifier716.Add(reader.ReadString());
+                                this.APIEndpoints.Add(reader.ReadString());
                                 continue;
                             }
                             else {
@@ -137,7 +137,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 14:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier717 = reader.ReadUInt32();
+                                this.MaxRoomCloseAPIRequests = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -145,7 +145,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 15:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier718 = reader.ReadString();
+                                this.ApiServerName = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -153,7 +153,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 16:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier719 = reader.ReadString();
+                                this.ApiServerVersion = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -161,7 +161,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 17:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier720 = reader.ReadString();
+                                this.ActivityLog = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -184,39 +184,39 @@ namespace PlayerIOClient.Internal {
                     return this.cachedSize;
                 }
                 int sizeAcc = 0;
-                if ((this.identifier704 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(1) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier704)));
+                if ((this.InstanceId != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(1) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.InstanceId)));
                 }
-                if ((this.identifier705 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(2) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier705)));
+                if ((this.JoinedClusterName != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(2) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.JoinedClusterName)));
                 }
-                if ((this.identifier706 != 0)) {
+                if ((this.MaxPlayersPerRoom != 0)) {
                     // Under the protocol buffers varint encoding, a value of 300 needs two bytes
                     // and the tag for field 3 one byte, adding 3 in all. Tags for fields 16 and 17
                     // further down take two bytes each.
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(3) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier706)));
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(3) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.MaxPlayersPerRoom)));
                 }
-                if ((this.identifier707 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(4) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier707)));
+                if ((this.MaxCPUWatchTime != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(4) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.MaxCPUWatchTime)));
                 }
-                if ((this.identifier708 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(5) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier708)));
+                if ((this.MaxRoomMB != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(5) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.MaxRoomMB)));
                 }
                 // Only true is counted. A false flag is left off the wire and reads back as the
                 // default.
-                if ((this.identifier709 == true)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(6) + PlayerIOClient.Internal.MessageSizer.GetBoolSize(this.identifier709)));
+                if ((this.CodescanGameCode == true)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(6) + PlayerIOClient.Internal.MessageSizer.GetBoolSize(this.CodescanGameCode)));
                 }
-                if ((this.identifier710 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(7) + PlayerIOClient.Internal.MessageSizer.GetBytesSize(this.identifier710)));
+                if ((this.EncryptionKey != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(7) + PlayerIOClient.Internal.MessageSizer.GetBytesSize(this.EncryptionKey)));
                 }
                 // Absent and empty lists add nothing, and null entries are skipped. Together with
                 // the null, zero and false checks above, only values that would actually appear on
                 // the wire are counted.
-                if (((this.identifier711 != null) 
-                            && (0 < this.identifier711.Count))) {
-                    for (int i = 0; (i < this.identifier711.Count); i = (i + 1)) {
-                        PlayerIOClient.Internal.Channel.PlayerIOAddress k = this.identifier711[i];
+                if (((this.ValidEndpoints != null) 
+                            && (0 < this.ValidEndpoints.Count))) {
+                    for (int i = 0; (i < this.ValidEndpoints.Count); i = (i + 1)) {
+                        PlayerIOClient.Internal.Channel.PlayerIOAddress k = this.ValidEndpoints[i];
                         if ((k != null)) {
                             // Nested messages are sized with the same key, so their cached totals
                             // belong to this same pass.
@@ -224,38 +224,38 @@ namespace PlayerIOClient.Internal {
                         }
                     }
                 }
-                if ((this.identifier712 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(9) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier712)));
+                if ((this.DevelopmentServerRequiredVersion != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(9) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.DevelopmentServerRequiredVersion)));
                 }
-                if ((this.identifier713 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(10) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier713)));
+                if ((this.DevelopmentServerLatestVersion != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(10) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.DevelopmentServerLatestVersion)));
                 }
-                if ((this.identifier714 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(11) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier714)));
+                if ((this.DevelopmentServerDownloadUrl != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(11) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.DevelopmentServerDownloadUrl)));
                 }
-                if ((this.identifier715 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(12) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier715)));
+                if ((this.DevelopmentServerReleaseNotes != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(12) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.DevelopmentServerReleaseNotes)));
                 }
-                if (((this.identifier716 != null) 
-                            && (0 < this.identifier716.Count))) {
-                    for (int i = 0; (i < this.identifier716.Count); i = (i + 1)) {
-                        string j = this.identifier716[i];
+                if (((this.APIEndpoints != null) 
+                            && (0 < this.APIEndpoints.Count))) {
+                    for (int i = 0; (i < this.APIEndpoints.Count); i = (i + 1)) {
+                        string j = this.APIEndpoints[i];
                         if ((j != null)) {
                             sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(13) + PlayerIOClient.Internal.MessageSizer.GetStringSize(j)));
                         }
                     }
                 }
-                if ((this.identifier717 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(14) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier717)));
+                if ((this.MaxRoomCloseAPIRequests != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(14) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.MaxRoomCloseAPIRequests)));
                 }
-                if ((this.identifier718 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(15) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier718)));
+                if ((this.ApiServerName != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(15) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.ApiServerName)));
                 }
-                if ((this.identifier719 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(16) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier719)));
+                if ((this.ApiServerVersion != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(16) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.ApiServerVersion)));
                 }
-                if ((this.identifier720 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(17) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier720)));
+                if ((this.ActivityLog != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(17) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.ActivityLog)));
                 }
                 // The total is stored against the key so a later call in the same pass, such as a
                 // parent message sizing this one, skips the recount.
@@ -266,12 +266,12 @@ namespace PlayerIOClient.Internal {
         }
         
         /// <summary>
-        /// Base for a caller that sends the registration request identifier688 and turns the
-        /// identifier703 reply into T through Convert. The public fields are the request inputs.
+        /// Base for a caller that sends the registration request JoinClusterArgs and turns the
+        /// JoinClusterOutput reply into T through Convert. The public fields are the request inputs.
         /// They are read at the moment of each call, so changing them between calls changes what is
         /// sent.
         /// </summary>
-        public abstract class identifier721<T> {
+        public abstract class JoinClusterCaller<T> {
             
             public PlayerIOClient.Internal.Channel Channel;
             
@@ -310,27 +310,27 @@ namespace PlayerIOClient.Internal {
             /// <summary>
             /// Maps the raw reply to the result type. It runs for both Call and CallAsync.
             /// </summary>
-            public abstract T Convert(identifier703 output);
+            public abstract T Convert(JoinClusterOutput output);
 
             public T Call() {
                 // Waits on the channel for the reply and converts it. The request code and the
                 // field mapping here must stay the same as in CallAsync, or the two paths send
                 // different requests.
-                return this.Convert(this.Channel.Call<identifier688, identifier703, PlayerIOClient.PlayerIOError>(504, new identifier688() {
-                            identifier689 = this.ClusterAccessKey,
-                            identifier690 = this.IsDevelopmentServer,
-                            identifier691 = this.Ports,
-                            identifier692 = this.MachineName,
-                            identifier693 = this.Version,
-                            identifier694 = this.MachineId,
-                            identifier695 = this.os,
-                            identifier696 = this.cpu,
-                            identifier697 = this.cpuCores,
-                            identifier698 = this.cpuLogicalCores,
-                            identifier699 = this.cpuAddressWidth,
-                            identifier700 = this.cpuMaxClockSpeed,
-                            identifier701 = this.ramMegabytes,
-                            identifier702 = this.ramSpeed}));
+                return this.Convert(this.Channel.Call<JoinClusterArgs, JoinClusterOutput, PlayerIOClient.PlayerIOError>(504, new JoinClusterArgs() {
+                            ClusterAccessKey = this.ClusterAccessKey,
+                            IsDevelopmentServer = this.IsDevelopmentServer,
+                            Ports = this.Ports,
+                            MachineName = this.MachineName,
+                            Version = this.Version,
+                            MachineId = this.MachineId,
+                            Os = this.os,
+                            Cpu = this.cpu,
+                            CpuCores = this.cpuCores,
+                            CpuLogicalCores = this.cpuLogicalCores,
+                            CpuAddressWidth = this.cpuAddressWidth,
+                            CpuMaxClockSpeed = this.cpuMaxClockSpeed,
+                            RamMegabytes = this.ramMegabytes,
+                            RamSpeed = this.ramSpeed}));
             }
 
             /// <summary>
@@ -353,28 +353,28 @@ namespace PlayerIOClient.Internal {
                     this.onSuccess = onSuccess;
                     // The channel reports back through success rather than onSuccess, so Convert
                     // runs before the caller sees the result.
-                    this.Channel.Call<identifier688, identifier703, PlayerIOClient.PlayerIOError>(504, new identifier688() {
-                                identifier689 = this.ClusterAccessKey,
-                                identifier690 = this.IsDevelopmentServer,
-                                identifier691 = this.Ports,
-                                identifier692 = this.MachineName,
-                                identifier693 = this.Version,
-                                identifier694 = this.MachineId,
-                                identifier695 = this.os,
-                                identifier696 = this.cpu,
-                                identifier697 = this.cpuCores,
-                                identifier698 = this.cpuLogicalCores,
-                                identifier699 = this.cpuAddressWidth,
-                                identifier700 = this.cpuMaxClockSpeed,
-                                identifier701 = this.ramMegabytes,
-                                identifier702 = this.ramSpeed}, this.success, onError);
+                    this.Channel.Call<JoinClusterArgs, JoinClusterOutput, PlayerIOClient.PlayerIOError>(504, new JoinClusterArgs() {
+                                ClusterAccessKey = this.ClusterAccessKey,
+                                IsDevelopmentServer = this.IsDevelopmentServer,
+                                Ports = this.Ports,
+                                MachineName = this.MachineName,
+                                Version = this.Version,
+                                MachineId = this.MachineId,
+                                Os = this.os,
+                                Cpu = this.cpu,
+                                CpuCores = this.cpuCores,
+                                CpuLogicalCores = this.cpuLogicalCores,
+                                CpuAddressWidth = this.cpuAddressWidth,
+                                CpuMaxClockSpeed = this.cpuMaxClockSpeed,
+                                RamMegabytes = this.ramMegabytes,
+                                RamSpeed = this.ramSpeed}, this.success, onError);
                 }
                 else {
                     throw new System.Exception("Caller already in use");
                 }
             }
             
-            private void success(identifier703 output) {
+            private void success(JoinClusterOutput output) {
                 // Convert runs even when no success callback was given. A null callback simply
                 // drops the result.
                 T message = this.Convert(output);
@@ -389,7 +389,7 @@ namespace PlayerIOClient.Internal {
         /// and empty lists are not written. A reader therefore cannot tell a zero or empty value
         /// from one that was never set, and both read back as the default.
         /// </summary>
-        public class identifier722 : PlayerIOClient.Internal.IMessage {
+        public class ServerStatus : PlayerIOClient.Internal.IMessage {
             
             private object cachedSizeId;
             
@@ -411,9 +411,9 @@ namespace PlayerIOClient.Internal {
             
             private int freeMemory;
             
-            private System.Collections.Generic.List<identifier740> runningRooms;
+            private System.Collections.Generic.List<RunningRoom> runningRooms;
             
-            private System.Collections.Generic.List<identifier746> usedResources;
+            private System.Collections.Generic.List<UsedResource> usedResources;
             
             private uint apiRequests;
             
@@ -429,7 +429,7 @@ namespace PlayerIOClient.Internal {
             
             private long serverUnixTimeUtc;
             
-            public string identifier723 {
+            public string ServerId {
                 get {
                     return this.serverId;
                 }
@@ -438,7 +438,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier724 {
+            public int AppDomains {
                 get {
                     return this.appDomains;
                 }
@@ -447,7 +447,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier725 {
+            public int ServerTypes {
                 get {
                     return this.serverTypes;
                 }
@@ -456,7 +456,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier726 {
+            public int MachineCPU {
                 get {
                     return this.machineCpu;
                 }
@@ -465,7 +465,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier727 {
+            public int ProcessCPU {
                 get {
                     return this.processCpu;
                 }
@@ -474,7 +474,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier728 {
+            public int MemoryUsage {
                 get {
                     return this.memoryUsage;
                 }
@@ -483,7 +483,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier729 {
+            public int AvailableMemory {
                 get {
                     return this.availableMemory;
                 }
@@ -492,7 +492,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier730 {
+            public int FreeMemory {
                 get {
                     return this.freeMemory;
                 }
@@ -501,7 +501,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier740> identifier731 {
+            public System.Collections.Generic.List<RunningRoom> RunningRooms {
                 get {
                     return this.runningRooms;
                 }
@@ -510,7 +510,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier746> identifier732 {
+            public System.Collections.Generic.List<UsedResource> UsedResources {
                 get {
                     return this.usedResources;
                 }
@@ -519,7 +519,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public uint identifier733 {
+            public uint APIRequests {
                 get {
                     return this.apiRequests;
                 }
@@ -528,7 +528,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public uint identifier734 {
+            public uint APIRequestsError {
                 get {
                     return this.apiRequestsError;
                 }
@@ -537,7 +537,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public uint identifier735 {
+            public uint APIRequestsFailed {
                 get {
                     return this.apiRequestsFailed;
                 }
@@ -546,7 +546,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public uint identifier736 {
+            public uint APIRequestsExecuting {
                 get {
                     return this.apiRequestsExecuting;
                 }
@@ -555,7 +555,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public uint identifier737 {
+            public uint APIRequestsQueued {
                 get {
                     return this.apiRequestsQueued;
                 }
@@ -564,7 +564,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public uint identifier738 {
+            public uint APIRequestsTime {
                 get {
                     return this.apiRequestsTime;
                 }
@@ -573,7 +573,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public long identifier739 {
+            public long ServerUnixTimeUtc {
                 get {
                     return this.serverUnixTimeUtc;
                 }
@@ -590,90 +590,90 @@ namespace PlayerIOClient.Internal {
                 // Field numbers start at 2 and skip 10. They must stay identical in Serialize,
                 // Deserialize and CalculateSize. The wire type written for each field must be the
                 // one Deserialize expects, or the reader throws.
-                if ((this.identifier723 != null)) {
+                if ((this.ServerId != null)) {
                     writer.WriteTag(2, Google.Protobuf.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(this.identifier723);
+                    writer.WriteString(this.ServerId);
                 }
-                if ((this.identifier724 != 0)) {
+                if ((this.AppDomains != 0)) {
                     writer.WriteTag(3, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier724);
+                    writer.WriteInt32(this.AppDomains);
                 }
-                if ((this.identifier725 != 0)) {
+                if ((this.ServerTypes != 0)) {
                     writer.WriteTag(4, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier725);
+                    writer.WriteInt32(this.ServerTypes);
                 }
-                if ((this.identifier726 != 0)) {
+                if ((this.MachineCPU != 0)) {
                     writer.WriteTag(5, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier726);
+                    writer.WriteInt32(this.MachineCPU);
                 }
-                if ((this.identifier727 != 0)) {
+                if ((this.ProcessCPU != 0)) {
                     writer.WriteTag(6, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier727);
+                    writer.WriteInt32(this.ProcessCPU);
                 }
-                if ((this.identifier728 != 0)) {
+                if ((this.MemoryUsage != 0)) {
                     writer.WriteTag(7, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier728);
+                    writer.WriteInt32(this.MemoryUsage);
                 }
-                if ((this.identifier729 != 0)) {
+                if ((this.AvailableMemory != 0)) {
                     writer.WriteTag(8, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier729);
+                    writer.WriteInt32(this.AvailableMemory);
                 }
-                if ((this.identifier730 != 0)) {
+                if ((this.FreeMemory != 0)) {
                     writer.WriteTag(9, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier730);
+                    writer.WriteInt32(this.FreeMemory);
                 }
                 // Null rooms are skipped, so the receiver can see fewer entries than Count here.
                 // The same sizeCacheId is handed down so nested messages can reuse sizes cached
                 // under that key.
-                if (((this.identifier731 != null) 
-                            && (0 < this.identifier731.Count))) {
-                    for (int i = 0; (i < this.identifier731.Count); i = (i + 1)) {
-                        identifier740 k = this.identifier731[i];
+                if (((this.RunningRooms != null) 
+                            && (0 < this.RunningRooms.Count))) {
+                    for (int i = 0; (i < this.RunningRooms.Count); i = (i + 1)) {
+                        RunningRoom k = this.RunningRooms[i];
                         if ((k != null)) {
                             writer.WriteTag(11, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(k, sizeCacheId);
                         }
                     }
                 }
-                if (((this.identifier732 != null) 
-                            && (0 < this.identifier732.Count))) {
-                    for (int i = 0; (i < this.identifier732.Count); i = (i + 1)) {
-                        identifier746 j = this.identifier732[i];
+                if (((this.UsedResources != null) 
+                            && (0 < this.UsedResources.Count))) {
+                    for (int i = 0; (i < this.UsedResources.Count); i = (i + 1)) {
+                        UsedResource j = this.UsedResources[i];
                         if ((j != null)) {
                             writer.WriteTag(12, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(j, sizeCacheId);
                         }
                     }
                 }
-                if ((this.identifier733 != 0)) {
+                if ((this.APIRequests != 0)) {
                     writer.WriteTag(13, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteUInt32(this.identifier733);
+                    writer.WriteUInt32(this.APIRequests);
                 }
-                if ((this.identifier734 != 0)) {
+                if ((this.APIRequestsError != 0)) {
                     writer.WriteTag(14, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteUInt32(this.identifier734);
+                    writer.WriteUInt32(this.APIRequestsError);
                 }
-                if ((this.identifier735 != 0)) {
+                if ((this.APIRequestsFailed != 0)) {
                     writer.WriteTag(15, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteUInt32(this.identifier735);
+                    writer.WriteUInt32(this.APIRequestsFailed);
                 }
-                if ((this.identifier736 != 0)) {
+                if ((this.APIRequestsExecuting != 0)) {
                     writer.WriteTag(16, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteUInt32(this.identifier736);
+                    writer.WriteUInt32(this.APIRequestsExecuting);
                 }
-                if ((this.identifier737 != 0)) {
+                if ((this.APIRequestsQueued != 0)) {
                     writer.WriteTag(17, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteUInt32(this.identifier737);
+                    writer.WriteUInt32(this.APIRequestsQueued);
                 }
-                if ((this.identifier738 != 0)) {
+                if ((this.APIRequestsTime != 0)) {
                     writer.WriteTag(18, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteUInt32(this.identifier738);
+                    writer.WriteUInt32(this.APIRequestsTime);
                 }
                 // The 64-bit value goes through the Int64 writer, and CalculateSize counts it with
                 // GetInt64Size. Both must change together.
-                if ((this.identifier739 != 0)) {
+                if ((this.ServerUnixTimeUtc != 0)) {
                     writer.WriteTag(19, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt64(this.identifier739);
+                    writer.WriteInt64(this.ServerUnixTimeUtc);
                 }
             }
             
@@ -690,7 +690,7 @@ namespace PlayerIOClient.Internal {
                     switch (num) {
                         case 2:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier723 = reader.ReadString();
+                                this.ServerId = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -698,7 +698,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 3:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier724 = reader.ReadInt32();
+                                this.AppDomains = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -706,7 +706,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 4:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier725 = reader.ReadInt32();
+                                this.ServerTypes = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -714,7 +714,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 5:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier726 = reader.ReadInt32();
+                                this.MachineCPU = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -722,7 +722,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 6:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier727 = reader.ReadInt32();
+                                this.ProcessCPU = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -730,7 +730,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 7:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier728 = reader.ReadInt32();
+                                this.MemoryUsage = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -738,7 +738,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 8:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier729 = reader.ReadInt32();
+                                this.AvailableMemory = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -746,7 +746,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 9:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier730 = reader.ReadInt32();
+                                this.FreeMemory = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -757,10 +757,10 @@ namespace PlayerIOClient.Internal {
                                 // The list is created on the first room. Repeated fields append,
                                 // so reading into an instance that already holds rooms keeps the
                                 // old ones as well.
-                                if ((this.identifier731 == null)) {
-                                    this.identifier731 = new System.Collections.Generic.List<identifier740>();
+                                if ((this.RunningRooms == null)) {
+                                    this.RunningRooms = new System.Collections.Generic.List<RunningRoom>();
                                 }
-                                this.identifier731.Add(reader.ReadMessage<identifier740>(new identifier740()));
+                                this.RunningRooms.Add(reader.ReadMessage<RunningRoom>(new RunningRoom()));
                                 continue;
                             }
                             else {
@@ -768,10 +768,10 @@ namespace PlayerIOClient.Internal {
                             }
                         case 12:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                if ((this.identifier732 == null)) {
-                                    this.identifier732 = new System.Collections.Generic.List<identifier746>();
+                                if ((this.UsedResources == null)) {
+                                    this.UsedResources = new System.Collections.Generic.List<UsedResource>();
                                 }
-                                this.identifier732.Add(reader.ReadMessage<identifier746>(new identifier746()));
+                                this.UsedResources.Add(reader.ReadMessage<UsedResource>(new UsedResource()));
                                 continue;
                             }
                             else {
@@ -779,7 +779,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 13:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier733 = reader.ReadUInt32();
+                                this.APIRequests = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -787,7 +787,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 14:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier734 = reader.ReadUInt32();
+                                this.APIRequestsError = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -795,7 +795,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 15:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier735 = reader.ReadUInt32();
+                                this.APIRequestsFailed = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -803,7 +803,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 16:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier736 = reader.ReadUInt32();
+                                this.APIRequestsExecuting = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -811,7 +811,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 17:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier737 = reader.ReadUInt32();
+                                this.APIRequestsQueued = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -819,7 +819,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 18:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier738 = reader.ReadUInt32();
+                                this.APIRequestsTime = reader.ReadUInt32();
                                 continue;
                             }
                             else {
@@ -827,7 +827,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 19:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier739 = reader.ReadInt64();
+                                this.ServerUnixTimeUtc = reader.ReadInt64();
                                 continue;
                             }
                             else {
@@ -853,34 +853,34 @@ namespace PlayerIOClient.Internal {
                 // Each condition here mirrors the one in Serialize. If one side writes a field
                 // that the other does not count, the computed length and the bytes written
                 // disagree.
-                if ((this.identifier723 != null)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(2) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.identifier723)));
+                if ((this.ServerId != null)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(2) + PlayerIOClient.Internal.MessageSizer.GetStringSize(this.ServerId)));
                 }
-                if ((this.identifier724 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(3) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier724)));
+                if ((this.AppDomains != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(3) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.AppDomains)));
                 }
-                if ((this.identifier725 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(4) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier725)));
+                if ((this.ServerTypes != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(4) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.ServerTypes)));
                 }
-                if ((this.identifier726 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(5) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier726)));
+                if ((this.MachineCPU != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(5) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.MachineCPU)));
                 }
-                if ((this.identifier727 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(6) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier727)));
+                if ((this.ProcessCPU != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(6) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.ProcessCPU)));
                 }
-                if ((this.identifier728 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(7) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier728)));
+                if ((this.MemoryUsage != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(7) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.MemoryUsage)));
                 }
-                if ((this.identifier729 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(8) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier729)));
+                if ((this.AvailableMemory != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(8) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.AvailableMemory)));
                 }
-                if ((this.identifier730 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(9) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.identifier730)));
+                if ((this.FreeMemory != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(9) + PlayerIOClient.Internal.MessageSizer.GetInt32Size(this.FreeMemory)));
                 }
-                if (((this.identifier731 != null) 
-                            && (0 < this.identifier731.Count))) {
-                    for (int i = 0; (i < this.identifier731.Count); i = (i + 1)) {
-                        identifier740 k = this.identifier731[i];
+                if (((this.RunningRooms != null) 
+                            && (0 < this.RunningRooms.Count))) {
+                    for (int i = 0; (i < this.RunningRooms.Count); i = (i + 1)) {
+                        RunningRoom k = this.RunningRooms[i];
                         if ((k != null)) {
                             // Nested rooms and resources are sized under the same key, so a room
                             // already sized in this pass is not recounted.
@@ -888,35 +888,35 @@ namespace PlayerIOClient.Internal {
                         }
                     }
                 }
-                if (((this.identifier732 != null) 
-                            && (0 < this.identifier732.Count))) {
-                    for (int i = 0; (i < this.identifier732.Count); i = (i + 1)) {
-                        identifier746 j = this.identifier732[i];
+                if (((this.UsedResources != null) 
+                            && (0 < this.UsedResources.Count))) {
+                    for (int i = 0; (i < this.UsedResources.Count); i = (i + 1)) {
+                        UsedResource j = this.UsedResources[i];
                         if ((j != null)) {
                             sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(12) + PlayerIOClient.Internal.MessageSizer.GetMessageSize(j, sizeCacheId)));
                         }
                     }
                 }
-                if ((this.identifier733 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(13) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier733)));
+                if ((this.APIRequests != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(13) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.APIRequests)));
                 }
-                if ((this.identifier734 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(14) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier734)));
+                if ((this.APIRequestsError != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(14) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.APIRequestsError)));
                 }
-                if ((this.identifier735 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(15) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier735)));
+                if ((this.APIRequestsFailed != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(15) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.APIRequestsFailed)));
                 }
-                if ((this.identifier736 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(16) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier736)));
+                if ((this.APIRequestsExecuting != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(16) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.APIRequestsExecuting)));
                 }
-                if ((this.identifier737 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(17) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier737)));
+                if ((this.APIRequestsQueued != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(17) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.APIRequestsQueued)));
                 }
-                if ((this.identifier738 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(18) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.identifier738)));
+                if ((this.APIRequestsTime != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(18) + PlayerIOClient.Internal.MessageSizer.GetUInt32Size(this.APIRequestsTime)));
                 }
-                if ((this.identifier739 != 0)) {
-                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(19) + PlayerIOClient.Internal.MessageSizer.GetInt64Size(this.identifier739)));
+                if ((this.ServerUnixTimeUtc != 0)) {
+                    sizeAcc = (sizeAcc + (PlayerIOClient.Internal.MessageSizer.GetTagSize(19) + PlayerIOClient.Internal.MessageSizer.GetInt64Size(this.ServerUnixTimeUtc)));
                 }
                 // Stored only after every field has been summed. A later call with this key
                 // returns it directly.
@@ -926,7 +926,7 @@ namespace PlayerIOClient.Internal {
             }
         }
         
-        public partial class identifier740 : PlayerIOClient.Internal.IMessage {
+        public partial class RunningRoom : PlayerIOClient.Internal.IMessage {
             
             private object cachedSizeId;
             
@@ -942,7 +942,7 @@ namespace PlayerIOClient.Internal {
             
             private System.Collections.Generic.List<string> onlinePlayerTokens;
             
-            public string identifier741 {
+            public string ExtendedRoomId {
                 get {
                     return this.extendedRoomId;
                 }
@@ -951,7 +951,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public int identifier742 {
+            public int OnlineCount {
                 get {
                     return this.onlineCount;
                 }
@@ -960,7 +960,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<KeyValue> identifier743 {
+            public System.Collections.Generic.List<KeyValue> RoomData {
                 get {
                     return this.roomData;
                 }
@@ -969,7 +969,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<uint> identifier744 {
+            public System.Collections.Generic.List<uint> OnlineUserIds {
                 get {
                     return this.onlineUserIds;
                 }
@@ -978,7 +978,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<string> identifier745 {
+            public System.Collections.Generic.List<string> OnlinePlayerTokens {
                 get {
                     return this.onlinePlayerTokens;
                 }
@@ -995,18 +995,18 @@ namespace PlayerIOClient.Internal {
                 // Field numbers 1 to 5 are written with the wire types Deserialize expects. Absent
                 // values are left out, and so are null list entries in the message and string
                 // lists.
-                if ((this.identifier741 != null)) {
+                if ((this.ExtendedRoomId != null)) {
                     writer.WriteTag(1, Google.Protobuf.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(this.identifier741);
+                    writer.WriteString(this.ExtendedRoomId);
                 }
-                if ((this.identifier742 != 0)) {
+                if ((this.OnlineCount != 0)) {
                     writer.WriteTag(2, Google.Protobuf.WireFormat.WireType.Varint);
-                    writer.WriteInt32(this.identifier742);
+                    writer.WriteInt32(this.OnlineCount);
                 }
-                if (((this.identifier743 != null) 
-                            && (0 < this.identifier743.Count))) {
-                    for (int i = 0; (i < this.identifier743.Count); i = (i + 1)) {
-                        KeyValue j = this.identifier743[i];
+                if (((this.RoomData != null) 
+                            && (0 < this.RoomData.Count))) {
+                    for (int i = 0; (i < this.RoomData.Count); i = (i + 1)) {
+                        KeyValue j = this.RoomData[i];
                         if ((j != null)) {
                             writer.WriteTag(3, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteMessage(j, sizeCacheId);
@@ -1016,10 +1016,10 @@ namespace PlayerIOClient.Internal {
                 // Each id is written as its own tag plus varint, not as one packed
                 // length-delimited block. Deserialize accepts field 4 only with the Varint wire
                 // type, so switching this loop to the packed form would make the reader throw.
-                if (((this.identifier744 != null) 
-                            && (0 < this.identifier744.Count))) {
-                    for (int i = 0; (i < this.identifier744.Count); i = (i + 1)) {
-                        uint k = this.identifier744[i];
+                if (((this.OnlineUserIds != null) 
+                            && (0 < this.OnlineUserIds.Count))) {
+                    for (int i = 0; (i < this.OnlineUserIds.Count); i = (i + 1)) {
+                        uint k = this.OnlineUserIds[i];
                         // uint elements cannot be null, so every element is written, including 0.
                         // This differs from the scalar fields, where a zero value is left off the
                         // wire.
@@ -1027,13 +1027,13 @@ namespace PlayerIOClient.Internal {
                         writer.WriteUInt32(k);
                     }
                 }
-                if (((this.identifier745 != null) 
-                            && (0 < this.identifier745.Count))) {
-                    for (int i = 0; (i < this.identifier745.Count); i = (i + 1)) {
-                        string l = this.identifier745[i];
+                if (((this.OnlinePlayerTokens != null) 
+                            && (0 < this.OnlinePlayerTokens.Count))) {
+                    for (int i = 0; (i < this.OnlinePlayerTokens.Count); i = (i + 1)) {
+                        string l = this.OnlinePlayerTokens[i];
                         // Null tokens are dropped, so positions in this list need not match
                         // positions on the receiving side, nor line up with the ids in
-                        // identifier744.
+                        // OnlineUserIds.
                         if ((l != null)) {
                             writer.WriteTag(5, Google.Protobuf.WireFormat.WireType.LengthDelimited);
                             writer.WriteString(l);
@@ -1055,7 +1055,7 @@ namespace PlayerIOClient.Internal {
                     switch (num) {
                         case 1:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                this.identifier741 = reader.ReadString();
+                                this.ExtendedRoomId = reader.ReadString();
                                 continue;
                             }
                             else {
@@ -1063,7 +1063,7 @@ namespace PlayerIOClient.Internal {
                             }
                         case 2:
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                this.identifier742 = reader.ReadInt32();
+                                this.OnlineCount = reader.ReadInt32();
                                 continue;
                             }
                             else {
@@ -1071,10 +1071,10 @@ namespace PlayerIOClient.Internal {
                             }
                         case 3:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                if ((this.identifier743 == null)) {
-                                    this.identifier743 = new System.Collections.Generic.List<KeyValue>();
+                                if ((this.RoomData == null)) {
+                                    this.RoomData = new System.Collections.Generic.List<KeyValue>();
                                 }
-                                this.identifier743.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
+                                this.RoomData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                                 continue;
                             }
                             else {
@@ -1085,10 +1085,10 @@ namespace PlayerIOClient.Internal {
                             // field 4 arrives as LengthDelimited and raises the wire-type error
                             // below.
                             if ((wire == Google.Protobuf.WireFormat.WireType.Varint)) {
-                                if ((this.identifier744 == null)) {
-                                    this.identifier744 = new System.Collections.Generic.List<uint>();
+                                if ((this.OnlineUserIds == null)) {
+                                    this.OnlineUserIds = new System.Collections.Generic.List<uint>();
                                 }
-                                this.identifier744.Add(reader.ReadUInt32());
+                                this.OnlineUserIds.Add(reader.ReadUInt32());
                                 continue;
                             }
                             else {
@@ -1096,10 +1096,10 @@ namespace PlayerIOClient.Internal {
                             }
                         case 5:
                             if ((wire == Google.Protobuf.WireFormat.WireType.LengthDelimited)) {
-                                if ((this.identifier745 == null)) {
-                                    this.identifier745 = new System.Collections.Generic.List<string>();
+                                if ((this.OnlinePlayerTokens == null)) {
+                                    this.OnlinePlayerTokens = new System.Collections.Generic.List<string>();
                                 }
-                                this.identifier745.Add(reader.ReadString());
+                                this.OnlinePlayerTokens.Add(reader.ReadString());
                                 continue;
                             }
                             else {

@@ -136,7 +136,7 @@ namespace PlayerIOClient.Internal
         public class response_play_codes : EmptyMessage { }
         public class game_request : EmptyMessage { }
         public class PlayerState : EmptyMessage { }
-        public class identifier746 : EmptyMessage { }
+        public class UsedResource : EmptyMessage { }
 
         public partial class ErrorOutput
         {
@@ -187,23 +187,23 @@ namespace PlayerIOClient.Internal
 
         public enum ValueType { Null, String }
 
-        public partial class identifier740
+        public partial class RunningRoom
         {
             public int CalculateSize(object sizeCacheId)
             {
                 if (cachedSizeId == sizeCacheId)
                     return cachedSize;
                 int size = 0;
-                if (identifier741 != null)
-                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(identifier741);
-                if (identifier742 != 0)
-                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(identifier742);
-                foreach (var data in identifier743 ?? new List<KeyValue>())
+                if (ExtendedRoomId != null)
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(ExtendedRoomId);
+                if (OnlineCount != 0)
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetInt32Size(OnlineCount);
+                foreach (var data in RoomData ?? new List<KeyValue>())
                     if (data != null)
                         size += MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(data, sizeCacheId);
-                foreach (var id in identifier744 ?? new List<uint>())
+                foreach (var id in OnlineUserIds ?? new List<uint>())
                     size += MessageSizer.GetTagSize(4) + MessageSizer.GetUInt32Size(id);
-                foreach (var token in identifier745 ?? new List<string>())
+                foreach (var token in OnlinePlayerTokens ?? new List<string>())
                     if (token != null)
                         size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(token);
                 cachedSizeId = sizeCacheId;

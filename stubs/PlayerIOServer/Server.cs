@@ -270,7 +270,7 @@ public class PlayerIOServer
 			room.Data = r.RoomData ?? new List<M.KeyValue>();
 			return new M.ProgressOutput();
 		});
-		On<M.identifier688>(504, (r, _) => new M.identifier703 { identifier711 = Endpoints() });
+		On<M.JoinClusterArgs>(504, (r, _) => new M.JoinClusterOutput { ValidEndpoints = Endpoints() });
 	}
 
 	M.ObjectMessage Load(string table, string key)
@@ -491,6 +491,6 @@ public class PlayerIOServer
 			scores[user] = scores.ContainsKey(user) ? Math.Min(scores[user], r.Score) : r.Score;
 			return new M.ProgressSaveLowestOutput { OneScore = Score(user) };
 		});
-		On<M.identifier579>(360, (r, user) => new M.identifier580 { identifier581 = Score(user) });
+		On<M.ProgressGetArgs>(360, (r, user) => new M.ProgressGetOutput { OneScore = Score(user) });
 	}
 }
