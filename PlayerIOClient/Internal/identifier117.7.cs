@@ -3,8 +3,8 @@ using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
-    // The pieces the slices call that no slice holds. Layouts of messages not found anywhere
-    // are chosen here (field numbers follow the property numbering); bodyless ones read as empty.
+    // The channel's calls, and the pieces the other files use that none of them holds. Layouts of
+    // messages found nowhere else are chosen here; bodyless ones read as empty.
     public abstract partial class Channel
     {
         /// <summary>
