@@ -10,7 +10,7 @@ namespace PlayerIOClient.Internal
     /// Endpoint + "/api/" + method. A 200 reply holds the reply message, any other status the
     /// error message. A "playertoken" header from the service is kept and sent with later calls.
     /// </summary>
-    public class HttpChannel : identifier117
+    public class HttpChannel : Channel
     {
         private static readonly HttpClient http = new HttpClient();
 
@@ -24,7 +24,7 @@ namespace PlayerIOClient.Internal
 
         public override TOut Call<TIn, TOut, TErr>(int method, TIn args)
         {
-            var writer = new identifier1071();
+            var writer = new MessageWriter();
             args.Serialize(writer, new object());
             var request = new HttpRequestMessage(HttpMethod.Post, Endpoint + "/api/" + method) { Content = new ByteArrayContent(writer.ToArray()) };
             if (Token != null)
@@ -44,20 +44,20 @@ namespace PlayerIOClient.Internal
                 Token = token.First();
             if (!response.IsSuccessStatusCode)
             {
-                var error = new identifier117.identifier617();
-                error.Deserialize(new identifier1069(body.ToArray()));
-                var e = Error<TErr>(error.identifier618, error.identifier619);
+                var error = new Channel.RegistrationErrorOutput();
+                error.Deserialize(new MessageReader(body.ToArray()));
+                var e = Error<TErr>(error.ErrorCode, error.Message);
                 if (e is PlayerIORegistrationError r)
                 {
-                    r.UsernameError = error.identifier620;
-                    r.PasswordError = error.identifier621;
-                    r.EmailError = error.identifier622;
-                    r.CaptchaError = error.identifier623;
+                    r.UsernameError = error.UsernameError;
+                    r.PasswordError = error.PasswordError;
+                    r.EmailError = error.EmailError;
+                    r.CaptchaError = error.CaptchaError;
                 }
                 throw (TErr)e;
             }
             var output = new TOut();
-            output.Deserialize(new identifier1069(body.ToArray()));
+            output.Deserialize(new MessageReader(body.ToArray()));
             return output;
         }
 

@@ -17,7 +17,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier117;
+using M = PlayerIOClient.Internal.Channel;
 
 public class PlayerIOServer
 {
@@ -30,12 +30,12 @@ public class PlayerIOServer
 		public Fail(int code, string message) : base(message) { Code = code; }
 	}
 
-	class Room { public string Type; public bool Visible, Closed; public int Users; public bool Dev; public List<M.identifier129> Data; }
+	class Room { public string Type; public bool Visible, Closed; public int Users; public bool Dev; public List<M.KeyValue> Data; }
 	class Stored { public int Version; public uint Creator; public List<M.PropertyChangeMessage> Properties = new List<M.PropertyChangeMessage>(); }
 	class Achievement { public string Title, Description; public uint Goal; }
 
 	readonly HttpListener listener = new HttpListener();
-	readonly Dictionary<int, Func<byte[], string, identifier1045>> methods = new Dictionary<int, Func<byte[], string, identifier1045>>();
+	readonly Dictionary<int, Func<byte[], string, IMessage>> methods = new Dictionary<int, Func<byte[], string, IMessage>>();
 	readonly Dictionary<string, string> passwords = new Dictionary<string, string>();
 	readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
 	readonly Dictionary<string, uint> userNumbers = new Dictionary<string, uint>();
@@ -81,12 +81,12 @@ public class PlayerIOServer
 
 	public void Stop() { listener.Close(); }
 
-	void On<TIn>(int method, Func<TIn, string, identifier1045> answer) where TIn : identifier1045, new()
+	void On<TIn>(int method, Func<TIn, string, IMessage> answer) where TIn : IMessage, new()
 	{
 		methods[method] = (body, user) =>
 		{
 			var input = new TIn();
-			input.Deserialize(new identifier1069(body));
+			input.Deserialize(new MessageReader(body));
 			return answer(input, user);
 		};
 	}
@@ -101,7 +101,7 @@ public class PlayerIOServer
 			context.Request.InputStream.CopyTo(body);
 			int method;
 			int.TryParse(context.Request.Url.AbsolutePath.Replace("/api/", ""), out method);
-			var writer = new identifier1071();
+			var writer = new MessageWriter();
 			string token = context.Request.Headers["playertoken"], user;
 			newToken = null;
 			try
@@ -121,9 +121,9 @@ public class PlayerIOServer
 				Console.WriteLine("method " + method + " failed: " + e.Message);
 				context.Response.StatusCode = 400;
 				if (method == 403)
-					new M.identifier617 { identifier618 = e.Code, identifier619 = e.Message, identifier620 = e.UsernameError, identifier621 = e.PasswordError }.Serialize(writer, new object());
+					new M.RegistrationErrorOutput { ErrorCode = e.Code, Message = e.Message, UsernameError = e.UsernameError, PasswordError = e.PasswordError }.Serialize(writer, new object());
 				else
-					new M.identifier142 { identifier143 = e.Code, identifier144 = e.Message }.Serialize(writer, new object());
+					new M.ErrorOutput { ErrorCode = e.Code, Message = e.Message }.Serialize(writer, new object());
 			}
 			var bytes = writer.ToArray();
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
@@ -143,69 +143,69 @@ public class PlayerIOServer
 		return newToken;
 	}
 
-	static string Arg(List<M.identifier129> args, string key)
+	static string Arg(List<M.KeyValue> args, string key)
 	{
-		return args?.FirstOrDefault(a => a.identifier130 == key)?.identifier131;
+		return args?.FirstOrDefault(a => a.Key == key)?.Value;
 	}
 
 	void SignIn()
 	{
-		On<M.identifier120>(10, (r, _) => new M.identifier132());
-		On<M.identifier146>(13, (r, _) =>
+		On<M.ConnectArgs>(10, (r, _) => new M.ConnectOutput());
+		On<M.AuthenticateArgs>(13, (r, _) =>
 		{
-			string user = Arg(r.identifier149, "userId");
-			var reply = new M.identifier154 { identifier155 = TokenFor(user), identifier156 = user, identifier162 = playCodes.GetValueOrDefault(user) };
+			string user = Arg(r.AuthenticationArguments, "userId");
+			var reply = new M.AuthenticateOutput { Token = TokenFor(user), UserId = user, NewPlayCodes = playCodes.GetValueOrDefault(user) };
 			playCodes.Remove(user);
 			return reply;
 		});
-		On<M.identifier583>(400, (r, _) =>
+		On<M.PasswordLoginArgs>(400, (r, _) =>
 		{
 			string password;
-			if (!passwords.TryGetValue(r.identifier585 ?? "", out password))
-				throw new Fail(NotFound, "Unknown user " + r.identifier585);
-			if (password != r.identifier586)
-				throw new Fail(InvalidPassword, "Wrong password for " + r.identifier585);
-			return new M.identifier590 { identifier591 = TokenFor(r.identifier585), identifier592 = r.identifier585 };
+			if (!passwords.TryGetValue(r.UsernameOrEmail ?? "", out password))
+				throw new Fail(NotFound, "Unknown user " + r.UsernameOrEmail);
+			if (password != r.Password)
+				throw new Fail(InvalidPassword, "Wrong password for " + r.UsernameOrEmail);
+			return new M.PasswordLoginOutput { Token = TokenFor(r.UsernameOrEmail), UserId = r.UsernameOrEmail };
 		});
-		On<M.identifier598>(403, (r, _) =>
+		On<M.RegisterArgs>(403, (r, _) =>
 		{
-			bool taken = string.IsNullOrEmpty(r.identifier600) || passwords.ContainsKey(r.identifier600), blank = string.IsNullOrEmpty(r.identifier601);
+			bool taken = string.IsNullOrEmpty(r.Username) || passwords.ContainsKey(r.Username), blank = string.IsNullOrEmpty(r.Password);
 			if (taken || blank)
 				throw new Fail(Conflict, "Registration refused") { UsernameError = taken ? "Name missing or taken" : null, PasswordError = blank ? "Password missing" : null };
-			passwords[r.identifier600] = r.identifier601;
-			return new M.identifier610 { identifier611 = TokenFor(r.identifier600), identifier612 = r.identifier600 };
+			passwords[r.Username] = r.Password;
+			return new M.RegisterOutput { Token = TokenFor(r.Username), UserId = r.Username };
 		});
-		On<M.identifier625>(406, (r, _) =>
+		On<M.RecoverPasswordArgs>(406, (r, _) =>
 		{
-			if (!passwords.ContainsKey(r.identifier627 ?? ""))
-				throw new Fail(NotFound, "Unknown user " + r.identifier627);
-			Console.WriteLine("password recovery mail for " + r.identifier627);
+			if (!passwords.ContainsKey(r.UsernameOrEmail ?? ""))
+				throw new Fail(NotFound, "Unknown user " + r.UsernameOrEmail);
+			Console.WriteLine("password recovery mail for " + r.UsernameOrEmail);
 			return new M.EmptyMessage();
 		});
-		On<M.identifier630>(412, (r, _) =>
+		On<M.GameAuthTokenLoginArgs>(412, (r, _) =>
 		{
 			string user;
-			if (!tokens.TryGetValue(r.identifier633 ?? "", out user) || user != r.identifier632)
-				throw new Fail(NotSignedIn, "Game auth token not valid for " + r.identifier632);
-			return new M.identifier637 { identifier638 = TokenFor(user), identifier639 = user };
+			if (!tokens.TryGetValue(r.GameAuthToken ?? "", out user) || user != r.UserId)
+				throw new Fail(NotSignedIn, "Game auth token not valid for " + r.UserId);
+			return new M.GameAuthTokenLoginOutput { Token = TokenFor(user), UserId = user };
 		});
-		On<M.identifier644>(415, (r, _) =>
+		On<M.CaptchaArgs>(415, (r, _) =>
 		{
-			return new M.identifier648 { identifier649 = Guid.NewGuid().ToString("N") };
+			return new M.CaptchaOutput { CaptchaKey = Guid.NewGuid().ToString("N") };
 		});
-		On<M.identifier652>(418, (r, _) =>
+		On<M.AccessTokenLoginArgs>(418, (r, _) =>
 		{
-			string user = "access" + r.identifier654;
-			return new M.identifier659 { identifier660 = TokenFor(user), identifier661 = user };
+			string user = "access" + r.AccessToken;
+			return new M.AccessTokenLoginOutput { Token = TokenFor(user), UserId = user };
 		});
-		On<M.identifier668>(421, (r, _) =>
+		On<M.SteamLoginArgs>(421, (r, _) =>
 		{
-			string user = "steam" + r.identifier671;
-			return new M.identifier675 { identifier676 = TokenFor(user), identifier677 = user };
+			string user = "steam" + r.SteamSessionTicket;
+			return new M.SteamLoginOutput { Token = TokenFor(user), UserId = user };
 		});
-		On<M.identifier683>(424, (r, _) =>
+		On<M.PublicKeyArgs>(424, (r, _) =>
 		{
-			return new M.identifier684 { identifier685 = Guid.NewGuid().ToByteArray(), identifier686 = Guid.NewGuid().ToString("N") };
+			return new M.PublicKeyOutput { PublicKey = Guid.NewGuid().ToByteArray(), Nonce = Guid.NewGuid().ToString("N") };
 		});
 	}
 
@@ -214,12 +214,12 @@ public class PlayerIOServer
 		return new List<M.PlayerIOAddress> { new M.PlayerIOAddress { Address = "127.0.0.1", Port = port } };
 	}
 
-	string CreateRoom(string id, string type, bool visible, List<M.identifier129> data, bool dev)
+	string CreateRoom(string id, string type, bool visible, List<M.KeyValue> data, bool dev)
 	{
 		id = id ?? Guid.NewGuid().ToString("N");
 		if (rooms.ContainsKey(id))
 			throw new Fail(Conflict, "Room " + id + " exists");
-		rooms[id] = new Room { Type = type, Visible = visible, Data = data ?? new List<M.identifier129>(), Dev = dev };
+		rooms[id] = new Room { Type = type, Visible = visible, Data = data ?? new List<M.KeyValue>(), Dev = dev };
 		return id;
 	}
 
@@ -252,7 +252,7 @@ public class PlayerIOServer
 		On<M.ListRoomsInput>(30, (r, _) => new M.ListRoomsOutput
 		{
 			Rooms = rooms.Where(p => p.Value.Visible && p.Value.Dev == r.OnlyDevRooms && p.Value.Type == r.RoomType
-					&& (r.SearchCriteria ?? new List<M.identifier129>()).All(c => Arg(p.Value.Data, c.identifier130) == c.identifier131))
+					&& (r.SearchCriteria ?? new List<M.KeyValue>()).All(c => Arg(p.Value.Data, c.Key) == c.Value))
 				.Skip(r.ResultOffset).Take(r.ResultLimit > 0 ? r.ResultLimit : int.MaxValue)
 				.Select(p => new M.RoomInfo { Id = p.Key, RoomType = p.Value.Type, OnlineUsers = p.Value.Users, RoomData = p.Value.Data }).ToList()
 		});
@@ -267,10 +267,10 @@ public class PlayerIOServer
 		{
 			Room room = Find(r.ExtendedRoomId);
 			room.Visible = r.Visible != 0;
-			room.Data = r.RoomData ?? new List<M.identifier129>();
+			room.Data = r.RoomData ?? new List<M.KeyValue>();
 			return new M.ProgressOutput();
 		});
-		On<M.identifier688>(504, (r, _) => new M.identifier703 { identifier711 = Endpoints() });
+		On<M.JoinClusterArgs>(504, (r, _) => new M.JoinClusterOutput { ValidEndpoints = Endpoints() });
 	}
 
 	M.ObjectMessage Load(string table, string key)
@@ -491,6 +491,6 @@ public class PlayerIOServer
 			scores[user] = scores.ContainsKey(user) ? Math.Min(scores[user], r.Score) : r.Score;
 			return new M.ProgressSaveLowestOutput { OneScore = Score(user) };
 		});
-		On<M.identifier579>(360, (r, user) => new M.identifier580 { identifier581 = Score(user) });
+		On<M.ProgressGetArgs>(360, (r, user) => new M.ProgressGetOutput { OneScore = Score(user) });
 	}
 }

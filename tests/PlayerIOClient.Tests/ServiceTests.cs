@@ -7,13 +7,14 @@ using System.Threading;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using Xunit;
-using M = PlayerIOClient.Internal.identifier117;
+using M = PlayerIOClient.Internal.Channel;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 // Each caller hands back the raw reply.
-class Authenticate : M.identifier170<M.identifier154> { public override M.identifier154 Convert(M.identifier154 o) { return o; } }
+class Authenticate : M.AuthenticateCaller<M.AuthenticateOutput> { public override M.AuthenticateOutput Convert(M.AuthenticateOutput o) { return o; } }
 class PlayCodes : M.play_codes<M.response_play_codes> { public override M.response_play_codes Convert(M.response_play_codes o) { return o; } }
-class Register : M.identifier624<M.identifier610> { public override M.identifier610 Convert(M.identifier610 o) { return o; } }
-class Login : M.identifier597<M.identifier590> { public override M.identifier590 Convert(M.identifier590 o) { return o; } }
+class Register : M.RegisterCaller<M.RegisterOutput> { public override M.RegisterOutput Convert(M.RegisterOutput o) { return o; } }
+class Login : M.PasswordLoginCaller<M.PasswordLoginOutput> { public override M.PasswordLoginOutput Convert(M.PasswordLoginOutput o) { return o; } }
 class CreateRoom : M.CallCreateRoom<M.CreateRoomOutput> { public override M.CreateRoomOutput Convert(M.CreateRoomOutput o) { return o; } }
 class JoinRoom : M.CallJoinRoom<M.JoinRoomOutput> { public override M.JoinRoomOutput Convert(M.JoinRoomOutput o) { return o; } }
 class ListRooms : M.ListRoomsCaller<M.ListRoomsOutput> { public override M.ListRoomsOutput Convert(M.ListRoomsOutput o) { return o; } }
@@ -48,7 +49,7 @@ public class ServiceTests : IDisposable
 	string SignIn(string name)
 	{
 		new Register { Channel = channel, Username = name, Password = "pw" }.Call();
-		return new Login { Channel = channel, UsernameOrEmail = name, Password = "pw" }.Call().identifier592;
+		return new Login { Channel = channel, UsernameOrEmail = name, Password = "pw" }.Call().UserId;
 	}
 
 	static M.PropertyChangeMessage Text(string name, string text)
@@ -60,8 +61,8 @@ public class ServiceTests : IDisposable
 	public void SignInGivesTokenAndWrongPasswordFails()
 	{
 		var reply = new Register { Channel = channel, Username = "ann", Password = "pw" }.Call();
-		Assert.Equal("ann", reply.identifier612);
-		Assert.Equal(reply.identifier611, channel.Token);
+		Assert.Equal("ann", reply.UserId);
+		Assert.Equal(reply.Token, channel.Token);
 		var e = Assert.Throws<PlayerIOError>(() => new Login { Channel = channel, UsernameOrEmail = "ann", Password = "no" }.Call());
 		Assert.Equal(PlayerIOServer.InvalidPassword, e.ErrorCode);
 	}
@@ -106,7 +107,7 @@ public class ServiceTests : IDisposable
 		new M.ChangePrimitive { Channel = channel, ExtendedRoomId = id, NewPlayerCount = 3, Closed = true }.Call();
 		new M.ProgressPrimitive { Channel = channel, ExtendedRoomId = id, Visible = 1, RoomData = new Dictionary<string, string> { { "mode", "race" } } }.Call();
 		var room = new ListRooms { Channel = channel, RoomType = "match" }.Call().Rooms.Single();
-		Assert.Equal(id + " 3 race", room.Id + " " + room.OnlineUsers + " " + room.RoomData.Single().identifier131);
+		Assert.Equal(id + " 3 race", room.Id + " " + room.OnlineUsers + " " + room.RoomData.Single().Value);
 		Assert.Equal(PlayerIOServer.Conflict, Assert.Throws<PlayerIOError>(() => new JoinRoom { Channel = channel, RoomId = id }.Call()).ErrorCode);
 	}
 
@@ -159,12 +160,12 @@ public class ServiceTests : IDisposable
 	[Fact]
 	public void WrongWireTypeNamesTheField()
 	{
-		var writer = new identifier1071();
-		writer.WriteTag(9, identifier1049.Varint);
+		var writer = new MessageWriter();
+		writer.WriteTag(9, WireType.Varint);
 		writer.WriteInt32(7);
-		writer.WriteTag(1, identifier1049.Varint);
+		writer.WriteTag(1, WireType.Varint);
 		writer.WriteInt32(7);
-		var e = Assert.Throws<identifier1064.identifier1065>(() => new M.CreateRoomOutput().Deserialize(new identifier1069(writer.ToArray())));
+		var e = Assert.Throws<WrongWireTypeException>(() => new M.CreateRoomOutput().Deserialize(new MessageReader(writer.ToArray())));
 		Assert.Contains("RoomId", e.Message);
 	}
 }

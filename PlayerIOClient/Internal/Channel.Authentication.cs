@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
 
-    public abstract partial class identifier117
+    public abstract partial class Channel
     {
 
         #region Authentication callers
@@ -13,10 +14,10 @@ namespace PlayerIOClient.Internal
         ///     Authenticates a user for a game with the given authentication arguments
         ///     and converts the result.
         /// </summary>
-        public abstract class identifier170<T>
+        public abstract class AuthenticateCaller<T>
         {
             // the connection that will be used
-            public identifier117 Channel;
+            public Channel Channel;
 
             // each caller can only be used once
             private bool inUse;
@@ -35,7 +36,7 @@ namespace PlayerIOClient.Internal
             public string ConnectionId;
 
             /// <summary>
-            /// Turned into the repeated field 3 of the request by identifier29.Convert on every
+            /// Turned into the repeated field 3 of the request by KeyValueConverter.Convert on every
             /// call. No conversion is done when the caller is set up.
             /// </summary>
             public Dictionary<string, string> AuthenticationArguments;
@@ -55,7 +56,7 @@ namespace PlayerIOClient.Internal
             /// Turns the raw result into T. On the blocking path it runs inside Call. On the async
             /// path it runs inside success, before onSuccess is invoked.
             /// </summary>
-            public abstract T Convert(identifier154 output);
+            public abstract T Convert(AuthenticateOutput output);
 
             /// <summary>
             /// Blocking request with message type 13. It neither reads nor sets inUse, so it can be
@@ -63,15 +64,15 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public T Call()
             {
-                return Convert(Channel.Call<identifier146, identifier154, PlayerIOError>(13, new identifier146
+                return Convert(Channel.Call<AuthenticateArgs, AuthenticateOutput, PlayerIOError>(13, new AuthenticateArgs
                 {
-                    identifier147 = GameId,
-                    identifier148 = ConnectionId,
-                    identifier149 = identifier29.Convert(AuthenticationArguments),
-                    identifier150 = PlayerInsightSegments,
-                    identifier151 = ClientAPI,
-                    identifier152 = identifier29.Convert(ClientInfo),
-                    identifier153 = PlayCodes
+                    GameId = GameId,
+                    ConnectionId = ConnectionId,
+                    AuthenticationArguments = KeyValueConverter.Convert(AuthenticationArguments),
+                    PlayerInsightSegments = PlayerInsightSegments,
+                    ClientAPI = ClientAPI,
+                    ClientInfo = KeyValueConverter.Convert(ClientInfo),
+                    PlayCodes = PlayCodes
                 }));
             }
 
@@ -89,15 +90,15 @@ namespace PlayerIOClient.Internal
                     inUse = true;
                     this.onSuccess = onSuccess;
 
-                    Channel.Call<identifier146, identifier154, PlayerIOError>(13, new identifier146
+                    Channel.Call<AuthenticateArgs, AuthenticateOutput, PlayerIOError>(13, new AuthenticateArgs
                     {
-                        identifier147 = GameId,
-                        identifier148 = ConnectionId,
-                        identifier149 = identifier29.Convert(AuthenticationArguments),
-                        identifier150 = PlayerInsightSegments,
-                        identifier151 = ClientAPI,
-                        identifier152 = identifier29.Convert(ClientInfo),
-                        identifier153 = PlayCodes
+                        GameId = GameId,
+                        ConnectionId = ConnectionId,
+                        AuthenticationArguments = KeyValueConverter.Convert(AuthenticationArguments),
+                        PlayerInsightSegments = PlayerInsightSegments,
+                        ClientAPI = ClientAPI,
+                        ClientInfo = KeyValueConverter.Convert(ClientInfo),
+                        PlayCodes = PlayCodes
                     }, success, onError);
                 }
                 else
@@ -111,7 +112,7 @@ namespace PlayerIOClient.Internal
             /// and the value is then dropped. onError goes straight to the channel and never passes
             /// through this method.
             /// </summary>
-            private void success(identifier154 output)
+            private void success(AuthenticateOutput output)
             {
                 var value = Convert(output);
 
@@ -124,10 +125,10 @@ namespace PlayerIOClient.Internal
         /// <summary>
         ///  Used to log in partner users
         /// </summary>
-        public abstract class identifier145<T>
+        public abstract class ConnectCaller<T>
         {
             // the connection that will be used
-            public identifier117 Channel;
+            public Channel Channel;
 
             // each caller can only be used once
             private bool inUse;
@@ -157,18 +158,18 @@ namespace PlayerIOClient.Internal
             /// Turns the partner sign-in result into T. It runs in Call or in success, always
             /// before onSuccess.
             /// </summary>
-            public abstract T Convert(identifier132 output);
+            public abstract T Convert(ConnectOutput output);
 
             /// <summary>
             /// Blocking request with message type 10. PlayerInsightSegments goes out as the same
-            /// list; only ClientInfo goes through identifier29.Convert. This path does not use
+            /// list; only ClientInfo goes through KeyValueConverter.Convert. This path does not use
             /// inUse.
             /// </summary>
             public T Call()
             {
-                return Convert(Channel.Call<identifier120, identifier132, PlayerIOError>(10, new identifier120
+                return Convert(Channel.Call<ConnectArgs, ConnectOutput, PlayerIOError>(10, new ConnectArgs
                 {
-                    identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = identifier29.Convert(ClientInfo)
+                    GameId = GameId, ConnectionId = ConnectionId, UserId = UserId, Auth = Auth, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = KeyValueConverter.Convert(ClientInfo)
                 }));
             }
 
@@ -182,10 +183,10 @@ namespace PlayerIOClient.Internal
                 {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier120, identifier132, PlayerIOError>
-                        (10, new identifier120
+                    Channel.Call<ConnectArgs, ConnectOutput, PlayerIOError>
+                        (10, new ConnectArgs
                         {
-                            identifier121 = GameId, identifier122 = ConnectionId, identifier123 = UserId, identifier124 = Auth, identifier125 = PartnerId, identifier126 = PlayerInsightSegments, identifier127 = ClientAPI, identifier128 = identifier29.Convert(ClientInfo)
+                            GameId = GameId, ConnectionId = ConnectionId, UserId = UserId, Auth = Auth, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = KeyValueConverter.Convert(ClientInfo)
                         }, success, onError);
                 }
                 else
@@ -198,7 +199,7 @@ namespace PlayerIOClient.Internal
             /// Convert runs before the null check, so it also runs when no success callback was
             /// given.
             /// </summary>
-            private void success(identifier132 output)
+            private void success(ConnectOutput output)
             {
                 var value = Convert(output);
 
@@ -212,11 +213,11 @@ namespace PlayerIOClient.Internal
         #region Authentication output
 
         /// <summary>
-        /// Result of the type 13 request and the input to identifier170.Convert. Field numbers 1 to
+        /// Result of the type 13 request and the input to AuthenticateCaller.Convert. Field numbers 1 to
         /// 12 fix the wire layout and must match the other side. The names in the exception
         /// messages map to those numbers.
         /// </summary>
-        public class identifier154 : identifier1045
+        public class AuthenticateOutput : IMessage
         {
             /// <summary>
             /// Holds the sizeCacheId object of the last count. While the same object is passed in,
@@ -228,7 +229,7 @@ namespace PlayerIOClient.Internal
 
             private string token;
 
-            public string identifier155
+            public string Token
             {
                 get { return token; }
                 set { token = value; }
@@ -236,7 +237,7 @@ namespace PlayerIOClient.Internal
 
             private string userId;
 
-            public string identifier156
+            public string UserId
             {
                 get { return userId; }
                 set { userId = value; }
@@ -244,7 +245,7 @@ namespace PlayerIOClient.Internal
 
             private bool showBranding;
 
-            public bool identifier157
+            public bool ShowBranding
             {
                 get { return showBranding; }
                 set { showBranding = value; }
@@ -252,23 +253,23 @@ namespace PlayerIOClient.Internal
             
             private string gameFSRedirectMap;
 
-            public string identifier158
+            public string GameFSRedirectMap
             {
                 get { return gameFSRedirectMap; }
                 set { gameFSRedirectMap = value; }
             }
 
-            private identifier139 playerInsightState;
+            private PlayerInsightState playerInsightState;
 
-            public identifier139 identifier159
+            public PlayerInsightState PlayerInsightState
             {
                 get { return playerInsightState; }
                 set { playerInsightState = value; }
             }
 
-            private List<identifier167> startDialogs;
+            private List<StartDialog> startDialogs;
 
-            public List<identifier167> identifier160
+            public List<StartDialog> StartDialogs
             {
                 get { return startDialogs; }
                 set { startDialogs = value; }
@@ -276,7 +277,7 @@ namespace PlayerIOClient.Internal
 
             private bool isSocialNetworkUser;
 
-            public bool identifier161
+            public bool IsSocialNetworkUser
             {
                 get { return isSocialNetworkUser; }
                 set { isSocialNetworkUser = value; }
@@ -284,7 +285,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> newPlayCodes;
 
-            public List<string> identifier162
+            public List<string> NewPlayCodes
             {
                 get { return newPlayCodes; }
                 set { newPlayCodes = value; }
@@ -292,7 +293,7 @@ namespace PlayerIOClient.Internal
 
             private string notificationClickPayload;
 
-            public string identifier163
+            public string NotificationClickPayload
             {
                 get { return notificationClickPayload; }
                 set { notificationClickPayload = value; }
@@ -300,7 +301,7 @@ namespace PlayerIOClient.Internal
 
             private bool isInstalledByYahoo;
 
-            public bool identifier164
+            public bool IsInstalledByYahoo
             {
                 get { return isInstalledByYahoo; }
                 set { isInstalledByYahoo = value; }
@@ -308,7 +309,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> apiEndPoints;
 
-            public List<string> identifier165
+            public List<string> ApiEndPoints
             {
                 get { return apiEndPoints; }
                 set { apiEndPoints = value; }
@@ -316,7 +317,7 @@ namespace PlayerIOClient.Internal
 
             private int apiSecurity;
 
-            public int identifier166
+            public int ApiSecurity
             {
                 get { return apiSecurity; }
                 set { apiSecurity = value; }
@@ -326,267 +327,267 @@ namespace PlayerIOClient.Internal
 
             /// <summary>
             /// Fields are written in ascending number order. Defaults are left out: null strings
-            /// and lists, false flags and a zero identifier166 are not written, and a reader sees
+            /// and lists, false flags and a zero ApiSecurity are not written, and a reader sees
             /// them as defaults. An empty string is not null, so it is written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier155 != null)
+                if (Token != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier155);
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(Token);
                 }
-                if (identifier156 != null)
+                if (UserId != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier156);
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(UserId);
                 }
-                if (identifier157)
+                if (ShowBranding)
                 {
-                    writer.WriteTag(3, identifier1049.Varint);
-                    writer.WriteBool(identifier157);
+                    writer.WriteTag(3, WireType.Varint);
+                    writer.WriteBool(ShowBranding);
                 }
-                if (identifier158 != null)
+                if (GameFSRedirectMap != null)
                 {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier158);
+                    writer.WriteTag(4, WireType.LengthDelimited);
+                    writer.WriteString(GameFSRedirectMap);
                 }
-                if (identifier159 != null)
+                if (PlayerInsightState != null)
                 {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
+                    writer.WriteTag(5, WireType.LengthDelimited);
                     // The same sizeCacheId is handed down, so nested messages are sized against
                     // the same cache key as this message.
-                    writer.WriteMessage(identifier159, sizeCacheId);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
                 // Repeated field with one tag per element. Null entries are skipped, so three
                 // dialogs with one null yield two field 6 entries.
-                if (identifier160 != null && identifier160.Count > 0)
+                if (StartDialogs != null && StartDialogs.Count > 0)
                 {
-                    foreach (var dialog in identifier160)
+                    foreach (var dialog in StartDialogs)
                     {
                         if (dialog != null)
                         {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(dialog, sizeCacheId);
                         }
                     }
                 }
-                if (identifier161)
+                if (IsSocialNetworkUser)
                 {
-                    writer.WriteTag(7, identifier1049.Varint);
-                    writer.WriteBool(identifier161);
+                    writer.WriteTag(7, WireType.Varint);
+                    writer.WriteBool(IsSocialNetworkUser);
                 }
-                if (identifier162 != null && identifier162.Count > 0)
+                if (NewPlayCodes != null && NewPlayCodes.Count > 0)
                 {
-                    foreach (var playCode in identifier162)
+                    foreach (var playCode in NewPlayCodes)
                     {
                         if (playCode != null)
                         {
-                            writer.WriteTag(8, identifier1049.LengthDelimited);
+                            writer.WriteTag(8, WireType.LengthDelimited);
                             writer.WriteString(playCode);
                         }
                     }
                 }
-                if (identifier163 != null)
+                if (NotificationClickPayload != null)
                 {
-                    writer.WriteTag(9, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier163);
+                    writer.WriteTag(9, WireType.LengthDelimited);
+                    writer.WriteString(NotificationClickPayload);
                 }
-                if (identifier164)
+                if (IsInstalledByYahoo)
                 {
-                    writer.WriteTag(10, identifier1049.Varint);
-                    writer.WriteBool(identifier164);
+                    writer.WriteTag(10, WireType.Varint);
+                    writer.WriteBool(IsInstalledByYahoo);
                 }
-                if (identifier165 != null && identifier165.Count > 0)
+                if (ApiEndPoints != null && ApiEndPoints.Count > 0)
                 {
-                    foreach (var endPoint in identifier165)
+                    foreach (var endPoint in ApiEndPoints)
                     {
                         if (endPoint != null)
                         {
-                            writer.WriteTag(11, identifier1049.LengthDelimited);
+                            writer.WriteTag(11, WireType.LengthDelimited);
                             writer.WriteString(endPoint);
                         }
                     }
                 }
                 // Zero is the omitted default. Any other value, negative ones included, is written
                 // as field 12 with varint type.
-                if (identifier166 != 0)
+                if (ApiSecurity != 0)
                 {
-                    writer.WriteTag(12, identifier1049.Varint);
-                    writer.WriteInt32(identifier166);
+                    writer.WriteTag(12, WireType.Varint);
+                    writer.WriteInt32(ApiSecurity);
                 }
             }
 
             /// <summary>
             /// Reads until ReadHeader reports no more fields. A known field with the wrong wire
-            /// type throws identifier1065 with its number and name. Unknown numbers are skipped, so
+            /// type throws WrongWireTypeException with its number and name. Unknown numbers are skipped, so
             /// added fields do not break this reader. A scalar field seen twice keeps the last
             /// value.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier155 = reader.ReadString();
+                                    Token = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "Token");
+                                    throw new WrongWireTypeException(1, "Token");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier156 = reader.ReadString();
+                                    UserId = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "UserId");
+                                    throw new WrongWireTypeException(2, "UserId");
                                 }
                                 break;
                             }
                         case 3:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
-                                    identifier157 = reader.ReadBool();
+                                    ShowBranding = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(3, "ShowBranding");
+                                    throw new WrongWireTypeException(3, "ShowBranding");
                                 }
                                 break;
                             }
                         case 4:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier158 = reader.ReadString();
+                                    GameFSRedirectMap = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                                    throw new WrongWireTypeException(4, "GameFSRedirectMap");
                                 }
                                 break;
                             }
                         case 5:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier159 = reader.ReadMessage(new identifier139());
+                                    PlayerInsightState = reader.ReadMessage(new PlayerInsightState());
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(5, "PlayerInsightState");
+                                    throw new WrongWireTypeException(5, "PlayerInsightState");
                                 }
                                 break;
                             }
                         case 6:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     // The list is created on the first element and then appended
                                     // to. Deserializing into an object that already holds dialogs
                                     // keeps the old ones ahead of the new.
-                                    if (identifier160 == null)
+                                    if (StartDialogs == null)
                                     {
-                                        identifier160 = new List<identifier167>();
+                                        StartDialogs = new List<StartDialog>();
                                     }
-                                    identifier160.Add(reader.ReadMessage(new identifier167()));
+                                    StartDialogs.Add(reader.ReadMessage(new StartDialog()));
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(6, "StartDialogs");
+                                    throw new WrongWireTypeException(6, "StartDialogs");
                                 }
                                 break;
                             }
                         case 7:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
-                                    identifier161 = reader.ReadBool();
+                                    IsSocialNetworkUser = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(7, "IsSocialNetworkUser");
+                                    throw new WrongWireTypeException(7, "IsSocialNetworkUser");
                                 }
                                 break;
                             }
                         case 8:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier162 == null)
+                                    if (NewPlayCodes == null)
                                     {
-                                        identifier162 = new List<string>();
+                                        NewPlayCodes = new List<string>();
                                     }
-                                    identifier162.Add(reader.ReadString());
+                                    NewPlayCodes.Add(reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(8, "NewPlayCodes");
+                                    throw new WrongWireTypeException(8, "NewPlayCodes");
                                 }
                                 break;
                             }
                         case 9:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier163 = reader.ReadString();
+                                    NotificationClickPayload = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(9, "NotificationClickPayload");
+                                    throw new WrongWireTypeException(9, "NotificationClickPayload");
                                 }
                                 break;
                             }
                         case 10:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
-                                    identifier164 = reader.ReadBool();
+                                    IsInstalledByYahoo = reader.ReadBool();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(10, "IsInstalledByYahoo");
+                                    throw new WrongWireTypeException(10, "IsInstalledByYahoo");
                                 }
                                 break;
                             }
                         case 11:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier165 == null)
+                                    if (ApiEndPoints == null)
                                     {
-                                        identifier165 = new List<string>();
+                                        ApiEndPoints = new List<string>();
                                     }
-                                    identifier165.Add(reader.ReadString());
+                                    ApiEndPoints.Add(reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(11, "ApiEndPoints");
+                                    throw new WrongWireTypeException(11, "ApiEndPoints");
                                 }
                                 break;
                             }
                         case 12:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
-                                    identifier166 = reader.ReadInt32();
+                                    ApiSecurity = reader.ReadInt32();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(12, "ApiSecurity");
+                                    throw new WrongWireTypeException(12, "ApiSecurity");
                                 }
                                 break;
                             }
@@ -614,73 +615,73 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier155 != null)
+                if (Token != null)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier155));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token));
                 }
-                if (identifier156 != null)
+                if (UserId != null)
                 {
-                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier156));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId));
                 }
-                if (identifier157)
+                if (ShowBranding)
                 {
-                    number += (identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier157));
+                    number += (MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding));
                 }
-                if (identifier158 != null)
+                if (GameFSRedirectMap != null)
                 {
-                    number += (identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier158));
+                    number += (MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap));
                 }
-                if (identifier159 != null)
+                if (PlayerInsightState != null)
                 {
-                    number += (identifier1070.GetTagSize(5) + identifier1070.GetMessageSize(identifier159, sizeCacheId));
+                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId));
                 }
-                if (identifier160 != null && identifier160.Count > 0)
+                if (StartDialogs != null && StartDialogs.Count > 0)
                 {
-                    foreach (identifier167 dialog in identifier160)
+                    foreach (StartDialog dialog in StartDialogs)
                     {
                         if (dialog != null)
                         {
-                            number += (identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(dialog, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(dialog, sizeCacheId));
                         }
                     }
                 }
-                if (identifier161)
+                if (IsSocialNetworkUser)
                 {
-                    number += (identifier1070.GetTagSize(7) + identifier1070.GetBoolSize(identifier161));
+                    number += (MessageSizer.GetTagSize(7) + MessageSizer.GetBoolSize(IsSocialNetworkUser));
                 }
                 // Every element pays its own tag: two play codes cost 2 × GetTagSize(8) plus both
                 // string sizes. A null element costs nothing, as in Serialize.
-                if (identifier162 != null && identifier162.Count > 0)
+                if (NewPlayCodes != null && NewPlayCodes.Count > 0)
                 {
-                    foreach (string playCode in identifier162)
+                    foreach (string playCode in NewPlayCodes)
                     {
                         if (playCode != null)
                         {
-                            number += (identifier1070.GetTagSize(8) + identifier1070.GetStringSize(playCode));
+                            number += (MessageSizer.GetTagSize(8) + MessageSizer.GetStringSize(playCode));
                         }
                     }
                 }
-                if (identifier163 != null)
+                if (NotificationClickPayload != null)
                 {
-                    number += (identifier1070.GetTagSize(9) + identifier1070.GetStringSize(identifier163));
+                    number += (MessageSizer.GetTagSize(9) + MessageSizer.GetStringSize(NotificationClickPayload));
                 }
-                if (identifier164)
+                if (IsInstalledByYahoo)
                 {
-                    number += (identifier1070.GetTagSize(10) + identifier1070.GetBoolSize(identifier164));
+                    number += (MessageSizer.GetTagSize(10) + MessageSizer.GetBoolSize(IsInstalledByYahoo));
                 }
-                if (identifier165 != null && identifier165.Count > 0)
+                if (ApiEndPoints != null && ApiEndPoints.Count > 0)
                 {
-                    foreach (string endPoint in identifier165)
+                    foreach (string endPoint in ApiEndPoints)
                     {
                         if (endPoint != null)
                         {
-                            number += (identifier1070.GetTagSize(11) + identifier1070.GetStringSize(endPoint));
+                            number += (MessageSizer.GetTagSize(11) + MessageSizer.GetStringSize(endPoint));
                         }
                     }
                 }
-                if (identifier166 != 0)
+                if (ApiSecurity != 0)
                 {
-                    number += (identifier1070.GetTagSize(12) + identifier1070.GetInt32Size(identifier166));
+                    number += (MessageSizer.GetTagSize(12) + MessageSizer.GetInt32Size(ApiSecurity));
                 }
                 // The cache is set only after the full sum, so it never holds a partial count.
                 cachedSizeId = sizeCacheId;
@@ -690,7 +691,7 @@ namespace PlayerIOClient.Internal
         }
 
         // Dialog to show at start, with its arguments
-        public class identifier167 : identifier1045
+        public class StartDialog : IMessage
         {
             /// <summary>
             /// Same reference-keyed size cache as the result message.
@@ -701,15 +702,15 @@ namespace PlayerIOClient.Internal
 
             private string name;
 
-            public string identifier168
+            public string Name
             {
                 get { return name; }
                 set { name = value; }
             }
 
-            private List<identifier129> arguments;
+            private List<KeyValue> arguments;
 
-            public List<identifier129> identifier169
+            public List<KeyValue> Arguments
             {
                 get { return arguments; }
                 set { arguments = value; }
@@ -719,20 +720,20 @@ namespace PlayerIOClient.Internal
             /// Writes the name as field 1, then each non-null argument as field 2. A null or empty
             /// argument list writes nothing after the name.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier168 != null)
+                if (Name != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier168);
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(Name);
                 }
-                if (identifier169 != null && identifier169.Count > 0)
+                if (Arguments != null && Arguments.Count > 0)
                 {
-                    foreach (var argument in identifier169)
+                    foreach (var argument in Arguments)
                     {
                         if (argument != null)
                         {
-                            writer.WriteTag(2, identifier1049.LengthDelimited);
+                            writer.WriteTag(2, WireType.LengthDelimited);
                             writer.WriteMessage(argument, sizeCacheId);
                         }
                     }
@@ -743,39 +744,39 @@ namespace PlayerIOClient.Internal
             /// An argument list present before the call is appended to, not replaced. A wrong wire
             /// type on field 1 or 2 throws, and other numbers are skipped.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier168 = reader.ReadString();
+                                    Name = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "Name");
+                                    throw new WrongWireTypeException(1, "Name");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier169 == null)
+                                    if (Arguments == null)
                                     {
-                                        identifier169 = new List<identifier129>();
+                                        Arguments = new List<KeyValue>();
                                     }
-                                    identifier169.Add(reader.ReadMessage(new identifier129()));
+                                    Arguments.Add(reader.ReadMessage(new KeyValue()));
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "Arguments");
+                                    throw new WrongWireTypeException(2, "Arguments");
                                 }
                                 break;
                             }
@@ -800,17 +801,17 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier168 != null)
+                if (Name != null)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier168));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Name));
                 }
-                if (identifier169 != null && identifier169.Count > 0)
+                if (Arguments != null && Arguments.Count > 0)
                 {
-                    foreach (identifier129 argument in identifier169)
+                    foreach (KeyValue argument in Arguments)
                     {
                         if (argument != null)
                         {
-                            number += (identifier1070.GetTagSize(2) + identifier1070.GetMessageSize(argument, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(2) + MessageSizer.GetMessageSize(argument, sizeCacheId));
                         }
                     }
                 }
@@ -821,59 +822,59 @@ namespace PlayerIOClient.Internal
         }
         #endregion
         #region Error output
-        public partial class identifier142 : identifier1045
+        public partial class ErrorOutput : IMessage
         {
             /// <summary>
             /// Field 1 holds the error code and is left out when zero, so a zero code and an absent
             /// one read back the same. The message is written only when not null.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier143 != 0)
+                if (ErrorCode != 0)
                 {
-                    writer.WriteTag(1, identifier1049.Varint);
-                    writer.WriteInt32(identifier143);
+                    writer.WriteTag(1, WireType.Varint);
+                    writer.WriteInt32(ErrorCode);
                 }
-                if (identifier144 != null)
+                if (Message != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier144);
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(Message);
                 }
             }
 
             /// <summary>
-            /// A wrong wire type on field 1 or 2 throws identifier1065. Other field numbers are
+            /// A wrong wire type on field 1 or 2 throws WrongWireTypeException. Other field numbers are
             /// skipped.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.Varint)
+                                if (fieldType == WireType.Varint)
                                 {
-                                    identifier143 = reader.ReadInt32();
+                                    ErrorCode = reader.ReadInt32();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "ErrorCode");
+                                    throw new WrongWireTypeException(1, "ErrorCode");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier144 = reader.ReadString();
+                                    Message = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "Message");
+                                    throw new WrongWireTypeException(2, "Message");
                                 }
                                 break;
                             }
@@ -898,13 +899,13 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier143 != 0)
+                if (ErrorCode != 0)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetInt32Size(identifier143));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetInt32Size(ErrorCode));
                 }
-                if (identifier144 != null)
+                if (Message != null)
                 {
-                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier144));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Message));
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = number;

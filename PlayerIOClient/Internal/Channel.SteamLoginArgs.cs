@@ -1,12 +1,13 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Login request by Steam session ticket. Same layout as the access-token request, with the
         /// Steam app id as field 2 and the session ticket as field 3.
         /// </summary>
-        public class identifier668 : identifier1045 {
+        public class SteamLoginArgs : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -14,9 +15,9 @@ namespace PlayerIOClient.Internal {
             private string steamSessionTicket;
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
-            private System.Collections.Generic.List<identifier129> clientInfo;
+            private System.Collections.Generic.List<KeyValue> clientInfo;
             
-            public string identifier669 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -25,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier670 {
+            public string SteamAppId {
                 get {
                     return steamAppId;
                 }
@@ -34,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier671 {
+            public string SteamSessionTicket {
                 get {
                     return steamSessionTicket;
                 }
@@ -43,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<string> identifier672 {
+            public System.Collections.Generic.List<string> PlayerInsightSegments {
                 get {
                     return playerInsightSegments;
                 }
@@ -52,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier673 {
+            public string ClientAPI {
                 get {
                     return clientAPI;
                 }
@@ -61,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier129> identifier674 {
+            public System.Collections.Generic.List<KeyValue> ClientInfo {
                 get {
                     return clientInfo;
                 }
@@ -75,42 +76,42 @@ namespace PlayerIOClient.Internal {
             /// list, null entry) must also appear in CalculateSize; otherwise the computed size and
             /// the bytes written disagree.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
-                if ((identifier669 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier669);
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
+                if ((GameId != null)) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(GameId);
                 }
-                if ((identifier670 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier670);
+                if ((SteamAppId != null)) {
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(SteamAppId);
                 }
-                if ((identifier671 != null)) {
-                    writer.WriteTag(3, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier671);
+                if ((SteamSessionTicket != null)) {
+                    writer.WriteTag(3, WireType.LengthDelimited);
+                    writer.WriteString(SteamSessionTicket);
                 }
                 // A null or empty list writes nothing. Null entries are dropped, so a list with
                 // two strings and one null gives two field-4 records.
-                if (((identifier672 != null) 
-                            && (0 < identifier672.Count))) {
-                    foreach (string segment in identifier672) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
                     
                 }
-                if ((identifier673 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier673);
+                if ((ClientAPI != null)) {
+                    writer.WriteTag(5, WireType.LengthDelimited);
+                    writer.WriteString(ClientAPI);
                 }
-                if (((identifier674 != null) 
-                            && (0 < identifier674.Count))) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
                     // Nested entries use this message's sizeCacheId, so their cached sizes belong
                     // to the same pass.
-                    foreach (identifier129 info in identifier674) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
                         }
                     }
@@ -122,67 +123,67 @@ namespace PlayerIOClient.Internal {
             /// Unknown numbers are skipped, and a known number with the wrong wire type throws,
             /// naming the field. If a single string field appears twice, the later value wins.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier669 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                GameId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "GameId");
+                                throw new WrongWireTypeException(1, "GameId");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier670 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                SteamAppId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "SteamAppId");
+                                throw new WrongWireTypeException(2, "SteamAppId");
                             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier671 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                SteamSessionTicket = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(3, "SteamSessionTicket");
+                                throw new WrongWireTypeException(3, "SteamSessionTicket");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // The list exists only once an entry has been read, so no field-4
                                 // records leaves it null, not empty. Reading into an object that
                                 // already has a list appends to it.
-                                if ((identifier672 == null)) {
-                                    identifier672 = new System.Collections.Generic.List<string>();
+                                if ((PlayerInsightSegments == null)) {
+                                    PlayerInsightSegments = new System.Collections.Generic.List<string>();
                                 }
-                                identifier672.Add(reader.ReadString());
+                                PlayerInsightSegments.Add(reader.ReadString());
                             }
                             else {
-                                throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                throw new WrongWireTypeException(4, "PlayerInsightSegments");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier673 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                ClientAPI = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(5, "ClientAPI");
+                                throw new WrongWireTypeException(5, "ClientAPI");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                if ((identifier674 == null)) {
-                                    identifier674 = new System.Collections.Generic.List<identifier129>();
+                            if (wireType == WireType.LengthDelimited) {
+                                if ((ClientInfo == null)) {
+                                    ClientInfo = new System.Collections.Generic.List<KeyValue>();
                                 }
                                 // Each entry is read into a new instance.
-                                identifier674.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                                ClientInfo.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                             }
                             else {
-                                throw new identifier1064.identifier1065(6, "ClientInfo");
+                                throw new WrongWireTypeException(6, "ClientInfo");
                             }
                             break;
                         default:
@@ -202,36 +203,36 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier669 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier669);
+                if ((GameId != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
                 }
-                if ((identifier670 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier670);
+                if ((SteamAppId != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(SteamAppId);
                 }
-                if ((identifier671 != null)) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier671);
+                if ((SteamSessionTicket != null)) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(SteamSessionTicket);
                 }
-                if (((identifier672 != null) 
-                            && (0 < identifier672.Count))) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
                     // Example: segments ["x", null] add one GetTagSize(4) plus GetStringSize("x");
                     // the null entry adds nothing.
-                    foreach (string segment in identifier672) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
-                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+                            size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
                         }
                     }
                     
                 }
-                if ((identifier673 != null)) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier673);
+                if ((ClientAPI != null)) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI);
                 }
-                if (((identifier674 != null) 
-                            && (0 < identifier674.Count))) {
-                    foreach (identifier129 info in identifier674) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
                             // Uses the same sizeCacheId, so the child's cache lines up with this
                             // pass.
-                            size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+                            size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
                         }
                     }
                     

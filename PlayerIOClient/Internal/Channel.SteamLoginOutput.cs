@@ -1,8 +1,10 @@
+using WireType = Google.Protobuf.WireFormat.WireType;
+
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
-        public partial class identifier675 : identifier1045 {
+    public abstract partial class Channel {
+        public partial class SteamLoginOutput : IMessage {
             /// <summary>
-            /// Same fields as identifier659 minus the Facebook user id. Partner id is therefore
+            /// Same fields as AccessTokenLoginOutput minus the Facebook user id. Partner id is therefore
             /// field 5 and insight state field 6 here, and the two numberings are not
             /// interchangeable.
             /// </summary>
@@ -13,9 +15,9 @@ namespace PlayerIOClient.Internal {
             private bool showBranding;
             private string gameFSRedirectMap;
             private string partnerId;
-            private identifier139 playerInsightState;
+            private PlayerInsightState playerInsightState;
             
-            public string identifier676 {
+            public string Token {
                 get {
                     return token;
                 }
@@ -24,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier677 {
+            public string UserId {
                 get {
                     return userId;
                 }
@@ -33,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public bool identifier678 {
+            public bool ShowBranding {
                 get {
                     return showBranding;
                 }
@@ -42,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier679 {
+            public string GameFSRedirectMap {
                 get {
                     return gameFSRedirectMap;
                 }
@@ -51,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier680 {
+            public string PartnerId {
                 get {
                     return partnerId;
                 }
@@ -60,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public identifier139 identifier681 {
+            public PlayerInsightState PlayerInsightState {
                 get {
                     return playerInsightState;
                 }
@@ -73,32 +75,32 @@ namespace PlayerIOClient.Internal {
             /// Strings are written only when non-null and the bool only when true, so false reads
             /// back as the default. Empty strings are still written with their tag.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
-                if ((identifier676 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier676);
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
+                if ((Token != null)) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(Token);
                 }
-                if ((identifier677 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier677);
+                if ((UserId != null)) {
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(UserId);
                 }
-                if (identifier678) {
-                    writer.WriteTag(3, identifier1049.Varint);
-                    writer.WriteBool(identifier678);
+                if (ShowBranding) {
+                    writer.WriteTag(3, WireType.Varint);
+                    writer.WriteBool(ShowBranding);
                 }
-                if ((identifier679 != null)) {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier679);
+                if ((GameFSRedirectMap != null)) {
+                    writer.WriteTag(4, WireType.LengthDelimited);
+                    writer.WriteString(GameFSRedirectMap);
                 }
-                if ((identifier680 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier680);
+                if ((PartnerId != null)) {
+                    writer.WriteTag(5, WireType.LengthDelimited);
+                    writer.WriteString(PartnerId);
                 }
                 // The nested message is written with this message's sizeCacheId, so its cached
                 // size belongs to the same pass.
-                if ((identifier681 != null)) {
-                    writer.WriteTag(6, identifier1049.LengthDelimited);
-                    writer.WriteMessage(identifier681, sizeCacheId);
+                if ((PlayerInsightState != null)) {
+                    writer.WriteTag(6, WireType.LengthDelimited);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
         }

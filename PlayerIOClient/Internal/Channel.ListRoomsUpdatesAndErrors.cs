@@ -1,15 +1,12 @@
-using PlayerIO = PlayerIOClient.Internal.identifier117;
-using AbstractMessage = PlayerIOClient.Internal.identifier1045;
-using MessageWriter = PlayerIOClient.Internal.identifier1071;
-using MessageReader = PlayerIOClient.Internal.identifier1069;
-using MessageSizer = PlayerIOClient.Internal.identifier1070;
-using WireType = PlayerIOClient.Internal.identifier1049;
-using Converter = PlayerIOClient.Internal.identifier117.identifier29;
+using PlayerIO = PlayerIOClient.Internal.Channel;
+using AbstractMessage = PlayerIOClient.Internal.IMessage;
+using WireType = Google.Protobuf.WireFormat.WireType;
+using Converter = PlayerIOClient.Internal.Channel.KeyValueConverter;
 using System;
 
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier117
+	public abstract partial class Channel
 	{
 		#region Types
 		public partial class ListRoomsInput : AbstractMessage
@@ -34,7 +31,7 @@ namespace PlayerIOClient.Internal
 				// length will not match the bytes written.
 				if (SearchCriteria != null && SearchCriteria.Count > 0)
 				{
-					foreach (identifier129 value in SearchCriteria)
+					foreach (KeyValue value in SearchCriteria)
 					{
 						if (value != null)
 						{
@@ -90,7 +87,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "RoomType");
+								throw new WrongWireTypeException(1, "RoomType");
 							}
 							break;
 						case 2:
@@ -100,12 +97,12 @@ namespace PlayerIOClient.Internal
 								// message with no criteria leaves SearchCriteria null rather than
 								// empty. Entries are appended, so deserializing into an instance
 								// that already has a list adds to it.
-								if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<identifier129>();
-								SearchCriteria.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<KeyValue>();
+								SearchCriteria.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "SearchCriteria");
+								throw new WrongWireTypeException(2, "SearchCriteria");
 							}
 							break;
 						case 3:
@@ -115,7 +112,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "ResultLimit");
+								throw new WrongWireTypeException(3, "ResultLimit");
 							}
 							break;
 						case 4:
@@ -125,7 +122,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(4, "ResultOffset");
+								throw new WrongWireTypeException(4, "ResultOffset");
 							}
 							break;
 						case 5:
@@ -135,7 +132,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(5, "OnlyDevRooms");
+								throw new WrongWireTypeException(5, "OnlyDevRooms");
 							}
 							break;
 						// Unknown field numbers are skipped, so a sender that adds new fields does
@@ -173,7 +170,7 @@ namespace PlayerIOClient.Internal
 
 				if (SearchCriteria != null && SearchCriteria.Count > 0)
 				{
-					foreach (identifier129 value in SearchCriteria)
+					foreach (KeyValue value in SearchCriteria)
 					{
 						if (value != null)
 						{
@@ -258,7 +255,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "Rooms");
+								throw new WrongWireTypeException(1, "Rooms");
 							}
 							break;
 						default:
@@ -309,7 +306,7 @@ namespace PlayerIOClient.Internal
 			public string Id { get; set; }
 			public string RoomType { get; set; }
 			public int OnlineUsers { get; set; }
-			public System.Collections.Generic.List<identifier129> RoomData { get; set; }
+			public System.Collections.Generic.List<KeyValue> RoomData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -334,7 +331,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{
@@ -363,7 +360,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "Id");
+								throw new WrongWireTypeException(1, "Id");
 							}
 							break;
 						case 2:
@@ -373,7 +370,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "RoomType");
+								throw new WrongWireTypeException(2, "RoomType");
 							}
 							break;
 						case 3:
@@ -383,18 +380,18 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "OnlineUsers");
+								throw new WrongWireTypeException(3, "OnlineUsers");
 							}
 							break;
 						case 4:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>();
-								RoomData.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>();
+								RoomData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(4, "RoomData");
+								throw new WrongWireTypeException(4, "RoomData");
 							}
 							break;
 						default:
@@ -432,7 +429,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{
@@ -581,7 +578,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "ExtendedRoomId");
+								throw new WrongWireTypeException(1, "ExtendedRoomId");
 							}
 							break;
 						case 2:
@@ -591,7 +588,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "NewPlayerCount");
+								throw new WrongWireTypeException(2, "NewPlayerCount");
 							}
 							break;
 						case 3:
@@ -601,7 +598,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "Closed");
+								throw new WrongWireTypeException(3, "Closed");
 							}
 							break;
 						default:
@@ -762,7 +759,7 @@ namespace PlayerIOClient.Internal
 			public string Error { get; set; }
 			public string Details { get; set; }
 			public string Stacktrace { get; set; }
-			public System.Collections.Generic.List<identifier129> ExtraData { get; set; }
+			public System.Collections.Generic.List<KeyValue> ExtraData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -794,7 +791,7 @@ namespace PlayerIOClient.Internal
 				// Null entries in ExtraData are dropped here and in CalculateSize alike.
 				if (ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach (identifier129 value in ExtraData)
+					foreach (KeyValue value in ExtraData)
 					{
 						if (value != null)
 						{
@@ -823,7 +820,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "Source");
+								throw new WrongWireTypeException(1, "Source");
 							}
 							break;
 						case 2:
@@ -833,7 +830,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "Error");
+								throw new WrongWireTypeException(2, "Error");
 							}
 							break;
 						case 3:
@@ -843,7 +840,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "Details");
+								throw new WrongWireTypeException(3, "Details");
 							}
 							break;
 						case 4:
@@ -853,18 +850,18 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(4, "Stacktrace");
+								throw new WrongWireTypeException(4, "Stacktrace");
 							}
 							break;
 						case 5:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (ExtraData == null) ExtraData = new System.Collections.Generic.List<identifier129>();
-								ExtraData.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (ExtraData == null) ExtraData = new System.Collections.Generic.List<KeyValue>();
+								ExtraData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(5, "ExtraData");
+								throw new WrongWireTypeException(5, "ExtraData");
 							}
 							break;
 						default:
@@ -907,7 +904,7 @@ namespace PlayerIOClient.Internal
 
 				if (ExtraData != null && ExtraData.Count > 0)
 				{
-					foreach (identifier129 value in ExtraData)
+					foreach (KeyValue value in ExtraData)
 					{
 						if (value != null)
 						{
@@ -1038,7 +1035,7 @@ namespace PlayerIOClient.Internal
 			private int cachedSize;
 			public string ExtendedRoomId { get; set; }
 			public int Visible { get; set; }
-			public System.Collections.Generic.List<identifier129> RoomData { get; set; }
+			public System.Collections.Generic.List<KeyValue> RoomData { get; set; }
 			#endregion
 			#region Serialize
 			public void Serialize(MessageWriter writer, object sizeCacheId)
@@ -1057,7 +1054,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{
@@ -1086,7 +1083,7 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(1, "ExtendedRoomId");
+								throw new WrongWireTypeException(1, "ExtendedRoomId");
 							}
 							break;
 						case 2:
@@ -1096,18 +1093,18 @@ namespace PlayerIOClient.Internal
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(2, "Visible");
+								throw new WrongWireTypeException(2, "Visible");
 							}
 							break;
 						case 3:
 							if (wireType == WireType.LengthDelimited)
 							{
-								if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>();
-								RoomData.Add(reader.ReadMessage<identifier129>(new identifier129()));
+								if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>();
+								RoomData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 							}
 							else
 							{
-								throw new identifier1064.identifier1065(3, "RoomData");
+								throw new WrongWireTypeException(3, "RoomData");
 							}
 							break;
 						default:
@@ -1140,7 +1137,7 @@ namespace PlayerIOClient.Internal
 
 				if (RoomData != null && RoomData.Count > 0)
 				{
-					foreach (identifier129 value in RoomData)
+					foreach (KeyValue value in RoomData)
 					{
 						if (value != null)
 						{

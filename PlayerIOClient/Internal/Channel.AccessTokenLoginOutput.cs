@@ -1,10 +1,12 @@
+using WireType = Google.Protobuf.WireFormat.WireType;
+
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Login response. Fields 1, 2, 4, 5 and 6 are strings, field 3 is a bool and field 7 is a
         /// nested message.
         /// </summary>
-        public class identifier659 : identifier1045 {
+        public class AccessTokenLoginOutput : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string token;
@@ -13,9 +15,9 @@ namespace PlayerIOClient.Internal {
             private string gameFSRedirectMap;
             private string facebookUserId;
             private string partnerId;
-            private identifier139 playerInsightState;
+            private PlayerInsightState playerInsightState;
             
-            public string identifier660 {
+            public string Token {
                 get {
                     return token;
                 }
@@ -24,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier661 {
+            public string UserId {
                 get {
                     return userId;
                 }
@@ -33,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public bool identifier662 {
+            public bool ShowBranding {
                 get {
                     return showBranding;
                 }
@@ -42,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier663 {
+            public string GameFSRedirectMap {
                 get {
                     return gameFSRedirectMap;
                 }
@@ -51,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier664 {
+            public string FacebookUserId {
                 get {
                     return facebookUserId;
                 }
@@ -60,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier665 {
+            public string PartnerId {
                 get {
                     return partnerId;
                 }
@@ -69,7 +71,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public identifier139 identifier666 {
+            public PlayerInsightState PlayerInsightState {
                 get {
                     return playerInsightState;
                 }
@@ -82,36 +84,36 @@ namespace PlayerIOClient.Internal {
             /// Each field is written only when set. CalculateSize applies the same conditions, so
             /// the size matches what is written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
-                if ((identifier660 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier660);
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
+                if ((Token != null)) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(Token);
                 }
-                if ((identifier661 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier661);
+                if ((UserId != null)) {
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(UserId);
                 }
                 // Only true is written. False is left out and reads back as the default false.
-                if (identifier662) {
-                    writer.WriteTag(3, identifier1049.Varint);
-                    writer.WriteBool(identifier662);
+                if (ShowBranding) {
+                    writer.WriteTag(3, WireType.Varint);
+                    writer.WriteBool(ShowBranding);
                 }
-                if ((identifier663 != null)) {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier663);
+                if ((GameFSRedirectMap != null)) {
+                    writer.WriteTag(4, WireType.LengthDelimited);
+                    writer.WriteString(GameFSRedirectMap);
                 }
-                if ((identifier664 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier664);
+                if ((FacebookUserId != null)) {
+                    writer.WriteTag(5, WireType.LengthDelimited);
+                    writer.WriteString(FacebookUserId);
                 }
-                if ((identifier665 != null)) {
-                    writer.WriteTag(6, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier665);
+                if ((PartnerId != null)) {
+                    writer.WriteTag(6, WireType.LengthDelimited);
+                    writer.WriteString(PartnerId);
                 }
                 // The nested message shares sizeCacheId with this one.
-                if ((identifier666 != null)) {
-                    writer.WriteTag(7, identifier1049.LengthDelimited);
-                    writer.WriteMessage(identifier666, sizeCacheId);
+                if ((PlayerInsightState != null)) {
+                    writer.WriteTag(7, WireType.LengthDelimited);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
             
@@ -119,68 +121,68 @@ namespace PlayerIOClient.Internal {
             /// Unknown numbers are skipped, and a known number with an unexpected wire type throws,
             /// naming the field. If a single field appears twice, the last value read is kept.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier660 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                Token = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "Token");
+                                throw new WrongWireTypeException(1, "Token");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier661 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                UserId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "UserId");
+                                throw new WrongWireTypeException(2, "UserId");
                             }
                             break;
                         case 3:
                             // The bool is carried as a varint.
-                            if (wireType == identifier1049.Varint) {
-                                identifier662 = reader.ReadBool();
+                            if (wireType == WireType.Varint) {
+                                ShowBranding = reader.ReadBool();
                             }
                             else {
-                                throw new identifier1064.identifier1065(3, "ShowBranding");
+                                throw new WrongWireTypeException(3, "ShowBranding");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier663 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                GameFSRedirectMap = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                                throw new WrongWireTypeException(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier664 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                FacebookUserId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(5, "FacebookUserId");
+                                throw new WrongWireTypeException(5, "FacebookUserId");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier665 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                PartnerId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(6, "PartnerId");
+                                throw new WrongWireTypeException(6, "PartnerId");
                             }
                             break;
                         case 7:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // A fresh nested instance is read each time, replacing any earlier
                                 // one.
-                                identifier666 = reader.ReadMessage<identifier139>(new identifier139());
+                                PlayerInsightState = reader.ReadMessage<PlayerInsightState>(new PlayerInsightState());
                             }
                             else {
-                                throw new identifier1064.identifier1065(7, "PlayerInsightState");
+                                throw new WrongWireTypeException(7, "PlayerInsightState");
                             }
                             break;
                         default:
@@ -200,29 +202,29 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier660 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier660);
+                if ((Token != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
                 }
-                if ((identifier661 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier661);
+                if ((UserId != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
                 }
                 // This mirrors the write, so false contributes nothing. Example: with only Token
                 // and ShowBranding true set, the size is GetTagSize(1) + GetStringSize(token) +
                 // GetTagSize(3) + GetBoolSize(true).
-                if (identifier662) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier662);
+                if (ShowBranding) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
                 }
-                if ((identifier663 != null)) {
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier663);
+                if ((GameFSRedirectMap != null)) {
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
                 }
-                if ((identifier664 != null)) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier664);
+                if ((FacebookUserId != null)) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(FacebookUserId);
                 }
-                if ((identifier665 != null)) {
-                    size += identifier1070.GetTagSize(6) + identifier1070.GetStringSize(identifier665);
+                if ((PartnerId != null)) {
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetStringSize(PartnerId);
                 }
-                if ((identifier666 != null)) {
-                    size += identifier1070.GetTagSize(7) + identifier1070.GetMessageSize(identifier666, sizeCacheId);
+                if ((PlayerInsightState != null)) {
+                    size += MessageSizer.GetTagSize(7) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;

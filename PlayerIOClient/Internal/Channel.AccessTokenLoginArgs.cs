@@ -1,12 +1,13 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
+    public abstract partial class Channel {
         /// <summary>
         /// Login request by access token. Fields 1–3 and 5 are single strings. Fields 4 and 6 are
         /// repeated, with one tag written per entry.
         /// </summary>
-        public class identifier652 : identifier1045 {
+        public class AccessTokenLoginArgs : IMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -14,9 +15,9 @@ namespace PlayerIOClient.Internal {
             private string partnerId;
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
-            private System.Collections.Generic.List<identifier129> clientInfo;
+            private System.Collections.Generic.List<KeyValue> clientInfo;
             
-            public string identifier653 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -25,7 +26,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier654 {
+            public string AccessToken {
                 get {
                     return accessToken;
                 }
@@ -34,7 +35,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier655 {
+            public string PartnerId {
                 get {
                     return partnerId;
                 }
@@ -43,7 +44,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<string> identifier656 {
+            public System.Collections.Generic.List<string> PlayerInsightSegments {
                 get {
                     return playerInsightSegments;
                 }
@@ -52,7 +53,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public string identifier657 {
+            public string ClientAPI {
                 get {
                     return clientAPI;
                 }
@@ -61,7 +62,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             
-            public System.Collections.Generic.List<identifier129> identifier658 {
+            public System.Collections.Generic.List<KeyValue> ClientInfo {
                 get {
                     return clientInfo;
                 }
@@ -75,42 +76,42 @@ namespace PlayerIOClient.Internal {
             /// empty list, null entry) is repeated in CalculateSize; if the two differ, the
             /// computed size will not match the bytes written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
-                if ((identifier653 != null)) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier653);
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
+                if ((GameId != null)) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(GameId);
                 }
-                if ((identifier654 != null)) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier654);
+                if ((AccessToken != null)) {
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(AccessToken);
                 }
-                if ((identifier655 != null)) {
-                    writer.WriteTag(3, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier655);
+                if ((PartnerId != null)) {
+                    writer.WriteTag(3, WireType.LengthDelimited);
+                    writer.WriteString(PartnerId);
                 }
                 // A null or empty list writes nothing. Null entries are dropped, so a list of
                 // three entries with one null produces two field-4 records.
-                if (((identifier656 != null) 
-                            && (0 < identifier656.Count))) {
-                    foreach (string segment in identifier656) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
                     
                 }
-                if ((identifier657 != null)) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier657);
+                if ((ClientAPI != null)) {
+                    writer.WriteTag(5, WireType.LengthDelimited);
+                    writer.WriteString(ClientAPI);
                 }
-                if (((identifier658 != null) 
-                            && (0 < identifier658.Count))) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
                     // Nested messages are written with the same sizeCacheId, so their cached sizes
                     // belong to this pass.
-                    foreach (identifier129 info in identifier658) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
                         }
                     }
@@ -122,68 +123,68 @@ namespace PlayerIOClient.Internal {
             /// Unknown field numbers are skipped. A known number with the wrong wire type throws,
             /// naming the field.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int fieldNumber;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType)) {
                     switch (fieldNumber) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier653 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                GameId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(1, "GameId");
+                                throw new WrongWireTypeException(1, "GameId");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier654 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                AccessToken = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(2, "AccessToken");
+                                throw new WrongWireTypeException(2, "AccessToken");
                             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier655 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                PartnerId = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(3, "PartnerId");
+                                throw new WrongWireTypeException(3, "PartnerId");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
+                            if (wireType == WireType.LengthDelimited) {
                                 // The list is created on the first entry, so a message with no
                                 // field-4 records reads back with a null list rather than an empty
                                 // one. Entries are appended, so reading into an object that
                                 // already holds a list extends it.
-                                if ((identifier656 == null)) {
-                                    identifier656 = new System.Collections.Generic.List<string>();
+                                if ((PlayerInsightSegments == null)) {
+                                    PlayerInsightSegments = new System.Collections.Generic.List<string>();
                                 }
-                                identifier656.Add(reader.ReadString());
+                                PlayerInsightSegments.Add(reader.ReadString());
                             }
                             else {
-                                throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                throw new WrongWireTypeException(4, "PlayerInsightSegments");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                identifier657 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                ClientAPI = reader.ReadString();
                             }
                             else {
-                                throw new identifier1064.identifier1065(5, "ClientAPI");
+                                throw new WrongWireTypeException(5, "ClientAPI");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                if ((identifier658 == null)) {
-                                    identifier658 = new System.Collections.Generic.List<identifier129>();
+                            if (wireType == WireType.LengthDelimited) {
+                                if ((ClientInfo == null)) {
+                                    ClientInfo = new System.Collections.Generic.List<KeyValue>();
                                 }
                                 // Each entry is read into a fresh instance.
-                                identifier658.Add(reader.ReadMessage<identifier129>(new identifier129()));
+                                ClientInfo.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
                             }
                             else {
-                                throw new identifier1064.identifier1065(6, "ClientInfo");
+                                throw new WrongWireTypeException(6, "ClientInfo");
                             }
                             break;
                         default:
@@ -203,36 +204,36 @@ namespace PlayerIOClient.Internal {
                 }
                 int size;
                 size = 0;
-                if ((identifier653 != null)) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier653);
+                if ((GameId != null)) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId);
                 }
-                if ((identifier654 != null)) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier654);
+                if ((AccessToken != null)) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(AccessToken);
                 }
-                if ((identifier655 != null)) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetStringSize(identifier655);
+                if ((PartnerId != null)) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetStringSize(PartnerId);
                 }
                 // Example: segments ["a", null, "b"] add two GetTagSize(4) plus the string sizes
                 // of "a" and "b".
-                if (((identifier656 != null) 
-                            && (0 < identifier656.Count))) {
-                    foreach (string segment in identifier656) {
+                if (((PlayerInsightSegments != null) 
+                            && (0 < PlayerInsightSegments.Count))) {
+                    foreach (string segment in PlayerInsightSegments) {
                         if ((segment != null)) {
-                            size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment);
+                            size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment);
                         }
                     }
                     
                 }
-                if ((identifier657 != null)) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier657);
+                if ((ClientAPI != null)) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI);
                 }
-                if (((identifier658 != null) 
-                            && (0 < identifier658.Count))) {
-                    foreach (identifier129 info in identifier658) {
+                if (((ClientInfo != null) 
+                            && (0 < ClientInfo.Count))) {
+                    foreach (KeyValue info in ClientInfo) {
                         if ((info != null)) {
                             // The child size uses the same sizeCacheId, so each child caches
                             // against the same pass.
-                            size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId);
+                            size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId);
                         }
                     }
                     

@@ -1,13 +1,12 @@
-using UEncoding = PlayerIOClient.Internal.identifier117;
-using IUMessage = PlayerIOClient.Internal.identifier1045;
-using UCodedOutputStream = PlayerIOClient.Internal.identifier1071;
-using UCodedInputStream = PlayerIOClient.Internal.identifier1069;
-using UCodedSize = PlayerIOClient.Internal.identifier1070;
-using UWireType = PlayerIOClient.Internal.identifier1049;
-using KeyValueConverter = PlayerIOClient.Internal.identifier117.identifier29;
+using UEncoding = PlayerIOClient.Internal.Channel;
+using IUMessage = PlayerIOClient.Internal.IMessage;
+using UCodedOutputStream = PlayerIOClient.Internal.MessageWriter;
+using UCodedInputStream = PlayerIOClient.Internal.MessageReader;
+using UCodedSize = PlayerIOClient.Internal.MessageSizer;
+using UWireType = Google.Protobuf.WireFormat.WireType;
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier117
+	public abstract partial class Channel
 	{
 		public partial class CreateRoomArgs : IUMessage
 		{
@@ -87,7 +86,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -95,7 +94,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomType = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "RoomType");
+								throw new WrongWireTypeException(2, "RoomType");
 							break;
 						}
 						case 3:
@@ -103,7 +102,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Visible = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "Visible");
+								throw new WrongWireTypeException(3, "Visible");
 							break;
 						}
 						case 4:
@@ -111,9 +110,9 @@ namespace PlayerIOClient.Internal
 							// The list is created on the first element only, so a message with no
 							// tag-4 records leaves RoomData null rather than empty.
 							if (wt == UWireType.LengthDelimited)
-								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
+								{if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>(); RoomData.Add(reader.ReadMessage(new KeyValue()));}
 							else
-								throw new identifier1064.identifier1065(4, "RoomData");
+								throw new WrongWireTypeException(4, "RoomData");
 							break;
 						}
 						case 5:
@@ -121,7 +120,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(5, "IsDevRoom");
+								throw new WrongWireTypeException(5, "IsDevRoom");
 							break;
 						}
 					}
@@ -221,7 +220,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 					}
@@ -345,14 +344,14 @@ namespace PlayerIOClient.Internal
 			private object cachedSizeId;
 			private int cachedSize;
 			private string __roomId;
-			private System.Collections.Generic.List<identifier129> __joinData;
+			private System.Collections.Generic.List<KeyValue> __joinData;
 			private bool __isDevRoom;
 			public string RoomId
 			{
 				get { return __roomId; }
 				set { __roomId = value; }
 			}
-			public System.Collections.Generic.List<identifier129> JoinData
+			public System.Collections.Generic.List<KeyValue> JoinData
 			{
 				get { return __joinData; }
 				set { __joinData = value; }
@@ -409,15 +408,15 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
+								{if (JoinData == null) JoinData = new System.Collections.Generic.List<KeyValue>(); JoinData.Add(reader.ReadMessage(new KeyValue()));}
 							else
-								throw new identifier1064.identifier1065(2, "JoinData");
+								throw new WrongWireTypeException(2, "JoinData");
 							break;
 						}
 						case 3:
@@ -425,7 +424,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "IsDevRoom");
+								throw new WrongWireTypeException(3, "IsDevRoom");
 							break;
 						}
 					}
@@ -523,7 +522,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								JoinKey = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "JoinKey");
+								throw new WrongWireTypeException(1, "JoinKey");
 							break;
 						}
 						case 2:
@@ -531,7 +530,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (Endpoints == null) Endpoints = new System.Collections.Generic.List<UEncoding.PlayerIOAddress>(); Endpoints.Add(reader.ReadMessage(new UEncoding.PlayerIOAddress()));}
 							else
-								throw new identifier1064.identifier1065(2, "Endpoints");
+								throw new WrongWireTypeException(2, "Endpoints");
 							break;
 						}
 					}
@@ -618,7 +617,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								Address = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "Address");
+								throw new WrongWireTypeException(1, "Address");
 							break;
 						}
 						case 2:
@@ -627,7 +626,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Port = reader.ReadInt32();
 							else
-								throw new identifier1064.identifier1065(2, "Port");
+								throw new WrongWireTypeException(2, "Port");
 							break;
 						}
 					}
@@ -730,8 +729,8 @@ namespace PlayerIOClient.Internal
 			private string __roomId;
 			private string __roomType;
 			private bool __visible;
-			private System.Collections.Generic.List<identifier129> __roomData;
-			private System.Collections.Generic.List<identifier129> __joinData;
+			private System.Collections.Generic.List<KeyValue> __roomData;
+			private System.Collections.Generic.List<KeyValue> __joinData;
 			private bool __isDevRoom;
 			public string RoomId
 			{
@@ -748,12 +747,12 @@ namespace PlayerIOClient.Internal
 				get { return __visible; }
 				set { __visible = value; }
 			}
-			public System.Collections.Generic.List<identifier129> RoomData
+			public System.Collections.Generic.List<KeyValue> RoomData
 			{
 				get { return __roomData; }
 				set { __roomData = value; }
 			}
-			public System.Collections.Generic.List<identifier129> JoinData
+			public System.Collections.Generic.List<KeyValue> JoinData
 			{
 				get { return __joinData; }
 				set { __joinData = value; }
@@ -832,7 +831,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -840,7 +839,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomType = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "RoomType");
+								throw new WrongWireTypeException(2, "RoomType");
 							break;
 						}
 						case 3:
@@ -848,23 +847,23 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								Visible = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(3, "Visible");
+								throw new WrongWireTypeException(3, "Visible");
 							break;
 						}
 						case 4:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (RoomData == null) RoomData = new System.Collections.Generic.List<identifier129>(); RoomData.Add(reader.ReadMessage(new identifier129()));}
+								{if (RoomData == null) RoomData = new System.Collections.Generic.List<KeyValue>(); RoomData.Add(reader.ReadMessage(new KeyValue()));}
 							else
-								throw new identifier1064.identifier1065(4, "RoomData");
+								throw new WrongWireTypeException(4, "RoomData");
 							break;
 						}
 						case 5:
 						{
 							if (wt == UWireType.LengthDelimited)
-								{if (JoinData == null) JoinData = new System.Collections.Generic.List<identifier129>(); JoinData.Add(reader.ReadMessage(new identifier129()));}
+								{if (JoinData == null) JoinData = new System.Collections.Generic.List<KeyValue>(); JoinData.Add(reader.ReadMessage(new KeyValue()));}
 							else
-								throw new identifier1064.identifier1065(5, "JoinData");
+								throw new WrongWireTypeException(5, "JoinData");
 							break;
 						}
 						case 6:
@@ -872,7 +871,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.Varint)
 								IsDevRoom = reader.ReadBool();
 							else
-								throw new identifier1064.identifier1065(6, "IsDevRoom");
+								throw new WrongWireTypeException(6, "IsDevRoom");
 							break;
 						}
 					}
@@ -998,7 +997,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								RoomId = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(1, "RoomId");
+								throw new WrongWireTypeException(1, "RoomId");
 							break;
 						}
 						case 2:
@@ -1006,7 +1005,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								JoinKey = reader.ReadString();
 							else
-								throw new identifier1064.identifier1065(2, "JoinKey");
+								throw new WrongWireTypeException(2, "JoinKey");
 							break;
 						}
 						case 3:
@@ -1014,7 +1013,7 @@ namespace PlayerIOClient.Internal
 							if (wt == UWireType.LengthDelimited)
 								{if (Endpoints == null) Endpoints = new System.Collections.Generic.List<UEncoding.PlayerIOAddress>(); Endpoints.Add(reader.ReadMessage(new UEncoding.PlayerIOAddress()));}
 							else
-								throw new identifier1064.identifier1065(3, "Endpoints");
+								throw new WrongWireTypeException(3, "Endpoints");
 							break;
 						}
 					}
@@ -1131,7 +1130,7 @@ namespace PlayerIOClient.Internal
 			private object cachedSizeId;
 			private int cachedSize;
 			private string __roomType;
-			private System.Collections.Generic.List<identifier129> __searchCriteria;
+			private System.Collections.Generic.List<KeyValue> __searchCriteria;
 			/// <summary>
 			/// Stored as given. No range check is made here, so negative or zero limits pass
 			/// through unchanged.
@@ -1144,7 +1143,7 @@ namespace PlayerIOClient.Internal
 				get { return __roomType; }
 				set { __roomType = value; }
 			}
-			public System.Collections.Generic.List<identifier129> SearchCriteria
+			public System.Collections.Generic.List<KeyValue> SearchCriteria
 			{
 				get { return __searchCriteria; }
 				set { __searchCriteria = value; }

@@ -1,17 +1,18 @@
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier117
+    public abstract partial class Channel
     {
 
         // Authentication request
-        public class identifier146 : identifier1045
+        public class AuthenticateArgs : IMessage
         {
             /// <summary>
             /// Wire layout: 1 game id, 2 connection id, 3 repeated authentication arguments, 4
             /// repeated player insight segments, 5 client API, 6 repeated client info, 7 repeated
-            /// play codes. identifier170 fills it from its own fields.
+            /// play codes. AuthenticateCaller fills it from its own fields.
             /// </summary>
             private object cachedSizeId;
 
@@ -19,7 +20,7 @@ namespace PlayerIOClient.Internal
 
             private string gameId;
 
-            public string identifier147
+            public string GameId
             {
                 get { return gameId; }
                 set { gameId = value; }
@@ -27,19 +28,19 @@ namespace PlayerIOClient.Internal
 
             private string connectionId;
 
-            public string identifier148
+            public string ConnectionId
             {
                 get { return connectionId; }
                 set { connectionId = value; }
             }
 
             /// <summary>
-            /// Key/value pairs as identifier129 messages. The callers build this list from a
-            /// dictionary with identifier29.Convert.
+            /// Key/value pairs as KeyValue messages. The callers build this list from a
+            /// dictionary with KeyValueConverter.Convert.
             /// </summary>
-            private List<identifier117.identifier129> authenticationArguments;
+            private List<Channel.KeyValue> authenticationArguments;
 
-            public List<identifier117.identifier129> identifier149
+            public List<Channel.KeyValue> AuthenticationArguments
             {
                 get { return authenticationArguments; }
                 set { authenticationArguments = value; }
@@ -50,7 +51,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             private List<string> playerInsightSegments;
 
-            public List<string> identifier150
+            public List<string> PlayerInsightSegments
             {
                 get { return playerInsightSegments; }
                 set { playerInsightSegments = value; }
@@ -58,15 +59,15 @@ namespace PlayerIOClient.Internal
 
             private string clientAPI;
 
-            public string identifier151
+            public string ClientAPI
             {
                 get { return clientAPI; }
                 set { clientAPI = value; }
             }
 
-            private List<identifier117.identifier129> clientInfo;
+            private List<Channel.KeyValue> clientInfo;
 
-            public List<identifier117.identifier129> identifier152
+            public List<Channel.KeyValue> ClientInfo
             {
                 get { return clientInfo; }
                 set { clientInfo = value; }
@@ -74,7 +75,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> playCodes;
 
-            public List<string> identifier153
+            public List<string> PlayCodes
             {
                 get { return playCodes; }
                 set { playCodes = value; }
@@ -84,66 +85,66 @@ namespace PlayerIOClient.Internal
             /// Writes in ascending field order. Null strings and null or empty lists are left out,
             /// so the reader gets them as null. An empty string is still written.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId)
+            public void Serialize(MessageWriter writer, object sizeCacheId)
             {
-                if (identifier147 != null)
+                if (GameId != null)
                 {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier147);
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(GameId);
                 }
-                if (identifier148 != null)
+                if (ConnectionId != null)
                 {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier148);
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(ConnectionId);
                 }
                 // One field 3 entry for each non-null argument. A list of four with one null
                 // writes three entries.
-                if (identifier149 != null && identifier149.Count > 0)
+                if (AuthenticationArguments != null && AuthenticationArguments.Count > 0)
                 {
-                    foreach (var argument in identifier149)
+                    foreach (var argument in AuthenticationArguments)
                     {
                         if (argument != null)
                         {
-                            writer.WriteTag(3, identifier1049.LengthDelimited);
+                            writer.WriteTag(3, WireType.LengthDelimited);
                             writer.WriteMessage(argument, sizeCacheId);
                         }
                     }
                 }
-                if (identifier150 != null && identifier150.Count > 0)
+                if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
                 {
-                    foreach (var segment in identifier150)
+                    foreach (var segment in PlayerInsightSegments)
                     {
                         if (segment != null)
                         {
-                            writer.WriteTag(4, identifier1049.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteString(segment);
                         }
                     }
                 }
                 // Written only when set, even as an empty string.
-                if (identifier151 != null)
+                if (ClientAPI != null)
                 {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier151);
+                    writer.WriteTag(5, WireType.LengthDelimited);
+                    writer.WriteString(ClientAPI);
                 }
-                if (identifier152 != null && identifier152.Count > 0)
+                if (ClientInfo != null && ClientInfo.Count > 0)
                 {
-                    foreach (var info in identifier152)
+                    foreach (var info in ClientInfo)
                     {
                         if (info != null)
                         {
-                            writer.WriteTag(6, identifier1049.LengthDelimited);
+                            writer.WriteTag(6, WireType.LengthDelimited);
                             writer.WriteMessage(info, sizeCacheId);
                         }
                     }
                 }
-                if (identifier153 != null && identifier153.Count > 0)
+                if (PlayCodes != null && PlayCodes.Count > 0)
                 {
-                    foreach (var playCode in identifier153)
+                    foreach (var playCode in PlayCodes)
                     {
                         if (playCode != null)
                         {
-                            writer.WriteTag(7, identifier1049.LengthDelimited);
+                            writer.WriteTag(7, WireType.LengthDelimited);
                             writer.WriteString(playCode);
                         }
                     }
@@ -152,116 +153,116 @@ namespace PlayerIOClient.Internal
 
             /// <summary>
             /// Repeated fields append to the lists already present and create them on the first
-            /// element. Wrong wire types throw identifier1065 with the field number and name.
+            /// element. Wrong wire types throw WrongWireTypeException with the field number and name.
             /// Unknown numbers are skipped.
             /// </summary>
-            public void Deserialize(identifier1069 reader)
+            public void Deserialize(MessageReader reader)
             {
                 int fieldNumber;
-                identifier1049 fieldType;
+                WireType fieldType;
                 while (reader.ReadHeader(out fieldNumber, out fieldType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier147 = reader.ReadString();
+                                    GameId = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(1, "GameId");
+                                    throw new WrongWireTypeException(1, "GameId");
                                 }
                                 break;
                             }
                         case 2:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier148 = reader.ReadString();
+                                    ConnectionId = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(2, "ConnectionId");
+                                    throw new WrongWireTypeException(2, "ConnectionId");
                                 }
                                 break;
                             }
                         case 3:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
                                     // The list is created only when field 3 first appears. Without
-                                    // any arguments on the wire, identifier149 stays as it was.
-                                    if (identifier149 == null)
+                                    // any arguments on the wire, AuthenticationArguments stays as it was.
+                                    if (AuthenticationArguments == null)
                                     {
-                                        identifier149 = new List<identifier117.identifier129>();
+                                        AuthenticationArguments = new List<Channel.KeyValue>();
                                     }
-                                    identifier149.Add(reader.ReadMessage(new identifier117.identifier129()));
+                                    AuthenticationArguments.Add(reader.ReadMessage(new Channel.KeyValue()));
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(3, "AuthenticationArguments");
+                                    throw new WrongWireTypeException(3, "AuthenticationArguments");
                                 }
                                 break;
                             }
                         case 4:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier150 == null)
+                                    if (PlayerInsightSegments == null)
                                     {
-                                        identifier150 = new List<string>();
+                                        PlayerInsightSegments = new List<string>();
                                     }
-                                    identifier150.Add(reader.ReadString());
+                                    PlayerInsightSegments.Add(reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(4, "PlayerInsightSegments");
+                                    throw new WrongWireTypeException(4, "PlayerInsightSegments");
                                 }
                                 break;
                             }
                         case 5:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    identifier151 = reader.ReadString();
+                                    ClientAPI = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(5, "ClientAPI");
+                                    throw new WrongWireTypeException(5, "ClientAPI");
                                 }
                                 break;
                             }
                         case 6:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier152 == null)
+                                    if (ClientInfo == null)
                                     {
-                                        identifier152 = new List<identifier117.identifier129>();
+                                        ClientInfo = new List<Channel.KeyValue>();
                                     }
-                                    identifier152.Add(reader.ReadMessage(new identifier117.identifier129()));
+                                    ClientInfo.Add(reader.ReadMessage(new Channel.KeyValue()));
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(6, "ClientInfo");
+                                    throw new WrongWireTypeException(6, "ClientInfo");
                                 }
                                 break;
                             }
                         case 7:
                             {
-                                if (fieldType == identifier1049.LengthDelimited)
+                                if (fieldType == WireType.LengthDelimited)
                                 {
-                                    if (identifier153 == null)
+                                    if (PlayCodes == null)
                                     {
-                                        identifier153 = new List<string>();
+                                        PlayCodes = new List<string>();
                                     }
-                                    identifier153.Add(reader.ReadString());
+                                    PlayCodes.Add(reader.ReadString());
                                 }
                                 else
                                 {
-                                    throw new identifier1064.identifier1065(7, "PlayCodes");
+                                    throw new WrongWireTypeException(7, "PlayCodes");
                                 }
                                 break;
                             }
@@ -290,57 +291,57 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 var number = 0;
-                if (identifier147 != null)
+                if (GameId != null)
                 {
-                    number += (identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier147));
+                    number += (MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(GameId));
                 }
-                if (identifier148 != null)
+                if (ConnectionId != null)
                 {
-                    number += (identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier148));
+                    number += (MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(ConnectionId));
                 }
-                if (identifier149 != null && identifier149.Count > 0)
+                if (AuthenticationArguments != null && AuthenticationArguments.Count > 0)
                 {
-                    foreach (identifier117.identifier129 argument in identifier149)
+                    foreach (Channel.KeyValue argument in AuthenticationArguments)
                     {
                         if (argument != null)
                         {
-                            number += (identifier1070.GetTagSize(3) + identifier1070.GetMessageSize(argument, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(3) + MessageSizer.GetMessageSize(argument, sizeCacheId));
                         }
                     }
                 }
-                if (identifier150 != null && identifier150.Count > 0)
+                if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0)
                 {
-                    foreach (string segment in identifier150)
+                    foreach (string segment in PlayerInsightSegments)
                     {
                         if (segment != null)
                         {
-                            number += (identifier1070.GetTagSize(4) + identifier1070.GetStringSize(segment));
+                            number += (MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(segment));
                         }
                     }
                 }
-                if (identifier151 != null)
+                if (ClientAPI != null)
                 {
-                    number += (identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier151));
+                    number += (MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(ClientAPI));
                 }
-                if (identifier152 != null && identifier152.Count > 0)
+                if (ClientInfo != null && ClientInfo.Count > 0)
                 {
-                    foreach (identifier117.identifier129 info in identifier152)
+                    foreach (Channel.KeyValue info in ClientInfo)
                     {
                         if (info != null)
                         {
-                            number += (identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(info, sizeCacheId));
+                            number += (MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(info, sizeCacheId));
                         }
                     }
                 }
                 // Each non-null play code adds GetTagSize(7) plus its string size. Two codes and a
                 // null add two such terms.
-                if (identifier153 != null && identifier153.Count > 0)
+                if (PlayCodes != null && PlayCodes.Count > 0)
                 {
-                    foreach (string playCode in identifier153)
+                    foreach (string playCode in PlayCodes)
                     {
                         if (playCode != null)
                         {
-                            number += (identifier1070.GetTagSize(7) + identifier1070.GetStringSize(playCode));
+                            number += (MessageSizer.GetTagSize(7) + MessageSizer.GetStringSize(playCode));
                         }
                     }
                 }
@@ -352,7 +353,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class CreateRoomArgs : identifier1045
+        public partial class CreateRoomArgs : IMessage
         {
             /// <summary>
             /// Holder of two strings, two flags and an argument list. The accessors store and
@@ -390,11 +391,11 @@ namespace PlayerIOClient.Internal
             }
 
             /// <summary>
-            /// Arguments use the same identifier129 key/value message as the request.
+            /// Arguments use the same KeyValue key/value message as the request.
             /// </summary>
-            private List<identifier117.identifier129> arguments;
+            private List<Channel.KeyValue> arguments;
 
-            public List<identifier117.identifier129> RoomData
+            public List<Channel.KeyValue> RoomData
             {
                 get { return arguments; }
                 set { arguments = value; }

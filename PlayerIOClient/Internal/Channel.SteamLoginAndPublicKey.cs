@@ -1,64 +1,65 @@
 using System;
 using System.Collections.Generic;
+using WireType = Google.Protobuf.WireFormat.WireType;
 
 namespace PlayerIOClient.Internal {
-    public abstract partial class identifier117 {
-        public partial class identifier675 : identifier1045 {
+    public abstract partial class Channel {
+        public partial class SteamLoginOutput : IMessage {
             /// <summary>
             /// The tags follow the error labels used below: 1 Token, 2 UserId, 3 ShowBranding, 4
             /// GameFSRedirectMap, 5 PartnerId, 6 PlayerInsightState. Only tag 3 is a varint, and
             /// all the others are length-delimited.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 // Fields absent from the input keep their prior values. Use a fresh instance for
                 // each reply so that stale values from an earlier reply cannot remain.
                 while (reader.ReadHeader(out tag, out wireType)) {
                     switch (tag) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier676 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.Token = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(1, "Token");
+                                throw new WrongWireTypeException(1, "Token");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier677 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.UserId = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(2, "UserId");
+                                throw new WrongWireTypeException(2, "UserId");
                             }
                             break;
                         case 3:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier678 = reader.ReadBool();
+                            if (wireType == WireType.Varint) {
+                                this.ShowBranding = reader.ReadBool();
                             } else {
-                                throw new identifier1064.identifier1065(3, "ShowBranding");
+                                throw new WrongWireTypeException(3, "ShowBranding");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier679 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.GameFSRedirectMap = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(4, "GameFSRedirectMap");
+                                throw new WrongWireTypeException(4, "GameFSRedirectMap");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier680 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.PartnerId = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(5, "PartnerId");
+                                throw new WrongWireTypeException(5, "PartnerId");
                             }
                             break;
                         case 6:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                // A new identifier139 is created for each occurrence of tag 6, so
+                            if (wireType == WireType.LengthDelimited) {
+                                // A new PlayerInsightState is created for each occurrence of tag 6, so
                                 // a repeated field 6 replaces the earlier value rather than
                                 // merging with it.
-                                this.identifier681 = reader.ReadMessage(new identifier117.identifier139());
+                                this.PlayerInsightState = reader.ReadMessage(new Channel.PlayerInsightState());
                             } else {
-                                throw new identifier1064.identifier1065(6, "PlayerInsightState");
+                                throw new WrongWireTypeException(6, "PlayerInsightState");
                             }
                             break;
                         default:
@@ -78,27 +79,27 @@ namespace PlayerIOClient.Internal {
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier676 != null) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier676);
+                if (Token != null) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(Token);
                 }
-                if (identifier677 != null) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier677);
+                if (UserId != null) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(UserId);
                 }
                 // A false value adds nothing to the size, which keeps this in step with the rule
                 // that false is never written.
-                if (identifier678) {
-                    size += identifier1070.GetTagSize(3) + identifier1070.GetBoolSize(identifier678);
+                if (ShowBranding) {
+                    size += MessageSizer.GetTagSize(3) + MessageSizer.GetBoolSize(ShowBranding);
                 }
-                if (identifier679 != null) {
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier679);
+                if (GameFSRedirectMap != null) {
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(GameFSRedirectMap);
                 }
-                if (identifier680 != null) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier680);
+                if (PartnerId != null) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(PartnerId);
                 }
-                if (identifier681 != null) {
+                if (PlayerInsightState != null) {
                     // The same sizeCacheId is passed down, so the nested message caches its size
                     // under the same pass as this one.
-                    size += identifier1070.GetTagSize(6) + identifier1070.GetMessageSize(identifier681, sizeCacheId);
+                    size += MessageSizer.GetTagSize(6) + MessageSizer.GetMessageSize(PlayerInsightState, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -106,16 +107,16 @@ namespace PlayerIOClient.Internal {
             }
         }
         /// <summary>
-        /// This is the base caller for request 421. It builds an identifier668 from the public
-        /// fields and turns the identifier675 reply into T through the subclass's Convert. Channel
+        /// This is the base caller for request 421. It builds a SteamLoginArgs from the public
+        /// fields and turns the SteamLoginOutput reply into T through the subclass's Convert. Channel
         /// and the request fields must be set before Call or CallAsync, because they are read only
         /// when the request is built.
         /// </summary>
-        public abstract class identifier682<T> {
-            public identifier117 Channel;
+        public abstract class SteamLoginCaller<T> {
+            public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
-            public abstract T Convert(identifier117.identifier675 output);
+            public abstract T Convert(Channel.SteamLoginOutput output);
             public string GameId;
             public string SteamAppId;
             public string SteamSessionTicket;
@@ -125,13 +126,13 @@ namespace PlayerIOClient.Internal {
             public T Call() {
                 // Call and CallAsync build the same request with the same id. Keep the field
                 // mapping and the id identical in both.
-                return Convert(this.Channel.Call<identifier117.identifier668, identifier117.identifier675, PlayerIOError>(421, new identifier117.identifier668 {
-                    identifier669 = GameId,
-                    identifier670 = SteamAppId,
-                    identifier671 = SteamSessionTicket,
-                    identifier672 = PlayerInsightSegments,
-                    identifier673 = ClientAPI,
-                    identifier674 = identifier29.Convert(ClientInfo),
+                return Convert(this.Channel.Call<Channel.SteamLoginArgs, Channel.SteamLoginOutput, PlayerIOError>(421, new Channel.SteamLoginArgs {
+                    GameId = GameId,
+                    SteamAppId = SteamAppId,
+                    SteamSessionTicket = SteamSessionTicket,
+                    PlayerInsightSegments = PlayerInsightSegments,
+                    ClientAPI = ClientAPI,
+                    ClientInfo = KeyValueConverter.Convert(ClientInfo),
                 }));
             }
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -144,19 +145,19 @@ namespace PlayerIOClient.Internal {
                     // the field, so a reply delivered before this assignment would lose the
                     // callback and drop the result.
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier117.identifier668, identifier117.identifier675, PlayerIOError>(421, new identifier117.identifier668 {
-                        identifier669 = GameId,
-                        identifier670 = SteamAppId,
-                        identifier671 = SteamSessionTicket,
-                        identifier672 = PlayerInsightSegments,
-                        identifier673 = ClientAPI,
-                        identifier674 = identifier29.Convert(ClientInfo),
+                    this.Channel.Call<Channel.SteamLoginArgs, Channel.SteamLoginOutput, PlayerIOError>(421, new Channel.SteamLoginArgs {
+                        GameId = GameId,
+                        SteamAppId = SteamAppId,
+                        SteamSessionTicket = SteamSessionTicket,
+                        PlayerInsightSegments = PlayerInsightSegments,
+                        ClientAPI = ClientAPI,
+                        ClientInfo = KeyValueConverter.Convert(ClientInfo),
                     }, success, onError);
                 } else {
                     throw new Exception("Caller already in use");
                 }
             }
-            private void success(identifier117.identifier675 output) {
+            private void success(Channel.SteamLoginOutput output) {
                 // Convert runs even when no success callback was supplied. Its work and any
                 // exception it throws still happen, and the result is discarded.
                 T result = this.Convert(output);
@@ -171,12 +172,12 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier683 : identifier1045 {
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+        public class PublicKeyArgs : IMessage {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
             }
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType)) {
                     // Every field is skipped, but the loop still consumes the whole input.
                     reader.Skip(tag, wireType);
@@ -200,9 +201,9 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier684 : identifier1045 {
+        public class PublicKeyOutput : IMessage {
             private byte[] publicKey;
-            public byte[] identifier685 {
+            public byte[] PublicKey {
                 get {
                     return publicKey;
                 }
@@ -211,7 +212,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string nonce;
-            public string identifier686 {
+            public string Nonce {
                 get {
                     return nonce;
                 }
@@ -219,39 +220,39 @@ namespace PlayerIOClient.Internal {
                     nonce = value;
                 }
             }
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
                 // Only null is skipped here. An empty array is still written as a zero-length
                 // field and reads back as an empty array rather than null.
-                if (identifier685 != null) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteBytes(identifier685);
+                if (PublicKey != null) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteBytes(PublicKey);
                 }
-                if (identifier686 != null) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier686);
+                if (Nonce != null) {
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(Nonce);
                 }
             }
             /// <summary>
             /// Tags 1 and 2 must be LengthDelimited or this throws. Other tags are skipped, and a
             /// field missing from the input keeps its previous value.
             /// </summary>
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType)) {
                     switch (tag) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier685 = reader.ReadBytes();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.PublicKey = reader.ReadBytes();
                             } else {
-                                throw new identifier1064.identifier1065(1, "PublicKey");
+                                throw new WrongWireTypeException(1, "PublicKey");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier686 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.Nonce = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(2, "Nonce");
+                                throw new WrongWireTypeException(2, "Nonce");
                             }
                             break;
                         default:
@@ -271,11 +272,11 @@ namespace PlayerIOClient.Internal {
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier685 != null) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetBytesSize(identifier685);
+                if (PublicKey != null) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetBytesSize(PublicKey);
                 }
-                if (identifier686 != null) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetStringSize(identifier686);
+                if (Nonce != null) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetStringSize(Nonce);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -283,17 +284,17 @@ namespace PlayerIOClient.Internal {
             }
         }
         /// <summary>
-        /// This is the base caller for request 424. It sends an empty identifier683 and turns the
-        /// identifier684 reply into T through Convert. Channel must be set before calling.
+        /// This is the base caller for request 424. It sends an empty PublicKeyArgs and turns the
+        /// PublicKeyOutput reply into T through Convert. Channel must be set before calling.
         /// </summary>
-        public abstract class identifier687<T> {
-            public identifier117 Channel;
+        public abstract class PublicKeyCaller<T> {
+            public Channel Channel;
             private bool inUse = false;
             private Callback<T> onSuccess;
-            public abstract T Convert(identifier117.identifier684 output);
+            public abstract T Convert(Channel.PublicKeyOutput output);
             public T Call() {
                 // The request id and the message types must match the ones CallAsync uses below.
-                return Convert(this.Channel.Call<identifier117.identifier683, identifier117.identifier684, PlayerIOError>(424, new identifier117.identifier683 {
+                return Convert(this.Channel.Call<Channel.PublicKeyArgs, Channel.PublicKeyOutput, PlayerIOError>(424, new Channel.PublicKeyArgs {
                 }));
             }
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -304,7 +305,7 @@ namespace PlayerIOClient.Internal {
                     // This is stored before the request starts, because success reads the field
                     // and a reply arriving first would otherwise drop the result.
                     this.onSuccess = onSuccess;
-                    this.Channel.Call<identifier117.identifier683, identifier117.identifier684, PlayerIOError>(424, new identifier117.identifier683 {
+                    this.Channel.Call<Channel.PublicKeyArgs, Channel.PublicKeyOutput, PlayerIOError>(424, new Channel.PublicKeyArgs {
                     }, success, onError);
                 } else {
                     throw new Exception("Caller already in use");
@@ -314,7 +315,7 @@ namespace PlayerIOClient.Internal {
             /// Convert runs even without an onSuccess callback. In that case the converted value is
             /// dropped.
             /// </summary>
-            private void success(identifier117.identifier684 output) {
+            private void success(Channel.PublicKeyOutput output) {
                 T result = this.Convert(output);
                 if (this.onSuccess != null) {
                     this.onSuccess(result);
@@ -328,9 +329,9 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public class identifier688 : identifier1045 {
+        public class JoinClusterArgs : IMessage {
             private string clusterAccessKey;
-            public string identifier689 {
+            public string ClusterAccessKey {
                 get {
                     return clusterAccessKey;
                 }
@@ -339,7 +340,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private bool isDevelopmentServer;
-            public bool identifier690 {
+            public bool IsDevelopmentServer {
                 get {
                     return isDevelopmentServer;
                 }
@@ -348,7 +349,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private List<int> ports;
-            public List<int> identifier691 {
+            public List<int> Ports {
                 get {
                     return ports;
                 }
@@ -357,7 +358,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string machineName;
-            public string identifier692 {
+            public string MachineName {
                 get {
                     return machineName;
                 }
@@ -366,7 +367,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string version;
-            public string identifier693 {
+            public string Version {
                 get {
                     return version;
                 }
@@ -375,7 +376,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string machineId;
-            public string identifier694 {
+            public string MachineId {
                 get {
                     return machineId;
                 }
@@ -384,7 +385,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string os;
-            public string identifier695 {
+            public string Os {
                 get {
                     return os;
                 }
@@ -393,7 +394,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string cpu;
-            public string identifier696 {
+            public string Cpu {
                 get {
                     return cpu;
                 }
@@ -402,7 +403,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuCores;
-            public uint identifier697 {
+            public uint CpuCores {
                 get {
                     return cpuCores;
                 }
@@ -411,7 +412,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuLogicalCores;
-            public uint identifier698 {
+            public uint CpuLogicalCores {
                 get {
                     return cpuLogicalCores;
                 }
@@ -420,7 +421,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuAddressWidth;
-            public uint identifier699 {
+            public uint CpuAddressWidth {
                 get {
                     return cpuAddressWidth;
                 }
@@ -429,7 +430,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint cpuMaxClockSpeed;
-            public uint identifier700 {
+            public uint CpuMaxClockSpeed {
                 get {
                     return cpuMaxClockSpeed;
                 }
@@ -438,7 +439,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint ramMegabytes;
-            public uint identifier701 {
+            public uint RamMegabytes {
                 get {
                     return ramMegabytes;
                 }
@@ -447,7 +448,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint ramSpeed;
-            public uint identifier702 {
+            public uint RamSpeed {
                 get {
                     return ramSpeed;
                 }
@@ -460,94 +461,94 @@ namespace PlayerIOClient.Internal {
             /// drift apart, the computed length no longer matches the bytes written, so change both
             /// together.
             /// </summary>
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
-                if (identifier689 != null) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier689);
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
+                if (ClusterAccessKey != null) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(ClusterAccessKey);
                 }
                 // False is never written, so on the reading side a false value and an absent field
                 // look the same, and both yield false.
-                if (identifier690) {
-                    writer.WriteTag(2, identifier1049.Varint);
-                    writer.WriteBool(identifier690);
+                if (IsDevelopmentServer) {
+                    writer.WriteTag(2, WireType.Varint);
+                    writer.WriteBool(IsDevelopmentServer);
                 }
                 // A null list and an empty list both write nothing, so an empty list comes back as
                 // null after a round trip. Every element carries its own tag 3, which is the
                 // unpacked form that Deserialize expects.
-                if (identifier691 != null && identifier691.Count > 0) {
-                    foreach (int element in identifier691) {
-                        writer.WriteTag(3, identifier1049.Varint);
+                if (Ports != null && Ports.Count > 0) {
+                    foreach (int element in Ports) {
+                        writer.WriteTag(3, WireType.Varint);
                         writer.WriteInt32(element);
                     }
                 }
-                if (identifier692 != null) {
-                    writer.WriteTag(4, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier692);
+                if (MachineName != null) {
+                    writer.WriteTag(4, WireType.LengthDelimited);
+                    writer.WriteString(MachineName);
                 }
-                if (identifier693 != null) {
-                    writer.WriteTag(5, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier693);
+                if (Version != null) {
+                    writer.WriteTag(5, WireType.LengthDelimited);
+                    writer.WriteString(Version);
                 }
-                if (identifier694 != null) {
+                if (MachineId != null) {
                     // Field numbers jump from 5 to 10. Tags 6 to 9 have no case in Deserialize and
                     // fall through to Skip.
-                    writer.WriteTag(10, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier694);
+                    writer.WriteTag(10, WireType.LengthDelimited);
+                    writer.WriteString(MachineId);
                 }
-                if (identifier695 != null) {
-                    writer.WriteTag(11, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier695);
+                if (Os != null) {
+                    writer.WriteTag(11, WireType.LengthDelimited);
+                    writer.WriteString(Os);
                 }
-                if (identifier696 != null) {
-                    writer.WriteTag(12, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier696);
+                if (Cpu != null) {
+                    writer.WriteTag(12, WireType.LengthDelimited);
+                    writer.WriteString(Cpu);
                 }
                 // Zero is never written, so a reader cannot tell 0 from an absent field. Both
                 // leave the property at 0.
-                if (identifier697 != 0) {
-                    writer.WriteTag(13, identifier1049.Varint);
-                    writer.WriteUInt32(identifier697);
+                if (CpuCores != 0) {
+                    writer.WriteTag(13, WireType.Varint);
+                    writer.WriteUInt32(CpuCores);
                 }
-                if (identifier698 != 0) {
-                    writer.WriteTag(14, identifier1049.Varint);
-                    writer.WriteUInt32(identifier698);
+                if (CpuLogicalCores != 0) {
+                    writer.WriteTag(14, WireType.Varint);
+                    writer.WriteUInt32(CpuLogicalCores);
                 }
-                if (identifier699 != 0) {
-                    writer.WriteTag(15, identifier1049.Varint);
-                    writer.WriteUInt32(identifier699);
+                if (CpuAddressWidth != 0) {
+                    writer.WriteTag(15, WireType.Varint);
+                    writer.WriteUInt32(CpuAddressWidth);
                 }
-                if (identifier700 != 0) {
-                    writer.WriteTag(16, identifier1049.Varint);
-                    writer.WriteUInt32(identifier700);
+                if (CpuMaxClockSpeed != 0) {
+                    writer.WriteTag(16, WireType.Varint);
+                    writer.WriteUInt32(CpuMaxClockSpeed);
                 }
-                if (identifier701 != 0) {
-                    writer.WriteTag(17, identifier1049.Varint);
-                    writer.WriteUInt32(identifier701);
+                if (RamMegabytes != 0) {
+                    writer.WriteTag(17, WireType.Varint);
+                    writer.WriteUInt32(RamMegabytes);
                 }
-                if (identifier702 != 0) {
-                    writer.WriteTag(18, identifier1049.Varint);
-                    writer.WriteUInt32(identifier702);
+                if (RamSpeed != 0) {
+                    writer.WriteTag(18, WireType.Varint);
+                    writer.WriteUInt32(RamSpeed);
                 }
             }
-            public void Deserialize(identifier1069 reader) {
+            public void Deserialize(MessageReader reader) {
                 int tag;
-                identifier1049 wireType;
+                WireType wireType;
                 // Deserialize never resets fields first. A field missing from the input keeps the
                 // value the instance already had, and only tags that are present overwrite.
                 while (reader.ReadHeader(out tag, out wireType)) {
                     switch (tag) {
                         case 1:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier689 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.ClusterAccessKey = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(1, "ClusterAccessKey");
+                                throw new WrongWireTypeException(1, "ClusterAccessKey");
                             }
                             break;
                         case 2:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier690 = reader.ReadBool();
+                            if (wireType == WireType.Varint) {
+                                this.IsDevelopmentServer = reader.ReadBool();
                             } else {
-                                throw new identifier1064.identifier1065(2, "IsDevelopmentServer");
+                                throw new WrongWireTypeException(2, "IsDevelopmentServer");
                             }
                             break;
                         case 3:
@@ -555,90 +556,90 @@ namespace PlayerIOClient.Internal {
                             // Varint entry with tag 3. A packed list sent as LengthDelimited
                             // throws. Ports are appended to whatever list the instance already
                             // holds, so deserializing into a reused instance accumulates values.
-                            if (wireType == identifier1049.Varint) {
-                                if (this.identifier691 == null) {
-                                    this.identifier691 = new List<int>();
+                            if (wireType == WireType.Varint) {
+                                if (this.Ports == null) {
+                                    this.Ports = new List<int>();
                                 }
-                                this.identifier691.Add(reader.ReadInt32());
+                                this.Ports.Add(reader.ReadInt32());
                             } else {
-                                throw new identifier1064.identifier1065(3, "Ports");
+                                throw new WrongWireTypeException(3, "Ports");
                             }
                             break;
                         case 4:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier692 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.MachineName = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(4, "MachineName");
+                                throw new WrongWireTypeException(4, "MachineName");
                             }
                             break;
                         case 5:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier693 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.Version = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(5, "Version");
+                                throw new WrongWireTypeException(5, "Version");
                             }
                             break;
                         case 10:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier694 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.MachineId = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(10, "MachineId");
+                                throw new WrongWireTypeException(10, "MachineId");
                             }
                             break;
                         case 11:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier695 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.Os = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(11, "os");
+                                throw new WrongWireTypeException(11, "os");
                             }
                             break;
                         case 12:
-                            if (wireType == identifier1049.LengthDelimited) {
-                                this.identifier696 = reader.ReadString();
+                            if (wireType == WireType.LengthDelimited) {
+                                this.Cpu = reader.ReadString();
                             } else {
-                                throw new identifier1064.identifier1065(12, "cpu");
+                                throw new WrongWireTypeException(12, "cpu");
                             }
                             break;
                         case 13:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier697 = reader.ReadUInt32();
+                            if (wireType == WireType.Varint) {
+                                this.CpuCores = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(13, "cpuCores");
+                                throw new WrongWireTypeException(13, "cpuCores");
                             }
                             break;
                         case 14:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier698 = reader.ReadUInt32();
+                            if (wireType == WireType.Varint) {
+                                this.CpuLogicalCores = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(14, "cpuLogicalCores");
+                                throw new WrongWireTypeException(14, "cpuLogicalCores");
                             }
                             break;
                         case 15:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier699 = reader.ReadUInt32();
+                            if (wireType == WireType.Varint) {
+                                this.CpuAddressWidth = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(15, "cpuAddressWidth");
+                                throw new WrongWireTypeException(15, "cpuAddressWidth");
                             }
                             break;
                         case 16:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier700 = reader.ReadUInt32();
+                            if (wireType == WireType.Varint) {
+                                this.CpuMaxClockSpeed = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(16, "cpuMaxClockSpeed");
+                                throw new WrongWireTypeException(16, "cpuMaxClockSpeed");
                             }
                             break;
                         case 17:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier701 = reader.ReadUInt32();
+                            if (wireType == WireType.Varint) {
+                                this.RamMegabytes = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(17, "ramMegabytes");
+                                throw new WrongWireTypeException(17, "ramMegabytes");
                             }
                             break;
                         case 18:
-                            if (wireType == identifier1049.Varint) {
-                                this.identifier702 = reader.ReadUInt32();
+                            if (wireType == WireType.Varint) {
+                                this.RamSpeed = reader.ReadUInt32();
                             } else {
-                                throw new identifier1064.identifier1065(18, "ramSpeed");
+                                throw new WrongWireTypeException(18, "ramSpeed");
                             }
                             break;
                         default:
@@ -657,56 +658,56 @@ namespace PlayerIOClient.Internal {
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier689 != null) {
-                    size += identifier1070.GetTagSize(1) + identifier1070.GetStringSize(identifier689);
+                if (ClusterAccessKey != null) {
+                    size += MessageSizer.GetTagSize(1) + MessageSizer.GetStringSize(ClusterAccessKey);
                 }
-                if (identifier690) {
-                    size += identifier1070.GetTagSize(2) + identifier1070.GetBoolSize(identifier690);
+                if (IsDevelopmentServer) {
+                    size += MessageSizer.GetTagSize(2) + MessageSizer.GetBoolSize(IsDevelopmentServer);
                 }
-                if (identifier691 != null && identifier691.Count > 0) {
-                    foreach (int element in identifier691) {
+                if (Ports != null && Ports.Count > 0) {
+                    foreach (int element in Ports) {
                         // In protobuf encoding, each port costs its own tag plus its varint. For
                         // example, tag 3 with a varint wire type is (3 << 3) = 24, which takes one
                         // byte, and 8080 needs 13 bits, which take two bytes. That makes 3 bytes
                         // per port, so three such ports come to 9. A negative int32 takes ten
                         // varint bytes.
-                        size += identifier1070.GetTagSize(3) + identifier1070.GetInt32Size(element);
+                        size += MessageSizer.GetTagSize(3) + MessageSizer.GetInt32Size(element);
                     }
                 }
-                if (identifier692 != null) {
-                    size += identifier1070.GetTagSize(4) + identifier1070.GetStringSize(identifier692);
+                if (MachineName != null) {
+                    size += MessageSizer.GetTagSize(4) + MessageSizer.GetStringSize(MachineName);
                 }
-                if (identifier693 != null) {
-                    size += identifier1070.GetTagSize(5) + identifier1070.GetStringSize(identifier693);
+                if (Version != null) {
+                    size += MessageSizer.GetTagSize(5) + MessageSizer.GetStringSize(Version);
                 }
-                if (identifier694 != null) {
-                    size += identifier1070.GetTagSize(10) + identifier1070.GetStringSize(identifier694);
+                if (MachineId != null) {
+                    size += MessageSizer.GetTagSize(10) + MessageSizer.GetStringSize(MachineId);
                 }
-                if (identifier695 != null) {
-                    size += identifier1070.GetTagSize(11) + identifier1070.GetStringSize(identifier695);
+                if (Os != null) {
+                    size += MessageSizer.GetTagSize(11) + MessageSizer.GetStringSize(Os);
                 }
-                if (identifier696 != null) {
-                    size += identifier1070.GetTagSize(12) + identifier1070.GetStringSize(identifier696);
+                if (Cpu != null) {
+                    size += MessageSizer.GetTagSize(12) + MessageSizer.GetStringSize(Cpu);
                 }
-                if (identifier697 != 0) {
-                    size += identifier1070.GetTagSize(13) + identifier1070.GetUInt32Size(identifier697);
+                if (CpuCores != 0) {
+                    size += MessageSizer.GetTagSize(13) + MessageSizer.GetUInt32Size(CpuCores);
                 }
-                if (identifier698 != 0) {
-                    size += identifier1070.GetTagSize(14) + identifier1070.GetUInt32Size(identifier698);
+                if (CpuLogicalCores != 0) {
+                    size += MessageSizer.GetTagSize(14) + MessageSizer.GetUInt32Size(CpuLogicalCores);
                 }
-                if (identifier699 != 0) {
-                    size += identifier1070.GetTagSize(15) + identifier1070.GetUInt32Size(identifier699);
+                if (CpuAddressWidth != 0) {
+                    size += MessageSizer.GetTagSize(15) + MessageSizer.GetUInt32Size(CpuAddressWidth);
                 }
-                if (identifier700 != 0) {
+                if (CpuMaxClockSpeed != 0) {
                     // Field numbers 16 and above take a two-byte tag, because 16 << 3 = 128 no
                     // longer fits in one 7-bit varint byte. Fields 1 to 15 take one byte.
-                    size += identifier1070.GetTagSize(16) + identifier1070.GetUInt32Size(identifier700);
+                    size += MessageSizer.GetTagSize(16) + MessageSizer.GetUInt32Size(CpuMaxClockSpeed);
                 }
-                if (identifier701 != 0) {
-                    size += identifier1070.GetTagSize(17) + identifier1070.GetUInt32Size(identifier701);
+                if (RamMegabytes != 0) {
+                    size += MessageSizer.GetTagSize(17) + MessageSizer.GetUInt32Size(RamMegabytes);
                 }
-                if (identifier702 != 0) {
-                    size += identifier1070.GetTagSize(18) + identifier1070.GetUInt32Size(identifier702);
+                if (RamSpeed != 0) {
+                    size += MessageSizer.GetTagSize(18) + MessageSizer.GetUInt32Size(RamSpeed);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -715,7 +716,7 @@ namespace PlayerIOClient.Internal {
         }
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1034:NestedTypesShouldNotBeVisible")]
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1815:OverrideEqualsAndOperatorEqualsOnValueTypes")]
-        public partial class identifier703 : identifier1045 {
+        public partial class JoinClusterOutput : IMessage {
             /// <summary>
             /// Null strings, null byte arrays, zero counters and a false flag are never written.
             /// Repeated fields write one tag per non-null element. Field numbers run from 1 to 17,
@@ -724,7 +725,7 @@ namespace PlayerIOClient.Internal {
             private object cachedSizeId;
             private int cachedSize;
             private string field1;
-            public string identifier704 {
+            public string InstanceId {
                 get {
                     return field1;
                 }
@@ -733,7 +734,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field2;
-            public string identifier705 {
+            public string JoinedClusterName {
                 get {
                     return field2;
                 }
@@ -742,7 +743,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field3;
-            public uint identifier706 {
+            public uint MaxPlayersPerRoom {
                 get {
                     return field3;
                 }
@@ -751,7 +752,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field4;
-            public uint identifier707 {
+            public uint MaxCPUWatchTime {
                 get {
                     return field4;
                 }
@@ -760,7 +761,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field5;
-            public uint identifier708 {
+            public uint MaxRoomMB {
                 get {
                     return field5;
                 }
@@ -769,7 +770,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private bool field6;
-            public bool identifier709 {
+            public bool CodescanGameCode {
                 get {
                     return field6;
                 }
@@ -778,7 +779,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private byte[] field7;
-            public byte[] identifier710 {
+            public byte[] EncryptionKey {
                 get {
                     return field7;
                 }
@@ -786,8 +787,8 @@ namespace PlayerIOClient.Internal {
                     field7 = value;
                 }
             }
-            private List<identifier117.PlayerIOAddress> field8;
-            public List<identifier117.PlayerIOAddress> identifier711 {
+            private List<Channel.PlayerIOAddress> field8;
+            public List<Channel.PlayerIOAddress> ValidEndpoints {
                 get {
                     return field8;
                 }
@@ -796,7 +797,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field9;
-            public string identifier712 {
+            public string DevelopmentServerRequiredVersion {
                 get {
                     return field9;
                 }
@@ -805,7 +806,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field10;
-            public string identifier713 {
+            public string DevelopmentServerLatestVersion {
                 get {
                     return field10;
                 }
@@ -814,7 +815,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field11;
-            public string identifier714 {
+            public string DevelopmentServerDownloadUrl {
                 get {
                     return field11;
                 }
@@ -823,7 +824,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field12;
-            public string identifier715 {
+            public string DevelopmentServerReleaseNotes {
                 get {
                     return field12;
                 }
@@ -832,7 +833,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private List<string> field13;
-            public List<string> identifier716 {
+            public List<string> APIEndpoints {
                 get {
                     return field13;
                 }
@@ -841,7 +842,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private uint field14;
-            public uint identifier717 {
+            public uint MaxRoomCloseAPIRequests {
                 get {
                     return field14;
                 }
@@ -850,7 +851,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field15;
-            public string identifier718 {
+            public string ApiServerName {
                 get {
                     return field15;
                 }
@@ -859,7 +860,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field16;
-            public string identifier719 {
+            public string ApiServerVersion {
                 get {
                     return field16;
                 }
@@ -868,7 +869,7 @@ namespace PlayerIOClient.Internal {
                 }
             }
             private string field17;
-            public string identifier720 {
+            public string ActivityLog {
                 get {
                     return field17;
                 }
@@ -876,87 +877,87 @@ namespace PlayerIOClient.Internal {
                     field17 = value;
                 }
             }
-            public void Serialize(identifier1071 writer, object sizeCacheId) {
-                if (identifier704 != null) {
-                    writer.WriteTag(1, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier704);
+            public void Serialize(MessageWriter writer, object sizeCacheId) {
+                if (InstanceId != null) {
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(InstanceId);
                 }
-                if (identifier705 != null) {
-                    writer.WriteTag(2, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier705);
+                if (JoinedClusterName != null) {
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(JoinedClusterName);
                 }
-                if (identifier706 != 0) {
-                    writer.WriteTag(3, identifier1049.Varint);
-                    writer.WriteUInt32(identifier706);
+                if (MaxPlayersPerRoom != 0) {
+                    writer.WriteTag(3, WireType.Varint);
+                    writer.WriteUInt32(MaxPlayersPerRoom);
                 }
-                if (identifier707 != 0) {
-                    writer.WriteTag(4, identifier1049.Varint);
-                    writer.WriteUInt32(identifier707);
+                if (MaxCPUWatchTime != 0) {
+                    writer.WriteTag(4, WireType.Varint);
+                    writer.WriteUInt32(MaxCPUWatchTime);
                 }
-                if (identifier708 != 0) {
-                    writer.WriteTag(5, identifier1049.Varint);
-                    writer.WriteUInt32(identifier708);
+                if (MaxRoomMB != 0) {
+                    writer.WriteTag(5, WireType.Varint);
+                    writer.WriteUInt32(MaxRoomMB);
                 }
-                if (identifier709) {
-                    writer.WriteTag(6, identifier1049.Varint);
-                    writer.WriteBool(identifier709);
+                if (CodescanGameCode) {
+                    writer.WriteTag(6, WireType.Varint);
+                    writer.WriteBool(CodescanGameCode);
                 }
-                if (identifier710 != null) {
-                    writer.WriteTag(7, identifier1049.LengthDelimited);
-                    writer.WriteBytes(identifier710);
+                if (EncryptionKey != null) {
+                    writer.WriteTag(7, WireType.LengthDelimited);
+                    writer.WriteBytes(EncryptionKey);
                 }
-                if (identifier711 != null && identifier711.Count > 0) {
-                    foreach (identifier117.PlayerIOAddress element in identifier711) {
+                if (ValidEndpoints != null && ValidEndpoints.Count > 0) {
+                    foreach (Channel.PlayerIOAddress element in ValidEndpoints) {
                         // Null entries are skipped, so fewer messages than Count may be written,
                         // and a reader gets the list without them. Each nested message shares this
                         // pass's sizeCacheId.
                         if (element != null) {
-                            writer.WriteTag(8, identifier1049.LengthDelimited);
+                            writer.WriteTag(8, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
-                if (identifier712 != null) {
-                    writer.WriteTag(9, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier712);
+                if (DevelopmentServerRequiredVersion != null) {
+                    writer.WriteTag(9, WireType.LengthDelimited);
+                    writer.WriteString(DevelopmentServerRequiredVersion);
                 }
-                if (identifier713 != null) {
-                    writer.WriteTag(10, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier713);
+                if (DevelopmentServerLatestVersion != null) {
+                    writer.WriteTag(10, WireType.LengthDelimited);
+                    writer.WriteString(DevelopmentServerLatestVersion);
                 }
-                if (identifier714 != null) {
-                    writer.WriteTag(11, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier714);
+                if (DevelopmentServerDownloadUrl != null) {
+                    writer.WriteTag(11, WireType.LengthDelimited);
+                    writer.WriteString(DevelopmentServerDownloadUrl);
                 }
-                if (identifier715 != null) {
-                    writer.WriteTag(12, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier715);
+                if (DevelopmentServerReleaseNotes != null) {
+                    writer.WriteTag(12, WireType.LengthDelimited);
+                    writer.WriteString(DevelopmentServerReleaseNotes);
                 }
-                if (identifier716 != null && identifier716.Count > 0) {
-                    foreach (string element in identifier716) {
+                if (APIEndpoints != null && APIEndpoints.Count > 0) {
+                    foreach (string element in APIEndpoints) {
                         // Null strings are skipped, while empty strings are written. A round trip
                         // therefore drops nulls from the list and shortens it.
                         if (element != null) {
-                            writer.WriteTag(13, identifier1049.LengthDelimited);
+                            writer.WriteTag(13, WireType.LengthDelimited);
                             writer.WriteString(element);
                         }
                     }
                 }
-                if (identifier717 != 0) {
-                    writer.WriteTag(14, identifier1049.Varint);
-                    writer.WriteUInt32(identifier717);
+                if (MaxRoomCloseAPIRequests != 0) {
+                    writer.WriteTag(14, WireType.Varint);
+                    writer.WriteUInt32(MaxRoomCloseAPIRequests);
                 }
-                if (identifier718 != null) {
-                    writer.WriteTag(15, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier718);
+                if (ApiServerName != null) {
+                    writer.WriteTag(15, WireType.LengthDelimited);
+                    writer.WriteString(ApiServerName);
                 }
-                if (identifier719 != null) {
-                    writer.WriteTag(16, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier719);
+                if (ApiServerVersion != null) {
+                    writer.WriteTag(16, WireType.LengthDelimited);
+                    writer.WriteString(ApiServerVersion);
                 }
-                if (identifier720 != null) {
-                    writer.WriteTag(17, identifier1049.LengthDelimited);
-                    writer.WriteString(identifier720);
+                if (ActivityLog != null) {
+                    writer.WriteTag(17, WireType.LengthDelimited);
+                    writer.WriteString(ActivityLog);
                 }
             }
         }
